@@ -1,0 +1,225 @@
+using System.Runtime.InteropServices;
+using static JaltaVia.Native;
+
+namespace JaltaVia;
+
+/// The hidden window the tray icon answers to.
+internal sealed partial class HostWindow : IDisposable
+{
+    /// <summary>
+    /// Private callback message id for tray notifications, at or above WM_APP.
+    /// </summary>
+    private const uint WM_TRAY = 0x8031;
+    private const uint CmdOpen = 1;
+    private const uint CmdInfo = 2;
+    private const uint CmdQuit = 3;
+
+    private static HostWindow? _current;
+
+    /// The menu's three item texts, read each time the menu is shown.
+    private readonly Func<(string title, string open, string info)> _menu;
+    private readonly uint _taskbarCreated;
+    private readonly nint _icon;
+
+    private nint _hwnd;
+    private string _tip;
+    private bool _added;
+
+    public event Action? Open;
+    public event Action? Stopping;
+    public event Action? Resumed;
+
+    public unsafe void SetTip(string tip)
+    {
+        _tip = tip;
+        if (_added)
+        {
+            NOTIFYICONDATAW d = Data(NIF_TIP | NIF_SHOWTIP);
+            _ = Shell_NotifyIconW(NIM_MODIFY, &d);
+        }
+    }
+
+    /// From another thread: the main thread is blocked in the message loop.
+    public void Close() => _ = PostMessageW(_hwnd, WM_CLOSE, 0, 0);
+
+    public unsafe void Run()
+    {
+        MSG m;
+        // GetMessageW returns -1 on error, which also ends the loop.
+        while (GetMessageW(&m, 0, 0, 0) > 0)
+        {
+            _ = TranslateMessage(&m);
+            _ = DispatchMessageW(&m);
+        }
+    }
+
+    public void Dispose()
+    {
+        RemoveIcon();
+        if (_hwnd != 0)
+        {
+            _ = DestroyWindow(_hwnd);
+            _hwnd = 0;
+        }
+
+        if (_icon != 0)
+        {
+            _ = DestroyIcon(_icon);
+        }
+    }
+
+    private unsafe void AddIcon()
+    {
+        NOTIFYICONDATAW d = Data(NIF_ICON | NIF_TIP | NIF_MESSAGE | NIF_SHOWTIP);
+        // Version 4 is set only after a successful add; it changes how lParam carries tray events
+        // in OnMessage.
+        _added = Shell_NotifyIconW(NIM_ADD, &d);
+        if (_added)
+        {
+            d.uTimeoutOrVersion = NOTIFYICON_VERSION_4;
+            _ = Shell_NotifyIconW(NIM_SETVERSION, &d);
+        }
+    }
+
+    private unsafe void RemoveIcon()
+    {
+        if (_added)
+        {
+            NOTIFYICONDATAW d = Data(0);
+            _ = Shell_NotifyIconW(NIM_DELETE, &d);
+            _added = false;
+        }
+    }
+
+    /// The executable's own first icon: the small one when there is one, else the
+    /// large one.
+    private static unsafe nint LoadIcon()
+    {
+        string? path = Environment.ProcessPath;
+        nint large = 0;
+        nint small = 0;
+        if (path != null && ExtractIconExW(path, 0, &large, &small, 1) > 0)
+        {
+            // ExtractIconExW can fill both handles; the unused large one is destroyed here so only
+            // the returned handle needs freeing.
+            if (large != 0 && small != 0)
+            {
+                _ = DestroyIcon(large);
+                return small;
+            }
+
+            return small == 0 ? large : small;
+        }
+
+        return 0;
+    }
+
+    private unsafe void ShowMenu()
+    {
+        (string title, string open, string info) = _menu();
+        nint h = CreatePopupMenu();
+        _ = AppendMenuW(h, 0, CmdOpen, title);
+        _ = AppendMenuW(h, 0x1, CmdInfo, open);
+        _ = AppendMenuW(h, 0x800, 0, null);
+        _ = AppendMenuW(h, 0, CmdQuit, info);
+        POINT p;
+        _ = GetCursorPos(&p);
+        // Foreground plus the posted message afterwards make the menu close when the user clicks
+        // elsewhere.
+        _ = SetForegroundWindow(_hwnd);
+        // TPM_RETURNCMD returns the chosen id instead of sending WM_COMMAND; zero means dismissed.
+        // The CmdInfo item is created with flag 0x1 (grayed) and its choice is not acted on.
+        uint r = TrackPopupMenuEx(h, TPM_LEFTALIGN | TPM_RIGHTBUTTON | TPM_RETURNCMD | TPM_LAYOUTRTL, p.X, p.Y, _hwnd, 0);
+        _ = PostMessageW(_hwnd, 0, 0, 0);
+        _ = DestroyMenu(h);
+        if (r == CmdOpen)
+        {
+            Open?.Invoke();
+        }
+        else if (r == CmdQuit)
+        {
+            Stopping?.Invoke();
+        }
+    }
+
+    [UnmanagedCallersOnly]
+    private static nint WndProc(nint hwnd, uint msg, nint wParam, nint lParam)
+    {
+        // An unmanaged callback must not let an exception escape; any failure falls back to
+        // default handling.
+        HostWindow? w = _current;
+        try
+        {
+            if (w?.OnMessage(hwnd, msg, wParam, lParam) is { } r)
+            {
+                return r;
+            }
+        }
+        catch
+        {
+        }
+
+        return DefWindowProcW(hwnd, msg, wParam, lParam);
+    }
+
+    private nint? OnMessage(nint hwnd, uint msg, nint wParam, nint lParam)
+    {
+        switch (msg)
+        {
+            case WM_TRAY:
+            {
+            // With version 4 the low word of lParam holds the event.
+            uint ev = (uint)(lParam & 0xFFFF);
+                if (ev is NIN_SELECT or NIN_KEYSELECT)
+                {
+                    Open?.Invoke();
+                }
+                else if (ev == WM_CONTEXTMENU)
+                {
+                    ShowMenu();
+                }
+
+                return 0;
+            }
+
+            case WM_POWERBROADCAST:
+                // Resumed from sleep.
+                if (wParam is PBT_APMRESUMEAUTOMATIC or PBT_APMRESUMESUSPEND)
+                {
+                    Resumed?.Invoke();
+                }
+
+                // Power broadcasts answer TRUE whether or not it was a resume.
+                return 1; // TRUE
+            case WM_QUERYENDSESSION:
+                // A non-zero wParam marks a logoff; returning 0 here reports that the session end
+                // is not accepted.
+                if (wParam != 0)
+                {
+                    Stopping?.Invoke();
+                    return 0;
+                }
+
+                break;
+            case WM_CLOSE:
+                RemoveIcon();
+                _ = DestroyWindow(hwnd);
+                _hwnd = 0;
+                return 0;
+            case WM_DESTROY:
+                PostQuitMessage(0);
+                return 0;
+        }
+
+        // RegisterWindowMessage gives 0 on failure, which must not match message 0; after an
+        // Explorer restart the icon is gone and must be added again.
+        if (msg == _taskbarCreated && _taskbarCreated != 0 && _icon != 0)
+        {
+            _added = false;
+            AddIcon();
+            return 0;
+        }
+
+        return null;
+    }
+}

@@ -1,0 +1,58 @@
+using System.IO;
+
+namespace Talrara.App.Services.Notify;
+
+/// <summary>
+/// The whole of the link to the notifier process.
+/// </summary>
+public static class NotifierLink
+{
+    /// <summary>
+    /// Has Talrara any reason to think the notifier is open - it says only that, and proves nothing,
+    /// because a process whose mutex outlived it blocks the next start as surely as a live one would.
+    /// </summary>
+    [System.Runtime.Versioning.SupportedOSPlatform("windows")]
+    public static bool IsRunning()
+    {
+        try
+        {
+            // Only whether the mutex exists is asked; the handle is let go at once and nothing is
+            // waited on or owned.
+            if (System.Threading.Mutex.TryOpenExisting("Local\\JaltaVia", out var m)) { m.Dispose(); return true; }
+        }
+        catch (UnauthorizedAccessException)
+        {
+            // A mutex someone else owns still exists, and we could not say so by opening it.
+            return true;
+        }
+
+        // No mutex of that name means no notifier, as far as this check can tell.
+        return false;
+    }
+
+    /// <summary>Asks it to go - true when there was something to tell.</summary>
+    [System.Runtime.Versioning.SupportedOSPlatform("windows")]
+    public static bool SignalQuit() => Signal("Local\\JaltaVia.Quit");
+
+    /// <summary>
+    /// Sets the notifier's mint event - true when there was something to tell.
+    /// </summary>
+    [System.Runtime.Versioning.SupportedOSPlatform("windows")]
+    public static bool RequestMint() => Signal("Local\\JaltaVia.Mint");
+
+    [System.Runtime.Versioning.SupportedOSPlatform("windows")]
+    private static bool Signal(string name)
+    {
+        try
+        {
+            // The handle is disposed on leaving the block, whether Set succeeds or not.
+            if (System.Threading.EventWaitHandle.TryOpenExisting(name, out var e)) { using var _ = e; return e.Set(); }
+        }
+        catch (Exception x) when (x is UnauthorizedAccessException or IOException)
+        {
+            // Nobody is listening.
+        }
+
+        return false;
+    }
+}

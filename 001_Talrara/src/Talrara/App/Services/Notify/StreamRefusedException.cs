@@ -1,0 +1,21 @@
+using System.Net.Http;
+using System.Net.Http.Headers;
+
+namespace Talrara.App.Services.Notify;
+
+/// <summary>
+/// A stream the server refused.
+/// </summary>
+public sealed class StreamRefusedException : HttpRequestException
+{
+    public static TimeSpan? RetryAfterOf(HttpResponseMessage response, DateTimeOffset now)
+    {
+        ArgumentNullException.ThrowIfNull(response);
+        RetryConditionHeaderValue? retry = response.Headers.RetryAfter;
+        if (retry?.Delta is { } delta && delta > TimeSpan.Zero)
+            return delta;
+        if (retry?.Date is { } date && date - now > TimeSpan.Zero)
+            return date - now;
+        return null;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Security.Cryptography;
+using System.Text.Json;
+using Talrara.Calc;
+
+namespace Talrara.App.Data;
+
+public sealed partial class MockDataClient
+{
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Controls.Primitives;
+namespace Talrara.Design.V5;
+ 
+/// <summary>
+/// A list row: an ordered set of cell content, with optional behaviours around the strip as a
+/// whole — an open action, an edge tone, a full-width note, a selected flag, an overflow
+/// menu, edit and delete actions, and labels for the menu and the edit entry.
+/// </summary>
+public sealed record V5Row(
+    IReadOnlyList<FrameworkElement> Cells,
+    Action? OnOpen = null,
+    V5Tone? Edge = null,
+    FrameworkElement? Note = null,
+    bool Selected = false,
+    FlyoutBase? Menu = null,
+    Action? OnEdit = null,
+    Action? OnDelete = null,
+    string? MenuLabel = null,
+    string? EditLabel = null);

@@ -1,0 +1,15 @@
+#nullable enable
+
+using System.Net.Http;
+using System.Text.Json;
+using Talrara.Generated.Client;
+using Talrara.Generated.Model;
+
+namespace Talrara.Generated.Api
+{
+    /// <summary>
+    /// Represents a response from IVariationsApi.DecideVariation
+    /// </summary>
+    public interface IDecideVariationApiResponse : IApiResponse, IOk<WriteOutcomeVariation?>, IUnauthorized<Problem?>, INotFound<Problem?>, ITooManyRequests<Problem?>
+    { }
+}

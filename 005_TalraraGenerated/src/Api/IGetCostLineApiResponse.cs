@@ -1,0 +1,22 @@
+namespace Talrara.Generated.Api
+{
+    using Microsoft.Extensions.Hosting;
+    using Talrara.Generated.Client;
+    using Talrara.Generated.Model;
+#nullable enable
+
+    /// <summary>
+    /// Interface for GetCostLineApi.
+    /// </summary>
+    public interface IGetCostLineApiResponse : IApiResponse, IOk<ReadOutcomeCostLine>, IUnauthorized<Problem>, INotFound<Problem>, ITooManyRequests<Problem>
+    {
+        /// <summary>
+        /// Success carries ReadOutcomeCostLine; refusals, missing items and rate limits each have
+        /// their own flag.
+        /// </summary>
+        bool IsOk { get; }
+        bool IsUnauthorized { get; }
+        bool IsNotFound { get; }
+        bool IsTooManyRequests { get; }
+    }
+}

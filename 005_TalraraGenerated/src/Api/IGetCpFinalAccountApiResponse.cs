@@ -1,0 +1,22 @@
+namespace Talrara.Generated.Api
+{
+    using Microsoft.Extensions.Hosting;
+    using Talrara.Generated.Client;
+    using Talrara.Generated.Model;
+#nullable enable
+
+    /// <summary>
+    /// Interface for GetCpFinalAccountApi.
+    /// </summary>
+    public interface IGetCpFinalAccountApiResponse : IApiResponse, IOk<ReadOutcomeCpFinalAccount>, IUnauthorized<Problem>, INotFound<Problem>, ITooManyRequests<Problem>
+    {
+        /// <summary>
+        /// Success carries ReadOutcomeCpFinalAccount; unauthorized, not found and too many requests
+        /// each return a Problem body.
+        /// </summary>
+        bool IsOk { get; }
+        bool IsUnauthorized { get; }
+        bool IsNotFound { get; }
+        bool IsTooManyRequests { get; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Talrara.Generated.Api
+{
+    using Microsoft.Extensions.Hosting;
+    using Talrara.Generated.Client;
+    using Talrara.Generated.Model;
+#nullable enable
+
+    /// <summary>
+    /// Interface for GetMaterialReconciliationApi.
+    /// </summary>
+    public interface IGetMaterialReconciliationApiResponse : IApiResponse, IOk<ReadOutcomeMaterialReconciliation>, IUnauthorized<Problem>, INotFound<Problem>, ITooManyRequests<Problem>
+    {
+        /// <summary>
+        /// Success carries ReadOutcomeMaterialReconciliation; unauthorized, not found and too many
+        /// requests each return a Problem body.
+        /// </summary>
+        bool IsOk { get; }
+        bool IsUnauthorized { get; }
+        bool IsNotFound { get; }
+        bool IsTooManyRequests { get; }
+    }
+}

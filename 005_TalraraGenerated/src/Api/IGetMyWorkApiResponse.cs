@@ -1,0 +1,22 @@
+namespace Talrara.Generated.Api
+{
+    using Microsoft.Extensions.Hosting;
+    using Talrara.Generated.Client;
+    using Talrara.Generated.Model;
+#nullable enable
+
+    /// <summary>
+    /// Interface for GetMyWorkApi.
+    /// </summary>
+    public interface IGetMyWorkApiResponse : IApiResponse, IOk<ReadOutcomeMyWork>, IUnauthorized<Problem>, INotFound<Problem>, ITooManyRequests<Problem>
+    {
+        /// <summary>
+        /// Success carries ReadOutcomeMyWork; refusals, missing items and rate limits each have
+        /// their own flag.
+        /// </summary>
+        bool IsOk { get; }
+        bool IsUnauthorized { get; }
+        bool IsNotFound { get; }
+        bool IsTooManyRequests { get; }
+    }
+}

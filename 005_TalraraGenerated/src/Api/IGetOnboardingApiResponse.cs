@@ -1,0 +1,21 @@
+namespace Talrara.Generated.Api
+{
+    using Microsoft.Extensions.Hosting;
+    using Talrara.Generated.Client;
+    using Talrara.Generated.Model;
+#nullable enable
+
+    /// <summary>
+    /// Interface for GetOnboardingApi.
+    /// </summary>
+    public interface IGetOnboardingApiResponse : IApiResponse, IOk<ReadOutcomeOnboarding>, IUnauthorized<Problem>, ITooManyRequests<Problem>
+    {
+        /// <summary>
+        /// There is no not-found outcome here; success returns ReadOutcomeOnboarding and other
+        /// outcomes carry Problem.
+        /// </summary>
+        bool IsOk { get; }
+        bool IsUnauthorized { get; }
+        bool IsTooManyRequests { get; }
+    }
+}

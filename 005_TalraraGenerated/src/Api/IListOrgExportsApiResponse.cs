@@ -1,0 +1,21 @@
+using System.Text.Json;
+using Talrara.Generated.Client;
+using Talrara.Generated.Model;
+
+namespace Talrara.Generated.Api;
+
+/// <summary>
+/// A Response for the <see cref="Talrara.Generated.Api.IIdentityApi"/>.<see cref="Talrara.Generated.Api.IIdentityApi.ListOrgExportsAsync"/> operation.
+/// </summary>
+public partial interface IListOrgExportsApiResponse : IApiResponse, IOk<OrgExportList>, IDefault<Problem>
+{
+    /// <summary>
+    /// Is the response successful
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Is the response a recoverable error
+    /// </summary>
+    bool IsDefault { get; }
+}

@@ -1,0 +1,26 @@
+using System.Text.Json;
+using Talrara.Generated.Client;
+using Talrara.Generated.Model;
+
+namespace Talrara.Generated.Api;
+
+/// <summary>
+/// A Response for the <see cref="Talrara.Generated.Api.IReadsApi"/>.<see cref="Talrara.Generated.Api.IReadsApi.ListProjectTemplatesAsync"/> operation.
+/// </summary>
+public partial interface IListProjectTemplatesApiResponse : IApiResponse, IOk<ReadOutcomeProjectTemplateList>, IUnauthorized<Problem>, ITooManyRequests<Problem>
+{
+    /// <summary>
+    /// Is the response successful
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Invalid or expired session.
+    /// </summary>
+    bool IsUnauthorized { get; }
+
+    /// <summary>
+    /// Too Many Requests. Returns <see cref="Problem"/> (Status: 429).
+    /// </summary>
+    bool IsTooManyRequests { get; }
+}

@@ -1,0 +1,28 @@
+#nullable enable
+
+using System.Linq;
+using System.Net.Http;
+namespace Talrara.Generated.Api
+{
+    /// <summary>
+    /// Represents a response received from the server for
+    /// ResetPassword:Sets a temporary local password for the authenticated user.
+    /// </summary>
+    public interface IResetPasswordApiResponse : Talrara.Generated.Client.IApiResponse, Talrara.Generated.Client.IOk<Talrara.Generated.Model.RedeemCredentialResult>, Talrara.Generated.Client.IDefault<Talrara.Generated.Model.Problem>
+    {
+    #region Properties
+    
+    /// <summary>
+    /// Returns true if Status200OK.
+    /// </summary>
+    public bool IsOk { get; }
+
+    
+    /// <summary>
+    /// Returns true if code is default.
+    /// </summary>
+    public bool IsDefault { get; }
+    #endregion Properties
+
+    }
+}

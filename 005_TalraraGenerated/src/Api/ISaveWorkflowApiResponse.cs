@@ -1,0 +1,28 @@
+#nullable enable
+
+using System.Linq;
+using System.Net.Http;
+namespace Talrara.Generated.Api
+{
+    /// <summary>
+    /// Represents a response received from the server for
+    /// SaveWorkflow:Upserts the workflow overlay linked inside the caller company only.
+    /// </summary>
+    public interface ISaveWorkflowApiResponse : Talrara.Generated.Client.IApiResponse, Talrara.Generated.Client.IOk<Talrara.Generated.Model.Workflow>, Talrara.Generated.Client.IDefault<Talrara.Generated.Model.Problem>
+    {
+    #region Properties
+    
+    /// <summary>
+    /// Returns true if Status200OK.
+    /// </summary>
+    public bool IsOk { get; }
+
+    
+    /// <summary>
+    /// Returns true if code is default.
+    /// </summary>
+    public bool IsDefault { get; }
+    #endregion Properties
+
+    }
+}

@@ -1,0 +1,369 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using Talrara.Generated.Client;
+using System.ComponentModel.DataAnnotations;
+using FileParameter = Talrara.Generated.Client.FileParameter;
+using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// Represents a response containing an array of advance payment success, empty, error, or access denied response.
+    /// </summary>
+    public class ReadOutcomeAdvancePaymentList : IValidatableObject
+    {
+        /// <summary>
+        /// Defines Kind
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 1,
+        }
+
+        /// <summary>
+        /// Each internal constructor sets exactly one variant property and leaves the other three
+        /// null. This is how an instance records which outcome it holds.
+        /// </summary>
+        internal ReadOutcomeAdvancePaymentList(ReadOkAdvancePaymentList readOkAdvancePaymentList)
+        {
+            ReadOkAdvancePaymentList = readOkAdvancePaymentList;
+        }
+
+        internal ReadOutcomeAdvancePaymentList(ReadEmpty readEmpty)
+        {
+            ReadEmpty = readEmpty;
+        }
+
+        internal ReadOutcomeAdvancePaymentList(ReadFailed readFailed)
+        {
+            ReadFailed = readFailed;
+        }
+
+        internal ReadOutcomeAdvancePaymentList(ReadDenied readDenied)
+        {
+            ReadDenied = readDenied;
+        }
+
+        /// <summary>
+        /// Returns a KindEnum from the json value
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns>The enum value</returns>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            // Matching is ordinal and case-sensitive. A null value throws NullReferenceException
+            // before any comparison.
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            // This is the strict counterpart of KindEnumFromStringOrDefault. Any text other than
+            // "denied" throws here instead of returning null.
+            throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
+        }
+
+        /// <summary>
+        /// Returns a KindEnum from the json value, or null
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns>The enum value or null</returns>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            // Only "denied" maps to an enum member. The converter turns the null returned for any
+            // other text into a JsonException.
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Converts the KindEnum to the json value
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns>Json value of the enum</returns>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            // KindEnum has a single member, so the throw below is reached only for a value cast
+            // from an undefined integer, such as 0.
+            if (value == KindEnum.Denied)
+                return "denied";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
+        /// Gets or Sets ReadOkAdvancePaymentList
+        /// </summary>
+        public ReadOkAdvancePaymentList ReadOkAdvancePaymentList { get; set; }
+
+        /// <summary>
+        /// Gets or Sets ReadEmpty
+        /// </summary>
+        public ReadEmpty ReadEmpty { get; set; }
+
+        /// <summary>
+        /// Gets or Sets ReadFailed
+        /// </summary>
+        public ReadFailed ReadFailed { get; set; }
+
+        /// <summary>
+        /// Gets or Sets ReadDenied
+        /// </summary>
+        public ReadDenied ReadDenied { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            // The output is the class name and braces only. The variant properties are not
+            // printed.
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class ReadOutcomeAdvancePaymentList {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // Explicit implementation, so callers reach it through IValidatableObject, for example
+            // Validator.
+            return BaseValidate(validationContext);
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            // No rules are checked, so validation always yields an empty result.
+            yield break;
+        }
+    }
+
+    /// <summary>
+    /// A Json converter for type <see cref="ReadOutcomeAdvancePaymentList" />
+    /// </summary>
+    public class ReadOutcomeAdvancePaymentListJsonConverter : JsonConverter<ReadOutcomeAdvancePaymentList>
+    {
+        /// <summary>
+        /// Deserializes json to <see cref=" ReadOutcomeAdvancePaymentList"/>
+        /// </summary>
+        /// <param name="utf8JsonReader"></param>
+        /// <param name="typeToConvert"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        /// <returns></returns>
+        public override ReadOutcomeAdvancePaymentList Read(ref Utf8JsonReader utf8JsonReader, Type typeToConvert, JsonSerializerOptions jsonSerializerOptions)
+        {
+            // This is the depth of the opening token. A property of this object sits one level
+            // deeper, and its closing token returns to this depth.
+            int currentDepth = utf8JsonReader.CurrentDepth;
+
+            // A converter is entered on the value's first token. Anything other than an object or
+            // array start cannot hold a "kind" property.
+            if (utf8JsonReader.TokenType != JsonTokenType.StartObject && utf8JsonReader.TokenType != JsonTokenType.StartArray)
+                throw new JsonException();
+
+            JsonTokenType startingTokenType = utf8JsonReader.TokenType;
+
+            Option<ReadOutcomeAdvancePaymentList.KindEnum?> kind = default;
+            ReadDenied readDenied = default;
+            ReadEmpty readEmpty = default;
+            ReadFailed readFailed = default;
+            ReadOkAdvancePaymentList readOkAdvancePaymentList = default;
+
+                // Utf8JsonReader is a struct, so this assignment copies it. The discriminator scan
+                // moves the copy while the caller's reader stays on the start token for the second
+                // pass.
+                Utf8JsonReader utf8JsonReaderDiscriminator = utf8JsonReader;
+
+                while (utf8JsonReaderDiscriminator.Read())
+                {
+                    // Stop at the end token that closes this value. Nested objects close at a
+                    // greater depth and are scanned through.
+                    if (startingTokenType == JsonTokenType.StartObject && utf8JsonReaderDiscriminator.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReaderDiscriminator.CurrentDepth)
+                        break;
+
+                    if (startingTokenType == JsonTokenType.StartArray && utf8JsonReaderDiscriminator.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReaderDiscriminator.CurrentDepth)
+                        break;
+
+                    // Only direct properties of this object count. A nested "kind" one level
+                    // further in is ignored.
+                    if (utf8JsonReaderDiscriminator.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReaderDiscriminator.CurrentDepth - 1)
+                    {
+                        string propertyName = utf8JsonReaderDiscriminator.GetString();
+                        // Advance from the property name to its value, so GetString below reads
+                        // the value rather than the name.
+                        utf8JsonReaderDiscriminator.Read();
+
+                        if (propertyName?.Equals("kind") == true)
+                        {
+                            // GetString returns null for a JSON null and throws for a number or
+                            // boolean.
+                            string discriminator = utf8JsonReaderDiscriminator.GetString();
+
+                            if (discriminator?.Equals("denied") == true)
+                            {
+                                // Each variant is deserialized from a fresh copy positioned at the
+                                // start token. The whole object, including "kind", is therefore
+                                // handed to the variant type.
+                                Utf8JsonReader utf8JsonReaderReadDeniedDiscriminator = utf8JsonReader;
+                                readDenied = (ReadDenied)JsonSerializer.Deserialize(ref utf8JsonReaderReadDeniedDiscriminator, typeof(ReadDenied), jsonSerializerOptions);
+                            }
+
+                            if (discriminator?.Equals("empty") == true)
+                            {
+                                Utf8JsonReader utf8JsonReaderReadEmptyDiscriminator = utf8JsonReader;
+                                readEmpty = (ReadEmpty)JsonSerializer.Deserialize(ref utf8JsonReaderReadEmptyDiscriminator, typeof(ReadEmpty), jsonSerializerOptions);
+                            }
+
+                            if (discriminator?.Equals("error") == true)
+                            {
+                                Utf8JsonReader utf8JsonReaderReadFailedDiscriminator = utf8JsonReader;
+                                readFailed = (ReadFailed)JsonSerializer.Deserialize(ref utf8JsonReaderReadFailedDiscriminator, typeof(ReadFailed), jsonSerializerOptions);
+                            }
+
+                            if (discriminator?.Equals("ok") == true)
+                            {
+                                Utf8JsonReader utf8JsonReaderReadOkAdvancePaymentListDiscriminator = utf8JsonReader;
+                                readOkAdvancePaymentList = (ReadOkAdvancePaymentList)JsonSerializer.Deserialize(ref utf8JsonReaderReadOkAdvancePaymentListDiscriminator, typeof(ReadOkAdvancePaymentList), jsonSerializerOptions);
+                            }
+                        }
+                    }
+                }
+
+                // The second pass consumes the real reader up to this value's end token, as a
+                // converter must, and reads "kind" again.
+                while (utf8JsonReader.Read())
+                {
+                    if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
+                        break;
+
+                    if (startingTokenType == JsonTokenType.StartArray && utf8JsonReader.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReader.CurrentDepth)
+                        break;
+
+                    if (utf8JsonReader.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReader.CurrentDepth - 1)
+                    {
+                        string propertyName = utf8JsonReader.GetString();
+                        utf8JsonReader.Read();
+
+                        switch (propertyName)
+                        {
+                            case "kind":
+                                // A JSON null leaves kind unset, which the required-property check
+                                // below then reports.
+                                string kindRawValue = utf8JsonReader.GetString();
+                                if (kindRawValue != null)
+                                {
+                                    ReadOutcomeAdvancePaymentList.KindEnum? kindRawValueParsed = ReadOutcomeAdvancePaymentList.KindEnumFromStringOrDefault(kindRawValue);
+                                    // Any text that KindEnumFromStringOrDefault does not know is
+                                    // rejected as malformed JSON.
+                                    if (kindRawValueParsed == null)
+                                        throw new JsonException();
+                                    kind = new Option<ReadOutcomeAdvancePaymentList.KindEnum?>(kindRawValueParsed);
+                                }
+                                break;
+                            default:
+                                break;
+                        }
+                    }
+                }
+
+            // This check runs after both passes, so a missing "kind" fails here rather than during
+            // the scan.
+            if (!kind.IsSet)
+                throw new ArgumentException("Property is required for class ReadOutcomeAdvancePaymentList.", nameof(kind));
+
+            if (kind.IsSet && kind.Value == null)
+                throw new ArgumentNullException(nameof(kind), "Property is not nullable for class ReadOutcomeAdvancePaymentList.");
+
+            // Precedence is denied, empty, error, ok. Only one of these is non-null because a
+            // single "kind" value chose it.
+            if (readDenied != null)
+                return new ReadOutcomeAdvancePaymentList(readDenied);
+
+            if (readEmpty != null)
+                return new ReadOutcomeAdvancePaymentList(readEmpty);
+
+            if (readFailed != null)
+                return new ReadOutcomeAdvancePaymentList(readFailed);
+
+            if (readOkAdvancePaymentList != null)
+                return new ReadOutcomeAdvancePaymentList(readOkAdvancePaymentList);
+
+            // This is reached when no variant was deserialized, meaning the discriminator matched
+            // none of the four names.
+            throw new JsonException();
+        }
+
+        /// <summary>
+        /// Serializes a <see cref="ReadOutcomeAdvancePaymentList"/>
+        /// </summary>
+        /// <param name="writer"></param>
+        /// <param name="readOutcomeAdvancePaymentList"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        public override void Write(Utf8JsonWriter writer, ReadOutcomeAdvancePaymentList readOutcomeAdvancePaymentList, JsonSerializerOptions jsonSerializerOptions)
+        {
+            // The variant's properties are written straight into this object instead of nesting
+            // them under a name.
+            writer.WriteStartObject();
+
+            if (readOutcomeAdvancePaymentList.ReadOkAdvancePaymentList != null)
+            {
+                // The converter is looked up in the options, so one that can handle the variant's
+                // type must be registered there. First throws if none is found, and the cast
+                // throws if the first match is another converter type.
+                var converterReadOkAdvancePaymentList = (ReadOkAdvancePaymentListJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(readOutcomeAdvancePaymentList.ReadOkAdvancePaymentList.GetType()));
+                converterReadOkAdvancePaymentList.WriteProperties(writer, readOutcomeAdvancePaymentList.ReadOkAdvancePaymentList, jsonSerializerOptions);
+            }
+
+            if (readOutcomeAdvancePaymentList.ReadEmpty != null)
+            {
+                var converterReadEmpty = (ReadEmptyJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(readOutcomeAdvancePaymentList.ReadEmpty.GetType()));
+                converterReadEmpty.WriteProperties(writer, readOutcomeAdvancePaymentList.ReadEmpty, jsonSerializerOptions);
+            }
+
+            if (readOutcomeAdvancePaymentList.ReadFailed != null)
+            {
+                var converterReadFailed = (ReadFailedJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(readOutcomeAdvancePaymentList.ReadFailed.GetType()));
+                converterReadFailed.WriteProperties(writer, readOutcomeAdvancePaymentList.ReadFailed, jsonSerializerOptions);
+            }
+
+            if (readOutcomeAdvancePaymentList.ReadDenied != null)
+            {
+                var converterReadDenied = (ReadDeniedJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(readOutcomeAdvancePaymentList.ReadDenied.GetType()));
+                converterReadDenied.WriteProperties(writer, readOutcomeAdvancePaymentList.ReadDenied, jsonSerializerOptions);
+            }
+
+            // This class has no own properties to write, so the call adds nothing between the
+            // variant fields and the closing brace.
+            WriteProperties(writer, readOutcomeAdvancePaymentList, jsonSerializerOptions);
+            writer.WriteEndObject();
+        }
+
+        /// <summary>
+        /// Serializes a <see cref="ReadOutcomeAdvancePaymentList"/>'s properties
+        /// </summary>
+        /// <param name="writer"></param>
+        /// <param name="readOutcomeAdvancePaymentList"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        public void WriteProperties(Utf8JsonWriter writer, ReadOutcomeAdvancePaymentList readOutcomeAdvancePaymentList, JsonSerializerOptions jsonSerializerOptions)
+        {
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Text.Json.Serialization;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// Outcome of reading BOQ totals
+    /// </summary>
+    public class ReadOutcomeBoqTotals : IValidatableObject
+    {
+        /// <summary>
+        /// Defines Kind
+        /// </summary>
+        [JsonConverter(typeof(JsonStringEnumConverter))]
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 1        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        /// <returns></returns>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            // Ordinal, case-sensitive match, and only "denied" is recognised. A null value throws
+            // NullReferenceException.
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            // Throws for any other string. KindEnumFromStringOrDefault is the non-throwing form.
+            throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            // The same single match, but it returns null on a miss. A null argument still throws.
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Returns a <see cref="string"/>
+        /// </summary>
+        /// <returns></returns>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            // The inverse of KindEnumFromString for the one defined member.
+            if (value == KindEnum.Denied)
+                return "denied";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
+        /// The constructors are internal, so the converter builds each instance with one variant
+        /// set. The public setters can still set several, and the writer then emits all of them
+        /// into one object.
+        /// </summary>
+        internal ReadOutcomeBoqTotals(ReadOkBoqTotals readOkBoqTotals)
+        {
+            this.ReadOkBoqTotals = readOkBoqTotals;
+        }
+
+        internal ReadOutcomeBoqTotals(ReadEmpty readEmpty)
+        {
+            this.ReadEmpty = readEmpty;
+        }
+
+        internal ReadOutcomeBoqTotals(ReadFailed readFailed)
+        {
+            this.ReadFailed = readFailed;
+        }
+
+        internal ReadOutcomeBoqTotals(ReadDenied readDenied)
+        {
+            this.ReadDenied = readDenied;
+        }
+
+
+        /// <summary>
+        /// Gets or Sets ReadOkBoqTotals
+        /// </summary>
+        [DataMember(Name = "ReadOkBoqTotals", EmitDefaultValue = false)]
+        public ReadOkBoqTotals ReadOkBoqTotals { get; set; }
+
+        /// <summary>
+        /// Gets or Sets ReadEmpty
+        /// </summary>
+        [DataMember(Name = "ReadEmpty", EmitDefaultValue = false)]
+        public ReadEmpty ReadEmpty { get; set; }
+
+        /// <summary>
+        /// Gets or Sets ReadFailed
+        /// </summary>
+        [DataMember(Name = "ReadFailed", EmitDefaultValue = false)]
+        public ReadFailed ReadFailed { get; set; }
+
+        /// <summary>
+        /// Gets or Sets ReadDenied
+        /// </summary>
+        [DataMember(Name = "ReadDenied", EmitDefaultValue = false)]
+        public ReadDenied ReadDenied { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            // No variant content is printed; the text is the same for every instance.
+            sb.Append("class ReadOutcomeBoqTotals {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // Explicit implementation, so it is reachable only through IValidatableObject.
+            return BaseValidate(validationContext);
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            // Yields nothing, so every instance passes validation.
+            yield break;
+        }
+    }
+}

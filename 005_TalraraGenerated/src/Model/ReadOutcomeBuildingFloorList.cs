@@ -1,0 +1,125 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.ComponentModel.DataAnnotations;
+
+namespace Talrara.Generated.Model
+{ 
+    /// <summary>
+    /// Holds one outcome of a floor-list read. Each internal constructor sets exactly one of the
+    /// four variant properties and leaves the others null. The setters are public, so callers can
+    /// later set more than one.
+    /// </summary>
+    public class ReadOutcomeBuildingFloorList : IValidatableObject
+    {
+        /// <summary>
+        /// Matching is exact and case-sensitive: only "denied" maps. Any other string throws
+        /// NotImplementedException, and a null value throws before any comparison.
+        /// </summary>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
+        }
+
+        /// <summary>
+        /// This is the non-throwing form of KindEnumFromString. It returns null for any string
+        /// other than "denied", so callers must test the result for null.
+        /// </summary>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            return null;
+        }
+
+        /// <summary>
+        /// This is the reverse of KindEnumFromString. Only KindEnum.Denied has a JSON spelling
+        /// here.
+        /// </summary>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            if (value == KindEnum.Denied)
+                return "denied";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+        /// <summary>
+        /// The constructors are internal, so code outside this assembly gets instances from the
+        /// converter rather than building them.
+        /// </summary>
+        internal ReadOutcomeBuildingFloorList(ReadOkBuildingFloorList readOkBuildingFloorList)
+        {
+            ReadOkBuildingFloorList = readOkBuildingFloorList;
+        }
+        internal ReadOutcomeBuildingFloorList(ReadEmpty readEmpty)
+        {
+            ReadEmpty = readEmpty;
+        }
+        internal ReadOutcomeBuildingFloorList(ReadFailed readFailed)
+        {
+            ReadFailed = readFailed;
+        }
+        internal ReadOutcomeBuildingFloorList(ReadDenied readDenied)
+        {
+            ReadDenied = readDenied;
+        }
+        
+        /// <summary>
+        /// The variant properties are read in the order ok, empty, error, denied by the converter's
+        /// Write.
+        /// </summary>
+        public ReadOkBuildingFloorList ReadOkBuildingFloorList { get; set; }
+        public ReadEmpty ReadEmpty { get; set; }
+        public ReadFailed ReadFailed { get; set; }
+        public ReadDenied ReadDenied { get; set; }
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            // Only the class name is printed. No variant contents appear in the output.
+            var sb = new StringBuilder();
+            sb.Append("class ReadOutcomeBuildingFloorList {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            return BaseValidate(validationContext);
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            // There are no rules to check, so validation always yields an empty sequence.
+            yield break;
+        }
+        /// <summary>
+        /// Defines KindEnum
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 1
+        }
+    }
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Numerics;
+using Talrara.Generated.Client;
+using FileParameter = Talrara.Generated.Client.FileParameter;
+using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
+
+namespace Talrara.Generated.Model;
+
+/// <summary>
+/// A class of read outcome mixed reference
+/// </summary>
+public partial class ReadOutcomeMixReference : IValidatableObject
+{
+    /// <summary>
+    /// Each constructor fills exactly one of the four outcome properties and leaves the other three
+    /// null. The constructors are internal, so code outside this assembly gets instances through
+    /// the JSON converter.
+    /// </summary>
+    internal ReadOutcomeMixReference(ReadOkMixReference readOkMixReference)
+    {
+        ReadOkMixReference = readOkMixReference;
+    }
+
+    internal ReadOutcomeMixReference(ReadEmpty readEmpty)
+    {
+        ReadEmpty = readEmpty;
+    }
+
+    internal ReadOutcomeMixReference(ReadFailed readFailed)
+    {
+        ReadFailed = readFailed;
+    }
+
+    internal ReadOutcomeMixReference(ReadDenied readDenied)
+    {
+        ReadDenied = readDenied;
+    }
+
+    /// <summary>
+    /// Returns a <see cref="KindEnum"/>
+    /// </summary>
+    public static KindEnum KindEnumFromString(string value)
+    {
+        // String == is ordinal and case-sensitive, so "Denied" or "DENIED" does not match.
+        if (value == "denied")
+            return KindEnum.Denied;
+
+        // Any text other than "denied" throws instead of falling back to a default value.
+        throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
+    }
+
+    /// <summary>
+    /// Returns a <see cref="KindEnum"/>
+    /// </summary>
+    public static KindEnum? KindEnumFromStringOrDefault(string value)
+    {
+        if (value == "denied")
+            return KindEnum.Denied;
+
+        // Unlike KindEnumFromString, an unknown value gives null rather than an exception, so the
+        // caller decides how to react.
+        return null;
+    }
+
+    /// <summary>
+    /// Converts the <see cref="KindEnum"/> to the json value
+    /// </summary>
+    public static string KindEnumToJsonValue(KindEnum value)
+    {
+        if (value == KindEnum.Denied)
+            return "denied";
+
+        // Reached only for a KindEnum cast from an integer other than 1.
+        throw new NotImplementedException($"Value could not be handled: '{value}'");
+    }
+
+    public ReadOkMixReference? ReadOkMixReference { get; set; }
+
+    public ReadEmpty? ReadEmpty { get; set; }
+
+    public ReadFailed? ReadFailed { get; set; }
+
+    public ReadDenied? ReadDenied { get; set; }
+
+    /// <summary>
+    /// Returns the string presentation of the object
+    /// </summary>
+    /// <returns>String presentation of the object</returns>
+    public override string ToString()
+    {
+        StringBuilder sb = new StringBuilder();
+        // No properties are printed, so the text does not show which outcome is set.
+        sb.Append("class ReadOutcomeMixReference {\n");
+        sb.Append("}\n");
+        return sb.ToString();
+    }
+
+    IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+    {
+        return BaseValidate(validationContext);
+    }
+
+    /// <summary>
+    /// To validate all properties of the instance
+    /// </summary>
+    /// <param name="validationContext">Validation context</param>
+    /// <returns>Validation Result</returns>
+    protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+    {
+        // No rules are checked here, so validation always yields no results.
+        yield break;
+    }
+
+    /// <summary>
+    /// An enum of kind
+    /// </summary>
+    public enum KindEnum
+    {
+        /// <summary>
+        /// Enum Denied for denied
+        /// </summary>
+        Denied = 1
+
+    }
+}

@@ -1,0 +1,126 @@
+#nullable enable
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// Read result wrapped in the decision complement (specs/architecture/features.md §15.12.2). ok is the item; denied the normalized denial reason; empty for a 1:1 Access to Entity with no Access; error for anything else.
+    /// </summary>
+    public class ReadOutcomeOrg : IValidatableObject
+    {
+        /// <summary>
+        /// Each internal constructor sets exactly one outcome, so an instance built by the
+        /// converter has a single non-null outcome property.
+        /// </summary>
+        internal ReadOutcomeOrg(ReadOkOrg readOkOrg)
+        {
+            ReadOkOrg = readOkOrg;
+        }
+
+        internal ReadOutcomeOrg(ReadEmpty readEmpty)
+        {
+            ReadEmpty = readEmpty;
+        }
+
+        internal ReadOutcomeOrg(ReadFailed readFailed)
+        {
+            ReadFailed = readFailed;
+        }
+
+        internal ReadOutcomeOrg(ReadDenied readDenied)
+        {
+            ReadDenied = readDenied;
+        }
+        /// <summary>
+        /// Returns a <see cref="KindEnum" />
+        /// </summary>
+        public static ReadOutcomeOrg.KindEnum KindEnumFromString(string value)
+        {
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum" />
+        /// </summary>
+        public static ReadOutcomeOrg.KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Converts the <see cref="KindEnum"/> to the json value
+        /// </summary>
+        public static string KindEnumToJsonValue(ReadOutcomeOrg.KindEnum value)
+        {
+            if (value == KindEnum.Denied)
+                return "denied";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
+        /// The setters are public, so callers can set several outcomes. The converter's Write then
+        /// emits the properties of every one that is set into the same object.
+        /// </summary>
+        public ReadOkOrg? ReadOkOrg { get; set; }
+
+        public ReadEmpty? ReadEmpty { get; set; }
+
+        public ReadFailed? ReadFailed { get; set; }
+
+        public ReadDenied? ReadDenied { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class ReadOutcomeOrg {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            foreach (var x in BaseValidate(validationContext))
+                yield return x;
+            yield break;
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+        /// <summary>
+        /// Defines Kind
+        /// </summary>
+        /// <value>Defines Kind</value>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 1,
+        }
+    }
+}

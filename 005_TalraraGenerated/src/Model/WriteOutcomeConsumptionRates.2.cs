@@ -1,0 +1,412 @@
+using Talrara.Generated.Client;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// WriteOutcomeConsumptionRates
+    /// </summary>
+    public partial class WriteOutcomeConsumptionRates : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WriteOutcomeConsumptionRates" /> class.&lt;br/&gt; Private constructor for internal use.&lt;br&gt; Properties required by the API are passed as method parameters and should always be required by the caller.
+        /// </summary>
+        internal WriteOutcomeConsumptionRates(WriteOkConsumptionRates writeOkConsumptionRates)
+        {
+            // Each constructor sets exactly one variant, so an instance built through them holds a
+            // single outcome. The public setters can still set more than one.
+            WriteOkConsumptionRates = writeOkConsumptionRates;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WriteOutcomeConsumptionRates" /> class.&lt;br/&gt; Private constructor for internal use.&lt;br&gt; Properties required by the API are passed as method parameters and should always be required by the caller.
+        /// </summary>
+        internal WriteOutcomeConsumptionRates(WriteQueued writeQueued)
+        {
+            WriteQueued = writeQueued;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WriteOutcomeConsumptionRates" /> class.&lt;br/&gt; Private constructor for internal use.&lt;br&gt; Properties required by the API are passed as method parameters and should always be required by the caller.
+        /// </summary>
+        internal WriteOutcomeConsumptionRates(WriteLocked writeLocked)
+        {
+            WriteLocked = writeLocked;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WriteOutcomeConsumptionRates" /> class.&lt;br/&gt; Private constructor for internal use.&lt;br&gt; Properties required by the API are passed as method parameters and should always be required by the caller.
+        /// </summary>
+        internal WriteOutcomeConsumptionRates(WriteBlocked writeBlocked)
+        {
+            WriteBlocked = writeBlocked;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WriteOutcomeConsumptionRates" /> class.&lt;br/&gt; Private constructor for internal use.&lt;br&gt; Properties required by the API are passed as method parameters and should always be required by the caller.
+        /// </summary>
+        internal WriteOutcomeConsumptionRates(WriteDenied writeDenied)
+        {
+            WriteDenied = writeDenied;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WriteOutcomeConsumptionRates" /> class.&lt;br/&gt; Private constructor for internal use.&lt;br&gt; Properties required by the API are passed as method parameters and should always be required by the caller.
+        /// </summary>
+        internal WriteOutcomeConsumptionRates(WriteFailed writeFailed)
+        {
+            WriteFailed = writeFailed;
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns><see cref="KindEnum"/></returns>
+        /// <exception cref="NotImplementedException"></exception>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            // This is a case-sensitive, ordinal match. Any other string throws, including the
+            // discriminators the converter accepts for the other variants.
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns><see cref="KindEnum"/></returns>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            // The same match as KindEnumFromString, but returns null instead of throwing. The
+            // converter relies on this to turn a bad value into a JsonException.
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns><see cref="KindEnum"/></returns>
+        /// <exception cref="NotImplementedException"></exception>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            // Error is the only enum member, so the throw below can only be reached with a value
+            // cast from an integer.
+            if (value == KindEnum.Error)
+                return "error";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
+        /// Gets or Sets WriteOkConsumptionRates
+        /// </summary>
+        public WriteOkConsumptionRates? WriteOkConsumptionRates { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteQueued
+        /// </summary>
+        public WriteQueued? WriteQueued { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteLocked
+        /// </summary>
+        public WriteLocked? WriteLocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteBlocked
+        /// </summary>
+        public WriteBlocked? WriteBlocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteDenied
+        /// </summary>
+        public WriteDenied? WriteDenied { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteFailed
+        /// </summary>
+        public WriteFailed? WriteFailed { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Kind
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 1
+        }
+
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            // Variant contents are not included. Every instance prints the same text.
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class WriteOutcomeConsumptionRates {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // This always yields no results. Variant objects are not validated from here.
+            return BaseValidate(validationContext);
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
+    /// <summary>
+    /// A Json converter for type <see cref="WriteOutcomeConsumptionRates" />
+    /// </summary>
+    public class WriteOutcomeConsumptionRatesJsonConverter : JsonConverter<WriteOutcomeConsumptionRates>
+    {
+
+        /// <summary>
+        /// Returns a WriteOutcomeConsumptionRates from the Json object
+        /// </summary>
+        /// <param name="utf8JsonReader"></param>
+        /// <param name="typeToConvert"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        /// <returns></returns>
+        /// <exception cref="JsonException"></exception>
+        /// <exception cref="ArgumentException"></exception>
+        /// <exception cref="ArgumentNullException"></exception>
+        public override WriteOutcomeConsumptionRates Read(ref Utf8JsonReader utf8JsonReader, Type typeToConvert, JsonSerializerOptions jsonSerializerOptions)
+        {
+            int currentDepth = utf8JsonReader.CurrentDepth;
+
+            if (utf8JsonReader.TokenType != JsonTokenType.StartObject && utf8JsonReader.TokenType != JsonTokenType.StartArray)
+                throw new JsonException();
+
+            JsonTokenType startingTokenType = utf8JsonReader.TokenType;
+
+            Option<WriteOutcomeConsumptionRates.KindEnum?> kind = default;
+            WriteBlocked? writeBlocked = null;
+            WriteDenied? writeDenied = null;
+            WriteFailed? writeFailed = null;
+            WriteLocked? writeLocked = null;
+            WriteOkConsumptionRates? writeOkConsumptionRates = null;
+            WriteQueued? writeQueued = null;
+
+            // The discriminator pass runs on a copy of the reader, a struct, so the main reader
+            // stays on the opening token for the property pass below.
+            Utf8JsonReader utf8JsonReaderDiscriminator = utf8JsonReader;
+            while (utf8JsonReaderDiscriminator.Read())
+            {
+                // The pass ends at the token that closes the starting object, found by matching
+                // its depth. Nested objects that close earlier do not stop it.
+                if (startingTokenType == JsonTokenType.StartObject && utf8JsonReaderDiscriminator.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReaderDiscriminator.CurrentDepth)
+                    break;
+
+                if (startingTokenType == JsonTokenType.StartArray && utf8JsonReaderDiscriminator.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReaderDiscriminator.CurrentDepth)
+                    break;
+
+                // Only properties one level below the start token count. A "kind" inside a nested
+                // value is never taken as the discriminator.
+                if (utf8JsonReaderDiscriminator.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReaderDiscriminator.CurrentDepth - 1)
+                {
+                    string? propertyName = utf8JsonReaderDiscriminator.GetString();
+                    // This moves from the property name to its value, so GetString below reads the
+                    // value and not the name.
+                    utf8JsonReaderDiscriminator.Read();
+
+                    if (propertyName?.Equals("kind") ?? false)
+                    {
+                        // GetString on a value that is not a string or null throws from the
+                        // reader, so a non-string "kind" fails the whole read here.
+                        string? discriminator = utf8JsonReaderDiscriminator.GetString();
+
+                        if (discriminator?.Equals("blocked") ?? false)
+                        {
+                            // Each variant is deserialized from another copy taken at the start
+                            // token. The variant converter then sees the whole object, including
+                            // "kind", and the main reader is not moved.
+                            Utf8JsonReader utf8JsonReaderWriteBlocked = utf8JsonReader;
+                            writeBlocked = JsonSerializer.Deserialize<WriteBlocked>(ref utf8JsonReaderWriteBlocked, jsonSerializerOptions);
+                        }
+
+                        if (discriminator?.Equals("denied") ?? false)
+                        {
+                            Utf8JsonReader utf8JsonReaderWriteDenied = utf8JsonReader;
+                            writeDenied = JsonSerializer.Deserialize<WriteDenied>(ref utf8JsonReaderWriteDenied, jsonSerializerOptions);
+                        }
+
+                        // The "error" discriminator selects WriteFailed. There is no "failed"
+                        // string.
+                        if (discriminator?.Equals("error") ?? false)
+                        {
+                            Utf8JsonReader utf8JsonReaderWriteFailed = utf8JsonReader;
+                            writeFailed = JsonSerializer.Deserialize<WriteFailed>(ref utf8JsonReaderWriteFailed, jsonSerializerOptions);
+                        }
+
+                        if (discriminator?.Equals("locked") ?? false)
+                        {
+                            Utf8JsonReader utf8JsonReaderWriteLocked = utf8JsonReader;
+                            writeLocked = JsonSerializer.Deserialize<WriteLocked>(ref utf8JsonReaderWriteLocked, jsonSerializerOptions);
+                        }
+
+                        // The "ok" discriminator selects WriteOkConsumptionRates, the variant
+                        // specific to this outcome type.
+                        if (discriminator?.Equals("ok") ?? false)
+                        {
+                            Utf8JsonReader utf8JsonReaderWriteOkConsumptionRates = utf8JsonReader;
+                            writeOkConsumptionRates = JsonSerializer.Deserialize<WriteOkConsumptionRates>(ref utf8JsonReaderWriteOkConsumptionRates, jsonSerializerOptions);
+                        }
+
+                        if (discriminator?.Equals("queued") ?? false)
+                        {
+                            Utf8JsonReader utf8JsonReaderWriteQueued = utf8JsonReader;
+                            writeQueued = JsonSerializer.Deserialize<WriteQueued>(ref utf8JsonReaderWriteQueued, jsonSerializerOptions);
+                        }
+                    }
+                }
+            }
+
+            // The second pass reads with the real reader, so when Read returns, the reader sits on
+            // the closing token, as JsonConverter requires.
+            while (utf8JsonReader.Read())
+            {
+                if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                if (startingTokenType == JsonTokenType.StartArray && utf8JsonReader.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                if (utf8JsonReader.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReader.CurrentDepth - 1)
+                {
+                    string? propertyName = utf8JsonReader.GetString();
+                    utf8JsonReader.Read();
+
+                    // Every property other than "kind" is skipped at this level. Variant fields
+                    // are read only by the variant deserialization above.
+                    switch (propertyName)
+                    {
+                        case "kind":
+                            string? kindRawValue = utf8JsonReader.GetString();
+
+                            // A JSON null for "kind" leaves the option unset, so it is reported
+                            // below as missing rather than as null.
+                            if (kindRawValue != null)
+                            {
+                                WriteOutcomeConsumptionRates.KindEnum? kindTest = WriteOutcomeConsumptionRates.KindEnumFromStringOrDefault(kindRawValue);
+                                if (kindTest == null)
+                                    throw new JsonException();
+
+                                kind = new Option<WriteOutcomeConsumptionRates.KindEnum?>(kindTest);
+                            }
+
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+
+            // An absent "kind" throws ArgumentException rather than JsonException.
+            if (!kind.IsSet)
+                throw new ArgumentException("Property is required for class WriteOutcomeConsumptionRates.", nameof(kind));
+
+            // Never true as the code stands, because the option is only set from a non-null
+            // kindTest.
+            if (kind.IsSet && kind.Value == null)
+                throw new ArgumentNullException(nameof(kind), "Property is not nullable for class WriteOutcomeConsumptionRates.");
+
+            // These checks follow the order of the discriminator branches above. If "kind"
+            // appeared more than once, the first non-null variant in this order wins.
+            if (writeBlocked != null)
+                return new WriteOutcomeConsumptionRates(writeBlocked);
+
+            if (writeDenied != null)
+                return new WriteOutcomeConsumptionRates(writeDenied);
+
+            if (writeFailed != null)
+                return new WriteOutcomeConsumptionRates(writeFailed);
+
+            if (writeLocked != null)
+                return new WriteOutcomeConsumptionRates(writeLocked);
+
+            if (writeOkConsumptionRates != null)
+                return new WriteOutcomeConsumptionRates(writeOkConsumptionRates);
+
+            if (writeQueued != null)
+                return new WriteOutcomeConsumptionRates(writeQueued);
+
+            // This is reached when "kind" was read but the variant deserializer returned null.
+            throw new JsonException();
+        }
+
+        /// <summary>
+        /// Serializes a WriteOutcomeConsumptionRates
+        /// </summary>
+        /// <param name="writer"></param>
+        /// <param name="writeOutcomeConsumptionRates"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        public override void Write(Utf8JsonWriter writer, WriteOutcomeConsumptionRates writeOutcomeConsumptionRates, JsonSerializerOptions jsonSerializerOptions)
+        {
+            // The variant's own properties are written flat into this one object, not nested under
+            // a property name.
+            writer.WriteStartObject();
+
+            if (writeOutcomeConsumptionRates.WriteOkConsumptionRates != null)
+                ((WriteOkConsumptionRatesJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(writeOutcomeConsumptionRates.WriteOkConsumptionRates.GetType()))).WriteProperties(writer, writeOutcomeConsumptionRates.WriteOkConsumptionRates, jsonSerializerOptions);
+            // Every non-null variant is written in turn, so an instance with several variants set
+            // produces their properties merged into one object.
+            if (writeOutcomeConsumptionRates.WriteQueued != null)
+                ((WriteQueuedJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(writeOutcomeConsumptionRates.WriteQueued.GetType()))).WriteProperties(writer, writeOutcomeConsumptionRates.WriteQueued, jsonSerializerOptions);
+            if (writeOutcomeConsumptionRates.WriteLocked != null)
+                ((WriteLockedJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(writeOutcomeConsumptionRates.WriteLocked.GetType()))).WriteProperties(writer, writeOutcomeConsumptionRates.WriteLocked, jsonSerializerOptions);
+            if (writeOutcomeConsumptionRates.WriteBlocked != null)
+                ((WriteBlockedJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(writeOutcomeConsumptionRates.WriteBlocked.GetType()))).WriteProperties(writer, writeOutcomeConsumptionRates.WriteBlocked, jsonSerializerOptions);
+            if (writeOutcomeConsumptionRates.WriteDenied != null)
+                ((WriteDeniedJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(writeOutcomeConsumptionRates.WriteDenied.GetType()))).WriteProperties(writer, writeOutcomeConsumptionRates.WriteDenied, jsonSerializerOptions);
+            if (writeOutcomeConsumptionRates.WriteFailed != null)
+                ((WriteFailedJsonConverter)jsonSerializerOptions.Converters.First(c => c.CanConvert(writeOutcomeConsumptionRates.WriteFailed.GetType()))).WriteProperties(writer, writeOutcomeConsumptionRates.WriteFailed, jsonSerializerOptions);
+            // This adds this type's own properties, which is currently nothing.
+            WriteProperties(writer, writeOutcomeConsumptionRates, jsonSerializerOptions);
+            writer.WriteEndObject();
+        }
+
+        /// <summary>
+        /// Serializes the properties of WriteOutcomeConsumptionRates
+        /// </summary>
+        /// <param name="writer"></param>
+        /// <param name="writeOutcomeConsumptionRates"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        public void WriteProperties(Utf8JsonWriter writer, WriteOutcomeConsumptionRates writeOutcomeConsumptionRates, JsonSerializerOptions jsonSerializerOptions)
+        {
+        }
+    }
+}

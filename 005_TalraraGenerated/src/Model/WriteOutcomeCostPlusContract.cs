@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.ComponentModel.DataAnnotations;
+
+using Talrara.Generated.Client;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// WriteOutcomeCostPlusContract
+    /// </summary>
+    public class WriteOutcomeCostPlusContract : IValidatableObject
+    {
+        /// <summary>
+        /// Each constructor fills one variant and leaves the others null.
+        /// </summary>
+        internal WriteOutcomeCostPlusContract(WriteOkCostPlusContract writeOkCostPlusContract)
+        {
+            WriteOkCostPlusContract = writeOkCostPlusContract;
+        }
+
+        internal WriteOutcomeCostPlusContract(WriteQueued writeQueued)
+        {
+            WriteQueued = writeQueued;
+        }
+
+        internal WriteOutcomeCostPlusContract(WriteLocked writeLocked)
+        {
+            WriteLocked = writeLocked;
+        }
+
+        internal WriteOutcomeCostPlusContract(WriteBlocked writeBlocked)
+        {
+            WriteBlocked = writeBlocked;
+        }
+
+        internal WriteOutcomeCostPlusContract(WriteDenied writeDenied)
+        {
+            WriteDenied = writeDenied;
+        }
+
+        internal WriteOutcomeCostPlusContract(WriteFailed writeFailed)
+        {
+            WriteFailed = writeFailed;
+        }
+
+        /// <summary>
+        /// Defines Kind
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Error for "error"
+            /// </summary>
+            Error = 1,
+        }
+
+        /// <summary>
+        /// Converts the json value to the <see cref="KindEnum"/>
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns><see cref="KindEnum"/></returns>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            // Ordinal, case-sensitive comparison; only "error" converts.
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            // Unknown strings throw here; the OrDefault form returns null instead.
+            throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
+        }
+
+        /// <summary>
+        /// Converts the json value to the <see cref="KindEnum"/>, or null when it is unknown
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns><see cref="KindEnum"/> or null</returns>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            // A null here is what makes a JSON reader reject the kind.
+            return null;
+        }
+        /// <summary>
+        /// Converts the <see cref="KindEnum"/> to the json value
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns>JSON value</returns>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            if (value == KindEnum.Error)
+                return "error";
+
+            // Only a cast integer can reach this, as Error is the only member.
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+
+        /// <summary>
+        /// Gets or Sets WriteOkCostPlusContract
+        /// </summary>
+        public WriteOkCostPlusContract WriteOkCostPlusContract { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteQueued
+        /// </summary>
+        public WriteQueued WriteQueued { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteLocked
+        /// </summary>
+        public WriteLocked WriteLocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteBlocked
+        /// </summary>
+        public WriteBlocked WriteBlocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteDenied
+        /// </summary>
+        public WriteDenied WriteDenied { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteFailed
+        /// </summary>
+        public WriteFailed WriteFailed { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            // Prints no variant content, so all instances render alike.
+            sb.Append("class WriteOutcomeCostPlusContract {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            return BaseValidate(validationContext);
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            // No validation rules apply, including which variant is set.
+            yield break;
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using Talrara.Generated.Client;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// A discriminated union of all the types that a response for this operation can contain.
+    /// </summary>
+    public class WriteOutcomeCpFinalAccount : IValidatableObject
+    {
+        /// <summary>
+        /// Defines Kind
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Error for error
+            /// </summary>
+            Error = 1,
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            // Matching is ordinal and case-sensitive, so "Error" or "ERROR" falls through to the
+            // throw; a null value throws NullReferenceException before any match.
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            // Only "error" maps to a member, so every other kind, including "ok" or "queued", ends
+            // here.
+            throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            // Same single ordinal match as KindEnumFromString, but an unknown value yields null
+            // instead of throwing; the converter relies on that null to raise JsonException.
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Returns a <see cref="string"/>
+        /// </summary>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            // Error is the only member, so any other numeric value cast to KindEnum reaches the
+            // throw below.
+            if (value == KindEnum.Error)
+                return "error";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+
+        /// <summary>
+        /// Each constructor sets exactly one case property and leaves the other five null; the
+        /// converter picks which one to call.
+        /// </summary>
+        internal WriteOutcomeCpFinalAccount(WriteOkCpFinalAccount writeOkCpFinalAccount)
+        {
+            WriteOkCpFinalAccount = writeOkCpFinalAccount;
+        }
+
+        internal WriteOutcomeCpFinalAccount(WriteQueued writeQueued)
+        {
+            WriteQueued = writeQueued;
+        }
+
+        internal WriteOutcomeCpFinalAccount(WriteLocked writeLocked)
+        {
+            WriteLocked = writeLocked;
+        }
+
+        internal WriteOutcomeCpFinalAccount(WriteBlocked writeBlocked)
+        {
+            WriteBlocked = writeBlocked;
+        }
+
+        internal WriteOutcomeCpFinalAccount(WriteDenied writeDenied)
+        {
+            WriteDenied = writeDenied;
+        }
+
+        internal WriteOutcomeCpFinalAccount(WriteFailed writeFailed)
+        {
+            WriteFailed = writeFailed;
+        }
+
+        /// <summary>
+        /// Gets or Sets WriteOkCpFinalAccount
+        /// </summary>
+        public WriteOkCpFinalAccount WriteOkCpFinalAccount { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteQueued
+        /// </summary>
+        public WriteQueued WriteQueued { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteLocked
+        /// </summary>
+        public WriteLocked WriteLocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteBlocked
+        /// </summary>
+        public WriteBlocked WriteBlocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteDenied
+        /// </summary>
+        public WriteDenied WriteDenied { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteFailed
+        /// </summary>
+        public WriteFailed WriteFailed { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            // Only the class name is printed; no case property appears in the text.
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class WriteOutcomeCpFinalAccount {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // Delegates to BaseValidate, which yields no results, so validation always passes.
+            return this.BaseValidate(validationContext);
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            // No rule is checked here, not even that exactly one case property is set.
+            yield break;
+        }
+    }
+}

@@ -1,0 +1,132 @@
+#nullable enable
+
+using System;
+using Talrara.Generated.Client;
+
+namespace Talrara.Generated.Model;
+#pragma warning disable CS1591
+/// <summary>
+/// Holds one write result for a final account; each constructor sets a single variant and leaves
+/// the others null.
+/// </summary>
+public class WriteOutcomeFinalAccount : System.ComponentModel.DataAnnotations.IValidatableObject
+{
+    /// <summary>
+    /// Each constructor fills one variant, so a built instance has exactly one non-null result.
+    /// </summary>
+    internal WriteOutcomeFinalAccount(WriteOkFinalAccount writeOkFinalAccount)
+    {
+        WriteOkFinalAccount = writeOkFinalAccount;
+    }
+
+    internal WriteOutcomeFinalAccount(WriteQueued writeQueued)
+    {
+        WriteQueued = writeQueued;
+    }
+
+    internal WriteOutcomeFinalAccount(WriteLocked writeLocked)
+    {
+        WriteLocked = writeLocked;
+    }
+
+    internal WriteOutcomeFinalAccount(WriteBlocked writeBlocked)
+    {
+        WriteBlocked = writeBlocked;
+    }
+
+    internal WriteOutcomeFinalAccount(WriteDenied writeDenied)
+    {
+        WriteDenied = writeDenied;
+    }
+
+    internal WriteOutcomeFinalAccount(WriteFailed writeFailed)
+    {
+        WriteFailed = writeFailed;
+    }
+
+    /// <summary>
+    /// Only the text "error" maps; any other kind text throws.
+    /// </summary>
+    public static KindEnum KindEnumFromString(string value)
+    {
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
+        throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
+    }
+    /// <summary>
+    /// Returns null instead of throwing for any text but "error".
+    /// </summary>
+    public static KindEnum? KindEnumFromStringOrDefault(string value)
+    {
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
+        return null;
+    }
+    /// <summary>
+    /// Only the Error member is handled; any other value cast to the enum throws.
+    /// </summary>
+    public static string KindEnumToJsonValue(KindEnum value)
+    {
+        if (value == KindEnum.Error)
+            return "error";
+
+        throw new NotImplementedException($"Value could not be handled: '{value}'");
+    }
+
+    /// <summary>
+    /// The public setters allow more than one variant to be set, unlike the constructors.
+    /// </summary>
+    public WriteOkFinalAccount? WriteOkFinalAccount { get; set; }
+
+    public WriteQueued? WriteQueued { get; set; }
+
+    public WriteLocked? WriteLocked { get; set; }
+
+    public WriteBlocked? WriteBlocked { get; set; }
+
+    public WriteDenied? WriteDenied { get; set; }
+
+    public WriteFailed? WriteFailed { get; set; }
+
+    /// <summary>
+    /// Returns the string presentation of the object
+    /// </summary>
+    /// <returns>String presentation of the object</returns>
+    public override string ToString()
+    {
+        var stringBuilder = new System.Text.StringBuilder();
+        stringBuilder.Append("class WriteOutcomeFinalAccount {\n");
+        stringBuilder.Append("}\n");
+        return stringBuilder.ToString();
+    }
+
+    /// <inheritdoc />
+    System.Collections.Generic.IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> System.ComponentModel.DataAnnotations.IValidatableObject.Validate(System.ComponentModel.DataAnnotations.ValidationContext validationContext)
+    {
+        return BaseValidate(validationContext);
+    }
+
+    /// <summary>
+    /// To validate all properties of the instance
+    /// </summary>
+    /// <param name="validationContext">Validation context</param>
+    /// <returns>Validation Result</returns>
+    protected System.Collections.Generic.IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> BaseValidate(System.ComponentModel.DataAnnotations.ValidationContext validationContext)
+    {
+        // No rules are checked, so validation of this type always succeeds.
+        yield break;
+    }
+    /// <summary>
+    /// Enum KindEnum for WriteOutcomeFinalAccount
+    /// </summary>
+    public enum KindEnum
+    {
+        /// <summary>
+        /// Enum Error for error
+        /// </summary>
+        Error = 1,
+    }
+}
+#pragma warning restore CS1591

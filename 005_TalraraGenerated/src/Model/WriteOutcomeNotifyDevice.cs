@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using Talrara.Generated.Client;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// WriteOutcomeNotifyDevice
+    /// </summary>
+    public class WriteOutcomeNotifyDevice : IValidatableObject
+    {
+
+        /// <summary>
+        /// Defines Kind
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 1
+        }
+
+        /// <summary>
+        /// Converts a json value to a <see cref="KindEnum"/>
+        /// </summary>
+        /// <param name="value">The json value to convert.</param>
+        /// <returns>The value.</returns>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            // Only "error" is known here, so an "ok" kind throws even though an ok variant exists.
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
+        }
+
+        /// <summary>
+        /// Converts a json value to a <see cref="KindEnum"/>, or null when it is unknown
+        /// </summary>
+        /// <param name="value">The json value to convert.</param>
+        /// <returns>The value.</returns>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            // Returns null for every kind but "error", including "ok", "queued", "locked",
+            // "blocked" and "denied".
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a <see cref="KindEnum"/> to the json value
+        /// </summary>
+        /// <param name="value">The <see cref="KindEnum"/> value to convert.</param>
+        /// <returns>The value.</returns>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            if (value == KindEnum.Error)
+                return "error";
+
+            // Reached only for a cast number that is not Error, for example (KindEnum)2.
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
+        /// Gets or Sets WriteOkNotifyDevice
+        /// </summary>
+        public WriteOkNotifyDevice WriteOkNotifyDevice { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteQueued
+        /// </summary>
+        public WriteQueued WriteQueued { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteLocked
+        /// </summary>
+        public WriteLocked WriteLocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteBlocked
+        /// </summary>
+        public WriteBlocked WriteBlocked { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteDenied
+        /// </summary>
+        public WriteDenied WriteDenied { get; set; }
+
+        /// <summary>
+        /// Gets or Sets WriteFailed
+        /// </summary>
+        public WriteFailed WriteFailed { get; set; }
+
+        /// <summary>
+        /// Each constructor fills exactly one variant and leaves the others null; Write emits
+        /// whichever are set.
+        /// </summary>
+        internal WriteOutcomeNotifyDevice(WriteOkNotifyDevice writeOkNotifyDevice)
+        {
+            WriteOkNotifyDevice = writeOkNotifyDevice;
+        }
+
+        internal WriteOutcomeNotifyDevice(WriteQueued writeQueued)
+        {
+            WriteQueued = writeQueued;
+        }
+
+        internal WriteOutcomeNotifyDevice(WriteLocked writeLocked)
+        {
+            WriteLocked = writeLocked;
+        }
+
+        internal WriteOutcomeNotifyDevice(WriteBlocked writeBlocked)
+        {
+            WriteBlocked = writeBlocked;
+        }
+
+        internal WriteOutcomeNotifyDevice(WriteDenied writeDenied)
+        {
+            WriteDenied = writeDenied;
+        }
+
+        internal WriteOutcomeNotifyDevice(WriteFailed writeFailed)
+        {
+            WriteFailed = writeFailed;
+        }
+
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            // The variant held is not shown, so every instance prints the same text.
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class WriteOutcomeNotifyDevice {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // BaseValidate yields nothing, so every instance passes validation.
+            foreach (var x in BaseValidate(validationContext))
+                yield return x;
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        protected IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> BaseValidate(ValidationContext validationContext)
+        {
+            // No rules apply; an instance with all variants null is still valid.
+            yield break;
+        }
+    }
+}
