@@ -333,7 +333,7 @@ public static class BidiText
     }
 
     /// <summary>The dressed texts of <see cref="WinUiUserRuns"/> joined into one string.</summary>
-    public static string WinUiUserText(string? text)
+    public static string WinUiUserText(this string? text)
     {
         var runs = WinUiUserRuns(text);
         var sb = new System.Text.StringBuilder((text?.Length ?? 0) + runs.Count * 4);

@@ -5,4 +5,4 @@ namespace Talrara.Bidi;
 // ---------------------------------------------------------------------
 
 /// <summary>The rendering of a carried value: its token text and unit word.</summary>
-public sealed record SpecRendering (String? Token, String? UnitWord);
+public sealed record SpecRendering (String? Token, String? UnitWord = null);

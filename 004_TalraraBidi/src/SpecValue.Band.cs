@@ -9,5 +9,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// A null To leaves the band open at its upper end.
 	/// </summary>
-	public sealed record Band (String From, String? To);
+	public sealed record Band (String From, String? To) : SpecValue;
 }

@@ -9,5 +9,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// Decimal holds metres exactly, so chainage text round-trips without binary rounding.
 	/// </summary>
-	public sealed record Chainage (Decimal Metres);
+	public sealed record Chainage (Decimal Metres) : SpecValue;
 }

@@ -9,5 +9,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// Cylinder and Cube are each optional, so either grade or both may be absent.
 	/// </summary>
-	public sealed record Grade (String? Cylinder, String? Cube);
+	public sealed record Grade (String? Cylinder, String? Cube) : SpecValue;
 }

@@ -9,5 +9,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// Text is held verbatim; value equality compares it ordinally.
 	/// </summary>
-	public sealed record Mark (String Text);
+	public sealed record Mark (String Text) : SpecValue;
 }

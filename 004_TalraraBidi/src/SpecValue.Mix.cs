@@ -11,5 +11,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// Parts keeps the alternatives in their given order; an empty list is not rejected here.
 	/// </summary>
-	public sealed record Mix (IReadOnlyList<String> Parts);
+	public sealed record Mix (IReadOnlyList<String> Parts) : SpecValue;
 }

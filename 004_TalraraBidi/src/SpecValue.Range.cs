@@ -9,5 +9,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// No ordering between FromMetres and ToMetres is enforced; either may be larger.
 	/// </summary>
-	public sealed record Range (Decimal FromMetres, Decimal ToMetres);
+	public sealed record Range (Decimal FromMetres, Decimal ToMetres) : SpecValue;
 }

@@ -9,5 +9,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// Denominator is nullable, so a scale may carry no denominator at all.
 	/// </summary>
-	public sealed record Scale (String? Denominator);
+	public sealed record Scale (String? Denominator) : SpecValue;
 }

@@ -10,5 +10,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// UnitWord defaults to null when no header unit word applies; Text stays as written, unparsed.
 	/// </summary>
-	public sealed record Size (String Text, String? UnitWord = null);
+	public sealed record Size (String Text, String? UnitWord = null) : SpecValue;
 }

@@ -9,5 +9,5 @@ public abstract partial record SpecValue
 	/// <summary>
 	/// As with Scale, a null Denominator stands for a slope given without one.
 	/// </summary>
-	public sealed record Slope (String? Denominator);
+	public sealed record Slope (String? Denominator) : SpecValue;
 }

@@ -11,5 +11,5 @@ public abstract partial record SpecValue
 	/// Both Dia and SpacingValue are kept as text, so no numeric check or unit conversion happens
 	/// here.
 	/// </summary>
-	public sealed record Spacing (String Dia, String SpacingValue);
+	public sealed record Spacing (String Dia, String SpacingValue) : SpecValue;
 }

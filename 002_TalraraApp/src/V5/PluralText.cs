@@ -10,7 +10,6 @@ using System;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
-using Talrara.Bidi.V1;
 using Talrara.Design.V5;
 
 namespace Talrara.App.V5;
