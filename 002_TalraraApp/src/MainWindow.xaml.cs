@@ -102,7 +102,7 @@ public sealed partial class MainWindow : Window
         if (mode == "mock" && V6.BidiSampleView.Requested(Options.ModeExplicit && Options.UseMock))
         {
             V5Theme.Restore(this);
-            V6Theme.Apply(mock: false);
+            V6Theme.Apply(field: false);
             WindowHost.Set(this, new V6.BidiSampleView());
             return;
         }
@@ -214,7 +214,7 @@ public sealed partial class MainWindow : Window
             // Shell reports no workspace while the gate covers the window.
             _shell = null;
             V5Theme.Restore(this);
-            V6Theme.Apply(mock: false);
+            V6Theme.Apply(field: false);
             _updateGate = new V6.UpdateRequiredView(this, u);
             WindowHost.Set(this, _updateGate);
             V6Theme.ConfigureTitleBar(this);
@@ -232,7 +232,7 @@ public sealed partial class MainWindow : Window
         Client = null;
         _shell = null;
         V5Theme.Restore(this);
-        V6Theme.Apply(mock: false);
+        V6Theme.Apply(field: false);
         var view = new V6.SignInView(this, _auth, AppHost.ApiBaseAddress.Host, OnSignedInAsync, StartDemo, notice);
         WindowHost.Set(this, view);
         V6Theme.ConfigureTitleBar(this);
@@ -324,7 +324,7 @@ public sealed partial class MainWindow : Window
             || (_passwordGate is not null && WindowHost.Shows(_passwordGate)) || GateIfRequired()) return;
         _shell = null;
         V5Theme.Restore(this);
-        V6Theme.Apply(mock: false);
+        V6Theme.Apply(field: false);
         // Sign-out is the gate's only other exit. The success callback is not awaited.
         _passwordGate = new V6.PasswordGateView(this, words, ChangePasswordAsync, () => _ = PasswordChangedAsync(), SignOut);
         WindowHost.Set(this, _passwordGate);

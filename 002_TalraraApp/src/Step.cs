@@ -2,17 +2,18 @@ using System.Collections.Generic;
 
 namespace Talrara.App;
 
-public sealed record FlowAction(string Label, string Icon, string To, string Variant);
+public sealed record FlowAction(string Label, string? Icon, string To, string Variant);
 
 /// <summary>
 /// Stage should match an entry in the owning FlowDef.Stages.
 /// </summary>
 public sealed record FlowStep(
     string Id, string Stage, string Icon, string Tone,
-    string Kicker, string Title, string Body, string Note,
-    string Frame,
-    bool HasRender,
-    IReadOnlyList<FlowAction> Actions
+    string Title, string Lead, string? Support,
+    string Surface,
+    bool Final,
+    IReadOnlyList<FlowAction> Actions,
+    string? LeadKicker = null
 );
 
 /// <summary>

@@ -2,7 +2,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Shapes;
 using Talrara.Calc;
-using Tokens = Talrara.Design.TalraraTokens;
 
 namespace Talrara.Design;
 
@@ -21,6 +20,13 @@ public sealed class ProgressBar : UserControl
     /// Percent is unclamped so overruns survive, e.g. Value 1150 over Max 1000 gives 115; a zero
     /// Max yields 0 instead of dividing by zero.
     /// </summary>
+    public ProgressBar()
+    {
+        _stack = Kit.Stack(8);
+        _track = new Grid { Height = 8, CornerRadius = new CornerRadius(Tokens.RadiusMd) };
+        Content = _stack;
+    }
+
     public decimal Percent => Max == 0 ? 0 : Value / Max * 100m;          // NOT clamped
     public decimal Over => Math.Max(0, Percent - 100);
 
@@ -29,13 +35,13 @@ public sealed class ProgressBar : UserControl
         var pct = Percent;
         var over = Over;
         // Danger wins over warning: any overrun is red, above 90% amber, otherwise info.
-        var tone = over > 0 ? Tone.Danger : pct > 90 ? Tone.Warning : Tone.Info;
+        var tone = over > 0 ? Tone.Danger : pct > 90 ? Tone.Warn : Tone.Info;
 
         _stack.Children.Clear();
 
         var head = Kit.Row(8, Kit.Text(Label, Tokens.Type.Label, "TalraraInkSecondaryBrush"));
         head.Children.Add(Kit.Spacer());
-        head.Children.Add(new Num { Value = Value, Decimals = Decimals, Strong = true, Size = NumSize.Sm, Tone = over > 0 ? Tone.Danger : Tone.Neutral });
+        head.Children.Add(new Num { Value = Value, Decimals = Decimals, Strong = true, Size = NumSize.Sm, Tone = over > 0 ? Tone.Danger : Tone.Default });
         head.Children.Add(Kit.Text("/", Tokens.Type.Label, "TalraraInkMutedBrush"));
         head.Children.Add(new Num { Value = Max, Decimals = Decimals, Size = NumSize.Sm });
         head.Children.Add(new UnitLabel { Unit = Unit });
@@ -88,6 +94,12 @@ public sealed class SCurveChart : UserControl
     public IReadOnlyList<decimal> Planned { get; set; } = [];
     public IReadOnlyList<decimal> Actual { get; set; } = [];
     public IReadOnlyList<string> Labels { get; set; } = [];
+
+    public SCurveChart()
+    {
+        _canvas = new Canvas { Width = W, Height = H, FlowDirection = FlowDirection.LeftToRight };
+        Content = Kit.Stack(8, _canvas, Legend());
+    }
 
     public void Render()
     {

@@ -196,6 +196,7 @@ public sealed class DataTable : UserControl
             ColumnKind.Number => new Num { Value = Dec(v), Decimals = c.Decimals ?? 0, Strong = strong },
             ColumnKind.Date => new DateStamp { Value = v as DateTimeOffset? },
             ColumnKind.Status => new StatusChip { Status = v?.ToString() ?? "draft" },
+            ColumnKind.Token => new Num { Token = v?.ToString(), Strong = strong },
             _ => Kit.Prose(v?.ToString(), Tokens.Type.BodySm, "TalraraInkPrimaryBrush", strong),
         };
     }

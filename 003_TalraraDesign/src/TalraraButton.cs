@@ -119,7 +119,7 @@ public sealed class TalraraButton : Button
                 content = "TalraraSignalOnBrush"; fill = "TalraraSignalDangerBrush"; border = "TalraraSignalDangerBrush"; break;
         }
 
-        var style = density == TalraraDensity.Comfortable ? Tokens.Type.Action : Tokens.Type.ActionSm;
+        var style = density == Density.Field ? Tokens.Type.Action : Tokens.Type.ActionSm;
 
         // The label is rebuilt on every render with the current text, style and ink. It is
         // reinserted at index 1 to keep the order icon, label, spinner.
@@ -157,7 +157,7 @@ public sealed class TalraraButton : Button
         var dot = Kit.ControlHeight(this);
         // Comfortable density never goes below 48. For example, a control height of 40 becomes 48
         // when Comfortable but stays 40 otherwise. Heights of 48 or more pass through unchanged.
-        MinHeight = dot < 48 && density == TalraraDensity.Comfortable ? 48 : dot;
+        MinHeight = dot < 48 && density == Density.Field ? 48 : dot;
         HorizontalAlignment = Block ? HorizontalAlignment.Stretch : HorizontalAlignment.Left;
 
         // A missing theme key leaves the previous brush in place rather than clearing it.
@@ -242,7 +242,7 @@ public sealed class IconButton : Button
         _icon.Size = 20;
         // Width and height share one minimum, so the button is at least square: 48 when
         // Comfortable, 36 otherwise.
-        var size = TalraraTheme.GetEffectiveDensity(this) == TalraraDensity.Comfortable ? 48 : 36;
+        var size = TalraraTheme.GetEffectiveDensity(this) == Density.Field ? 48 : 36;
         MinWidth = size;
         MinHeight = size;
         // The fill is reset to transparent on every render, so any background set from outside is

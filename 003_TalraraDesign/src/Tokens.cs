@@ -35,6 +35,22 @@ public static class Tokens
     public const double Space12 = 48;
     public const double Space16 = 64;
 
+    /// <summary>The spacing steps by step number: S.S2 is Space2.</summary>
+    public static class S
+    {
+        public const double S0 = Space0;
+        public const double S1 = Space1;
+        public const double S2 = Space2;
+        public const double S3 = Space3;
+        public const double S4 = Space4;
+        public const double S5 = Space5;
+        public const double S6 = Space6;
+        public const double S8 = Space8;
+        public const double S10 = Space10;
+        public const double S12 = Space12;
+        public const double S16 = Space16;
+    }
+
     // ---- shape -------------------------------------------------------------
 
     public const double RadiusNone = 0;

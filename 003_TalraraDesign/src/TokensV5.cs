@@ -270,7 +270,12 @@ public enum Tone
     Warn,
     Danger,
     Info,
-    Muted
+    Muted,
+    // Other names callers use for the same tones.
+    Neutral = Default,
+    Success = Ok,
+    Amber = Warn,
+    Teal = Info
 }
 
 /// <summary>نوع العمود في جدول الحساب.</summary>
@@ -283,7 +288,10 @@ public enum ColumnKind
     Quantity,
     Date,
     Status,
-    Custom
+    Custom,
+    /// <summary>A code (BoQ item, contract number) in the numeral face.</summary>
+    Token,
+    Count = Number
 }
 
 public enum ButtonVariant
@@ -292,7 +300,10 @@ public enum ButtonVariant
     Secondary,
     Quiet,
     Ghost,
-    Danger
+    Danger,
+    Filled = Primary,
+    Outlined = Secondary,
+    Warning = Danger
 }
 
 public enum CardVariant
@@ -309,7 +320,10 @@ public enum CardVariant
 public enum TalraraThemeId
 {
     Light,
-    Field
+    Field,
+    V6,
+    SharpPublic,
+    Paper
 }
 
 /// <summary>
@@ -321,7 +335,9 @@ public enum Connection
     Online,
     Offline,
     Syncing,
-    Saved
+    Saved,
+    /// <summary>Offline work waiting in the outbox to be sent.</summary>
+    Queued
 }
 
 /// <summary>كثافة يختارها المستخدم وليست breakpoint.</summary>
@@ -347,5 +363,12 @@ public enum NumSize
     Md,
     Base,
     Sm,
-    Xs
+    Xs,
+    // Other names callers use for the same sizes.
+    None = Inherit,
+    Hero = Xl,
+    XLarge = Xl,
+    Body = Base,
+    Compact = Sm,
+    Micro = Xs
 }

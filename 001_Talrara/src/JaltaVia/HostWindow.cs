@@ -29,6 +29,62 @@ internal sealed partial class HostWindow : IDisposable
     public event Action? Stopping;
     public event Action? Resumed;
 
+    /// A hidden top-level window rather than a message-only one: only top-level windows
+    /// receive TaskbarCreated and power broadcasts. Without Enabled no icon is added.
+    public unsafe HostWindow(string tip, Func<(string title, string open, string info)> menu, bool Enabled)
+    {
+        _tip = tip;
+        _menu = menu;
+        // Set before the window exists, so the messages sent during creation already reach it.
+        _current = this;
+        nint instance = GetModuleHandleW(null);
+        fixed (char* name = ClassName)
+        {
+            WNDCLASSEXW wc = new()
+            {
+                cbSize = (uint)sizeof(WNDCLASSEXW),
+                lpfnWndProc = &WndProc,
+                hInstance = instance,
+                lpszClassName = name,
+            };
+            // A class left registered by an earlier window in this process is reused.
+            _ = RegisterClassExW(&wc);
+        }
+
+        _hwnd = CreateWindowExW(0, ClassName, ClassName, WS_POPUP, 0, 0, 0, 0, 0, 0, instance, 0);
+        _taskbarCreated = RegisterWindowMessageW("TaskbarCreated");
+        _icon = LoadIcon();
+        if (Enabled)
+        {
+            AddIcon();
+        }
+    }
+
+    private const string ClassName = "JaltaVia.Host";
+
+    /// The icon's data for this window: one icon (id 1), the tray callback message and
+    /// the tip, cut to the 127 characters the shell keeps.
+    private unsafe NOTIFYICONDATAW Data(uint flags)
+    {
+        NOTIFYICONDATAW d = new()
+        {
+            cbSize = (uint)sizeof(NOTIFYICONDATAW),
+            hWnd = _hwnd,
+            uID = 1,
+            uFlags = flags,
+            uCallbackMessage = WM_TRAY,
+            hIcon = _icon,
+        };
+        int n = Math.Min(_tip.Length, 127);
+        for (int i = 0; i < n; i++)
+        {
+            d.szTip[i] = _tip[i];
+        }
+
+        d.szTip[n] = '\0';
+        return d;
+    }
+
     public unsafe void SetTip(string tip)
     {
         _tip = tip;

@@ -29,7 +29,7 @@ public static class NotifierPolicy
 
     /// A notification's sequence: the payload's own when it has one, else the given
     /// event id, else zero.
-    public static long Seq(JsonElement d, string e)
+    public static long Seq(JsonElement d, string? e)
     {
         // A payload sequence wins only when it is a positive 64-bit number; zero, negative,
         // fractional or string values fall through to the event id.
@@ -110,10 +110,13 @@ public static class NotifierPolicy
     {
         char m = '\u200F';
         // The mark is added even to an empty title, so the title always carries one.
-        ToastWords r = w with { Title = m + w.Title };
-        // An empty body stays empty so Xml can leave out its text element.
-        r.Body = w.Body.Length == 0 ? string.Empty : m + w.Body;
-        r.Attribution = string.IsNullOrEmpty(w.Attribution) ? null : m + w.Attribution;
+        ToastWords r = w with
+        {
+            Title = m + w.Title,
+            // An empty body stays empty so Xml can leave out its text element.
+            Body = w.Body.Length == 0 ? string.Empty : m + w.Body,
+            Attribution = string.IsNullOrEmpty(w.Attribution) ? null : m + w.Attribution,
+        };
         return r;
     }
 

@@ -27,7 +27,7 @@ internal sealed partial class NotifierService : IDisposable
     private readonly Words _t;
     private readonly Action<ToastPlan> _show;
     private readonly HttpClient _http;
-    private readonly Backoff _backoff = new(TimeSpan.FromSeconds(1), NotifierPolicy.BackoffMax, null);
+    private readonly Backoff _backoff = new(TimeSpan.FromSeconds(1), NotifierPolicy.BackoffMax, Random.Shared.NextDouble);
     private readonly PollGate _poll = new();
     private readonly TokenWatch _watch = new();
     private readonly object _gate = new();
@@ -191,6 +191,92 @@ internal sealed partial class NotifierService : IDisposable
             writer.WriteEndObject();
         }
         return Encoding.UTF8.GetString(buffer.ToArray());
+    }
+
+    // Swaps the stored notify token for a short-lived bearer. Only 401 is the broker
+    // refusing the key itself; a 429, any other status or a broken call is a failure the
+    // caller backs off from.
+    private async Task<(AccessToken? Minted, bool Refused)> ExchangeAsync(Uri api, NotifyTokenRecord record, CancellationToken stop)
+    {
+        try
+        {
+            using var request = new HttpRequestMessage(HttpMethod.Post, new Uri(api, "auth/notify-token/access"))
+            {
+                Content = new StringContent(TokenBody(record.Token), Encoding.UTF8, "application/json"),
+            };
+            request.Headers.Accept.ParseAdd("application/json");
+            request.Headers.TryAddWithoutValidation("X-Notify-Token", record.Token);
+            request.Headers.TryAddWithoutValidation("X-Talrara-Device", record.DeviceId);
+            using var call = CancellationTokenSource.CreateLinkedTokenSource(stop);
+            // Capped like the poll, since the client itself has no timeout.
+            call.CancelAfter(TimeSpan.FromSeconds(30));
+            using var response = await _http.SendAsync(request, call.Token).ConfigureAwait(false);
+            if (response.StatusCode == HttpStatusCode.Unauthorized) return (null, true);
+            if (!response.IsSuccessStatusCode) return (null, false);
+            var body = await response.Content.ReadAsStringAsync(call.Token).ConfigureAwait(false);
+            return (AccessToken.Parse(body, record.Token, DateTimeOffset.UtcNow), false);
+        }
+        // InvalidOperationException: a grant body that is JSON but not an object.
+        catch (Exception ex) when (ex is HttpRequestException or OperationCanceledException or IOException or InvalidOperationException)
+        {
+            return (null, false);
+        }
+    }
+
+    // One connection to the event stream, read until it ends. The read is published as
+    // _read so Nudge can end it; a stream silent for longer than NotifierPolicy.Silence
+    // (pings included) is taken for dead.
+    private async Task<End> StreamAsync(Uri api, NotifyTokenRecord record, CancellationToken stop)
+    {
+        using var read = CancellationTokenSource.CreateLinkedTokenSource(stop);
+        lock (_gate) _read = read;
+        var quiet = System.Diagnostics.Stopwatch.StartNew();
+        try
+        {
+            using var request = new HttpRequestMessage(HttpMethod.Get, new Uri(api, "notify/stream?caps=weather"));
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _access!.Value);
+            request.Headers.TryAddWithoutValidation("X-Talrara-Device", record.DeviceId);
+            request.Headers.Accept.ParseAdd("text/event-stream");
+            request.Headers.CacheControl = new CacheControlHeaderValue { NoCache = true };
+            // The stream replays what came after the cursor first.
+            if (_last is { } after)
+                request.Headers.TryAddWithoutValidation("Last-Event-ID", after.ToString(CultureInfo.InvariantCulture));
+            read.CancelAfter(NotifierPolicy.Silence);
+            using var response = await _http.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, read.Token).ConfigureAwait(false);
+            if (response.StatusCode == HttpStatusCode.Unauthorized) return End.Unauthorized;
+            if (response.StatusCode == HttpStatusCode.TooManyRequests)
+            {
+                _retryAfter = StreamRefusedException.RetryAfterOf(response, DateTimeOffset.UtcNow);
+                return End.Throttled;
+            }
+            if (!response.IsSuccessStatusCode) return End.Retry;
+
+            using var body = await response.Content.ReadAsStreamAsync(read.Token).ConfigureAwait(false);
+            using var reader = new StreamReader(body, Encoding.UTF8);
+            SetConnected(true);
+            _poll.Opened();
+            var parser = new SseParser();
+            var buffer = new char[4096];
+            while (true)
+            {
+                quiet.Restart();
+                read.CancelAfter(NotifierPolicy.Silence);
+                var n = await reader.ReadAsync(buffer.AsMemory(), read.Token).ConfigureAwait(false);
+                // The server closing the body is its goodbye: reconnect soon.
+                if (n == 0) return End.Bye;
+                foreach (var item in parser.Feed(new string(buffer, 0, n)))
+                    Handle(item.Data, item.HasId ? item.Id : null);
+            }
+        }
+        catch (OperationCanceledException) when (stop.IsCancellationRequested) { return End.Stopped; }
+        // Silence is a dead connection; any other cancel is a Nudge asking for the stream again.
+        catch (OperationCanceledException) { return quiet.Elapsed >= NotifierPolicy.Silence ? End.Retry : End.Bye; }
+        catch (Exception ex) when (ex is HttpRequestException or IOException) { return End.Retry; }
+        finally
+        {
+            lock (_gate) _read = null;
+            SetConnected(false);
+        }
     }
 
     private async Task PollAsync(Uri api, NotifyTokenRecord record, CancellationToken stop)

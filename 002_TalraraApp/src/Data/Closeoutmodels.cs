@@ -1,5 +1,4 @@
 using System;
-using Talrara.App.Data.Evidence;
 
 namespace Talrara.App.Data;
 

@@ -1,7 +1,5 @@
 using System.IO;
 using System.Text.Json;
-using Talrara.App.Data.Serialization;
-using Talrara.Calc.Wire;
 
 namespace Talrara.App.Data;
 

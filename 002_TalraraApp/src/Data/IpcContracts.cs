@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Talrara.App.Money;
 
 namespace Talrara.App.Data
 {

@@ -1,4 +1,3 @@
-using Talrara.Generated.Api;
 
 namespace Talrara.App.Data;
 

@@ -122,7 +122,7 @@ public sealed class LifecycleClient : ILifecycleClient
                 // No token means no request is sent; the result carries status 0, telling it apart
                 // from a server 401.
                 if (string.IsNullOrWhiteSpace(bearer))
-                    return new LifecycleResult<T>(LifecycleKind.Unauthorized, default, 0, "needs-reauth", null);
+                    return new LifecycleResult<T>(LifecycleKind.Expired, default, 0, "needs-reauth", null);
                 req.Headers.Authorization = new("Bearer", bearer);
             }
             if (body is not null)

@@ -76,7 +76,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
                 if (OnlineOnly.Is(op.Operation)) { _outbox.Hold(op.ClientOpId, "الاعتماد يحتاج اتصالاً: اعتمد وأنت متصل"); continue; }
                 // A row recorded without a method or path cannot be replayed; it is held rather than guessed.
                 if (op.Method is not { Length: >0 } verb || op.Path is not { Length: >0 } path) { _outbox.Hold(op.ClientOpId, op.LastError ?? Refused.Text); continue; }
-                var (fate, message, stateful) = await ReplayOneAsync(op, new HttpMethod(verb), path, token).ConfigureAwait(false);
+                var (fate, message, stateful) = await ApplyWriteAsync(op, new HttpMethod(verb), path, token).ConfigureAwait(false);
                 switch (fate)
                 {
                     case Fate.Refused:

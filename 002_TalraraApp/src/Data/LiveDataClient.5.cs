@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Text.Json;
-using Talrara.App.Dialogs;
 using Talrara.App.V5;
 
 namespace Talrara.App.Data;

@@ -302,10 +302,6 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         "تعذّر الحفظ على هذا الجهاز ولم يصل الطلب إلى الخادم. أعد المحاولة؛ ما كتبته ما زال في النموذج.",
         true) { Kind = ErrorKind.Network };
 
-    /// <summary>ما يرسله وما يقبله من الخادم متطابقان حقلاً بحقل، فالمسلسل أوحد.</summary>
-    private static readonly JsonSerializerOptions WireJson =
-        new(JsonSerializerDefaults.Web);
-
     /// <summary>عطل الشبكة في الاستيراد يقول الاستيراد لا الحفظ، وزرّه الإعادة.</summary>
     public static ReadError ImportNeedsConnection { get; } = new(
         "الاستيراد يحتاج اتصالاً", "لم يُرسل شيء ولم يُحفظ على الجهاز. أعد المحاولة وأنت متصل.",

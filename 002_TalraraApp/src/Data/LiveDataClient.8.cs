@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Text.Json;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Talrara.Design.Brand;
 using Talrara.App.Services;
 using Talrara.App.Services.Notify;
 
@@ -147,7 +146,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         }
     }
 
-    public async Task<WriteOutcome<QueueItem>> RetryAsync(string id)
+    public async Task<WriteOutcome<QueueItem>> RetryQueuedAsync(string id)
     {
         var local = LocalQueue().FirstOrDefault(item => item.Id == id);
         if (local is not null)

@@ -16,11 +16,11 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
 }
 
 /// <summary>
-/// R6 reads — wire text → <see cref="Talrara.Calc.RateMixLines"/>.
+/// R6 reads — wire text → <see cref="RateMixLines"/>.
 /// </summary>
 public static class R6Wire {
     /// <summary>Decode the server's <c>rateMix</c> line answer.</summary>
-    public static Talrara.Calc.RateMixLines RateMixLines(System.Text.Json.JsonElement e)
+    public static RateMixLines RateMixLines(System.Text.Json.JsonElement e)
         => new(Wire.Str(e, "grade"), Wire.Str(e, "exposure"), Wire.Str(e, "strengthClass"),
                Wire.Flag(e, "compliant"),
                Wire.List(e, "lines", Wire.BuildupLine),

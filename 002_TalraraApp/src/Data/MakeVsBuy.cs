@@ -1,4 +1,3 @@
-using Talrara.Design;
 
 namespace Talrara.App.Data
 {
@@ -6,5 +5,5 @@ namespace Talrara.App.Data
     /// Immutable result of one make-versus-buy comparison. BreakEvenVolume, Lock and Breach default
     /// to null when not supplied, so callers must handle their absence.
     /// </summary>
-    public sealed record MakeVsBuy(decimal Volume, decimal DirectPerUnit, decimal WastePerUnit, decimal HandlingPerUnit, decimal RentalLump, decimal RentalPerUnit, decimal InternalVariablePerUnit, decimal InternalPerUnit, decimal ExternalPerUnit, decimal SavingPerUnit, decimal WasteTiePct, System.Collections.Generic.IReadOnlyList<SupplierQuoteDto> Quotes, decimal? BreakEvenVolume = null, Talrara.Design.Lock? Lock = null, Talrara.Design.Breach? Breach = null);
+    public sealed record MakeVsBuy(decimal Volume, decimal DirectPerUnit, decimal WastePerUnit, decimal HandlingPerUnit, decimal RentalLump, decimal RentalPerUnit, decimal InternalVariablePerUnit, decimal InternalPerUnit, decimal ExternalPerUnit, decimal SavingPerUnit, decimal WasteTiePct, System.Collections.Generic.IReadOnlyList<SupplierQuoteDto> Quotes, decimal? BreakEvenVolume = null, Lock? Lock = null, Breach? Breach = null);
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Talrara.Design;
 
 namespace Talrara.App.Data
 {

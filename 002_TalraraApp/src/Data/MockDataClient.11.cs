@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Text.Json;
-using Talrara.App.Settings;
 using Talrara.Calc;
 
 namespace Talrara.App.Data;

@@ -1,7 +1,7 @@
 using System.Text.Json;
 using Talrara.Calc;
 using Talrara.App.V5;
-using BoqLine = Talrara.App.V5.BoqLine;
+using BoqLine = Talrara.App.Data.BoqLine;
 using CalcBoqLine = Talrara.Calc.BoqLine;
 
 namespace Talrara.App.Data;

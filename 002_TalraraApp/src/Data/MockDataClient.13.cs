@@ -1,7 +1,6 @@
 using System.Globalization;
 
 using Talrara.Calc;
-using Talrara.Design;
 
 
 using Compute = Talrara.Calc.Compute;

@@ -1,6 +1,5 @@
 using Talrara.App.V5;
 using Talrara.Calc;
-using Talrara.Design.Ui;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
@@ -117,95 +116,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
     private string NextRef() => "أت-2026-" + (5 + _raised.Count).ToString("000", CultureInfo.InvariantCulture);
 
-    public async Task<WriteOutcome<Variation>> RaiseVariationAsync(string projectId, VariationRaise draft)
-    {
-        if (Offline<Variation>() is { } offline) return offline;
-        var code = draft.ItemCode.Trim();
-        if (code.Length == 0 || draft.Qty <= 0m) return Refused<Variation>();
-        var qty = Rounding.RoundIqd(draft.Qty);
-
-        // ----------------------------- raising under a DIRECTIVE (R13 · v51 §8.1; v5.4 §3 - the ENTRY is an addition)
-        if (draft.Directive is { Length: > 0 } directiveNo)
-        {
-            var directive = (await DirectivesAsync(projectId).ConfigureAwait(false) as ReadOutcome<IReadOnlyList<Directive>>.Ok)?.Value
-                .FirstOrDefault(d => d.Number == directiveNo);
-            if (directive is null) return Refuse<Variation>(No("live", "variation"), "variation");
-            if (!directive.Allowed.Raise.Ok) return Refuse<Variation>(directive.Allowed.Raise, "variation");
-            // An EXISTING line from the directive's own BoQ picks code + description + unit from the owner's row - this screen never invents a code.
-            var owners = (await BoqAsync(projectId).ConfigureAwait(false) as ReadOutcome<IReadOnlyList<BoqLine>>.Ok)?.Value;
-            var owner = owners?.FirstOrDefault(l => l.Code == code);
-            // AMENDMENT VERBS (M5 · north/package-plan-v52, R81 line 9): defer / remove / unpause-resume
-            // touch ONE directed year of a line that ALREADY EXISTS in the directive's own scope.
-            // An addition or a reduction would be a different act - refused, not silently re-read.
-            if (directive.Kind is "defer" or "remove" or "resume")
-            {
-                if (owner is null || !directive.Lines.Contains(code)) return Refused<Variation>();
-                // Remove: up to this year's directed qty. Defer: up to whatever stays SCHEDULED.
-                // Resume: exactly what was deferred (a partial resume and a second defer are not
-                // this act - two directives would be needed). The wall in the store keeps the sum.
-                if (directive.Kind != "resume" && qty > (directive.Kind == "remove" ? directive.Qty : owner.Qty))
-                    return Refused<Variation>();
-                if (directive.Kind == "resume" && qty != (directive.DeferredQty ?? 0m))
-                    return Refused<Variation>();
-                var amendment = new Variation(
-                    draft.Id, NextRef(), projectId, code, owner.Description, qty, owner.Unit,
-                    owner.Allowed.Rate ? null : 0m, owner.Allowed.Rate ? null : 0m,
-                    "pending", EntryDefaults.Or(draft.Reason, $"مشمول ب{directive.Number}"), draft.Justification,
-                    new ApprovalStep[]
-                    {
-                        new("approve-by-evidence", "conditions", "من الميدان", true, "أضاف م. كريم ناصر", null),
-                        new("issue", string.Empty, "من المالك", false, "بعد الموافقة", null),
-                    });
-                _directiveAmendment[projectId] = amendment;
-                // A "resume" is the only amendment that RESTORES a directed scope - the next
-                // recompute drops the suspension (v52 line 39's inverse). No-op for a seed with
-                // no suspension behind it.
-                if (directive.Kind == "resume") await UnpauseAsync(projectId).ConfigureAwait(false);
-                return new WriteOutcome<Variation>.Ok(VariationPosture(amendment));
-            }
-            var raised = new Variation(
-                Id: draft.Id, Ref: NextRef(),
-                ProjectId: projectId, ItemCode: code,
-                Description: owner?.Description ?? draft.Description.Trim(), Qty: qty,
-                Unit: owner?.Unit ?? draft.Unit, Rate: null, Value: null,
-                State: "pending",
-                Reason: EntryDefaults.Or(draft.Reason, $"مشمول ب{directive.Number}"), Justification: draft.Justification,
-                Chain: new ApprovalStep[]
-                {
-                    new("received", "received", "استُلم", true, "استلم هذا المكتب", null),
-                    new("approve-by-evidence", "conditions", "من الميدان", true, "أضاف م. كريم ناصر", null),
-                    new("issue", string.Empty, "من المالك", false, "بعد الموافقة", null),
-                })
-            { Directive = directiveNo, RaisedBy = "م. كريم ناصر" };
-            _directiveAmendment[projectId] = raised;
-            return new WriteOutcome<Variation>.Ok(VariationPosture(raised));
-        }
-
-        var line = (await BoqAsync(projectId).ConfigureAwait(false) as ReadOutcome<IReadOnlyList<BoqLine>>.Ok)?.Value
-            .FirstOrDefault(l => l.Code == code);
-        var lineGate = line?.Allowed ?? Allow.Deny(Reason("forbidden", "variation"), Id);
-        if (!lineGate.Raise.Ok) return Refuse<Variation>(lineGate.Raise, "variation");
-
-        var v = new Variation(
-            Id: draft.Id, Ref: NextRef(),
-            ProjectId: projectId, ItemCode: code,
-            Description: line?.Description ?? draft.Description.Trim(), Qty: qty,
-            Unit: line?.Unit ?? draft.Unit, Rate: lineGate.Rate ? null : 0m, Value: lineGate.Rate ? null : 0m,
-            State: "pending",
-            Reason: EntryDefaults.Or(draft.Reason, ""), Justification: draft.Justification,
-            Chain: new ApprovalStep[]
-            {
-                new("drafted", "drafted", "كُتب", true, "أضاف م. كريم ناصر", null),
-                new("review-cost", string.Empty, "مراجعة التكلفة", false, string.Empty, null),
-                new("engineer-evidence", string.Empty, "الموافقة تحت الشروط", false, string.Empty, null),
-                new("owner-approval", string.Empty, "موافقة المالك", false, string.Empty, null),
-            })
-            // Reviewer (R13 #6): on the BoQ route PROPOSE is the contractor's act - stamp
-            // the owner, never the contractor (the directive route does the same).
-            { RaisedBy = "م. كريم ناصر" };
-        _raised.Insert(0, v);
-        return new WriteOutcome<Variation>.Ok(VariationPosture(v));
-    }
+    // RaiseVariationAsync is built once, in MockDataClient.18.cs.
 
     public async Task<WriteOutcome<Variation>> AmendVariationAsync(string variationId, VariationPatch patch)
     {
@@ -276,17 +187,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         return new WriteOutcome<Variation>.Ok(v with { Allowed = VariationGates(v), ArchivedAt = GoneAt(Key("var", variationId)) });
     }
 
-    public async Task<WriteOutcome<Variation>> RestoreVariationAsync(string variationId)
-    {
-        if (Offline<Variation>() is { } off) return off;
-        var target = (await VariationsAsync(DefaultProjectId, true).ConfigureAwait(false) as ReadOutcome<IReadOnlyList<Variation>>.Ok)?.Value
-            .FirstOrDefault(v => v.Id == variationId);
-        if (target is null) return Refuse<Variation>(No("live", "variation"), "variation");
-        if (!target.Allowed.Restore.Ok) return Refuse<Variation>(target.Allowed.Restore, "variation");
-        Restore(Key("var", variationId));
-        return await VariationOf(target.Id).ConfigureAwait(false) is { } live
-            ? new WriteOutcome<Variation>.Ok(VariationPosture(live)) : Refused<Variation>();
-    }
+    // RestoreVariationAsync is built once, in MockDataClient.18.cs.
 
     public async Task<WriteOutcome<Variation>> CounterVariationAsync(string variationId, string reason, string justification)
     {

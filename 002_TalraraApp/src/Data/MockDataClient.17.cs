@@ -159,7 +159,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     }
 
     /// <summary>One final-account check: it passes when nothing is listed, and shows the first 20 refs.</summary>
-    private static FinalAccountCheck Check(NavTarget here, string key, string bad, IReadOnlyList<string> refs,
+    private static FinalAccountCheck FinalCheck(NavTarget here, string key, string bad, IReadOnlyList<string> refs,
                                            NavTarget? to = null) =>
         new(key, refs.Count > 0 ? bad : "pass", refs.Count, [.. refs.Take(20)], to ?? here);
 

@@ -1,6 +1,5 @@
 using System.Text.Json;
 
-using Talrara.App.Inbox;
 using Talrara.Calc;
 
 namespace Talrara.App.Data;
@@ -8,7 +7,7 @@ namespace Talrara.App.Data;
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IR6MoneyClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// <summary>The payment ledger of a project, each payment carrying what the caller may do with it.</summary>
-    public async Task<ReadOutcome<PaymentLedger>> GetPaymentsAsync(string projectId)
+    public async Task<ReadOutcome<PaymentLedger>> PaymentsAsync(string projectId)
     {
         var ledger = await PaymentsBase(projectId).ConfigureAwait(false);
         // Only a successful read is rewritten; a failed outcome passes through unchanged.
@@ -24,7 +23,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     /// The project detail with the edits this client has recorded laid over it, the contract basis where one
     /// applies, and the project's own gates and archive state.
     /// </summary>
-    public async Task<ReadOutcome<ProjectDetail>> GetProjectAsync(string id)
+    public async Task<ReadOutcome<ProjectDetail>> ProjectAsync(string id)
     {
         var detail = await ProjectBase(id).ConfigureAwait(false);
         if (detail is not ReadOutcome<ProjectDetail>.Ok known)

@@ -1,6 +1,4 @@
 using System.Globalization;
-using Talrara.App.Home;
-using Talrara.App.Pricing;
 using Talrara.App.V5;
 using Talrara.Calc;
 
@@ -105,7 +103,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
     public Task<WriteOutcome<CostStatement>> QuestionCostStatementAsync(string statementId, string comment)
         => Move(statementId, s => s.Status is not ("submitted" or "approved") ? null
-            : s with { Status = "questioned", QuestionedComment = comment });
+            : Question(s with { Status = "submitted" }, comment));
 
     public Task<ReadOutcome<CostBudget>> CostBudgetAsync(string projectId)
     {

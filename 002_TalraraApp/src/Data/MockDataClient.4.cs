@@ -1,9 +1,4 @@
 using System.Text.Json;
-using Talrara.App.Data.Demo;
-using Talrara.App.Data.Demo.Admin;
-using Talrara.App.Data.Demo.Extended;
-using Talrara.App.Data.Demo.Extended.Cost;
-using Talrara.App.Views;
 using Talrara.Calc;
 
 

@@ -1,5 +1,4 @@
 using System.Text.Json;
-using Talrara.Design.Tokens;
 
 namespace Talrara.App.Data;
 

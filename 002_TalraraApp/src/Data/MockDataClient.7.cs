@@ -1,6 +1,4 @@
-using Talrara.App.Integrations;
 using System.Globalization;
-using Talrara.App.Models;
 using Talrara.Calc;
 
 namespace Talrara.App.Data;

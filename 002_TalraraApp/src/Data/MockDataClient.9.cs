@@ -1,11 +1,6 @@
 using System.Globalization;
 using System.Text.Json;
 using Talrara.Calc;
-using Talrara.Design.Display;
-using Talrara.Design.Feedback;
-using Talrara.Design.Infrastructure;
-using Talrara.Design.Navigation;
-using Talrara.Generated.Contract;
 
 namespace Talrara.App.Data;
 

@@ -1,4 +1,3 @@
-using Talrara.App.Model;
 
 namespace Talrara.App.Data;
 

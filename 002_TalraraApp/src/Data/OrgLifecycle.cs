@@ -15,39 +15,7 @@ namespace Talrara.App.Data;
 // downloadUrl/failureText/items[]; the older expiry-only shape still parses so
 // the round-2 client keeps working until the panel says otherwise.
 
-/// <summary>
-/// The calling user's most recent organization subscription (§5 #17). The
-/// server omits the <c>subscription</c> key entirely when there is none, and the
-/// fixture keeps it absent rather than an explicit null, so "none" is a real
-/// state here — not an error and not an empty object.
-/// </summary>
-public sealed record PlanStatus(
-    string? PlanType,
-    string? Status,
-    int? SeatsPaid,
-    DateTimeOffset? PeriodEnd,
-    DateTimeOffset? GraceEndsAt,
-    bool Trial)
-{
-    /// <summary>The "no subscription" shape. Reads as <c>IsKnown == false</c>.</summary>
-    public static PlanStatus None { get; } =
-        new(PlanType: null, Status: null, SeatsPaid: null, PeriodEnd: null,
-            GraceEndsAt: null, Trial: false);
-
-    /// Whether the server reported a real subscription at all.
-    public bool IsKnown => PlanType is not null || Status is not null ||
-                           SeatsPaid is not null || PeriodEnd is not null ||
-                           GraceEndsAt is not null;
-}
-
-/// <summary>A closure request (archive) as the server describes it (§5 #3). One
-/// of these exists at most per organization — see <c>GET /ma/org/closure</c>.</summary>
-public sealed record OrgClosureInfo(
-    string? Id,
-    string? Status,
-    DateTimeOffset? RequestedAt,
-    DateTimeOffset? ScheduledAt,
-    string? Reason);
+// PlanStatus and OrgClosureInfo are declared once, in SupportInfo.cs.
 
 /// <summary>A data-export bundle as the server describes it (§5 #20). Slice A
 /// round 2 only ever saw <c>{Id,Ref,ExpiresAt}</c>; slice B's richer lifecycle
@@ -78,13 +46,7 @@ public sealed record AccountDeletedInfo(bool Deleted, bool OrgArchived);
 /// meaningful to servers that support TOTP step-up; older servers ignore it.</summary>
 public sealed record Reauth(string Password, string? Code = null);
 
-/// <summary>
-/// Typed outcome of an Org Lifecycle call (§5 #3/#17/#20 slice A).
-/// One bad/offline lifecycle call must never crash the Account page, so every
-/// call returns an outcome it is forced to inspect, with the server's status,
-/// detail and title carried alongside the typed kind.
-/// </summary>
-public enum LifecycleKind { Ok, AuthError, ReauthRequired, NotFound, Conflict, Unavailable }
+// LifecycleKind is declared once, in ILifecycleClient.cs.
 
 /// <summary>
 /// Status defaults to 0 for results built without a server reply, so a nonzero Status means the

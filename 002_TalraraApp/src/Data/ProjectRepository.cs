@@ -1,5 +1,3 @@
-using Talrara.App.Resources;
-using Talrara.Connector;
 using Microsoft.Data.Sqlite;
 
 namespace Talrara.App.Data;

@@ -1,5 +1,3 @@
-using Talrara.App.Domain;
-using Talrara.Contracts.Generated;
 
 namespace Talrara.App.Data;
 

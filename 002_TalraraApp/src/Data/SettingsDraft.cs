@@ -1,4 +1,3 @@
-using Talrara.Design;
 
 namespace Talrara.App.Data;
 

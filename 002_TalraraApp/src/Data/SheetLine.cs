@@ -1,4 +1,3 @@
-using Talrara.Design;
 
 using System;
 

@@ -1,6 +1,5 @@
 using Microsoft.Data.Sqlite;
 using Talrara.Calc;
-using Talrara.Design;
 
 namespace Talrara.App.Data;
 

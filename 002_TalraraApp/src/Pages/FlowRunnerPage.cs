@@ -124,23 +124,23 @@ public sealed class FlowRunnerPage : Page
         StackPanel header = Kit.Row(12,
             TalraraIcon.Of(step.Icon ?? "info", 24, TalraraIcon.BrushFor(tone)),
             Kit.Stack(4,
-                step.Kicker is { Length: > 0 } k
+                step.LeadKicker is { Length: > 0 } k
                     ? Kit.Text(k, Tokens.Type.LabelSm, "TalraraInkMutedBrush") : new Border(),
                 Kit.Prose(step.Title, Tokens.Type.Heading, "TalraraInkPrimaryBrush", wrap: true)));
 
         StackPanel inner = Kit.Stack(16, header);
 
-        if (step.Body is { Length: > 0 } body)
+        if (step.Lead is { Length: > 0 } body)
             inner.Children.Add(Kit.Prose(body, Tokens.Type.Body, "TalraraInkSecondaryBrush"));
 
-        if (step.HasRender)
+        if (step.Final)
             inner.Children.Add(Kit.Surface(
                 Kit.Row(8,
                     TalraraIcon.Of("layers", 16, "TalraraInkMutedBrush"),
                     Kit.Text($"معاينة الخطوة: {step.Stage}", Tokens.Type.LabelSm, "TalraraInkMutedBrush")),
                 tone: "TalraraSurfaceSunkenBrush", border: "TalraraRuleSoftBrush", radius: 4));
 
-        if (step.Note is { Length: > 0 } note)
+        if (step.Support is { Length: > 0 } note)
             inner.Children.Add(Kit.Row(8,
                 TalraraIcon.Of("info", 16, "TalraraInkMutedBrush"),
                 Kit.Prose(note, Tokens.Type.LabelSm, "TalraraInkMutedBrush")));
@@ -157,7 +157,7 @@ public sealed class FlowRunnerPage : Page
         inner.Children.Add(actions);
 
         // An unrecognised or missing frame falls back to the tinted, centred card.
-        return step.Frame switch
+        return step.Surface switch
         {
             "screen" => Kit.Stack(16, Kit.Surface(inner, tone: "TalraraSurfacePageBrush",
                 padding: new(0))),

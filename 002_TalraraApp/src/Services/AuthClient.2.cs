@@ -477,7 +477,7 @@ public sealed class AuthClient : ITokenRefresher
         return new TokenPair(
             AccessToken: token,
             RefreshToken: refresh,
-            AccessExpiresAtUtc: _now().AddSeconds(seconds));
+            ExpiresAt: _now().AddSeconds(seconds));
     }
 
     /// <summary>Reads the <c>scp</c> claim out of a JWT payload WITHOUT verifying the signature —

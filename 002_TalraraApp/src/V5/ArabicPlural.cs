@@ -83,5 +83,5 @@ public static class ArabicPlural
     /// النص المترجم للكلمة بحسب العدد.
     /// </summary>
     public static string Words(string word, long n) =>
-        V5Strings.T(Key(word, n));
+        C.T(Key(word, n));
 }

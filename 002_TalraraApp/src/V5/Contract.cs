@@ -1,5 +1,7 @@
 using Talrara.App.Data;
 using Talrara.Calc;
+using BoqLine = Talrara.App.Data.BoqLine;
+using SheetLine = Talrara.App.Data.SheetLine;
 
 namespace Talrara.App.V5;
 

@@ -11,7 +11,7 @@ public static partial class CostPlusImportModel
     /// <remarks>A client may not, nor anyone from whom money is hidden; of the rest, only the
     /// owner, the operational admin and the accountants.</remarks>
     public static bool MayImport(RoleKind role, bool isClient, bool seeMoney) =>
-        !isClient && seeMoney && role is RoleKind.OperationalAdmin or RoleKind.Owner or RoleKind.AccountantFull or RoleKind.AccountantRestricted;
+        !isClient && seeMoney && role is RoleKind.Admin or RoleKind.Finance;
 
     /// <summary>
     /// A null row counts as not blocked rather than throwing, so a filter over a sparse list does

@@ -292,8 +292,8 @@ public static class CostPlusModel
 /// A line's authority marker in the ledger table: key, label, tone and glyph, the statement
 /// number it reads, an optional suffix and an optional mark drawn beside it.
 /// </summary>
-public sealed record CostLineMark(string Key, string Label, string Tone, string Glyph,
-    int? StatementNo)
+public sealed record CostLineMark(string Key, string Label, string Tone, string? Glyph = null,
+    int? StatementNo = null)
 {
     /// <summary>
     /// Optional; left null when the mark has nothing to add after its label.

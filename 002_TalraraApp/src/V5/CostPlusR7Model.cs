@@ -12,6 +12,13 @@ public static class CostPlusR7Model
     /// <summary>The flag kind that marks a line as a duplicate receipt.</summary>
     public const string DuplicateFlag = "duplicate-receipt";
 
+    /// <summary>A budget row's state against its costed lines: nothing costed yet, costed past
+    /// its amount, costed exactly to it, or still open below it.</summary>
+    public const string BudgetNotCosted = "not-costed";
+    public const string BudgetExceeded = "exceeded";
+    public const string BudgetComplete = "complete";
+    public const string BudgetOpen = "open";
+
     /// <summary>Phase options for the 用途 field, in budget row order; rows without an id are left out.</summary>
     public static IReadOnlyList<(string Id, string Text)> Phases(CostBudget? budget)
         => budget is null

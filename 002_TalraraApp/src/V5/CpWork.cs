@@ -18,7 +18,7 @@ public static class CpWork
             // it falls through to the project default.
             case "cp-statement-review" or "cp-statement-questioned"
                 when item.StatementId is { Length: > 0 } stmt:
-                return new V5Route(Dest.Statement, item.ProjectId, null, null, null, null, false, "statement", stmt, null);
+                return new V5Route(Dest.Ipc, item.ProjectId, null, null, null, null, false, "statement", stmt, null);
             case "cp-variation-decide": return new V5Route(Dest.Ipc, item.ProjectId, null, null, null, null, false, "orders", null, null);
             case "cp-final-sign": return new V5Route(Dest.Ipc, item.ProjectId, null, null, null, null, false, "final", null, null);
             default: return new V5Route(Dest.Ipc, item.ProjectId, null, null, null, null, false, null, null, null);

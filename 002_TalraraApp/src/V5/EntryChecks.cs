@@ -22,7 +22,7 @@ public static class EntryChecks
         if (descOnly) return problems;
         var unitProblem = UnitProblem("unitLabel", input.Unit, units, required: false);
         if (unitProblem is not null) problems.Add(unitProblem);
-        var qty = EntryBounds.Qty(input.Qty), rate = EntryBounds.Rate(input.Rate);
+        EntryBounds.Check qty = EntryBounds.Qty(input.Qty), rate = EntryBounds.Rate(input.Rate);
         problems.AddRange(new[] { Bound("contract", qty), Bound("rate", rate) }.OfType<FieldProblem>());
         if (qty.Value is { } q && rate.Value is { } r)
         {

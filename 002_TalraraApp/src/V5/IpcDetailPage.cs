@@ -362,7 +362,7 @@ public sealed class IpcDetailPage : V5Page
                 Ui.Figure(l.Rate, 2, V5Style.Numeric),
                 Ui.Figure(l.Amount, 0, V5Style.Numeric, rej.ContainsKey(l.Code) ? "TalraraV5WarnBrush" : null, true)
             },
-            () => Ctx.Navigate(new V5Route(Dest.Lines, P, null, null, l.Code)),
+            () => Ctx.Navigate(new V5Route(Dest.Boq, P, null, null, l.Code)),
             rej.ContainsKey(l.Code) ? V5Tone.Warn : null,
             rej.TryGetValue(l.Code, out IpcRejection r)
                 ? Ui.Why(V5Tone.Warn, C.T("money:lines.returned") + ": " + r.Reason)

@@ -19,7 +19,7 @@ public enum DecisionAction { SheetStep, SheetReturn, Certify, OpenPayments, Open
 public enum DesignMode { V5, Classic, V6 }
 
 /// <summary>The places the navigation leads to.</summary>
-public enum Dest { Today, Inbox, Projects, Overview, Measure, Journal, Boq, Wbs, Variations, Rates, Prices, Mix, Ipc, Payments, Closeout, Reports, Settings, Members, Sync }
+public enum Dest { Today, Inbox, Projects, Overview, Measure, Journal, Boq, Wbs, Variations, Rates, Prices, Mix, Ipc, Payments, Closeout, Reports, Settings, Members, Sync, Cost }
 
 /// <summary>What the header shows for the project.</summary>
 public enum HeaderState { Named, Loading, Pick }
@@ -27,17 +27,11 @@ public enum HeaderState { Named, Loading, Pick }
 /// <summary>The sections of the inbox.</summary>
 public enum InboxSection { Decide, Returned, System }
 
-/// <summary>Why a certificate could not be created.</summary>
-public enum IpcRefusal { Other, PeriodFuture, NoApprovedSheets }
-
 /// <summary>The tone of a notice.</summary>
 public enum NoticeTone { Info, Warn, Danger }
 
 /// <summary>The groups of the command palette.</summary>
 public enum PaletteGroup { Go, Projects, Items, Sheets, Ipcs, Prices, Actions, Help }
-
-/// <summary>Plural categories for counted texts.</summary>
-public enum PluralCategory { Zero, One, Two, Few, Many, Other }
 
 /// <summary>What kind of reason a dialog asks for.</summary>
 public enum ReasonKind { Entry, Danger, Irreversible }

@@ -60,6 +60,7 @@ public static class V5Nav
         [Dest.Settings] = new(Dest.Settings, "الإعدادات", null, "settings", false),
         [Dest.Members] = new(Dest.Members, "الأعضاء والمقاعد", "الأعضاء", "members", false),
         [Dest.Sync] = new(Dest.Sync, "طابور الرفع", "الطابور", "sync", false),
+        [Dest.Cost] = new(Dest.Cost, "التكاليف", null, "receipt", true),
     };
 
     /// <summary>The sections: contract work, pricing work and billing, each

@@ -7,7 +7,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Logging;
 using Talrara.Generated.Client;
-using Talrara.Generated.Converters;
 using Talrara.Generated.Model;
 
 namespace Talrara.Generated.Api;

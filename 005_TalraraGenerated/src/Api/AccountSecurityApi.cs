@@ -95,11 +95,11 @@ public sealed partial class AccountSecurityApi : IAccountSecurityApi, IApi
     /// <summary>
     /// The token provider for ApiKey.
     /// </summary>
-    public Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.ApiKeyToken> ApiKeyProvider { get; }
+    public Talrara.Generated.TokenProvider<Talrara.Generated.Client.ApiKeyToken> ApiKeyProvider { get; }
     /// <summary>
     /// The token provider for BearerToken.
     /// </summary>
-    public Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.BearerToken> BearerTokenProvider { get; }
+    public Talrara.Generated.TokenProvider<Talrara.Generated.Client.BearerToken> BearerTokenProvider { get; }
     /// <summary>
     /// Initializes a new instance of the <see cref="AccountSecurityApi"/> class
     /// using Configuration object
@@ -115,8 +115,8 @@ public sealed partial class AccountSecurityApi : IAccountSecurityApi, IApi
         System.Net.Http.HttpClient httpClient,
         Talrara.Generated.Client.JsonSerializerOptionsProvider jsonSerializerOptionsProvider,
         AccountSecurityApiEvents accountSecurityApiEvents,
-        Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.ApiKeyToken> apiKeyProvider,
-        Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.BearerToken> bearerTokenProvider
+        Talrara.Generated.TokenProvider<Talrara.Generated.Client.ApiKeyToken> apiKeyProvider,
+        Talrara.Generated.TokenProvider<Talrara.Generated.Client.BearerToken> bearerTokenProvider
         )
     {
         // The options are read once at construction, so a later change to the provider's options

@@ -16,7 +16,6 @@ using Microsoft.Extensions.Primitives;
 using Talrara.Generated.Client;
 using Talrara.Generated.Extensions;
 using Talrara.Generated.Model;
-using Talrara.Generated.Converters;
 using Talrara.Generated.Logging;
 
 namespace Talrara.Generated.Api

@@ -5,7 +5,6 @@ using Microsoft.Extensions.Logging;
 
 using Talrara.Generated.Client;
 using Talrara.Generated.Logging;
-using Talrara.Generated.Models;
 
 namespace Talrara.Generated.Api
 {

@@ -10,8 +10,6 @@ using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using Talrara.Generated.Client;
-using Talrara.Generated.Event;
-using Talrara.Generated.Exceptions;
 using Talrara.Generated.Logging;
 using Talrara.Generated.Model;
 using Microsoft.Extensions.Logging;

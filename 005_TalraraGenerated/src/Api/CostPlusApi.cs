@@ -53,7 +53,7 @@ public sealed partial class CostPlusApi : ICostPlusApi
     /// <param name="costPlusApiEvents">Events for CostPlusApi.</param>
     /// <param name="apiKeyProvider">Token provider to use for the API key authenticationOptional.</param>
     /// <param name="bearerTokenProvider">Token provider to use for the Bearer authenticationOptional.</param>
-    public CostPlusApi(Microsoft.Extensions.Logging.ILogger<CostPlusApi> logger, System.Net.Http.HttpClient httpClient, Talrara.Generated.Client.JsonSerializerOptionsProvider jsonSerializerOptionsProvider, CostPlusApiEvents costPlusApiEvents, Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.ApiKeyToken> apiKeyProvider, Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.BearerToken> bearerTokenProvider)
+    public CostPlusApi(Microsoft.Extensions.Logging.ILogger<CostPlusApi> logger, System.Net.Http.HttpClient httpClient, Talrara.Generated.Client.JsonSerializerOptionsProvider jsonSerializerOptionsProvider, CostPlusApiEvents costPlusApiEvents, Talrara.Generated.TokenProvider<Talrara.Generated.Client.ApiKeyToken> apiKeyProvider, Talrara.Generated.TokenProvider<Talrara.Generated.Client.BearerToken> bearerTokenProvider)
     {
         // The options object is taken as it is from the provider, so any later change to that
         // object affects this client too.

@@ -31,12 +31,12 @@ public sealed partial class OrgApi : IOrgApi
     /// <summary>
     /// A token provider
     /// </summary>
-    public Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.ApiKeyToken> ApiKeyProvider { get; }
+    public Talrara.Generated.TokenProvider<Talrara.Generated.Client.ApiKeyToken> ApiKeyProvider { get; }
 
     /// <summary>
     /// A token provider
     /// </summary>
-    public Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.BearerToken> BearerTokenProvider { get; }
+    public Talrara.Generated.TokenProvider<Talrara.Generated.Client.BearerToken> BearerTokenProvider { get; }
 
     /// <summary>
     /// Initializes a new instance of the <see cref="OrgApi"/> class
@@ -48,7 +48,7 @@ public sealed partial class OrgApi : IOrgApi
     /// <param name="orgApiEvents">An instance of <see cref="OrgApiEvents"/> to be used by the <see cref="OrgApi"/>.</param>
     /// <param name="apiKeyProvider">A token provider</param>
     /// <param name="bearerTokenProvider">A token provider</param>
-    public OrgApi(Microsoft.Extensions.Logging.ILogger<OrgApi> logger, System.Net.Http.HttpClient httpClient, Talrara.Generated.Client.JsonSerializerOptionsProvider jsonSerializerOptionsProvider, OrgApiEvents orgApiEvents, Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.ApiKeyToken> apiKeyProvider, Talrara.Generated.Client.TokenProvider<Talrara.Generated.Client.BearerToken> bearerTokenProvider)
+    public OrgApi(Microsoft.Extensions.Logging.ILogger<OrgApi> logger, System.Net.Http.HttpClient httpClient, Talrara.Generated.Client.JsonSerializerOptionsProvider jsonSerializerOptionsProvider, OrgApiEvents orgApiEvents, Talrara.Generated.TokenProvider<Talrara.Generated.Client.ApiKeyToken> apiKeyProvider, Talrara.Generated.TokenProvider<Talrara.Generated.Client.BearerToken> bearerTokenProvider)
     {
         // The options are read from the provider once, here. Later changes the provider makes to
         // its Options reference are not seen by this instance.

@@ -4,10 +4,8 @@
 using System.Collections.Generic;
 using Microsoft.Extensions.Logging;
 using Talrara.Generated.Client;
-using Talrara.Generated.Converters;
 using Talrara.Generated.Extensions;
 using Talrara.Generated.Model;
-using Talrara.Generated.Model.Validation;
 
 namespace Talrara.Generated.Api
 {

@@ -35,7 +35,7 @@ namespace Talrara.Generated.Api
         /// <summary>
         /// Gets the ApiKeyProviders
         /// </summary>
-        public Client.TokenProvider<Client.ApiKeyToken> ApiKeyProvider { get; }
+        public TokenProvider<Client.ApiKeyToken> ApiKeyProvider { get; }
 
         /// <summary>
         /// Platform policy is intentionally not filterable presently. Implementations MUST

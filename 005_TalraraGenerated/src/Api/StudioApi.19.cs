@@ -20,7 +20,6 @@ using Polly.Extensions.Http;
 using Talrara.Generated.Client;
 using Talrara.Generated.Extensions;
 using Talrara.Generated.Model;
-using Talrara.Generated.Options;
 using Talrara.Generated.Logging;
 using Talrara.Generated;
 

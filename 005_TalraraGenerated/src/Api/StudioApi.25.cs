@@ -7,7 +7,6 @@ using System.Threading.Channels;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 using Microsoft.Extensions.Logging;
 using System.Net.Http;
 using System.Net.Http.Headers;

@@ -3,7 +3,6 @@ using System.Text.Json;
 using System.Web;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
-using Talrara.Generated.Models;
 using Talrara.Generated.Client;
 
 namespace Talrara.Generated.Api

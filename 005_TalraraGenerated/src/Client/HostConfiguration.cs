@@ -1124,6 +1124,7 @@ namespace Talrara.Generated.Client
             // The provider is built around the same options instance that the converters were
             // added to.
             var jsonOptionsProvider = new JsonSerializerOptionsProvider(_jsonOptions);
+            ClientUtils.JsonSerializerOptions = _jsonOptions;
 
 
             // A single shared options provider serves all clients, so every API reads and writes

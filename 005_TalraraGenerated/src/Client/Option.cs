@@ -55,5 +55,34 @@ namespace Talrara.Generated.Client
             // null.
             return Value;
         }
+
+        /// <summary>
+        /// Returns whether no value has been set.
+        /// </summary>
+        public bool IsUnset => !IsSet;
+
+        /// <summary>
+        /// Implicitly converts the Option{T} into the T property.
+        /// </summary>
+        /// <param name="option">The Option you want to convert into a T instance.</param>
+        /// <returns>An instance of T.</returns>
+        public static implicit operator T?(Option<T> option)
+        {
+            // An unset option converts to default(T), the same as a set default. Check IsSet first
+            // when the two must differ.
+            return option.Value;
+        }
+
+        /// <summary>
+        /// Implicitly converts a T instance into an Option{T} instance.
+        /// </summary>
+        /// <param name="value">The T you want to convert into an Option{T} instance.</param>
+        /// <returns>A newly created Option{T} instance.</returns>
+        public static implicit operator Option<T>(T? value)
+        {
+            // Any T converts to a set option, null included, so passing null explicitly still
+            // counts as set.
+            return new(value);
+        }
     }
 }

@@ -11,7 +11,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Text.RegularExpressions;
 using Talrara.Generated.Client;
-using Talrara.Generated.Extension;
 using Talrara.Generated.Model;
 
 

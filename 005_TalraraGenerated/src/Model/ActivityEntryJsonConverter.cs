@@ -12,7 +12,6 @@ using System.Web;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 using Talrara.Generated.Client;
-using Talrara.Generated.Extension;
 using Talrara.Generated.Model;
 
 

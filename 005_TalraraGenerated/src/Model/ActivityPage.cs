@@ -9,7 +9,6 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Talrara.Generated.Client;
-using Talrara.Generated.Extension;
 using Talrara.Generated.Model;
 
 

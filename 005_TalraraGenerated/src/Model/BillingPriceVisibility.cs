@@ -5,7 +5,6 @@ using System.Text.Json.Serialization.Metadata;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel.DataAnnotations;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 namespace Talrara.Generated.Model;
 

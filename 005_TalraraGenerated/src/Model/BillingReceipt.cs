@@ -7,7 +7,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 namespace Talrara.Generated.Model;
 

@@ -11,7 +11,6 @@ using System.Text.Json.Serialization;
 using System.Text.RegularExpressions;
 using Talrara.Generated.Client;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 /// <summary>
 /// BuildingFloorArea

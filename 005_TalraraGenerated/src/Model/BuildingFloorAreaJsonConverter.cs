@@ -6,7 +6,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using Talrara.Generated.Client;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 /// <summary>
 /// A Json converter for type <see cref="BuildingFloorArea" />

@@ -14,7 +14,6 @@ using System.Web;
 using System.ComponentModel.DataAnnotations;
 using Talrara.Generated.Client;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 namespace Talrara.Generated.Model
 {

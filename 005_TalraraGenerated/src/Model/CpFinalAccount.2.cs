@@ -11,7 +11,6 @@ using System.Text.Json.Serialization;
 using Talrara.Generated.Client;
 using Talrara.Generated.Model;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 namespace Talrara.Generated.Model;
 

@@ -10,7 +10,6 @@ using System.ComponentModel.DataAnnotations;
 using Talrara.Generated.Client;
 using Talrara.Generated.Model;
 using Talrara.Generated.Client;
-using CollectionFormat = Talrara.Generated.Client.CollectionFormat;
 
 namespace Talrara.Generated.Model
 {

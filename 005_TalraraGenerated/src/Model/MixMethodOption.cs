@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
-using Talrara.Generated.Converters;
 
 namespace Talrara.Generated.Model
 {

@@ -2,8 +2,6 @@ using System;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json;
-using OpenApiDateOnlyConverter = Talrara.Generated.Client.OpenApiDateOnlyConverter;
-using OpenApiDateTimeConverter = Talrara.Generated.Client.OpenApiDateTimeConverter;
 
 namespace Talrara.Generated.Model
 {

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
-using OpenApiDateOnlyConverter = Talrara.Generated.Client.OpenApiDateOnlyConverter;
-using OpenApiDateTimeConverter = Talrara.Generated.Client.OpenApiDateTimeConverter;
 
 namespace Talrara.Generated.Model
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Text.Json.Serialization;
 using System.Text.Json;
-using OpenApiDateOnlyConverter = Talrara.Generated.Client.OpenApiDateOnlyConverter;
-using OpenApiDateTimeConverter = Talrara.Generated.Client.OpenApiDateTimeConverter;
 
 namespace Talrara.Generated.Model
 {

@@ -6,8 +6,6 @@ using System.Text.Json.Serialization;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Collections;
-using OpenApiDateOnlyConverter = Talrara.Generated.Client.OpenApiDateOnlyConverter;
-using OpenApiDateTimeConverter = Talrara.Generated.Client.OpenApiDateTimeConverter;
 
 namespace Talrara.Generated.Model
 {

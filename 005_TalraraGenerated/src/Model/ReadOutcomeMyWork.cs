@@ -9,7 +9,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Numerics;
 using Talrara.Generated.Client;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 namespace Talrara.Generated.Model;
 

@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Http;
-using Microsoft.Extensions.Http.Polly;
 using Talrara.Generated.Client;
 using Polly;
 using Polly.Extensions.Http;

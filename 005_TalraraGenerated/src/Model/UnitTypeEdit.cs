@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using FileParameter = Talrara.Generated.Client.FileParameter;
-using OpenAPIDateConverter = Talrara.Generated.Client.OpenAPIDateConverter;
 
 namespace Talrara.Generated.Model
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using Talrara.Generated.Converters;
 
 namespace Talrara.Generated.Model
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using Talrara.Generated.Client;
-using Talrara.Generated.Utils;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json;
 using System.Text.Json.Serialization;

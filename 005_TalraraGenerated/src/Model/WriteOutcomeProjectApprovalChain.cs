@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Diagnostics.CodeAnalysis;
 using Talrara.Generated.Client;
-using Talrara.Generated.Utils;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json.Serialization;
 using System.Text.Json;

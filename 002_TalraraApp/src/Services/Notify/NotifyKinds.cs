@@ -1,7 +1,7 @@
 namespace Talrara.App.Services.Notify;
 
 /// <summary>Whether the notifier started, and if not, why.</summary>
-public enum NotifierStartup { Off, On, BlockedByWindows }
+public enum NotifierStartup { Off, On, BlockedByWindows, NotInstalled }
 
 /// <summary>How the notification stream came to an end.</summary>
 public enum StreamEnd { Bye, Silent, Closed, Failed, Stopped, Refused, Throttled }

@@ -141,6 +141,13 @@ public sealed class NotifyService : IDisposable
                 // earlier.
                 _pending = NotifyToast.Parse(toast.Argument);
             }
+            // A plain launch may carry a link on its command line (the notifier opens the app with
+            // talrara://home); one that names a place is held like a toast's.
+            else if (Environment.GetCommandLineArgs().Skip(1)
+                .Select(NotifyToast.Parse).LastOrDefault(r => r is not null) is { } linked)
+            {
+                _pending = linked;
+            }
         }
         catch (Exception ex) when (ex is COMException or InvalidOperationException)
         {
@@ -313,8 +320,9 @@ public sealed class NotifyService : IDisposable
             return;
         }
 
-        // Tell the server this window wants the live stream.
-        await api.RegisterNotifyDeviceAsync("sse").ConfigureAwait(true);
+        // Tell the server this window wants the live stream. The stream has no push endpoint, so
+        // the token is empty; the device travels in the client's own header.
+        await api.RegisterNotifyDeviceAsync("sse", string.Empty).ConfigureAwait(true);
         // Each await is a point where Dispose may have cancelled; returning avoids registering
         // handlers on a disposed service.
         if (stop.IsCancellationRequested)

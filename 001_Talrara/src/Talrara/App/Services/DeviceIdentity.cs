@@ -13,4 +13,14 @@ public static class DeviceIdentity
         string? id = secrets.Read("device-id");
         return id is { Length: > 0 } ? id : null;
     }
+
+    /// <summary>The stored device id; the first call on a device makes one and stores it.</summary>
+    public static string Of(ISecretStore secrets)
+    {
+        if (Read(secrets) is { } id)
+            return id;
+        string made = Guid.NewGuid().ToString("D");
+        secrets.Write("device-id", made);
+        return made;
+    }
 }

@@ -45,6 +45,13 @@ public sealed class DpapiSecretStore : ISecretStore
         }
     }
 
+    /// <summary>Replaces the key's file with the value, sealed for this user.</summary>
+    public void Write(string key, string value)
+    {
+        byte[] sealedBytes = ProtectedData.Protect(Encoding.UTF8.GetBytes(value), Entropy, DataProtectionScope.CurrentUser);
+        File.WriteAllBytes(PathFor(key), sealedBytes);
+    }
+
     public void Delete(string key)
     {
         string path = PathFor(key);

@@ -40,6 +40,30 @@ public static class NotifierLink
     [System.Runtime.Versioning.SupportedOSPlatform("windows")]
     public static bool RequestMint() => Signal("Local\\JaltaVia.Mint");
 
+    /// <summary>The per-user Run entry that starts the notifier at sign-in.</summary>
+    public const string StartupKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
+    /// <summary>The entry's name, under <see cref="StartupKey"/> and under Windows' own approval list.</summary>
+    public const string StartupValue = "JaltaVia";
+
+    /// <summary>
+    /// Whether the notifier starts at sign-in: Off without a Run entry, BlockedByWindows when
+    /// the user or a policy switched the entry off in Windows' startup settings, else On.
+    /// </summary>
+    [System.Runtime.Versioning.SupportedOSPlatform("windows")]
+    public static NotifierStartup Startup()
+    {
+        using var run = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StartupKey);
+        if (run?.GetValue(StartupValue) is not string { Length: > 0 })
+            return NotifierStartup.Off;
+        // Windows keeps its switch beside the entry; an odd first byte means switched off.
+        using var approved = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(
+            @"Software\Microsoft\Windows\CurrentVersion\Explorer\StartupApproved\Run");
+        return approved?.GetValue(StartupValue) is byte[] { Length: > 0 } state && (state[0] & 1) != 0
+            ? NotifierStartup.BlockedByWindows
+            : NotifierStartup.On;
+    }
+
     [System.Runtime.Versioning.SupportedOSPlatform("windows")]
     private static bool Signal(string name)
     {

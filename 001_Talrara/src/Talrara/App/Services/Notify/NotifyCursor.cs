@@ -16,6 +16,11 @@ public sealed class NotifyCursor
 
     public string FilePath { get; }
 
+    /// <summary>The one cursor on this machine, <c>%LOCALAPPDATA%\Talrara\notifier.json</c>: the
+    /// notifier's and the app's, and deleted at sign-out.</summary>
+    public static string DefaultPath { get; } = Path.Combine(
+        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Talrara", "notifier.json");
+
     /// <summary>The persisted floor, or {@c null} for none. A missing, unreadable or malformed
     /// file is absence (the file is a cache; a corrupt one must never brick the watch).</summary>
     public long? Load()

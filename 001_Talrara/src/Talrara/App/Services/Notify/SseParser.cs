@@ -60,4 +60,59 @@ public sealed partial class SseParser
         }
         return events;
     }
+
+    /// <summary>
+    /// One line: a blank line dispatches what was gathered, a colon first makes a comment, and
+    /// otherwise the field before the first colon takes the rest, less one leading space.
+    /// </summary>
+    private void Line(string line, List<SseEvent> events)
+    {
+        if (line.Length == 0)
+        {
+            // Nothing is dispatched without a data field; the event name is dropped with it.
+            if (_dataSeen)
+                events.Add(new SseEvent(LastEventId ?? string.Empty, _event.Length == 0 ? "message" : _event,
+                    _data.ToString(), _hasId));
+            _data.Clear();
+            _event = string.Empty;
+            _dataSeen = false;
+            return;
+        }
+        if (line[0] == ':')
+        {
+            Comments++;
+            return;
+        }
+        int colon = line.IndexOf(':', StringComparison.Ordinal);
+        string field = colon < 0 ? line : line[..colon];
+        string value = colon < 0 ? string.Empty : line[(colon + 1)..];
+        if (value.StartsWith(' '))
+            value = value[1..];
+        switch (field)
+        {
+            case "data":
+                // Lines of one event are joined with LF.
+                if (_dataSeen)
+                    _data.Append('\n');
+                _data.Append(value);
+                _dataSeen = true;
+                break;
+            case "event":
+                _event = value;
+                break;
+            case "id":
+                // An id holding NUL is ignored; an empty one is kept, and stays until replaced.
+                if (!value.Contains('\0', StringComparison.Ordinal))
+                {
+                    LastEventId = value;
+                    _hasId = true;
+                }
+                break;
+            case "retry":
+                if (value.Length > 0 && value.All(char.IsAsciiDigit)
+                    && int.TryParse(value, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out int ms))
+                    Retry = ms;
+                break;
+        }
+    }
 }

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 
@@ -8,6 +9,15 @@ namespace Talrara.App.Services.Notify;
 /// </summary>
 public sealed class StreamRefusedException : HttpRequestException
 {
+    public StreamRefusedException(HttpStatusCode status, TimeSpan? retryAfter)
+        : base("The notification stream was refused (" + (int)status + ").", null, status)
+    {
+        RetryAfter = retryAfter;
+    }
+
+    /// <summary>How long the server asked to be left alone, when it said.</summary>
+    public TimeSpan? RetryAfter { get; }
+
     public static TimeSpan? RetryAfterOf(HttpResponseMessage response, DateTimeOffset now)
     {
         ArgumentNullException.ThrowIfNull(response);

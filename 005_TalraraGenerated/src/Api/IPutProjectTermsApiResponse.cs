@@ -1,0 +1,36 @@
+using Talrara.Generated.Client;
+using Talrara.Generated.Model;
+
+namespace Talrara.Generated.Api
+{
+    /// <summary>
+    /// The <see cref="IPutProjectTermsApiResponse"/> response of the PutProjectTerms operation.
+    /// </summary>
+    public interface IPutProjectTermsApiResponse : IApiResponse, IOk<Talrara.Generated.Model.WriteOutcomeProjectTerms>, IUnauthorized<Talrara.Generated.Model.Problem>, INotFound<Talrara.Generated.Model.Problem>, IConflict<Talrara.Generated.Model.Problem>, ITooManyRequests<Talrara.Generated.Model.Problem>
+    {
+        /// <summary>
+        /// Returns true if the response is Ok
+        /// </summary>
+        bool IsOk { get; }
+
+        /// <summary>
+        /// Returns true if the response is Unauthorized
+        /// </summary>
+        bool IsUnauthorized { get; }
+
+        /// <summary>
+        /// Returns true if the response is NotFound
+        /// </summary>
+        bool IsNotFound { get; }
+
+        /// <summary>
+        /// Returns true if the response is Conflict
+        /// </summary>
+        bool IsConflict { get; }
+
+        /// <summary>
+        /// Returns true if the response is TooManyRequests
+        /// </summary>
+        bool IsTooManyRequests { get; }
+    }
+}

@@ -1,0 +1,31 @@
+using Talrara.Generated.Client;
+using Talrara.Generated.Model;
+
+namespace Talrara.Generated.Api
+{
+    /// <summary>
+    /// The <see cref="IRemoveMemberApiResponse"/> response of the RemoveMember operation.
+    /// </summary>
+    public interface IRemoveMemberApiResponse : IApiResponse, IOk<Talrara.Generated.Model.WriteOutcomePerson?>, IUnauthorized<Talrara.Generated.Model.Problem?>, INotFound<Talrara.Generated.Model.Problem?>, ITooManyRequests<Talrara.Generated.Model.Problem?>
+    {
+        /// <summary>
+        /// Returns true if the response is Ok
+        /// </summary>
+        bool IsOk { get; }
+
+        /// <summary>
+        /// Returns true if the response is Unauthorized
+        /// </summary>
+        bool IsUnauthorized { get; }
+
+        /// <summary>
+        /// Returns true if the response is NotFound
+        /// </summary>
+        bool IsNotFound { get; }
+
+        /// <summary>
+        /// Returns true if the response is TooManyRequests
+        /// </summary>
+        bool IsTooManyRequests { get; }
+    }
+}

@@ -1,0 +1,21 @@
+using Talrara.Generated.Client;
+using Talrara.Generated.Model;
+
+namespace Talrara.Generated.Api
+{
+    /// <summary>
+    /// The <see cref="IStudioSetPasswordApiResponse"/> response of the StudioSetPassword operation.
+    /// </summary>
+    public interface IStudioSetPasswordApiResponse : IApiResponse, IDefault<Talrara.Generated.Model.Problem?>
+    {
+        /// <summary>
+        /// Returns true if the response is NoContent
+        /// </summary>
+        bool IsNoContent { get; }
+
+        /// <summary>
+        /// Returns true if the response is Default
+        /// </summary>
+        bool IsDefault { get; }
+    }
+}

@@ -1,0 +1,70 @@
+#nullable enable
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using Talrara.Generated.Client;
+
+namespace Talrara.Generated.Model
+{
+    /// <summary>
+    /// WriteOkWeatherAlerts
+    /// </summary>
+    public partial class WriteOkWeatherAlerts : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WriteOkWeatherAlerts" /> class.
+        /// </summary>
+        /// <param name="kind">Kind</param>
+        /// <param name="value">Value</param>
+        [JsonConstructor]
+        public WriteOkWeatherAlerts(KindEnum kind, WeatherAlerts value)
+        {
+            Kind = kind;
+            Value = value;
+            OnCreated();
+        }
+
+        partial void OnCreated();
+
+        /// <summary>
+        /// Gets or Sets Kind
+        /// </summary>
+        [JsonPropertyName("kind")]
+        public KindEnum Kind { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Value
+        /// </summary>
+        [JsonPropertyName("value")]
+        public WeatherAlerts Value { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class WriteOkWeatherAlerts {\n");
+            sb.Append("  Kind: ").Append(Kind).Append("\n");
+            sb.Append("  Value: ").Append(Value).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+}
