@@ -186,7 +186,7 @@ public static class AppHost
         // A bundled golden.json takes priority. Without it, data comes from GoldenData.FromRepo.
         var data = File.Exists(goldenPath)
             ? GoldenData.Load(goldenPath)
-            : GoldenData.FromRepo(repoRoot: null);
+            : GoldenData.FromRepo(start: null);
         // Fixtures are optional. MockDataClient receives null when the file is absent.
         var fixtures = File.Exists(fixturesPath) ? DemoFixtures.Load(fixturesPath) : null;
         return new MockDataClient(data, fixtures);

@@ -12,6 +12,9 @@ public sealed partial record ProjectAllowanceInfo(int Used, int? Allowed, int In
     /// </summary>
     public string Text { get; init; }
 
+    /// <summary>Whether the plan caps the projects at all.</summary>
+    public bool Limited => !Unlimited;
+
     /// <summary>
     /// Allowed is read only after Limited; if Limited is true while Allowed is null, Value throws.
     /// Used 10 against Allowed 10 counts as full.

@@ -111,23 +111,23 @@ public sealed class GoldenData
             ["nahrain"] = "compound", ["kufa"] = "road", ["mishraq"] = "bridge", ["amir"] = "house", ["schools"] = "program",
         };
 
-    public IReadOnlyList<BoqLine> CalcBoqLines()
+    public IReadOnlyList<Talrara.Calc.BoqLine> CalcBoqLines()
     {
-        var result = new List<BoqLine>();
+        var result = new List<Talrara.Calc.BoqLine>();
         foreach (var l in Node("BOQ").EnumerateArray())
         {
-            result.Add(new BoqLine(Str(l, "code"), Dec(l, "contract"), Dec(l, "variation"), Dec(l, "executed"), Dec(l, "rate"), Str(l, "desc"), Str(l, "unit")));
+            result.Add(new Talrara.Calc.BoqLine(Str(l, "code"), Dec(l, "contract"), Dec(l, "variation"), Dec(l, "executed"), Dec(l, "rate"), Str(l, "desc"), Str(l, "unit")));
         }
 
         return result;
     }
 
-    public BoqTotals BoqTotals() => Compute.Totals(CalcBoqLines());
+    public Talrara.Calc.BoqTotals BoqTotals() => Compute.Totals(CalcBoqLines());
 
-    public IpcRules IpcRules()
+    public Talrara.Calc.IpcRules IpcRules()
     {
         var rules = Node("IPC_RULES");
-        return new IpcRules(Dec(rules, "retention"), Dec(rules, "advanceRecovery"), Dec(rules, "tax"));
+        return new Talrara.Calc.IpcRules(Dec(rules, "retention"), Dec(rules, "advanceRecovery"), Dec(rules, "tax"));
     }
 
     public decimal Advance() => Dec(Node("IPC_RULES"), "advance");
@@ -208,9 +208,9 @@ public sealed class GoldenData
         return totals.EffectiveValue == 0 ? 0 : totals.ExecutedValue / totals.EffectiveValue * 100m;
     }
 
-    public IReadOnlyList<WbsNode> WbsRoots(string shape)
+    public IReadOnlyList<Talrara.Calc.WbsNode> WbsRoots(string shape)
     {
-        var result = new List<WbsNode>();
+        var result = new List<Talrara.Calc.WbsNode>();
         foreach (var n in Node("WBS").GetProperty(shape).EnumerateArray())
         {
             result.Add(ReadNode(n));
@@ -225,7 +225,7 @@ public sealed class GoldenData
     public static string ShapeOf(string projectId) =>
         Shapes.TryGetValue(projectId, out var shape) ? shape : "compound";
 
-    private static WbsNode ReadNode(JsonElement e) => new()
+    private static Talrara.Calc.WbsNode ReadNode(JsonElement e) => new()
     {
         Id = Str(e, "id"),
         Name = Str(e, "name"),
@@ -237,12 +237,12 @@ public sealed class GoldenData
 
     public decimal WbsTotal(string projectId) => Compute.RollUpRootsRolled(WbsRoots(ShapeOf(projectId)));
 
-    public IReadOnlyList<SheetLine> SheetLines()
+    public IReadOnlyList<Talrara.Calc.SheetLine> SheetLines()
     {
-        var result = new List<SheetLine>();
+        var result = new List<Talrara.Calc.SheetLine>();
         foreach (var l in Node("SHEET_LINES").EnumerateArray())
         {
-            result.Add(new SheetLine(Dec(l, "qty"), Flag(l, "deduction"), Flag(l, "pending"), Str(l, "id"), Str(l, "desc")));
+            result.Add(new Talrara.Calc.SheetLine(Dec(l, "qty"), Flag(l, "deduction"), Flag(l, "pending"), Str(l, "id"), Str(l, "desc")));
         }
 
         return result;

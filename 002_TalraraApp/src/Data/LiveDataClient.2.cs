@@ -298,7 +298,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
 
     private async Task<WriteOutcome<T>> WriteOnlineAsync<T>(
         HttpMethod method, string path, object? payload, Func<JsonElement, T> map,
-        string opId, CancellationToken token, ReadError? offline = null, bool live = false)
+        string opId, CancellationToken token = default, ReadError? offline = null, bool live = false)
     {
         // Every transport or parse failure below is reported as this refusal, the caller's own
         // offline wording when one is given.
@@ -362,7 +362,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         };
     }
 
-    private async ValueTask AuthoriseAsync(HttpRequestMessage request, CancellationToken token)
+    private async ValueTask AuthoriseAsync(HttpRequestMessage request, CancellationToken token = default)
     {
         if (_bearer is null) return;
         // A failure to fetch a token propagates rather than the request going out bare.
@@ -386,7 +386,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
                 ? words
                 : C.T("shell:r13.passwordGate.text");
 
-    private static async Task<JsonElement?> ParseAsync(HttpResponseMessage response, CancellationToken token)
+    private static async Task<JsonElement?> ParseAsync(HttpResponseMessage response, CancellationToken token = default)
     {
         var text = await response.Content.ReadAsStringAsync(token).ConfigureAwait(false);
         if (text.Length == 0) return null;

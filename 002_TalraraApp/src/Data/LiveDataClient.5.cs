@@ -70,11 +70,11 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
                 var reason = await RefusalAsync(response, transport).ConfigureAwait(false);
                 // An unreachable server is reported as the endpoint schema error; any other
                 // refusal keeps the server's own words and offers a retry.
-                return reason == Unreachable ? EndpointSchemaError() : new PreviewOutcome<CostImportPreview>.Failed(reason.Words, reason.Text, "إعادة المحاولة");
+                return reason == Unreachable ? ImportOfflinePreview() : new PreviewOutcome<CostImportPreview>.Failed(reason.Words, reason.Text, "إعادة المحاولة");
             }
             // A body that cannot be parsed is treated like an unreachable endpoint, not as an
             // unreadable file.
-            if (await ParseAsync(response).ConfigureAwait(false) is not { } root) return EndpointSchemaError();
+            if (await ParseAsync(response).ConfigureAwait(false) is not { } root) return ImportOfflinePreview();
             // Only "ok" carries a preview; "failed" maps its failure code through Unreadable, and
             // any other kind falls to the generic unreadable message.
             return Wire.Str(root, "kind") switch
@@ -84,7 +84,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
                 _ => Unreadable(string.Empty),
             };
         }
-        catch (Exception exception) when (exception is HttpRequestException or TaskCanceledException) { return EndpointSchemaError(); }
+        catch (Exception exception) when (exception is HttpRequestException or TaskCanceledException) { return ImportOfflinePreview(); }
         catch (JsonException) { return Unreadable(string.Empty); }
     }
 
@@ -414,7 +414,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         return WriteAsync(
             HttpMethod.Post, "org/invites", "person", "invitePerson",
             sent,
-            v => Wire.Flag(v, "external") ? Wire.StrOrNull(v, "externalText") ?? string.Empty : null);
+            v => (object?)(Wire.Flag(v, "external") ? Wire.StrOrNull(v, "externalText") ?? string.Empty : null));
     }
 
     /// <summary>

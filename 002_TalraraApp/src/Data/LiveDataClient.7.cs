@@ -37,8 +37,8 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     public Task<WriteOutcome<Variation>> CounterVariationAsync(
         string variationId, string reason, string justification) =>
         WriteAsync(HttpMethod.Post, $"variations/{Esc(variationId)}/counter", "variation",
-            "counterVariation", WireV6.Body(("reason", reason.OrOmit()),
-                ("justification", justification.OrOmit())), Wire.Variation);
+            "counterVariation", WireV6.Body(("reason", V5.EntryDefaults.OrOmit(reason)),
+                ("justification", V5.EntryDefaults.OrOmit(justification))), Wire.Variation);
 
     /// <summary>التصحيحات فوق الإدخال صارت كتلة واحدة — بيان الفئة — لا ثمانية
     /// سقوفاً من الحافظة: التعديل يمرّ ثمانية امتلاك سقف من اثني عشر، والمكرّر ينسخ
@@ -161,7 +161,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     /// tells the two outcomes apart; it is null when the field is absent.
     /// </summary>
     private static Person PersonOf(JsonElement p) =>
-        new(Wire.Str(p, "id"), Wire.Str(p, "name"), Wire.Str(p, "role"), Wire.Flag(p, "hasSeat"),
+        new Person(Wire.Str(p, "id"), Wire.Str(p, "name"), Wire.Str(p, "role"), Wire.Flag(p, "hasSeat"),
             Wire.Strings(p, "projects")) with
         { Allowed = WireV6.AllowedOf(p), ArchivedAt = Wire.StampOrNull(p, "archivedAt") };
 

@@ -50,7 +50,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         catch (OperationCanceledException) { }
     });
 
-    async Task<ReadError> RefusalAsync(HttpResponseMessage response, ReadError transport, CancellationToken token)
+    async Task<ReadError> RefusalAsync(HttpResponseMessage response, ReadError transport, CancellationToken token = default)
     {
         var code = (int)response.StatusCode;
         // Timeouts, early-data refusals, rate limits and gateway or upstream failures (502 and

@@ -495,7 +495,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         };
         // A decision completes every step of the chain. A step that has no timestamp gets the
         // current time.
-        decided.Chain = [.. classic.Chain.Select(step => step with { State = "done", At = step.At ?? Now })];
+        decided = decided with { Chain = [.. classic.Chain.Select(step => step with { State = "done", At = step.At ?? Now })] };
         return decided;
     }
 }

@@ -84,27 +84,27 @@ public static class WireR10
             Wire.Str(e, "tenantId")) { Access = Wire.StrOrNull(e, "access"), AccessUntil = Wire.StampOrNull(e, "accessUntil") };
         // Each banner and advisory field is decoded independently, so a malformed object nulls
         // that one field and leaves the rest of the identity intact.
-        identity.Mfa = Wire.Prop(e, "mfa") is { ValueKind: JsonValueKind.Object } m ? Mfa(m) : null;
+        identity = identity with { Mfa = Wire.Prop(e, "mfa") is { ValueKind: JsonValueKind.Object } m ? Mfa(m) : null };
         // A trial or renewal object without a parseable endsAt is dropped to null as a whole, so
         // the banner never shows a countdown with no end.
-        identity.Trial = Wire.Prop(e, "trial") is { ValueKind: JsonValueKind.Object } t &&
+        identity = identity with { Trial = Wire.Prop(e, "trial") is { ValueKind: JsonValueKind.Object } t &&
             Wire.StampOrNull(t, "endsAt") is { } tEnds
-            ? new TrialInfo(tEnds, Wire.Int(t, "seats", 0)) : null;
+            ? new TrialInfo(tEnds, Wire.Int(t, "seats", 0)) : null };
         // daysLeft falls back to 0 when absent, so a renewal with only endsAt still parses.
-        identity.Renewal = Wire.Prop(e, "renewal") is { ValueKind: JsonValueKind.Object } r &&
+        identity = identity with { Renewal = Wire.Prop(e, "renewal") is { ValueKind: JsonValueKind.Object } r &&
             Wire.StampOrNull(r, "endsAt") is { } rEnds
-            ? new RenewalInfo(rEnds, Wire.Int(r, "daysLeft", 0)) : null;
+            ? new RenewalInfo(rEnds, Wire.Int(r, "daysLeft", 0)) : null };
         // Unlike trial and renewal, an announcement needs only to be an object: its endsAt may be
         // null and the banner stays up with no end.
-        identity.Announcement = Wire.Prop(e, "announcement") is { ValueKind: JsonValueKind.Object } a
+        identity = identity with { Announcement = Wire.Prop(e, "announcement") is { ValueKind: JsonValueKind.Object } a
             ? new AnnouncementInfo(Wire.Str(a, "textAr"), Wire.Str(a, "textEn"), Wire.Str(a, "severity"),
                 Wire.StampOrNull(a, "endsAt"))
-            : null;
-        identity.Maintenance = Wire.Prop(e, "maintenance") is { ValueKind: JsonValueKind.Object } mn
-            ? new MaintenanceInfo(Wire.Flag(mn, "on"), Wire.Str(mn, "message")) : null;
-        identity.MustChangePassword = Wire.Flag(e, "mustChangePassword");
-        identity.SupportAccess = Wire.Prop(e, "supportAccess") is { ValueKind: JsonValueKind.Object } s ? SupportAccess(s) : null;
-        identity.ProjectAllowance = Wire.Prop(e, "projectAllowance") is { ValueKind: JsonValueKind.Object } p ? WireR14.Allowance(p) : null;
+            : null };
+        identity = identity with { Maintenance = Wire.Prop(e, "maintenance") is { ValueKind: JsonValueKind.Object } mn
+            ? new MaintenanceInfo(Wire.Flag(mn, "on"), Wire.Str(mn, "message")) : null };
+        identity = identity with { MustChangePassword = Wire.Flag(e, "mustChangePassword") };
+        identity = identity with { SupportAccess = Wire.Prop(e, "supportAccess") is { ValueKind: JsonValueKind.Object } s ? SupportAccess(s) : null };
+        identity = identity with { ProjectAllowance = Wire.Prop(e, "projectAllowance") is { ValueKind: JsonValueKind.Object } p ? WireR14.Allowance(p) : null };
 
         return identity;
     }

@@ -39,8 +39,8 @@ public static class ErrorKinds
     {
         // Throws rather than returning a kind for a null row.
         ArgumentNullException.ThrowIfNull(e);
-        // An explicit Kind always wins; the fallbacks below apply only when Kind is still Unknown.
-        if (e.Kind != ErrorKind.Unknown) return e.Kind;
+        // An explicit Kind always wins; the fallbacks below apply only when Kind is still Unspecified.
+        if (e.Kind != ErrorKind.Unspecified) return e.Kind;
         // A non-empty Field takes priority over Retryable, so a field error is never classed as
         // network or refused.
         if (e.Field is { Length: > 0 }) return ErrorKind.Field;

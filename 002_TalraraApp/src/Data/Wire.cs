@@ -131,7 +131,7 @@ public static class Wire
       Ref = StrOrNull(e, "ref"),
     };
     // A field pointer makes the kind Field; otherwise offline, service down, or the server's verdict.
-    s.Kind = field is not null ? ErrorKind.Field : what == "unreachable" || what == "timeout" ? ErrorKind.Offline : what == "unavailable" ? ErrorKind.ServiceDown : ErrorKind.Verdict;
+    s = s with { Kind = field is not null ? ErrorKind.Field : what == "unreachable" || what == "timeout" ? ErrorKind.Network : what == "unavailable" ? ErrorKind.Server : ErrorKind.Refused };
     return s;
   }
 
@@ -502,8 +502,8 @@ public static class Wire
       List(e, "enforced", x => new EnforcedSetting(Str(x, "key"), Str(x, "label"), Str(x, "value"), Str(x, "reason"))), LockOf(e), BreachOf(e))
     { StaleDays = DecOrNull(e, "staleDays") is { } sd ? (int)sd : null,
         PaymentTermsDays = DecOrNull(e, "paymentTermsDays") is { } pt ? (int)pt : null };
-    s.PolicyChangedBy = StrOrNull(e, "policyChangedBy");  // owner-write provenance; null until an owner has saved policy.
-    s.PolicyChangedAt = StampOrNull(e, "policyChangedAt");
+    s = s with { PolicyChangedBy = StrOrNull(e, "policyChangedBy") };  // owner-write provenance; null until an owner has saved policy.
+    s = s with { PolicyChangedAt = StampOrNull(e, "policyChangedAt") };
     return s;
   }
 

@@ -192,23 +192,23 @@ public static class WireR4
             Allowed(e));
 
         // Present-and-null is not false.
-        core.OwnerDirectFee = Wire.Prop(e, "ownerDirectFee") is { ValueKind: JsonValueKind.False or JsonValueKind.True } odf
+        core = core with { OwnerDirectFee = Wire.Prop(e, "ownerDirectFee") is { ValueKind: JsonValueKind.False or JsonValueKind.True } odf
             ? odf.GetBoolean()
-            : null;
+            : null };
         // CreditOf and the fields below are set after construction. A payload that lacks any of
         // them leaves it null, or false for the flags.
-        core.CreditOf = Wire.StrOrNull(e, "creditOf");
+        core = core with { CreditOf = Wire.StrOrNull(e, "creditOf") };
 
-        core.BudgetId = Wire.StrOrNull(e, "budgetId");
-        core.BudgetLabel = Wire.StrOrNull(e, "budgetLabel");
-        core.NonReimbursable = Wire.Flag(e, "nonReimbursable");
-        core.InvoiceNo = Wire.StrOrNull(e, "invoiceNo");
+        core = core with { BudgetId = Wire.StrOrNull(e, "budgetId") };
+        core = core with { BudgetLabel = Wire.StrOrNull(e, "budgetLabel") };
+        core = core with { NonReimbursable = Wire.Flag(e, "nonReimbursable") };
+        core = core with { InvoiceNo = Wire.StrOrNull(e, "invoiceNo") };
         // These counts use IntOrNull, so a missing or non-numeric value stays null instead of
         // becoming 0.
-        core.DraftStatementNo = IntOrNull(e, "draftStatementNo");
-        core.WaitingSince = Wire.StampOrNull(e, "waitingSince");
-        core.WaitingDays = IntOrNull(e, "waitingDays");
-        core.Imported = Wire.Flag(e, "imported");
+        core = core with { DraftStatementNo = IntOrNull(e, "draftStatementNo") };
+        core = core with { WaitingSince = Wire.StampOrNull(e, "waitingSince") };
+        core = core with { WaitingDays = IntOrNull(e, "waitingDays") };
+        core = core with { Imported = Wire.Flag(e, "imported") };
         return core;
     }
 
@@ -337,14 +337,14 @@ public static class WireR4
 
         // When the payload omits it, derive it from an approved statement
         // whose submitter is also its approver.
-        st.SelfApproved = e.TryGetProperty("selfApproved", out var sa)
+        st = st with { SelfApproved = e.TryGetProperty("selfApproved", out var sa)
                           && sa.ValueKind is JsonValueKind.False or JsonValueKind.True
             ? sa.GetBoolean()
             : (Wire.StampOrNull(e, "approvedAt").HasValue && submittedBy is not null
-               && submittedBy == approvedBy);
+               && submittedBy == approvedBy) };
         // StatusText and CarriedFrom are set after the record is built and stay null when absent.
-        st.StatusText = Wire.StrOrNull(e, "statusText");
-        st.CarriedFrom = IntOrNull(e, "carriedFrom");
+        st = st with { StatusText = Wire.StrOrNull(e, "statusText") };
+        st = st with { CarriedFrom = IntOrNull(e, "carriedFrom") };
         return st;
     }
 

@@ -188,14 +188,14 @@ public static class WireV5
                 Target(Wire.Prop(c, "target")))));
         // Advisories are only read when the property is a JSON array; anything else gives an empty
         // list, never null. Entries whose message decodes to an empty string are dropped.
-        r.Advisories = Wire.Prop(e, "advisories") is { ValueKind: System.Text.Json.JsonValueKind.Array }
+        r = r with { Advisories = Wire.Prop(e, "advisories") is { ValueKind: System.Text.Json.JsonValueKind.Array }
             ? new System.Collections.Generic.List<ReadinessAdvisory>(
                 Wire.List(e, "advisories", a => new ReadinessAdvisory(
                     Wire.Str(a, "check"),
                     Wire.Str(a, "state"),
                     Wire.Str(a, "target"),
                     Wire.Str(a, "message"))).Where(a => a.Message.Length > 0))
-            : System.Array.Empty<ReadinessAdvisory>();
+            : System.Array.Empty<ReadinessAdvisory>() };
         return r;
     }
 

@@ -75,28 +75,28 @@ public static class WireV51
             next: Wire.Str(e, "next") is { Length: > 0 } n ? n : nameof(WorkflowAction.none),
             mayAct: Wire.Flag(e, "mayAct"), lockedBy: Wire.LockOf(e));
         // advisories — OmitWhenEmpty.
-        fa.Advisories = Wire.Prop(e, "advisories") is { ValueKind: JsonValueKind.Array }
+        fa = fa with { Advisories = Wire.Prop(e, "advisories") is { ValueKind: JsonValueKind.Array }
             ? new System.Collections.Generic.List<ReadinessAdvisory>(
                 Wire.List(e, "advisories", a => new ReadinessAdvisory(
                     Wire.Str(a, "check"), Wire.Str(a, "state"), Wire.Str(a, "target"), Wire.Str(a, "message")))
                 .Where(a => a.Message.Length > 0))
-            : System.Array.Empty<ReadinessAdvisory>();
+            : System.Array.Empty<ReadinessAdvisory>() };
         // V51 slice-6-back: the ledger + collections — OmitWhenNull, stated case by case.
-        fa.DueNow = Wire.DecOrNull(e, "dueNow");
+        fa = fa with { DueNow = Wire.DecOrNull(e, "dueNow") };
         // The text and numeric forms of dueNow are read separately. One can be present while the
         // other is null, so neither is worked out from the other.
-        fa.DueNowText = Wire.StrOrNull(e, "dueNowText");
+        fa = fa with { DueNowText = Wire.StrOrNull(e, "dueNowText") };
         // A null here means the backend left the field out. It does not mean zero, so it should
         // not be shown as a zero amount.
-        fa.RetentionDueNow = Wire.DecOrNull(e, "retentionDueNow");
-        fa.AdvanceRemaining = Wire.DecOrNull(e, "advanceRemaining");
+        fa = fa with { RetentionDueNow = Wire.DecOrNull(e, "retentionDueNow") };
+        fa = fa with { AdvanceRemaining = Wire.DecOrNull(e, "advanceRemaining") };
         // How absent or malformed actions are handled depends on WireR12.Actions. This method does
         // not substitute a default of its own.
-        fa.Actions = WireR12.Actions(Wire.Prop(e, "actions"));
+        fa = fa with { Actions = WireR12.Actions(Wire.Prop(e, "actions")) };
         // Flag is read without a null form, so a missing needsConsultant field comes through as
         // the flag's default value.
-        fa.NeedsConsultant = Wire.Flag(e, "needsConsultant");
-        fa.NeedsConsultantText = Wire.StrOrNull(e, "needsConsultantText");
+        fa = fa with { NeedsConsultant = Wire.Flag(e, "needsConsultant") };
+        fa = fa with { NeedsConsultantText = Wire.StrOrNull(e, "needsConsultantText") };
         // Advisories and the ledger fields are set after construction. Any reader of fa must
         // therefore wait until this method returns. Advisories is always non-null: an empty array
         // is used when the field is absent or not an array, and entries with an empty message are

@@ -4,7 +4,7 @@ using Talrara.App.Data;
 using Talrara.App.V5;
 using Talrara.Calc;
 using Talrara.Design;
-using Talrara.Design.Tokens;
+using Type = Talrara.Design.Tokens.Type;
 
 namespace Talrara.App.Pages;
 

@@ -78,8 +78,8 @@ public sealed class IpcScreen : TalraraPage
                     new TableColumn("cum", "التراكمي", ColumnKind.Quantity, null,
                         3, true, true),
                     new TableColumn("amount", "المبلغ", ColumnKind.Token,
-                        v => Cash(DataTable.Dec(v["amount"])),
-                        null, true, true),
+                        Render: v => Cash(DataTable.Dec(v["amount"])),
+                        Numeric: true, Derived: true),
                 ],
                 Rows = x.Lines.Select(l => new TableRow(
                     new Dictionary<string, object?>(StringComparer.Ordinal)

@@ -38,8 +38,8 @@ public sealed class PricesScreen : TalraraPage
         // Only the stale flag reaches the query; search and source stay null, so typing in the
         // filter does not narrow this request.
         ReadOutcome<IReadOnlyList<PriceRow>> result = await Client.PricesAsync(
-            new PriceQuery(Search: null, OnlyStale: _staleOnly.IsChecked,
-                Source: null, ProjectId: ProjectId)).ConfigureAwait(true);
+            new PriceQuery(Text: null, StaleOnly: _staleOnly.IsChecked == true,
+                Region: null, ProjectId: ProjectId)).ConfigureAwait(true);
         Render(result, rows =>
         {
             var table = new DataTable
@@ -50,21 +50,21 @@ public sealed class PricesScreen : TalraraPage
                     new TableColumn("unit", "الوحدة", ColumnKind.Text, null,
                         null, false, false, 64),
                     new TableColumn("price", "السعر", ColumnKind.Token,
-                        v => Cash(DataTable.Dec(v["price"])), null, true),
+                        Render: v => Cash(DataTable.Dec(v["price"])), Numeric: true),
                     new TableColumn("region", "المنطقة"),
                     new TableColumn("supplier", "المورّد", ColumnKind.Token,
-                        v => Supplier(v["supplier"]?.ToString())),
+                        Render: v => Supplier(v["supplier"]?.ToString())),
                     new TableColumn("age", "العمر", ColumnKind.Token,
-                        v => Kit.Row(4,
+                        Render: v => Kit.Row(4,
                         new Num { Value = DataTable.Dec(v["age"]), Size = NumSize.Sm },
                         Kit.Text("يوماً", Tokens.Type.LabelSm,
-                            "TalraraInkMutedBrush")), null, true),
+                            "TalraraInkMutedBrush")), Numeric: true),
                     new TableColumn("stale", "الحالة", ColumnKind.Token,
-                        v => new StatusChip
+                        Render: v => new StatusChip
                         {
                             Status = v["stale"] is true
                                 ? "stale" : "approved",
-                        }, null, false, false, 120),
+                        }, Width: 120),
                 ],
                 Rows = rows.Select(r => new TableRow(
                     new Dictionary<string, object?>(StringComparer.Ordinal)

@@ -6,6 +6,8 @@ using Talrara.Bidi;
 using Talrara.Design;
 
 using Spec = Talrara.Bidi.SpecValue;
+using Lock = Talrara.App.Data.Lock;
+using Gate = Talrara.Design.Gate;
 
 namespace Talrara.App.Pages;
 

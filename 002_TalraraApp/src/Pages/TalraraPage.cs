@@ -2,6 +2,7 @@ namespace Talrara.App.Pages;
 
 using Talrara.Design;
 using Data;
+using Gate = Talrara.Design.Gate;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 

@@ -42,7 +42,7 @@ public sealed class AdminScreen : TalraraPage
                     {
                         new TableColumn("name", "الاسم"),
                         new TableColumn("role", "الدور"),
-                        new TableColumn("seat", "مقعد", ColumnKind.Status, Width: 120.0, Cell: v => new StatusChip
+                        new TableColumn("seat", "مقعد", ColumnKind.Status, Width: 120.0, Render: v => new StatusChip
                         {
                             Status = Equals(v["seat"], true) ? "approved" : "draft",
                         }),
@@ -56,8 +56,8 @@ public sealed class AdminScreen : TalraraPage
                             ["seat"] = p.HasSeat,
                             ["projects"] = p.Projects.Count,
                         },
-                        Tone: p.HasSeat ? null : "warn",
-                        Identity: p.Id)).ToList(),
+                        State: p.HasSeat ? null : "warn",
+                        Id: p.Id)).ToList(),
                 };
                 people.Render();
 
@@ -147,8 +147,17 @@ public sealed class SettingsScreen : TalraraPage
             {
                 var density = new SegmentedControl();
                 density.SetOptions(new[] { ("field", "موقع", "ruler"), ("office", "مكتب", "sheet") }, x.Density);
+                // The window's root carries the density, so every screen built after this reads it.
+                density.SelectionChanged += (_, v) =>
+                {
+                    if (XamlRoot?.Content is FrameworkElement root)
+                        TalraraTheme.SetDensity(root, v == "field" ? Density.Field : Density.Office);
+                };
                 var numerals = new SegmentedControl();
                 numerals.SetOptions(new (string, string, string?)[] { ("western", "١٢٣ غربية", null), ("eastern", "١٢٣ شرقية", null) }, x.Numerals);
+                // Figures drawn after the choice take its digits.
+                numerals.SelectionChanged += (_, v) =>
+                    NumFormat.Numerals = v == "eastern" ? Talrara.Calc.Numerals.Eastern : Talrara.Calc.Numerals.Western;
                 var theme = new SegmentedControl();
                 // The initial selection mirrors the theme already applied, not a stored setting;
                 // any theme other than Field shows as "light".
@@ -199,7 +208,7 @@ public sealed class SettingsScreen : TalraraPage
                 var design = new SegmentedControl();
                 // The design control always opens on "classic", whatever shell design is currently
                 // active.
-                design.SetOptions(DesignPreference.Segments().Select(e => (e.Id, e.Label, (string?)null)), "classic");
+                design.SetOptions(DesignPreference.Segments().Select(e => (e.Key, e.Text, (string?)null)), "classic");
 
                 design.SelectionChanged += (_, v) =>
                     DesignSwitch.Request?.Invoke(DesignPreference.ParseMode(v) ?? DesignMode.V6);

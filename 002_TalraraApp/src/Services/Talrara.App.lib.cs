@@ -267,7 +267,7 @@ public sealed class Outbox : IOutbox, IDisposable
         var ops = new List<OutboxOp>();
         ops.AddRange(Due(now, limit).Select(Op));
         // Wrapped so callers cannot add to or change the list.
-        return new ReadOnlyList<OutboxOp>(ops);
+        return new System.Collections.ObjectModel.ReadOnlyCollection<OutboxOp>(ops);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -275,7 +275,7 @@ public sealed class Outbox : IOutbox, IDisposable
     {
         var ops = new List<OutboxOp>();
         ops.AddRange(Entries().Select(Op));
-        return new ReadOnlyList<OutboxOp>(ops);
+        return new System.Collections.ObjectModel.ReadOnlyCollection<OutboxOp>(ops);
     }
 
     private static OutboxOp Op(OutboxEntry e) => new(

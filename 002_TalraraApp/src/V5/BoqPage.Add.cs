@@ -124,7 +124,7 @@ public sealed partial class BoqPage
 			notes);
 		// The panel counts as dirty as soon as any typed field has text; the unit picker alone
 		// does not count.
-		OpenPanel(new EditPanel(Crud.AddLabel(Noun), body, SaveAsync, Loc.T("contract:crud.boq.editDesc"), Crud.W("form.save"), () => code.Text.Length + desc.Text.Length + qty.Text.Length + rate.Text.Length > 0, initialFocus: code));
+		OpenPanel(new EditPanel(Crud.AddLabel(Noun), body, SaveAsync, Loc.T("contract:crud.boq.editDesc"), Crud.W("form.save"), () => code.Text.Length + desc.Text.Length + qty.Text.Length + rate.Text.Length > 0, Focus: code));
 	}
 
 	private void OpenEdit(BoqLine l) => _ = OpenEditAsync(l);
@@ -174,7 +174,7 @@ public sealed partial class BoqPage
 			return form.Saved(Ctx, r, Loc.T("contract:crud.boq.saved"));
 		}
 		OpenPanel(new EditPanel(Loc.T("contract:crud.boq.editTitle") + " " + l.Code, body, SaveAsync, descOnly ? null : Loc.T("contract:crud.boq.editDesc"), Crud.W("edit.save"), Dirty,
-			initialFocus: desc));
+			Focus: desc));
 	}
 	private FrameworkElement? InspectorEntry(BoqLine l)
 	{

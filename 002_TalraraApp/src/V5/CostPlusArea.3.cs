@@ -152,11 +152,11 @@ public sealed partial class CostPlusArea
             bool on = key == area.Route.Filter || (key == null && area.Route.Filter == null);
             // Choosing a chip navigates to a new route rather than filtering in place, so the list
             // is rebuilt from the route.
-            chips.Children.Add(new ToggleButton(label, on, _ => area._ctx.Navigate(new V5Route(Dest.Cost, area._p, Filter: key, Area: "expenses"))).Element);
+            chips.Children.Add(new ToggleButton(label, on, _ => area._ctx.Navigate(new V5Route(Dest.Cost, area._p, Filter: key, Tab: "expenses"))).Element);
         }
 
         internal void ShowArchived(bool on) {
-            area._ctx.Navigate(new V5Route(Dest.Cost, area._p, Filter: on ? "archived" : null, Area: "expenses"));
+            area._ctx.Navigate(new V5Route(Dest.Cost, area._p, Filter: on ? "archived" : null, Tab: "expenses"));
         }
 
         internal V5Row LineRow(CostLine l) {
@@ -199,7 +199,7 @@ public sealed partial class CostPlusArea
         }
 
         internal void OpenIpc() {
-            area._ctx.Navigate(new V5Route(Dest.Ipc, area._p, Area: "expenses"));
+            area._ctx.Navigate(new V5Route(Dest.Ipc, area._p, Tab: "expenses"));
         }
     }
 

@@ -48,7 +48,7 @@ public sealed class IpcDetailPage : V5Page
         IReadOnlyList<IpcLine> ipcLines = o.Value.Lines;
         // Unit labels are taken from the project's BOQ, so each line shows the unit wording used
         // there rather than the wording stored on the certificate line.
-        ipc.Lines = UnitWords.Relabel(ipcLines, List(await Ctx.Client.BoqAsync(P).ConfigureAwait(true)));
+        ipc = ipc with { Lines = UnitWords.Relabel(ipcLines, List(await Ctx.Client.BoqAsync(P).ConfigureAwait(true))) };
 
         List<FrameworkElement> acts = new() { ExportMenu(ipc) };
         // Review takes precedence over submit. Submit is offered only for draft or rejected

@@ -36,7 +36,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
         // OpenCreateAsync directly and does not pass through the Gate.
         OfferAdd(AddKinds.KeyOf(AddKind.Ipc), () =>
         {
-            if (open != null) { Ctx.Toast(C.T("money:entry.openReason"), V5Tone.Warn, C.T("money:entry.openAlt"), () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: open.No))); return; }
+            if (open != null) { Ctx.Toast(C.T("money:entry.openReason"), V5Tone.Warn, C.T("money:entry.openAlt"), () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: open.No))); return; }
             if (closed)       { Ctx.Toast(C.T("shell:r4pages.ipc.closedTitle") + " — " + C.T("shell:r4pages.ipc.closedText"), V5Tone.Warn, null, null); return; }
             OpenCreateAsync(ipcs);
         });
@@ -46,7 +46,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
             () => OpenCreateAsync(ipcs),
             gate,
             open != null ? (C.T("money:entry.openAlt"),
-                () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: open.No))) : null);
+                () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: open.No))) : null);
     }
 
     /// <summary>
@@ -62,7 +62,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
         // With no permission data, Allowed.Unknown decides the gates.
         var ipc = i.Allowed ?? Allowed.Unknown;
         var actions = new List<CrudAction> { new(Crud.W("row.open"),
-            () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: i.No))) };
+            () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: i.No))) };
         // A settlement correction is offered only from certified or paid Ipcs.
         if (i.Status is "certified" or "paid")
             actions.Add(new CrudAction(Crud.CorrectionLabel("settlement-ipc"),
@@ -138,7 +138,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
                 {
                     int no = ok.Value.No;
                     Ctx.Toast(C.T("money:entry.created") + " " + no.ToString(System.Globalization.CultureInfo.InvariantCulture), V5Tone.Ok,
-                        C.T("money:list.open"), () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: no)));
+                        C.T("money:list.open"), () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: no)));
                     Ctx.Refresh();
                     return true;
                 }
@@ -193,7 +193,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
             {
                 int no = ok.Value.No;
                 Ctx.Toast(C.T("money:entry.settleCreated") + " " + no.ToString(System.Globalization.CultureInfo.InvariantCulture), V5Tone.Ok,
-                    C.T("money:list.open"), () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: no)));
+                    C.T("money:list.open"), () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: no)));
                 Ctx.Refresh();
                 return true;
             }
@@ -248,10 +248,10 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
         // Palette entries are offered before the empty-state return, so they are registered for
         // every Ipc the read returned.
         foreach (IpcSummary i in ipcs)
-            Ctx.Offer(new PaletteItem("ipc:" + i.No, PaletteGroup.Ipc,
+            Ctx.Offer(new PaletteItem("ipc:" + i.No, PaletteGroup.Ipcs,
                 C.T("money:ipc.no") + " " + i.No.ToString(), C.T("money:ipc.status." + i.Status),
-                "م" + i.No.ToString(), i.No.ToString(System.Globalization.CultureInfo.InvariantCulture), Dest: "ipc"),
-                () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: i.No)));
+                "م" + i.No.ToString(), i.No.ToString(System.Globalization.CultureInfo.InvariantCulture), Icon: "ipc"),
+                () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: i.No)));
         if (ipcs.Count == 0)
         {
             FrameworkElement state = StateOf(read, C.T("money:list.emptyTitle"), C.T("money:list.emptyText"), Ctx.V6Client is null ? C.T("money:list.emptyAction") : C.T("money:entry.emptyStart"), Ctx.V6Client is null ? () => Ctx.Navigate(new V5Route(Dest.Measure, P)) : AddAction);
@@ -293,10 +293,10 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
         var actions = new List<FrameworkElement>();
         if (reviewable)
         {
-            actions.Add(Ui.Button(C.T("money:list.open"), V5ButtonKind.Secondary, onClick: () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: cur.No))));
-            actions.Add(Ui.Button(C.T("money:list.review"), V5ButtonKind.Primary, "stamp", () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: cur.No, Modal: true))));
+            actions.Add(Ui.Button(C.T("money:list.open"), V5ButtonKind.Secondary, onClick: () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: cur.No))));
+            actions.Add(Ui.Button(C.T("money:list.review"), V5ButtonKind.Primary, "stamp", () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: cur.No, Review: true))));
         }
-        else actions.Add(Ui.Button(C.T("money:list.open"), V5ButtonKind.Primary, "ipc", () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: cur.No))));
+        else actions.Add(Ui.Button(C.T("money:list.open"), V5ButtonKind.Primary, "ipc", () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: cur.No))));
         string note = open ? C.T("money:list.current") : C.T("money:list.allSettled");
         /* The no + status pair reads as one identity, 12px apart; readiness is set off
          * from the period by a 24px inset of its own. */
@@ -355,7 +355,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
             Period(i.From, i.To, V5Style.Sm),
             Ui.Figure(i.Value, 0, V5Style.Body, bold: true),
             Ui.Row(6, V5Page.Status(i.Status, true), i.Settles is int settles ? Ui.Row(4, Ui.Text(C.T("money:entry.settles"), V5Style.Xs, "TalraraV5Ink2Brush"), Ui.Figure(settles, 0, V5Style.Xs)) : null)
-        }, () => Ctx.Navigate(new V5Route(Dest.Ipc, P, Int: i.No)), i.Status == "rejected" ? V5Tone.Danger : null, null, i.No == cur.No), i);
+        }, () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: i.No)), i.Status == "rejected" ? V5Tone.Danger : null, null, i.No == cur.No), i);
 
         Render();
         var act = Ctx.V6Client is not null

@@ -4,7 +4,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Windows.System;
 using static Talrara.Design.V5.Ui;
-using C = Talrara.App.Strings;
 using Talrara.App.Data;
 using Talrara.Design;
 using Talrara.Design.V5;
@@ -41,7 +40,7 @@ public sealed class IpcReviewPage : V5Page
         ReadOutcome<IReadOnlyList<BoqLine>> boq = await Ctx.Client.BoqAsync(P).ConfigureAwait(true);
         // The lines are relabelled from the original certificate's lines, using the BOQ list (an
         // empty list when that read failed, if List maps failures to empty).
-        ipc.Lines = UnitWords.Relabel(okIpc.Value.Lines, List(boq));
+        ipc = ipc with { Lines = UnitWords.Relabel(okIpc.Value.Lines, List(boq)) };
         _ipc = ipc;
 
         // The key uses the invariant culture so the same certificate always maps to the same draft
@@ -77,7 +76,7 @@ public sealed class IpcReviewPage : V5Page
             crumbs: Crumbs(
                 (C.T("money:crumb.ipcs"), () => Ctx.Navigate(new V5Route(Dest.Ipc, P))),
                 (C.T("money:ipc.short") + " " + no.ToString(System.Globalization.CultureInfo.InvariantCulture),
-                    () => Ctx.Navigate(new V5Route(Dest.Ipc, P, NoLens: no))),
+                    () => Ctx.Navigate(new V5Route(Dest.Ipc, P, No: no))),
                 (C.T("money:crumb.review"), null)));
 
         List<UIElement> children = new();
@@ -429,7 +428,7 @@ public sealed class IpcReviewPage : V5Page
             // were.
             _draft.Clear();
             Ctx.Toast(C.T("money:certify.done"), V5Tone.Ok, null, null);
-            Ctx.Navigate(new V5Route(Dest.Ipc, P, NoLens: ipc.No));
+            Ctx.Navigate(new V5Route(Dest.Ipc, P, No: ipc.No));
         }
     }
 

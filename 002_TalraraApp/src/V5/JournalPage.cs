@@ -291,7 +291,7 @@ public sealed class JournalPage : V5Page
             var outcome = await site.SaveDailyLogAsync(P, day, drafted).ConfigureAwait(true);
             // A queued write is reported with its own message, separate from a confirmed save.
             return Crud.Saved(Ctx, outcome, outcome is WriteOutcome<DailyLog>.Queued ? D("queued") : D("saved"));
-        }, desc: D("desc"), save: D("save"), dirty: () => notes.Text != startNotes
+        }, Lead: D("desc"), SaveLabel: D("save"), Dirty: () => notes.Text != startNotes
             || manpower.Count + equipment.Count + deliveries.Count + pours.Count != startRows));
     }
 
@@ -489,8 +489,8 @@ public sealed class JournalPage : V5Page
                 key != entry.Kind && key is not null ? C.T("field:journal.kinds." + key) : null,
                 text.Text.Trim() != entry.Text ? text.Text.Trim() : null)).ConfigureAwait(true);
             return Crud.Saved(Ctx, outcome, C.T("field:journal.add.saved"));
-        }, save: C.T("field:journal.add.editSave"),
-            dirty: () => text.Text != entry.Text || Crud.Key(kind) != entry.Kind));
+        }, SaveLabel: C.T("field:journal.add.editSave"),
+            Dirty: () => text.Text != entry.Text || Crud.Key(kind) != entry.Kind));
     }
 
     private void OpenCorrect(JournalEntryDto entry)
@@ -512,8 +512,8 @@ public sealed class JournalPage : V5Page
             var outcome = await Ctx.V6Client!.CorrectJournalEntryAsync(entry.Id,
                 new JournalCorrection(text.Text.Trim())).ConfigureAwait(true);
             return Crud.Saved(Ctx, outcome, C.T("field:journal.add.correctSaved"));
-        }, desc: C.T("field:journal.add.correctDesc"), save: C.T("field:journal.add.correctSave"),
-            dirty: () => text.Text.Length > 0));
+        }, Lead: C.T("field:journal.add.correctDesc"), SaveLabel: C.T("field:journal.add.correctSave"),
+            Dirty: () => text.Text.Length > 0));
     }
 
 

@@ -40,7 +40,7 @@ public sealed class MeasureListPage : V5Page
         [
             new(Crud.W("row.open"), () => Ctx.Navigate(new V5Route(Dest.Measure, P, s.Id))),
             // Add only when the actor may write to the sheet.
-            new(C.T("field:sheet.addLine"), () => Ctx.Navigate(new V5Route(Dest.Measure, P, s.Id, Focus: "capture")), a.Edit),
+            new(C.T("field:sheet.addLine"), () => Ctx.Navigate(new V5Route(Dest.Measure, P, s.Id, Tab: "capture")), a.Edit),
         ];
         // The correction entry appears only when a correction kind is known; its gate decides
         // whether it is enabled.
@@ -159,7 +159,7 @@ public sealed class MeasureListPage : V5Page
                         cap),
                     lead.Over ? Ui.Why(V5Tone.Bad, C.T("field:list.lead.overTitle") + " — " + C.T("field:list.lead.overText")) : null),
                 [Ui.Button(C.T("field:sheet.open"), V5ButtonKind.Secondary, null, () => Ctx.Navigate(new V5Route(Dest.Measure, P, lead.Id))),
-                    Ui.Button(C.T("field:list.lead.addLine"), V5ButtonKind.Primary, "capture", () => Ctx.Navigate(new V5Route(Dest.Measure, P, lead.Id, Focus: "capture")))],
+                    Ui.Button(C.T("field:list.lead.addLine"), V5ButtonKind.Primary, "capture", () => Ctx.Navigate(new V5Route(Dest.Measure, P, lead.Id, Tab: "capture")))],
                 lead.Over ? V5Tone.Bad : null);
         }
         else

@@ -1,3 +1,9 @@
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Automation;
+using Microsoft.UI.Xaml.Controls;
+using Talrara.App.Data;
+using Talrara.Design.V5;
+
 namespace Talrara.App.V5;
 
 /// <summary>

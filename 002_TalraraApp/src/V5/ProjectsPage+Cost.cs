@@ -1,10 +1,14 @@
 namespace Talrara.App.V5;
 
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Automation;
+
 using Talrara.App.Data;
 
 using Talrara.Design.V5;
 
-using static Ui;
+using static Talrara.Design.V5.Ui;
 
 
 /// <summary>Projects — the cost-plus money panels opened from a project row.</summary>

@@ -1,12 +1,16 @@
 namespace Talrara.App.V5;
 
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Automation;
+
 using System.Linq;
 
 using Talrara.App.Data;
 
 using Talrara.Design.V5;
 
-using static Ui;
+using static Talrara.Design.V5.Ui;
 
 /// <summary>
 /// Create — pick a base template (or none), collect the name, contract reference and stated
@@ -113,7 +117,7 @@ public sealed partial class ProjectsPage
                 return form.Saved(Ctx, outcome, null,
                     outcome is WriteOutcome<ProjectDetail>.Ok o ? (Crud.W("row.open"), () => Ctx.OpenProjectAsync(o.Value.Id, o.Value.Name)) : null);
             }, null, Crud.W("form.save"),
-            dirty: () => name.Text.Length + no.Text.Length + value.Text.Length > 0
+            Dirty: () => name.Text.Length + no.Text.Length + value.Text.Length > 0
                 || cost.Dirty));
     }
 
@@ -210,7 +214,7 @@ public sealed partial class ProjectsPage
         // The invite flag is checked first because a hidden dialog reports no button.
         if (invite) Ctx.Navigate(new(Dest.Members));
         else if (outcome == ContentDialogResult.Primary)
-            Ctx.Navigate(new(Dest.Ipc, ProjectId: projectId, Tab: "expenses", IpcPanel: "cost"));
+            Ctx.Navigate(new(Dest.Ipc, ProjectId: projectId, Tab: "expenses"));
         else if (outcome == ContentDialogResult.Secondary)
             Ctx.Navigate(new(Dest.Ipc, ProjectId: projectId, Tab: "budget"));
     }

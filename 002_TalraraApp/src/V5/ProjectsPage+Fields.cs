@@ -1,5 +1,7 @@
 namespace Talrara.App.V5;
 
+using Microsoft.UI.Xaml.Automation;
+
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;

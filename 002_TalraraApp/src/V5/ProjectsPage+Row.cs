@@ -1,10 +1,14 @@
 namespace Talrara.App.V5;
 
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Automation;
+
 using Talrara.App.Data;
 
 using Talrara.Design.V5;
 
-using static Ui;
+using static Talrara.Design.V5.Ui;
 
 
 /// <summary>A project row's entry menu and open path.</summary>

@@ -1,5 +1,9 @@
 namespace Talrara.App.V5;
 
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Automation;
+
 using Talrara.App.Data;
 
 using Talrara.Design.V5;
@@ -8,7 +12,7 @@ using Talrara.Design.V5;
 
 
 
-using static Ui;
+using static Talrara.Design.V5.Ui;
 
 
 

@@ -634,7 +634,7 @@ public sealed class RatesPage : V5Page
                 ? C.T("pricing:rate.edit.start") + " — " + C.T("pricing:rate.crumb", ("code", code))
                 : C.T("pricing:rate.edit.title") + " — " + C.T("pricing:rate.crumb", ("code", code)),
             body, Save, C.T("pricing:rate.edit.note"),
-            isDirty: () => !RateDraftModel.Same(CurrentDraft(), start)));
+            Dirty: () => !RateDraftModel.Same(CurrentDraft(), start)));
 
         RateDraftModel.Draft CurrentDraft()
         {

@@ -169,7 +169,7 @@ public sealed class SyncPage : V5Page
                 {
                     // a row held for the plan's allowance gets a way to the billing settings
                     if (BillingModel.IsHeldForAllowance(q.HeldKind))
-                        row.Add(Ui.Button(T("shell:r14.billing.addProjects"), V5ButtonKind.Primary, "receipt", () => Ctx.Navigate(new V5Route(Dest.Settings, Key: "billing"))));
+                        row.Add(Ui.Button(T("shell:r14.billing.addProjects"), V5ButtonKind.Primary, "receipt", () => Ctx.Navigate(new V5Route(Dest.Settings, Tab: "billing"))));
                     row.Add(Ui.Button(T("field:sync.unsaved.retry"), V5ButtonKind.Secondary, "refresh", () => _ = RetryOneAsync(q)));
                     row.Add(ExportButton(q));
                 }

@@ -59,6 +59,8 @@ public sealed class V5Context(IDataClient client, IV5DataClient v5Client)
     public Action<string> DismissNotice { get; set; } = _ => { };
 
     // ── the shell's verbs ───────────────────────────────────────────
+    /// <summary>The window's visual root, for the dialogs a page opens; set by the shell once it is on screen.</summary>
+    public Microsoft.UI.Xaml.XamlRoot? XamlRoot { get; set; }
     internal Action<V5Route>? GoTo { get; set; }
     internal Action? Redraw { get; set; }
     internal Action<string, V5Tone, string?, Action?>? ShowToast { get; set; }

@@ -54,7 +54,7 @@ public sealed class V5InboxPage : V5Page
             int no = i.Target.No!.Value;
             Ctx.Offer(new PaletteItem(
                 $"ipc:{no}",
-                PaletteGroup.Ipc,
+                PaletteGroup.Ipcs,
                 C.T("home:common.ipc") + " " + no,
                 i.ProjectName,
                 $"م{no}",

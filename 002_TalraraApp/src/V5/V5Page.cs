@@ -163,6 +163,72 @@ public abstract class V5Page : UserControl
             Child = new TextBlock { Text = C.T("shell:status." + status) },
         };
 
+    /// <summary>A certificate's own title: its word and number.</summary>
+    public static FrameworkElement IpcTitle(int no, Talrara.Design.V5.V5Style style)
+        => new TextBlock { Text = C.T("money:ipc.no") + " " + no.ToString(CultureInfo.InvariantCulture), FontWeight = Microsoft.UI.Text.FontWeights.SemiBold };
+
+    /// <summary>A period as its two days, left to right.</summary>
+    public static FrameworkElement Period(DateTimeOffset from, DateTimeOffset to, Talrara.Design.V5.V5Style style)
+        => new TextBlock
+        {
+            Text = from.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " – " + to.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture),
+            FlowDirection = FlowDirection.LeftToRight,
+            Opacity = 0.8,
+        };
+
+    /// <summary>A sentence with a figure set in its <c>{slot}</c>: the words around it in
+    /// <paramref name="brush"/>, the figure where the slot stands.</summary>
+    public static FrameworkElement Slotted(string template, string slot, FrameworkElement figure, string brush, object? style = null)
+    {
+        ArgumentNullException.ThrowIfNull(template);
+        ArgumentNullException.ThrowIfNull(figure);
+        var row = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 4 };
+        string marker = "{" + slot + "}";
+        int at = template.IndexOf(marker, StringComparison.Ordinal);
+        string before = at < 0 ? template : template[..at], after = at < 0 ? string.Empty : template[(at + marker.Length)..];
+        var ink = Application.Current?.Resources.TryGetValue(brush, out var b) == true ? b as Microsoft.UI.Xaml.Media.Brush : null;
+        if (before.Trim().Length > 0) row.Children.Add(new TextBlock { Text = before.Trim(), Foreground = ink });
+        row.Children.Add(figure);
+        if (after.Trim().Length > 0) row.Children.Add(new TextBlock { Text = after.Trim(), Foreground = ink });
+        return row;
+    }
+
+    /// <summary>The notice a locked record shows: why, by whom and when, with the way to correct it.</summary>
+    public static FrameworkElement Locked(Talrara.App.Data.Lock lk, string? text = null, Action? go = null, string? goLabel = null)
+    {
+        ArgumentNullException.ThrowIfNull(lk);
+        return Notice(text ?? C.T("shell:lock.title"),
+            string.Join(" · ", new[] { lk.Reason, lk.By, lk.At.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }.Where(x => !string.IsNullOrEmpty(x))),
+            go, goLabel ?? C.T("shell:lock.correct"), "TalraraV5WarnBrush");
+    }
+
+    /// <summary>The notice a record over its limit shows, with the way to the fix.</summary>
+    public static FrameworkElement Limit(Breach breach, string? text = null, Action? go = null)
+    {
+        ArgumentNullException.ThrowIfNull(breach);
+        return Notice(breach.Title, text ?? breach.Text, go, C.T("shell:breach.fix"), "TalraraV5DangerBrush");
+    }
+
+    private static FrameworkElement Notice(string title, string? text, Action? go, string goLabel, string brush)
+    {
+        var box = new StackPanel { Spacing = 6, Padding = new Thickness(12) };
+        box.Children.Add(new TextBlock { Text = title, FontWeight = Microsoft.UI.Text.FontWeights.SemiBold, TextWrapping = TextWrapping.Wrap });
+        if (!string.IsNullOrEmpty(text)) box.Children.Add(new TextBlock { Text = text, TextWrapping = TextWrapping.Wrap });
+        if (go is not null)
+        {
+            var button = new Button { Content = goLabel };
+            button.Click += (_, _) => go();
+            box.Children.Add(button);
+        }
+        return new Border
+        {
+            Child = box,
+            BorderThickness = new Thickness(1),
+            CornerRadius = new CornerRadius(8),
+            BorderBrush = Application.Current?.Resources.TryGetValue(brush, out var b) == true ? b as Microsoft.UI.Xaml.Media.Brush : null,
+        };
+    }
+
     // ── editing ─────────────────────────────────────────────────────
 
     /// <summary>Open an inline edit surface over the page: its title, lead, body, Save and Cancel.

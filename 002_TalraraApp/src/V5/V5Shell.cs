@@ -51,7 +51,11 @@ public sealed class V5Shell : UserControl, IAppShell
             if (_page?.HandleKey(e.Key, ctrl, shift) == true) e.Handled = true;
             else if (ctrl && e.Key == Windows.System.VirtualKey.N && _page?.AddAction is { } add) { add(); e.Handled = true; }
         };
-        Loaded += (_, _) => Show(ctx.Route);
+        Loaded += (_, _) =>
+        {
+            ctx.XamlRoot = XamlRoot;
+            Show(ctx.Route);
+        };
     }
 
     public V5Context Ctx { get; }

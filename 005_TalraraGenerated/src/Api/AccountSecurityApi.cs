@@ -101,6 +101,11 @@ public sealed partial class AccountSecurityApi : IAccountSecurityApi, IApi
     /// </summary>
     public Talrara.Generated.TokenProvider<Talrara.Generated.Client.BearerToken> BearerTokenProvider { get; }
     /// <summary>
+    /// Gets the base path for this API.
+    /// </summary>
+    public string BasePath => HttpClient.BaseAddress?.ToString() ?? ClientUtils.BASE_ADDRESS;
+
+    /// <summary>
     /// Initializes a new instance of the <see cref="AccountSecurityApi"/> class
     /// using Configuration object
     /// </summary>

@@ -31,7 +31,6 @@ namespace Talrara.Generated.Api
             /// IsNotFound returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryNotFound([NotNullWhen(true)] out Talrara.Generated.Model.Problem? result)
             {
@@ -58,7 +57,6 @@ namespace Talrara.Generated.Api
             /// IsConflict returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
             public bool IsConflict => HttpStatusCode.Conflict == this.StatusCode;
 
             /// <summary>
@@ -90,7 +88,6 @@ namespace Talrara.Generated.Api
             /// IsConflict returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryConflict([NotNullWhen(true)] out Talrara.Generated.Model.Problem? result)
             {
@@ -117,7 +114,6 @@ namespace Talrara.Generated.Api
             /// IsTooManyRequests returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
             public bool IsTooManyRequests => HttpStatusCode.TooManyRequests == this.StatusCode;
 
             /// <summary>
@@ -149,7 +145,6 @@ namespace Talrara.Generated.Api
             /// IsTooManyRequests returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryTooManyRequests([NotNullWhen(true)] out Talrara.Generated.Model.Problem? result)
             {
@@ -207,7 +202,6 @@ namespace Talrara.Generated.Api
             /// IsOk returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
             public bool IsOk => HttpStatusCode.OK == this.StatusCode;
 
             /// <summary>
@@ -238,7 +232,6 @@ namespace Talrara.Generated.Api
             /// IsOk returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryOk([NotNullWhen(true)] out Talrara.Generated.Model.WriteOutcomeCostLine? result)
             {
@@ -263,7 +256,6 @@ namespace Talrara.Generated.Api
             /// IsUnauthorized returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
             public bool IsUnauthorized => HttpStatusCode.Unauthorized == this.StatusCode;
 
             /// <summary>
@@ -290,7 +282,6 @@ namespace Talrara.Generated.Api
             /// IsUnauthorized returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryUnauthorized([NotNullWhen(true)] out Talrara.Generated.Model.Problem? result)
             {
@@ -313,7 +304,6 @@ namespace Talrara.Generated.Api
             /// IsNotFound returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
             public bool IsNotFound => HttpStatusCode.NotFound == this.StatusCode;
 
             /// <summary>
@@ -340,7 +330,6 @@ namespace Talrara.Generated.Api
             /// IsNotFound returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryNotFound([NotNullWhen(true)] out Talrara.Generated.Model.Problem? result)
             {
@@ -363,7 +352,6 @@ namespace Talrara.Generated.Api
             /// IsConflict returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
             public bool IsConflict => HttpStatusCode.Conflict == this.StatusCode;
 
             /// <summary>
@@ -390,7 +378,6 @@ namespace Talrara.Generated.Api
             /// IsConflict returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryConflict([NotNullWhen(true)] out Talrara.Generated.Model.Problem? result)
             {
@@ -413,7 +400,6 @@ namespace Talrara.Generated.Api
             /// IsTooManyRequests returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
             public bool IsTooManyRequests => HttpStatusCode.TooManyRequests == this.StatusCode;
 
             /// <summary>
@@ -440,7 +426,6 @@ namespace Talrara.Generated.Api
             /// IsTooManyRequests returns true when the deserialized response matches the status code, or if the response has been cloned and the result type is already set.
             /// </summary>
             [MemberNotNullWhen(true, nameof(RawContent))]
-            [MemberNotNullWhen(true, nameof(Result))]
 
             public bool TryTooManyRequests([NotNullWhen(true)] out Talrara.Generated.Model.Problem? result)
             {

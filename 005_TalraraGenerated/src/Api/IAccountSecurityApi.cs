@@ -51,7 +51,7 @@ namespace Talrara.Generated.Api {
     /// <summary>
     /// Represents a collection of functions to interact with the API endpoints
     /// </summary>
-    public interface IAccountSecurityApi : IApi
+    public partial interface IAccountSecurityApi : IApi
     {
         /// <summary>
         /// Every call on this interface shares this one events object. It is per API, not per call,
@@ -60,80 +60,15 @@ namespace Talrara.Generated.Api {
         /// </summary>
         AccountSecurityApiEvents Events { get; }
 
-        /// <param name="redeemCredentialRequest"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IAcceptInviteApiResponse</returns>
-        System.Threading.Tasks.Task<IAcceptInviteApiResponse> AcceptInviteAsync(Talrara.Generated.Model.RedeemCredentialRequest redeemCredentialRequest, CancellationToken cancellationToken = default);
 
-        /// <remarks>
-        /// Returns null if unknown status code is received.
-        /// </remarks>
-        /// <param name="redeemCredentialRequest"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IAcceptInviteApiResponse?</returns>
-        System.Threading.Tasks.Task<IAcceptInviteApiResponse> AcceptInviteOrDefaultAsync(Talrara.Generated.Model.RedeemCredentialRequest redeemCredentialRequest, CancellationToken cancellationToken = default);
-        /// <summary>
-        /// Attach one support photo to an active request.
-        /// </summary>
-        /// <param name="requestId"></param>
-        /// <param name="file"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IAttachSupportPhotoApiResponse</returns>
-        System.Threading.Tasks.Task<IAttachSupportPhotoApiResponse> AttachSupportPhotoAsync(Guid requestId, Talrara.Generated.Client.FileParameter file, CancellationToken cancellationToken = default);
 
-        /// <summary>
-        /// Attach one support photo to an active request.
-        /// </summary>
-        /// <remarks>
-        /// Returns null if unknown status code is received.
-        /// </remarks>
-        /// <param name="requestId"></param>
-        /// <param name="file"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IAttachSupportPhotoApiResponse?</returns>
-        System.Threading.Tasks.Task<IAttachSupportPhotoApiResponse> AttachSupportPhotoOrDefaultAsync(Guid requestId, Talrara.Generated.Client.FileParameter file, CancellationToken cancellationToken = default);
-        /// <param name="changePasswordRequest"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IChangePasswordApiResponse</returns>
-        System.Threading.Tasks.Task<IChangePasswordApiResponse> ChangePasswordAsync(Talrara.Generated.Model.ChangePasswordRequest changePasswordRequest, CancellationToken cancellationToken = default);
 
-        /// <remarks>
-        /// Returns null if unknown status code is received.
-        /// </remarks>
-        /// <param name="changePasswordRequest"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IChangePasswordApiResponse?</returns>
-        System.Threading.Tasks.Task<IChangePasswordApiResponse> ChangePasswordOrDefaultAsync(Talrara.Generated.Model.ChangePasswordRequest changePasswordRequest, CancellationToken cancellationToken = default);
-        /// <summary>
-        /// Confirm an enrolment with the first valid TOTP code and return fresh recovery codes. This does not establish a session.
-        /// </summary>
-        /// <param name="mfaCodeRequest"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IConfirmMfaApiResponse</returns>
-        System.Threading.Tasks.Task<IConfirmMfaApiResponse> ConfirmMfaAsync(Talrara.Generated.Model.MfaCodeRequest mfaCodeRequest, CancellationToken cancellationToken = default);
 
-        /// <summary>
-        /// Confirm an enrolment with the first valid TOTP code and return fresh recovery codes. This does not establish a session.
-        /// </summary>
-        /// <remarks>
-        /// Returns null if unknown status code is received.
-        /// </remarks>
-        /// <param name="mfaCodeRequest"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of IConfirmMfaApiResponse?</returns>
-        System.Threading.Tasks.Task<IConfirmMfaApiResponse> ConfirmMfaOrDefaultAsync(Talrara.Generated.Model.MfaCodeRequest mfaCodeRequest, CancellationToken cancellationToken = default);
         /// <param name="supportRequestDraft"></param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <returns>Task of ICreateSupportRequestApiResponse</returns>
         System.Threading.Tasks.Task<ICreateSupportRequestApiResponse> CreateSupportRequestAsync(Talrara.Generated.Model.SupportRequestDraft supportRequestDraft, CancellationToken cancellationToken = default);
 
-        /// <remarks>
-        /// Returns null if unknown status code is received.
-        /// </remarks>
-        /// <param name="supportRequestDraft"></param>
-        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
-        /// <returns>Task of ICreateSupportRequestApiResponse?</returns>
-        System.Threading.Tasks.Task<ICreateSupportRequestApiResponse> CreateSupportRequestOrDefaultAsync(Talrara.Generated.Model.SupportRequestDraft supportRequestDraft, CancellationToken cancellationToken = default);
         /// <summary>
         /// Soft-deletes an eligible account.
         /// </summary>

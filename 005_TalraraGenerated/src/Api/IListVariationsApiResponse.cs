@@ -10,6 +10,6 @@ namespace Talrara.Generated.Api
     /// <summary>
     /// Represents a response from IVariationsApi.ListVariations
     /// </summary>
-    public interface IListVariationsApiResponse : IApiResponse, IOk<ReadOutcomeVariationList?>, IUnauthorized<Problem?>, INotFound<Problem?>, ITooManyRequests<Problem?>
+    public partial interface IListVariationsApiResponse : IApiResponse, IOk<ReadOutcomeVariationList?>, IUnauthorized<Problem?>, INotFound<Problem?>, ITooManyRequests<Problem?>
     { }
 }

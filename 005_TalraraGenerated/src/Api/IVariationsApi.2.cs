@@ -7,7 +7,7 @@ namespace Talrara.Generated.Api;
 /// <summary>
 /// Represents a collection of functions to interact with the API endpoints.
 /// </summary>
-public interface IVariationsApi : IApi
+public partial interface IVariationsApi : IApi
 {
     /// <summary>
     /// Event holder for the operations in this interface.

@@ -73,7 +73,7 @@ public sealed partial class OrgApi : IOrgApi
             throw new ArgumentNullException(nameof(supportGrantOffer));
     }
 
-    private void AfterApproveOrgSupportAccessDefaultImplementation(OrgApi.IApproveOrgSupportAccessApiResponse apiResponseLocalVar, System.Guid grantId, Talrara.Generated.Model.SupportGrantOffer supportGrantOffer)
+    private void AfterApproveOrgSupportAccessDefaultImplementation(IApproveOrgSupportAccessApiResponse apiResponseLocalVar, System.Guid grantId, Talrara.Generated.Model.SupportGrantOffer supportGrantOffer)
     {
         // The first field is elapsed seconds, left-aligned in nine characters, so 0.25 s prints as
         // "0.25     ". The grant ID and offer are accepted but not logged.
@@ -94,8 +94,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <param name="grantId">Pending grant ID</param>
     /// <param name="supportGrantOffer">Support access permission level for the extension window.</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IApproveOrgSupportAccessApiResponse"/>?</returns>
-    public async System.Threading.Tasks.Task<OrgApi.IApproveOrgSupportAccessApiResponse?> ApproveOrgSupportAccessOrDefaultAsync(System.Guid grantId, Talrara.Generated.Model.SupportGrantOffer supportGrantOffer, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IApproveOrgSupportAccessApiResponse"/>?</returns>
+    public async System.Threading.Tasks.Task<IApproveOrgSupportAccessApiResponse?> ApproveOrgSupportAccessOrDefaultAsync(System.Guid grantId, Talrara.Generated.Model.SupportGrantOffer supportGrantOffer, System.Threading.CancellationToken cancellationToken = default)
     {
         try
         {
@@ -118,8 +118,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <param name="grantId">Pending grant ID</param>
     /// <param name="supportGrantOffer">Support access permission level for the extension window.</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IApproveOrgSupportAccessApiResponse"/></returns>
-    public async System.Threading.Tasks.Task<OrgApi.IApproveOrgSupportAccessApiResponse> ApproveOrgSupportAccessAsync(System.Guid grantId, Talrara.Generated.Model.SupportGrantOffer supportGrantOffer, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IApproveOrgSupportAccessApiResponse"/></returns>
+    public async System.Threading.Tasks.Task<IApproveOrgSupportAccessApiResponse> ApproveOrgSupportAccessAsync(System.Guid grantId, Talrara.Generated.Model.SupportGrantOffer supportGrantOffer, System.Threading.CancellationToken cancellationToken = default)
     {
         System.UriBuilder uriBuilderLocalVar = new();
         // The builder is declared outside the try so the catch block can log the path it had
@@ -194,7 +194,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // The route template is passed here, not the expanded path. Logged paths
                     // therefore group by endpoint, and the grant ID never appears in them.
-                    OrgApi.IApproveOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.ApproveOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/approve", requestedAtLocalVar, _jsonSerializerOptions);
+                    IApproveOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.ApproveOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/approve", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterApproveOrgSupportAccessDefaultImplementation(apiResponseLocalVar, grantId, supportGrantOffer);
 
@@ -228,7 +228,7 @@ public sealed partial class OrgApi : IOrgApi
         }
     }
 
-    private void AfterCancelOrgClosureDefaultImplementation(OrgApi.ICancelOrgClosureApiResponse apiResponseLocalVar)
+    private void AfterCancelOrgClosureDefaultImplementation(ICancelOrgClosureApiResponse apiResponseLocalVar)
     {
         Logger.LogInformation(Talrara.Generated.Logging.RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
     }
@@ -243,8 +243,8 @@ public sealed partial class OrgApi : IOrgApi
     /// </summary>
     /// <exception cref="Talrara.Generated.Client.ApiException">A server side error occurred.</exception>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.ICancelOrgClosureApiResponse"/>?</returns>
-    public async System.Threading.Tasks.Task<OrgApi.ICancelOrgClosureApiResponse?> CancelOrgClosureOrDefaultAsync(System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="ICancelOrgClosureApiResponse"/>?</returns>
+    public async System.Threading.Tasks.Task<ICancelOrgClosureApiResponse?> CancelOrgClosureOrDefaultAsync(System.Threading.CancellationToken cancellationToken = default)
     {
         try
         {
@@ -261,8 +261,8 @@ public sealed partial class OrgApi : IOrgApi
     /// </summary>
     /// <exception cref="Talrara.Generated.Client.ApiException">A server side error occurred.</exception>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.ICancelOrgClosureApiResponse"/></returns>
-    public async System.Threading.Tasks.Task<OrgApi.ICancelOrgClosureApiResponse> CancelOrgClosureAsync(System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="ICancelOrgClosureApiResponse"/></returns>
+    public async System.Threading.Tasks.Task<ICancelOrgClosureApiResponse> CancelOrgClosureAsync(System.Threading.CancellationToken cancellationToken = default)
     {
         // This is declared before the try so the catch block can log whatever path had been built.
         System.UriBuilder uriBuilderLocalVar = new();
@@ -303,7 +303,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                    OrgApi.ICancelOrgClosureApiResponse apiResponseLocalVar = new OrgApi.CancelOrgClosureApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/close-request/cancel", requestedAtLocalVar, _jsonSerializerOptions);
+                    ICancelOrgClosureApiResponse apiResponseLocalVar = new OrgApi.CancelOrgClosureApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/close-request/cancel", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterCancelOrgClosureDefaultImplementation(apiResponseLocalVar);
 
@@ -330,7 +330,7 @@ public sealed partial class OrgApi : IOrgApi
         }
     }
 
-    private void AfterDenyOrgSupportAccessDefaultImplementation(OrgApi.IDenyOrgSupportAccessApiResponse apiResponseLocalVar, System.Guid grantId)
+    private void AfterDenyOrgSupportAccessDefaultImplementation(IDenyOrgSupportAccessApiResponse apiResponseLocalVar, System.Guid grantId)
     {
         Logger.LogInformation(Talrara.Generated.Logging.RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
     }
@@ -346,8 +346,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <exception cref="Talrara.Generated.Client.ApiException">A server side error occurred.</exception>
     /// <param name="grantId">Pending grant ID</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IDenyOrgSupportAccessApiResponse"/>?</returns>
-    public async System.Threading.Tasks.Task<OrgApi.IDenyOrgSupportAccessApiResponse?> DenyOrgSupportAccessOrDefaultAsync(System.Guid grantId, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IDenyOrgSupportAccessApiResponse"/>?</returns>
+    public async System.Threading.Tasks.Task<IDenyOrgSupportAccessApiResponse?> DenyOrgSupportAccessOrDefaultAsync(System.Guid grantId, System.Threading.CancellationToken cancellationToken = default)
     {
         try
         {
@@ -365,8 +365,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <exception cref="Talrara.Generated.Client.ApiException">A server side error occurred.</exception>
     /// <param name="grantId">Pending grant ID</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IDenyOrgSupportAccessApiResponse"/></returns>
-    public async System.Threading.Tasks.Task<OrgApi.IDenyOrgSupportAccessApiResponse> DenyOrgSupportAccessAsync(System.Guid grantId, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IDenyOrgSupportAccessApiResponse"/></returns>
+    public async System.Threading.Tasks.Task<IDenyOrgSupportAccessApiResponse> DenyOrgSupportAccessAsync(System.Guid grantId, System.Threading.CancellationToken cancellationToken = default)
     {
         System.UriBuilder uriBuilderLocalVar = new();
         try
@@ -409,7 +409,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // The template is passed rather than the concrete path, so grant IDs stay out
                     // of the completion log.
-                    OrgApi.IDenyOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.DenyOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/deny", requestedAtLocalVar, _jsonSerializerOptions);
+                    IDenyOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.DenyOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/deny", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterDenyOrgSupportAccessDefaultImplementation(apiResponseLocalVar, grantId);
 
@@ -435,7 +435,7 @@ public sealed partial class OrgApi : IOrgApi
         }
     }
 
-    private void AfterGetOrgDefaultImplementation(OrgApi.IGetOrgApiResponse apiResponseLocalVar, Talrara.Generated.Client.Option<bool> archived)
+    private void AfterGetOrgDefaultImplementation(IGetOrgApiResponse apiResponseLocalVar, Talrara.Generated.Client.Option<bool> archived)
     {
         Logger.LogInformation(Talrara.Generated.Logging.RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
     }
@@ -451,8 +451,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <exception cref="Talrara.Generated.Client.ApiException">A server side error occurred.</exception>
     /// <param name="archived">Whether to retrieve a archived org (optional)</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IGetOrgApiResponse"/>?</returns>
-    public async System.Threading.Tasks.Task<OrgApi.IGetOrgApiResponse?> GetOrgOrDefaultAsync(Talrara.Generated.Client.Option<bool> archived = default, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IGetOrgApiResponse"/>?</returns>
+    public async System.Threading.Tasks.Task<IGetOrgApiResponse?> GetOrgOrDefaultAsync(Talrara.Generated.Client.Option<bool> archived = default, System.Threading.CancellationToken cancellationToken = default)
     {
         try
         {
@@ -470,8 +470,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <exception cref="Talrara.Generated.Client.ApiException">A server side error occurred.</exception>
     /// <param name="archived">Whether to retrieve a archived org (optional)</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IGetOrgApiResponse"/></returns>
-    public async System.Threading.Tasks.Task<OrgApi.IGetOrgApiResponse> GetOrgAsync(Talrara.Generated.Client.Option<bool> archived = default, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IGetOrgApiResponse"/></returns>
+    public async System.Threading.Tasks.Task<IGetOrgApiResponse> GetOrgAsync(Talrara.Generated.Client.Option<bool> archived = default, System.Threading.CancellationToken cancellationToken = default)
     {
         System.UriBuilder uriBuilderLocalVar = new();
         try
@@ -521,7 +521,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // Only "/org" is recorded as the path. The archived flag is not part of the
                     // logged path.
-                    OrgApi.IGetOrgApiResponse apiResponseLocalVar = new OrgApi.GetOrgApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org", requestedAtLocalVar, _jsonSerializerOptions);
+                    IGetOrgApiResponse apiResponseLocalVar = new OrgApi.GetOrgApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterGetOrgDefaultImplementation(apiResponseLocalVar, archived);
 
@@ -566,7 +566,7 @@ public sealed partial class OrgApi : IOrgApi
     /// <summary>
     /// Only duration, status and path are logged. The filter values passed in go unused.
     /// </summary>
-    private void AfterGetOrgAuditDefaultImplementation(OrgApi.IGetOrgAuditApiResponse apiResponseLocalVar, Talrara.Generated.Client.Option<System.Guid> person, Talrara.Generated.Client.Option<string> action, Talrara.Generated.Client.Option<System.DateTimeOffset> since, Talrara.Generated.Client.Option<System.DateTimeOffset> until, Talrara.Generated.Client.Option<int> limit, Talrara.Generated.Client.Option<string> after, Talrara.Generated.Client.Option<string> format)
+    private void AfterGetOrgAuditDefaultImplementation(IGetOrgAuditApiResponse apiResponseLocalVar, Talrara.Generated.Client.Option<System.Guid> person, Talrara.Generated.Client.Option<string> action, Talrara.Generated.Client.Option<System.DateTimeOffset> since, Talrara.Generated.Client.Option<System.DateTimeOffset> until, Talrara.Generated.Client.Option<int> limit, Talrara.Generated.Client.Option<string> after, Talrara.Generated.Client.Option<string> format)
     {
         Logger.LogInformation(Talrara.Generated.Logging.RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
     }
@@ -588,8 +588,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <param name="after">Cursor returned as &#x60;nextCursor&#x60; from a prior call. Takes precedence over &#x60;until&#x60;. (optional)</param>
     /// <param name="format">Response format. Omit for application/json; &#x60;csv&#x60; returns a streaming text/csv download (not paginated). (optional)</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IGetOrgAuditApiResponse"/>?</returns>
-    public async System.Threading.Tasks.Task<OrgApi.IGetOrgAuditApiResponse?> GetOrgAuditOrDefaultAsync(Talrara.Generated.Client.Option<System.Guid> person = default, Talrara.Generated.Client.Option<string> action = default, Talrara.Generated.Client.Option<System.DateTimeOffset> since = default, Talrara.Generated.Client.Option<System.DateTimeOffset> until = default, Talrara.Generated.Client.Option<int> limit = default, Talrara.Generated.Client.Option<string> after = default, Talrara.Generated.Client.Option<string> format = default, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IGetOrgAuditApiResponse"/>?</returns>
+    public async System.Threading.Tasks.Task<IGetOrgAuditApiResponse?> GetOrgAuditOrDefaultAsync(Talrara.Generated.Client.Option<System.Guid> person = default, Talrara.Generated.Client.Option<string> action = default, Talrara.Generated.Client.Option<System.DateTimeOffset> since = default, Talrara.Generated.Client.Option<System.DateTimeOffset> until = default, Talrara.Generated.Client.Option<int> limit = default, Talrara.Generated.Client.Option<string> after = default, Talrara.Generated.Client.Option<string> format = default, System.Threading.CancellationToken cancellationToken = default)
     {
         try
         {
@@ -613,8 +613,8 @@ public sealed partial class OrgApi : IOrgApi
     /// <param name="after">Cursor returned as &#x60;nextCursor&#x60; from a prior call. Takes precedence over &#x60;until&#x60;. (optional)</param>
     /// <param name="format">Response format. Omit for application/json; &#x60;csv&#x60; returns a streaming text/csv download (not paginated). (optional)</param>
     /// <param name="cancellationToken">A cancellation token that can be used by other objects or threads to receive notice of cancellation.</param>
-    /// <returns><see cref="OrgApi.IGetOrgAuditApiResponse"/></returns>
-    public async System.Threading.Tasks.Task<OrgApi.IGetOrgAuditApiResponse> GetOrgAuditAsync(Talrara.Generated.Client.Option<System.Guid> person = default, Talrara.Generated.Client.Option<string> action = default, Talrara.Generated.Client.Option<System.DateTimeOffset> since = default, Talrara.Generated.Client.Option<System.DateTimeOffset> until = default, Talrara.Generated.Client.Option<int> limit = default, Talrara.Generated.Client.Option<string> after = default, Talrara.Generated.Client.Option<string> format = default, System.Threading.CancellationToken cancellationToken = default)
+    /// <returns><see cref="IGetOrgAuditApiResponse"/></returns>
+    public async System.Threading.Tasks.Task<IGetOrgAuditApiResponse> GetOrgAuditAsync(Talrara.Generated.Client.Option<System.Guid> person = default, Talrara.Generated.Client.Option<string> action = default, Talrara.Generated.Client.Option<System.DateTimeOffset> since = default, Talrara.Generated.Client.Option<System.DateTimeOffset> until = default, Talrara.Generated.Client.Option<int> limit = default, Talrara.Generated.Client.Option<string> after = default, Talrara.Generated.Client.Option<string> format = default, System.Threading.CancellationToken cancellationToken = default)
     {
         System.UriBuilder uriBuilderLocalVar = new();
         try
@@ -683,7 +683,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // The route template "/org/audit" is logged without the query string, so
                     // filter values never appear in the completion log.
-                    OrgApi.IGetOrgAuditApiResponse apiResponseLocalVar = new OrgApi.GetOrgAuditApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/audit", requestedAtLocalVar, _jsonSerializerOptions);
+                    IGetOrgAuditApiResponse apiResponseLocalVar = new OrgApi.GetOrgAuditApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/audit", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterGetOrgAuditDefaultImplementation(apiResponseLocalVar, person, action, since, until, limit, after, format);
 

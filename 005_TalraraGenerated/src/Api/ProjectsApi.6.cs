@@ -14,20 +14,6 @@ namespace Talrara.Generated.Api
     {
         public partial class CreateProjectApiResponse : ApiResponse, ICreateProjectApiResponse
         {
-            /// <summary>
-            /// Deserializes the content if <see cref="StatusCode"/> is TooManyRequests.
-            /// </summary>
-            private Problem? DefaultTooManyRequests()
-            {
-                // The status check runs first, so a body sent with any other status is never
-                // parsed as a Problem. In that case this returns null without reading RawContent.
-                if (!IsTooManyRequests) return default;
-                // The null-forgiving operator only silences the compiler. A body that is the JSON
-                // literal null still comes back as null, and TryTooManyRequests then reports
-                // false. Empty or malformed content throws JsonException here, and only the Try
-                // wrapper catches it.
-                return JsonSerializer.Deserialize<Problem>(RawContent, _jsonSerializerOptions)!;
-            }
 
             /// <inheritdoc/>
             public bool TryTooManyRequests([System.Diagnostics.CodeAnalysis.NotNullWhen(true)] out Problem? result)

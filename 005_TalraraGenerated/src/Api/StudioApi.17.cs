@@ -15,27 +15,10 @@ namespace Talrara.Generated.Api
     /// </summary>
     public sealed partial class StudioApi : IStudioApi, IApi
     {
-        private JsonSerializerOptions _jsonSerializerOptions;
 
-        /// <summary>
-        /// Gets the <see cref="ILogger"/>
-        /// </summary>
-        public Microsoft.Extensions.Logging.ILogger<StudioApi> Logger { get; }
 
-        /// <summary>
-        /// Gets the HttpClient
-        /// </summary>
-        public HttpClient HttpClient { get; }
 
-        /// <summary>
-        /// Gets the EventContainer
-        /// </summary>
-        public StudioApiEvents Events { get; }
 
-        /// <summary>
-        /// Gets the ApiKeyProviders
-        /// </summary>
-        public TokenProvider<Client.ApiKeyToken> ApiKeyProvider { get; }
 
         /// <summary>
         /// Platform policy is intentionally not filterable presently. Implementations MUST

@@ -766,43 +766,9 @@ namespace Talrara.Generated.Api
 
         #region: StudioCancelOrgClosure :
 
-        /// <summary>
-        /// Validates the request parameters
-        /// </summary>
-        /// <param name="studioReasonRequest"></param>
-        private void ValidateStudioCancelOrgClosure(StudioReasonRequest studioReasonRequest)
-        {
-            // Only null is rejected on the client side.
-            if (studioReasonRequest == null)
-                throw new ArgumentNullException(nameof(studioReasonRequest));
-        }
 
 
-        /// <summary>
-        /// Processes the response
-        /// </summary>
-        /// <param name="apiResponseLocalVar"></param>
-        /// <param name="closureId"></param>
-        /// <param name="studioReasonRequest"></param>
-        private void AfterStudioCancelOrgClosureDefaultImplementation(IStudioCancelOrgClosureApiResponse apiResponseLocalVar, Guid closureId, StudioReasonRequest studioReasonRequest)
-        {
-            // Logs the timing line against the cancel route template.
-            Logger.LogInformation(RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
-        }
 
-        /// <summary>
-        /// Processes the response error
-        /// </summary>
-        /// <param name="exceptionLocalVar"></param>
-        /// <param name="pathFormatLocalVar"></param>
-        /// <param name="pathLocalVar"></param>
-        /// <param name="closureId"></param>
-        /// <param name="studioReasonRequest"></param>
-        private void OnErrorStudioCancelOrgClosureDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, Guid closureId, StudioReasonRequest studioReasonRequest)
-        {
-            // The closure id and reason are not included in the error log.
-            Logger.LogError(RestLogEvents.ApiRequestFailed, exceptionLocalVar, "An error occurred while sending the request to the server.");
-        }
 
         #endregion: StudioCancelOrgClosure
     }

@@ -16,12 +16,12 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpIqd for IQD
         /// </summary>
-        CpIqd,
+        CpIqd = 1,
 
         /// <summary>
         /// Enum CpUsd for USD
         /// </summary>
-        CpUsd
+        CpUsd = 2
     }
 
     /// <summary>

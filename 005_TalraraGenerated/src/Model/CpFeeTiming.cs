@@ -18,12 +18,12 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpFeeTimingWithStatement for value: with-statement
         /// </summary>
-        CpFeeTimingWithStatement,
+        CpFeeTimingWithStatement = 1,
 
         /// <summary>
         /// Enum CpFeeTimingMilestones for value: milestones
         /// </summary>
-        CpFeeTimingMilestones
+        CpFeeTimingMilestones = 2
     }
 
     /// <summary>

@@ -15,17 +15,17 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpOwnerDirectInBaseNo for "no"
         /// </summary>
-        CpOwnerDirectInBaseNo,
+        CpOwnerDirectInBaseNo = 1,
 
         /// <summary>
         /// Enum CpOwnerDirectInBaseYes for "yes"
         /// </summary>
-        CpOwnerDirectInBaseYes,
+        CpOwnerDirectInBaseYes = 2,
 
         /// <summary>
         /// Enum CpOwnerDirectInBaseReduced for "reduced"
         /// </summary>
-        CpOwnerDirectInBaseReduced
+        CpOwnerDirectInBaseReduced = 3
     }
 
     /// <summary>

@@ -15,17 +15,17 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpPartyContractor for "contractor"
         /// </summary>
-        CpPartyContractor,
+        CpPartyContractor = 1,
 
         /// <summary>
         /// Enum CpPartyClient for "client"
         /// </summary>
-        CpPartyClient,
+        CpPartyClient = 2,
 
         /// <summary>
         /// Enum CpPartyConsultant for "consultant"
         /// </summary>
-        CpPartyConsultant
+        CpPartyConsultant = 3
     }
 
     /// <summary>

@@ -15,17 +15,17 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpPaymentMethodCash for "cash"
         /// </summary>
-        CpPaymentMethodCash,
+        CpPaymentMethodCash = 1,
 
         /// <summary>
         /// Enum CpPaymentMethodTransfer for "transfer"
         /// </summary>
-        CpPaymentMethodTransfer,
+        CpPaymentMethodTransfer = 2,
 
         /// <summary>
         /// Enum CpPaymentMethodOwnerDirect for "owner-direct"
         /// </summary>
-        CpPaymentMethodOwnerDirect
+        CpPaymentMethodOwnerDirect = 3
     }
 
     /// <summary>

@@ -15,17 +15,17 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpPeriodWeekly for "weekly"
         /// </summary>
-        CpPeriodWeekly,
+        CpPeriodWeekly = 1,
 
         /// <summary>
         /// Enum CpPeriodBiweekly for "biweekly"
         /// </summary>
-        CpPeriodBiweekly,
+        CpPeriodBiweekly = 2,
 
         /// <summary>
         /// Enum CpPeriodMonthly for "monthly"
         /// </summary>
-        CpPeriodMonthly
+        CpPeriodMonthly = 3
     }
 
     /// <summary>

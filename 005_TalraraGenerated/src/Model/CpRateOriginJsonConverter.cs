@@ -15,17 +15,17 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpRateOriginMixGrade for "mix-grade"
         /// </summary>
-        CpRateOriginMixGrade,
+        CpRateOriginMixGrade = 1,
 
         /// <summary>
         /// Enum CpRateOriginOrg for "org"
         /// </summary>
-        CpRateOriginOrg,
+        CpRateOriginOrg = 2,
 
         /// <summary>
         /// Enum CpRateOriginProject for "project"
         /// </summary>
-        CpRateOriginProject
+        CpRateOriginProject = 3
     }
 
     /// <summary>

@@ -15,27 +15,27 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpReviewDecisionApprove for "approve"
         /// </summary>
-        CpReviewDecisionApprove,
+        CpReviewDecisionApprove = 1,
 
         /// <summary>
         /// Enum CpReviewDecisionQuestion for "question"
         /// </summary>
-        CpReviewDecisionQuestion,
+        CpReviewDecisionQuestion = 2,
 
         /// <summary>
         /// Enum CpReviewDecisionResolve for "resolve"
         /// </summary>
-        CpReviewDecisionResolve,
+        CpReviewDecisionResolve = 3,
 
         /// <summary>
         /// Enum CpReviewDecisionNonReimbursable for "non-reimbursable"
         /// </summary>
-        CpReviewDecisionNonReimbursable,
+        CpReviewDecisionNonReimbursable = 4,
 
         /// <summary>
         /// Enum CpReviewDecisionReply for "reply"
         /// </summary>
-        CpReviewDecisionReply
+        CpReviewDecisionReply = 5
     }
 
     /// <summary>

@@ -14,17 +14,17 @@ namespace Talrara.Generated.Model
         /// <summary>
         /// Enum CpSeverityInfo for "info"
         /// </summary>
-        CpSeverityInfo,
+        CpSeverityInfo = 1,
 
         /// <summary>
         /// Enum CpSeverityWarn for "warn"
         /// </summary>
-        CpSeverityWarn,
+        CpSeverityWarn = 2,
 
         /// <summary>
         /// Enum CpSeverityHigh for "high"
         /// </summary>
-        CpSeverityHigh
+        CpSeverityHigh = 3
     }
 
     /// <summary>

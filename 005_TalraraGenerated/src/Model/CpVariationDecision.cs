@@ -15,7 +15,7 @@ namespace Talrara.Generated.Model
     /// <summary>
     /// CpVariationDecision
     /// </summary>
-    public class CpVariationDecision : IValidatableObject
+    public partial class CpVariationDecision : IValidatableObject
     {
         /// <summary>
         /// Defines Decision
@@ -96,18 +96,6 @@ namespace Talrara.Generated.Model
         [JsonPropertyName("decision")]
         public DecisionEnum Decision { get; set; }
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="CpVariationDecision" /> class.
-        /// </summary>
-        /// <param name="decision">decision (required).</param>
-        /// <param name="note">note.</param>
-        [JsonConstructor]
-        public CpVariationDecision(DecisionEnum decision, Option<string> note = default)
-        {
-            Decision = decision;
-            // A note left out stays unset, which is different from one given as null.
-            NoteOption = note;
-        }
 
         /// <summary>
         /// Gets or Sets Note

@@ -6,10 +6,10 @@ using System = global::System;
 /// </summary>
 public enum VariationReason
 {
-    SiteIncrease,
-    TenderError,
-    DesignChange,
-    SiteCondition
+    SiteIncrease = 1,
+    TenderError = 2,
+    DesignChange = 3,
+    SiteCondition = 4
 }
 public static class VariationReasonValueConverter
 {

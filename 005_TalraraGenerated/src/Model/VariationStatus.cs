@@ -6,11 +6,11 @@ using System = global::System;
 /// </summary>
 public enum VariationStatus
 {
-    Draft,
-    Pending,
-    Approved,
-    Amended,
-    Rejected
+    Draft = 1,
+    Pending = 2,
+    Approved = 3,
+    Amended = 4,
+    Rejected = 5
 }
 public static class VariationStatusValueConverter
 {

@@ -32,6 +32,58 @@ namespace Talrara.Generated.Model
         partial void OnCreated();
 
         /// <summary>
+        /// Defines Kind
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 1
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        /// <exception cref="NotImplementedException"></exception>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Converts the <see cref="KindEnum"/> to the json value
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        /// <exception cref="NotImplementedException"></exception>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
         /// Gets or Sets Kind
         /// </summary>
         [JsonPropertyName("kind")]

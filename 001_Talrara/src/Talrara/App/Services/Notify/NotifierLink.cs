@@ -47,15 +47,15 @@ public static class NotifierLink
     public const string StartupValue = "JaltaVia";
 
     /// <summary>
-    /// Whether the notifier starts at sign-in: Off without a Run entry, BlockedByWindows when
-    /// the user or a policy switched the entry off in Windows' startup settings, else On.
+    /// Whether the notifier starts at sign-in: NotInstalled without a Run entry, BlockedByWindows
+    /// when the user or a policy switched the entry off in Windows' startup settings, else On.
     /// </summary>
     [System.Runtime.Versioning.SupportedOSPlatform("windows")]
     public static NotifierStartup Startup()
     {
         using var run = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StartupKey);
         if (run?.GetValue(StartupValue) is not string { Length: > 0 })
-            return NotifierStartup.Off;
+            return NotifierStartup.NotInstalled;
         // Windows keeps its switch beside the entry; an odd first byte means switched off.
         using var approved = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(
             @"Software\Microsoft\Windows\CurrentVersion\Explorer\StartupApproved\Run");

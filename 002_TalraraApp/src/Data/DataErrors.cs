@@ -1,0 +1,5 @@
+namespace Talrara.App.Data;
+
+public static class DataErrors
+{
+}

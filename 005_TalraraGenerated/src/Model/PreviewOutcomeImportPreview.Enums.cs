@@ -1,0 +1,66 @@
+using System;
+
+namespace Talrara.Generated.Model
+{
+    public partial class PreviewOutcomeImportPreview
+    {
+        /// <summary>
+        /// Defines Kind
+        /// </summary>
+        public enum KindEnum
+        {
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 1,
+
+            /// <summary>
+            /// Enum Failed for value: failed
+            /// </summary>
+            Failed = 2
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        public static KindEnum KindEnumFromString(string value)
+        {
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("failed"))
+                return KindEnum.Failed;
+
+            throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
+        }
+
+        /// <summary>
+        /// Returns a <see cref="KindEnum"/>
+        /// </summary>
+        public static KindEnum? KindEnumFromStringOrDefault(string value)
+        {
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("failed"))
+                return KindEnum.Failed;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Converts the <see cref="KindEnum"/> to the json value
+        /// </summary>
+        public static string KindEnumToJsonValue(KindEnum value)
+        {
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Failed)
+                return "failed";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+    }
+}
