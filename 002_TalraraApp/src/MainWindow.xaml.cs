@@ -74,8 +74,7 @@ public sealed partial class MainWindow : Window
         _auth = new AuthClient(AppHost.Http(_deviceId), _deviceId);
         _session = new AuthSession(_secrets, _auth);
         // Expiry collapses live to sign-in. A stale session additionally explains itself.
-        _session.Expired += () => DispatcherQueue.TryEnqueue(() => ShowSignIn(C.T(
-            _session.EndReason == SessionEnd.Stale ? "shell:r13.session.staleEnded" : "shell:auth.expired")));
+        _session.Expired += () => DispatcherQueue.TryEnqueue(() => ShowSignIn(C.T(Boot.ExpiredNoticeKey(_session.EndReason))));
         // A signed-in account that must change its password goes to the password gate.
         _session.PasswordChangeRequired += words => DispatcherQueue.TryEnqueue(() => ShowPasswordGate(words));
         // First sight of the IDENTITY endpoint after a recovery: same rule, different trigger point
@@ -96,19 +95,19 @@ public sealed partial class MainWindow : Window
     {
         // An explicit launch mode beats the remembered one. The remembered Mode is null after a
         // sign-out, which falls through to sign-in.
-        var mode = Options.ModeExplicit ? (Options.UseMock ? "mock" : "live") : _prefs.Mode;
+        var path = Boot.Decide(Options, _prefs, _session.SignedIn, V6.BidiSampleView.Requested);
         // This sample view takes the whole window without setting Client, so Navigate and
         // ShowDesign do nothing while it shows.
-        if (mode == "mock" && V6.BidiSampleView.Requested(Options.ModeExplicit && Options.UseMock))
+        if (path == BootPath.BidiSample)
         {
             V5Theme.Restore(this);
             V6Theme.Apply(field: false);
             WindowHost.Set(this, new V6.BidiSampleView());
             return;
         }
-        if (mode == "mock") { UseClient(AppHost.CreateMock()); ShowDesign(); return; }
+        if (path == BootPath.Mock) { UseClient(AppHost.CreateMock()); ShowDesign(); return; }
         // A remembered "live" without a stored session still goes to sign-in.
-        if (mode == "live" && _session.SignedIn) { UseClient(AppHost.CreateLive(_session, _deviceId)); ShowDesign(); return; }
+        if (path == BootPath.Live) { UseClient(AppHost.CreateLive(_session, _deviceId)); ShowDesign(); return; }
         ShowSignIn();
     }
 
@@ -206,7 +205,7 @@ public sealed partial class MainWindow : Window
     {
         var u = UpdateService.Current;
         // No update required, or an edit open, leaves the window untouched and reports false.
-        if (u is null || !u.Required || EditGuard.IsEditing) return false;
+        if (u is null || !u.Gates) return false;
         // The gate is rebuilt only when it is missing or no longer displayed, so repeated Changed
         // events keep the same view.
         if (_updateGate is null || !WindowHost.Shows(_updateGate))

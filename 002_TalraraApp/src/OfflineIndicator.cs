@@ -60,6 +60,6 @@ public sealed class OfflineIndicator : StackPanel
             Connection.Syncing or Connection.Queued => Tone.Warn,
             _ => Tone.Ok,
         };
-        Kit.Fill(_dot, TalraraTheme.BrushKeyFor(tone));
+        _dot.Fill = TalraraTheme.Brush(this, TalraraTheme.BrushKeyFor(tone));
     }
 }

@@ -1,33 +1,45 @@
 using System.Globalization;
+using Talrara.Calc;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 
 namespace Talrara.Design;
 
 /// <summary>
-/// How the kit writes figures. Data is always left-to-right Western digits with a comma for
-/// thousands and a point for decimals, whatever the user's locale; a missing value is a dash.
+/// How the kit writes figures: through <see cref="NumberFormat"/> (grouped, U+2212 for a
+/// negative, a dash for a missing value), left-to-right, in the digit set the user chose.
 /// </summary>
 public static class NumFormat
 {
-    public const string Missing = "—";
+    public const string Missing = NumberFormat.EmDash;
+
+    /// <summary>The digit set figures are written in; the settings screen sets it.</summary>
+    public static Numerals Numerals { get; set; } = Numerals.Western;
 
     /// <summary>
     /// Rounds half away from zero to <paramref name="decimals"/> places and groups thousands, so
-    /// 1234.5 at 0 places is "1,235". With <paramref name="plus"/> a positive value gets "+".
+    /// 1234.5 at 0 places is "1,235". With <paramref name="plus"/> a value that is not negative gets "+".
     /// </summary>
-    public static string Format(decimal? value, int decimals = 0, bool plus = false)
-    {
-        if (value is not decimal v) return Missing;
-        var dp = Math.Clamp(decimals, 0, 10);
-        var rounded = Math.Round(v, dp, MidpointRounding.AwayFromZero);
-        var text = rounded.ToString("N" + dp, CultureInfo.InvariantCulture);
-        return plus && rounded > 0 ? "+" + text : text;
-    }
+    public static string Format(decimal? value, int decimals = 0, bool plus = false) =>
+        NumberFormat.FormatNumber(value, Math.Clamp(decimals, 0, 10), true, plus, Numerals);
+
+    /// <summary>A figure followed by its unit word; no unit leaves the figure alone.</summary>
+    public static string WithUnit(string figure, string? unit) =>
+        unit is { Length: > 0 } ? figure + " " + unit : figure;
+
+    /// <summary>A percentage with the Arabic percent sign; a missing value is a dash alone.</summary>
+    public static string Percent(decimal? value, int decimals = 1, bool plus = false) =>
+        value is null ? Missing : Format(value, decimals, plus) + "٪";
 
     /// <summary>An ISO calendar date (yyyy-MM-dd) in the value's own offset; null is a dash.</summary>
     public static string Date(DateTimeOffset? value) =>
-        value is { } d ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Missing;
+        value is { } d ? Digits(d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)) : Missing;
+
+    /// <summary>An ISO date and a 24-hour time (yyyy-MM-dd HH:mm); null is a dash.</summary>
+    public static string Stamp(DateTimeOffset? value) =>
+        value is { } d ? Digits(d.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture)) : Missing;
+
+    private static string Digits(string s) => Numerals == Numerals.Eastern ? NumberFormat.ToEastern(s) : s;
 
     /// <summary>The numeral type token for a size; Inherit takes the base numeral.</summary>
     public static TypeStyle TypeFor(NumSize size) => size switch

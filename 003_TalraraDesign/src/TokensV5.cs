@@ -152,6 +152,13 @@ public static class TokensV5
         public const double GutterLg  = 32;
     }
 
+    /// <summary>Gaps between stacked items (px).</summary>
+    public static class Space
+    {
+        public const double XS = 4;
+        public const double SM = 8;
+    }
+
     /// <summary>الإيقاع الزمني (ms).</summary>
     public static class Motion
     {

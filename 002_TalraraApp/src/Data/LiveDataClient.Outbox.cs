@@ -8,11 +8,11 @@ namespace Talrara.App.Data;
 public sealed partial class LiveDataClient
 {
     /// <summary>
-    /// A queued write. It is sent at once, marked live because a person waits on it; when the
-    /// Worker cannot be reached, or answers "later" (408/425/426/429, 5xx), or earlier writes of
-    /// this device still wait, the write is kept in the outbox under its op id and replay sends
-    /// it later with the same idempotency key. Every other refusal is returned as the Worker said
-    /// it and nothing is kept.
+    /// A queued write. It is kept in the outbox first (its in-flight window keeps replay off it),
+    /// then sent at once, marked live because a person waits on it. An answer settles the row:
+    /// accepted or refused, it leaves the outbox and the answer is returned. No answer, or "later"
+    /// (408/425/426/429, 5xx, maintenance, sign-in), leaves it queued for replay under the same
+    /// idempotency key.
     /// </summary>
     private async Task<WriteOutcome<T>> WriteAsync<T>(HttpMethod method, string path, string entity, string operation,
         object? body, Func<JsonElement, T> map, string? opId = null, CancellationToken token = default)
@@ -21,26 +21,25 @@ public sealed partial class LiveDataClient
         if (NoProject(path, false)) return new WriteOutcome<T>.Error(NotFound);
         var id = opId ?? Guid.NewGuid().ToString("N");
         var json = body is null ? string.Empty : JsonSerializer.Serialize(body, WireJson);
-        // A write never overtakes one of this device's that still waits in the outbox.
-        if (_outbox.All().Any(o => !o.Held)) return Keep(id, entity, operation, json, method, path);
+        _outbox.Enqueue(id, entity, operation, json, method.Method, path, Account?.Invoke()!);
         try
         {
             using var request = Request(method, path, json, id, live: true);
             await AuthoriseAsync(request, token).ConfigureAwait(false);
             using var response = await _http.SendAsync(request, token).ConfigureAwait(false);
             if (response.StatusCode == HttpStatusCode.ServiceUnavailable && (response.Headers.Contains(MaintenanceTracker.Header) || MaintenanceTracker.On))
-                return Keep(id, entity, operation, json, method, path);
+                return Kept(MaintenanceTracker.Refusal().Words);
             var transport = Transport(response.StatusCode);
             if (transport is not null)
             {
-                var fate = await SettleAsync(response, token).ConfigureAwait(false);
-                if (fate is Fate.Wait or Fate.SignIn) return Keep(id, entity, operation, json, method, path);
-                return new WriteOutcome<T>.Error(await RefusalAsync(response, transport, token).ConfigureAwait(false));
+                var refusal = await RefusalAsync(response, transport, token).ConfigureAwait(false);
+                if (await SettleAsync(response, token).ConfigureAwait(false) is Fate.Wait or Fate.SignIn) return Kept(refusal.Words);
+                _outbox.Acknowledge(id);
+                return new WriteOutcome<T>.Error(refusal);
             }
             Contact();
-            if (await ParseAsync(response, token).ConfigureAwait(false) is not { } answer)
-                return Keep(id, entity, operation, json, method, path);
-            return Wire.Str(answer, "kind") switch
+            if (await ParseAsync(response, token).ConfigureAwait(false) is not { } answer) return Kept(Unreachable.Title);
+            WriteOutcome<T>? settled = Wire.Str(answer, "kind") switch
             {
                 "ok" => new WriteOutcome<T>.Ok(map(Wire.Prop(answer, "value").GetValueOrDefault())),
                 "locked" => new WriteOutcome<T>.Locked(Wire.Lock(Wire.Prop(answer, "lock").GetValueOrDefault())),
@@ -48,23 +47,25 @@ public sealed partial class LiveDataClient
                 "denied" => new WriteOutcome<T>.Denied(Wire.Denial(Wire.Prop(answer, "denial").GetValueOrDefault())),
                 "error" when Wire.Error(Wire.Prop(answer, "error").GetValueOrDefault()) is { Retryable: false } refused
                     => new WriteOutcome<T>.Error(refused),
-                _ => Keep(id, entity, operation, json, method, path),
+                _ => null,
             };
+            if (settled is null) return Kept(Unreachable.Title);
+            _outbox.Acknowledge(id);
+            return settled;
         }
         catch (Exception ex) when (ex is HttpRequestException or TaskCanceledException or JsonException)
         {
-            // The link dropped: the write is kept on this device and the state says offline.
+            // The link dropped: the write stays on this device and the state says offline.
             SetConnection(_connection with { State = "offline" });
-            return Keep(id, entity, operation, json, method, path);
+            return Kept(Unreachable.Title);
         }
 
-        WriteOutcome<T> Keep(string clientOpId, string ent, string op, string payload, HttpMethod verb, string where)
+        WriteOutcome<T> Kept(string why)
         {
-            // Re-keeping the same op id replaces nothing: the outbox holds one row per op.
-            if (!_outbox.All().Any(o => o.ClientOpId == clientOpId))
-                _outbox.Enqueue(clientOpId, ent, op, payload, verb.Method, where, Account?.Invoke()!);
+            // Due again after the outbox's back-off rather than at the end of the in-flight window.
+            _outbox.Retry(id, why, DateTimeOffset.UtcNow);
             SetConnection(_connection);
-            return new WriteOutcome<T>.Queued(clientOpId);
+            return new WriteOutcome<T>.Queued(id);
         }
     }
 

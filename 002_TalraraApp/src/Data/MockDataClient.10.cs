@@ -53,8 +53,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     }
 
     public Task<ReadOutcome<IReadOnlyList<SearchHit>>> SearchAsync(string q, string scope = "all", string? projectId = null) =>
-        DemoRead<IReadOnlyList<SearchHit>>("search", ListOf<SearchHit>(WireV5.SearchHit), hits => DemoSearchHits(hits, q, scope, projectId))
-        ?? Done(Read<IReadOnlyList<SearchHit>>(() => SearchHits(q, scope, projectId)));
+        DemoRead<IReadOnlyList<SearchHit>>("search", ListOf<SearchHit>(WireV5.SearchHit), hits => DemoSearch(hits, q, scope, projectId))
+        ?? Done(Read<IReadOnlyList<SearchHit>>(() => LocalSearch(q, scope, projectId)));
 
     public Task<ReadOutcome<ActivityPage>> ActivityAsync(string entity, string id, string? cursor = null) =>
         DemoActivity(entity, id) ?? Done(Read<ActivityPage>(() => ActivityOf(entity, id)));

@@ -158,7 +158,7 @@ public sealed partial class MockDataClient :
         bool dlpReleased = _releases.Any(r => r.Kind == "dlp");
 
         FinalAccountCheck Check(string key, string state, IReadOnlyList<string> refs, NavTarget? target) =>
-            new(key, refs.Count == 0 ? "ok" : state, refs, target ?? here);
+            FinalCheck(here, key, state, refs, target);
 
         bool Pending(string party) => _agreements.All(x => x.Party != party);
 

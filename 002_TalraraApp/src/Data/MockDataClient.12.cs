@@ -15,8 +15,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     IR6FieldClient, IR6MoneyClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     public Task<ReadOutcome<NotifyConfig>> NotifyConfigAsync()
-        => Done(Read(() => new NotifyConfig(Enabled: true, Permission: false, Revoked: false,
-                MuteNow: false, MaxTestsPerHour: 20, PollSeconds: 900, BatchWindowMs: 200)));
+        => Done(Read(() => new NotifyConfig(Sse: true, WebPush: false, Apns: false, Wns: false,
+                HeartbeatSec: 25, MaxStreamSec: 900, ReplayLimit: 200)));
 
     public Task<ReadOutcome<NotifyEventPage>> NotifyEventsAsync(long after, int limit = 50)
         => Done(Read(() =>
@@ -121,7 +121,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     // The recorded settlements plus the ones created here, less the archived ones.
     private IEnumerable<IpcSummary> LiveIpcs()
         => History().Where(h => !Gone(Key("ipc", h.No.ToString(System.Globalization.CultureInfo.InvariantCulture))))
-                   .Select(h => new IpcSummary(h.No, h.At, h.To, h.Value, h.Status))
+                   .Select(h => new IpcSummary(h.No, h.From, h.To, h.Value, h.Status))
                    .Concat(_ipcCreated.Where(i => !Gone(Key("ipc", i.No.ToString(System.Globalization.CultureInfo.InvariantCulture)))));
 
     // One denial, the vocabulary's own way.

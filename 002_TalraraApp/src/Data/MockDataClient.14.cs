@@ -23,13 +23,13 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         var line = await BoqLineOf(projectId, code, false).ConfigureAwait(false);
         if (line is null) return Refused<BoqLine>();
         if (!line.Allowed.Edit.Ok) return Refuse<BoqLine>(line.Allowed.Edit, "boq");
-        var name = patch.Name?.Trim(); var unit = patch.Unit?.Trim();
-        if (name is { Length: 0 } || unit is { Length: 0 }) return Refused<BoqLine>();
-        if (patch.Section is { } s && (string.IsNullOrWhiteSpace(s) || s.Trim().TrimStart('-').Contains('-'))) return Refused<BoqLine>();
-        if (patch.Qty is < 0 or > 9_999_999_999m) return Refused<BoqLine>();
-        _patch.Edit(code, prev => new BoqLine(
-            patch.Section ?? prev.Section, code, name ?? prev.Name, unit ?? prev.Unit,
-            patch.Qty is { } q ? Rounding.RoundIqd(q) : prev.Qty, prev.Allowed));
+        var desc = patch.Desc?.Trim(); var unit = patch.Unit?.Trim();
+        if (desc is { Length: 0 } || unit is { Length: 0 }) return Refused<BoqLine>();
+        if (patch.Contract is < 0 or > 9_999_999_999m) return Refused<BoqLine>();
+        // Fields left null keep what an earlier edit recorded.
+        var prev = _boqPatch.GetValueOrDefault(code);
+        _boqPatch[code] = new BoqLinePatch(desc ?? prev?.Desc, unit ?? prev?.Unit,
+            patch.Contract is { } q ? Rounding.RoundIqd(q) : prev?.Contract, patch.Rate ?? prev?.Rate);
         return await BoqLineOf(projectId, code, false).ConfigureAwait(false) is { } n
             ? new WriteOutcome<BoqLine>.Ok(n) : Refused<BoqLine>();
     }
@@ -118,64 +118,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
     // RaiseVariationAsync is built once, in MockDataClient.18.cs.
 
-    public async Task<WriteOutcome<Variation>> AmendVariationAsync(string variationId, VariationPatch patch)
-    {
-        if (Offline<Variation>() is { } off) return off;
-        if (!RuleLines.ChangeReasonRequired(patch.Reason)) return Refused<Variation>();   // §5 WRITE HALF: amending records a change
-        var v = await VariationOf(variationId).ConfigureAwait(false);
-        if (v is null) return Refused<Variation>();
-        if (!v.Allowed.Raise.Ok) return Refuse<Variation>(v.Allowed.Raise, "variation");
-        var code = patch.ItemCode.Trim();
-        if (code.Length == 0 || patch.Qty <= 0m) return Refused<Variation>();
-        // A line amending back to its original is NO CHANGE - refused, so the tag stays honest.
-        if (string.Equals(code, v.ItemCode, StringComparison.Ordinal) && patch.Qty == v.Qty)
-            return Refused<Variation>();
-
-        var owner = (await BoqAsync(v.ProjectId).ConfigureAwait(false) as ReadOutcome<IReadOnlyList<BoqLine>>.Ok)?.Value
-            .FirstOrDefault(l => l.Code == code);
-        var lineGate = owner?.Allowed ?? Allow.Deny(Reason("forbidden", "variation"), Id);
-        if (!lineGate.Raise.Ok) return Refuse<Variation>(lineGate.Raise, "variation");
-
-        // ----------------------------- an amendment of a PENDING line AMENDS IN PLACE
-        // (M5 · north/package-plan-v52 R82): the SAME reference, a roman rev carried. Doubling a
-        // pending line is a defect - that screen asked the same question twice and recorded one
-        // answer. A DRAFT is not yet a position to amend: editing it stays editing it.
-        if (v.Kind == "amendment" && v.State == "pending")
-        {
-            var amended = v with
-            {
-                ItemCode = code,
-                Description = owner!.Description,
-                Qty = Rounding.RoundIqd(patch.Qty),
-                Unit = owner.Unit,
-                Rate = owner.Allowed.Rate ? null : 0m,
-                Value = owner.Allowed.Rate ? null : 0m,
-                Reason = EntryDefaults.Or(patch.Reason, ""),
-                Justification = patch.Justification,
-                Chain = FreshChain,
-                Rev = v.Rev + 1,
-            };
-            _directiveAmendment[v.ProjectId] = amended;
-            return new WriteOutcome<Variation>.Ok(VariationPosture(amended));
-        }
-
-        // ----------------------------- an amendment is a NEW VARIATION
-        // (v5.3 §3 - the same correction machinery as print-history: the original stays on the
-        //  record, marked, and the amendment backs it). A directive-backed amendment is invalid:
-        // a directive has ONE CONSTITUTING ACT (v51 §8.1).
-        if (v.Directive is not null) return Refused<Variation>();
-        var raised = new Variation(
-            Id: NextId("v"), Ref: NextRef(),
-            ProjectId: v.ProjectId, ItemCode: code,
-            Description: owner!.Description, Qty: Rounding.RoundIqd(patch.Qty), Unit: owner.Unit,
-            Rate: owner.Allowed.Rate ? null : 0m, Value: owner.Allowed.Rate ? null : 0m,
-            State: "pending",
-            Reason: EntryDefaults.Or(patch.Reason, ""), Justification: patch.Justification,
-            Chain: FreshChain)
-        { Kind = "amendment", Supersedes = v.Id, RaisedBy = "م. كريم ناصر" };
-        _raised.Insert(0, raised);
-        return new WriteOutcome<Variation>.Ok(VariationPosture(raised));
-    }
+    // AmendVariationAsync is built once, in MockDataClient.17.cs.
 
     public async Task<WriteOutcome<Variation>> WithdrawVariationAsync(string variationId)
     {
@@ -198,13 +141,13 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         var qty = Math.Abs(v.ApprovedQty ?? v.Qty);
         var pending = new Variation(
             Id: NextId("v"), Ref: NextRef(),
-            ProjectId: v.ProjectId, ItemCode: v.ItemCode, Description: string.Empty,
+            ProjectId: v.ProjectId, ItemCode: v.ItemCode, FromSheet: string.Empty,
             Qty: qty, Unit: v.Unit,
             Rate: v.Rate,
             Value: v.ApprovedQty is { } aq && aq != v.Qty
                 ? Rounding.RoundIqd(-(v.Value ?? 0m) * (aq / (v.Qty == 0m ? 1m : v.Qty)))
                 : (v.Value is { } val ? -val : null),
-            State: "pending", Reason: EntryDefaults.Or(reason, ""), Justification: EntryDefaults.Or(justification, ""),
+            Status: "pending", Reason: EntryDefaults.Or(reason, ""), Justification: EntryDefaults.Or(justification, ""),
             Chain: FreshChain)
         {
             // The wire has no pairing fields: the pair's kind tells which pair this is.
@@ -354,10 +297,10 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         if (patch.ParentId is not null)
         {
             _wbsMovedFrom[nodeId] = node with { Allowed = null };   // Archive is Available on a moved node; gates recomputed against the NEW shape on the next read
-            var added = _wbsAdded.FindIndex(a => a.Node.Id == nodeId);
+            var added = _wbsAdded.FindIndex(a => a.Item3.Id == nodeId);
             if (added >= 0)
             {
-                _wbsAdded[added] = (projectId, patch.ParentId, _wbsAdded[added].Node);
+                _wbsAdded[added] = (projectId, patch.ParentId, _wbsAdded[added].Item3);
                 _wbsMovedFrom.Remove(nodeId);   // the pending add already awaits at the new parent; Archive withdraws it like any pending address
             }
         }

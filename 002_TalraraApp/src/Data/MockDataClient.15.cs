@@ -24,13 +24,13 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         // an analysis that already exists and is visible to this role.
         if (await RateAnalysisAsync(projectId, code).ConfigureAwait(false) is not ReadOutcome<RateAnalysis>.Ok current) return Refused<RateAnalysis>();
         var materials = new List<RateRow>();
-        materials.AddRange(draft.Materials.Select(Row));
+        materials.AddRange(draft.Materials.Select(Rate));
         var materialRows = materials.AsReadOnly();
         var labour = new List<RateRow>();
-        labour.AddRange(draft.Labour.Select(Row));
+        labour.AddRange(draft.Labour.Select(Rate));
         var labourRows = labour.AsReadOnly();
         var plant = new List<RateRow>();
-        plant.AddRange(draft.Plant.Select(Row));
+        plant.AddRange(draft.Plant.Select(Rate));
         // Totals are recomputed from the draft rows and percents rather than taken from the draft,
         // so the saved figures always agree with the rows they are saved with.
         var median = Compute.ComputeRate(materialRows, labourRows, plant.AsReadOnly(), new RatePercents(draft.Pct.WastePct, draft.Pct.OverheadPct, draft.Pct.ProfitPct));

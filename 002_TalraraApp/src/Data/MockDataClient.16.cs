@@ -29,7 +29,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     /// full number while the list holds at most the first 20, so 25 refs give count 25 and 20
     /// listed. Target falls back to here.
     /// </summary>
-    private static ReadinessCheck CheckOf(NavTarget here, string key, string bad, IReadOnlyList<string> refs, NavTarget? target = null)
+    private static ReadinessCheck ReadinessRow(string key, string bad, IReadOnlyList<string> refs, NavTarget? target, NavTarget here)
         => new(key, refs.Count > 0 ? bad : "pass", refs.Count, [.. refs.Take(20)], target ?? here);
 
     /// <summary>

@@ -128,17 +128,17 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
                 var target = new NavTarget("ipc", DefaultProjectId, null, null, no);
                 var label = no.ToString(CultureInfo.InvariantCulture);
-                AddEntry(entries, "ipc-" + label + "-submitted", to.AddDays(2), "ipc.status", target, label,
+                Act(entries, "ipc-" + label + "-submitted", to.AddDays(2), "ipc.status", target, label,
                          "draft", "submitted", null, null);
 
                 // A certified entry appears only when a certification date can be derived from the
                 // period end and its golden status.
                 if (CertifiedOn(to, GoldenStatus(_g, no)) is { } certified)
-                    AddEntry(entries, "ipc-" + label + "-certified", certified, "ipc.certified", target, label,
+                    Act(entries, "ipc-" + label + "-certified", certified, "ipc.certified", target, label,
                              "approved", "certified", cost ? amount : null, null);
 
                 foreach (var payment in _payments.Where(x => x.No == no))
-                    AddEntry(entries, "pay-" + payment.Id, payment.RecordedAt, "ipc.payment", target, label,
+                    Act(entries, "pay-" + payment.Id, payment.RecordedAt, "ipc.payment", target, label,
                              null, null, cost ? payment.Amount : null, null);
             }
         }
@@ -148,11 +148,11 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             var sheet = BuildSheet(DefaultProjectId);
             var target = new NavTarget("sheet", DefaultProjectId, null, sheet.Id);
             for (var i = 0; i < sheet.Lines.Count; i++)
-                AddEntry(entries, "line-" + sheet.Lines[i].Id,
+                Act(entries, "line-" + sheet.Lines[i].Id,
                          new DateTimeOffset(2026, 9, 18, 7, 0, 0, TimeSpan.FromHours(3)).AddHours(i),
                          "sheet.line", target, sheet.Ref, null, null, null, sheet.Lines[i].Qty);
 
-            AddEntry(entries, "sheet-" + sheet.Id + "-measured",
+            Act(entries, "sheet-" + sheet.Id + "-measured",
                      new DateTimeOffset(2026, 9, 18, 12, 0, 0, TimeSpan.FromHours(3)), "sheet.status", target,
                      sheet.Ref, "draft", "measured", null, null);
         }
@@ -231,7 +231,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             UnitValue = children.Count == 0 ? unitValue : null,
             Children = children,
             Rolled = rolled,
-            Allowed = WbsGates(projectId, isRoot)
+            Allowed = WbsGates(projectId, isRoot),
+            Area = _wbsArea.TryGetValue(n.Id, out var area) ? area : n.Area
         };
     }
 
@@ -315,11 +316,11 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     /// <summary>A budget row with what was spent against it.</summary>
     private static CostBudgetRow RowWithSpend(List<CostLine> live,
                                               (string Id, string Label, string[] Categories, decimal Amount) r) =>
-        BudgetRow(r.Id, r.Label, r.Amount, Spent(live, r.Id, r.Categories));
+        ToBudgetRow(r.Id, r.Label, r.Amount, Spent(live, r.Id, r.Categories));
 
     /// <summary>Edits a raised variation and values it again; a seeded one only accepts an edit that leaves
     /// the quantity alone.</summary>
-    private async Task<WriteOutcome<Variation>> PatchVariationAsync(string variationId, VariationPatch patch)
+    public async Task<WriteOutcome<Variation>> AmendVariationAsync(string variationId, VariationPatch patch)
     {
         ArgumentNullException.ThrowIfNull(patch);
         if (Offline<Variation>() is { } offline)

@@ -111,17 +111,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         {
             // Only counted, payable lines are measured against the budget.
             var live = Lines(projectId).Where(l => Counts(l) && l.Payable).ToList();
-            var rows = MockBudgetRows.Select(r =>
-            {
-                var matched = live.Where(l => r.Codes.Contains(l.CategoryCode)).ToList();
-                var costed = matched.Sum(l => l.Iqd ?? 0);
-                // Status order matters. Zero cost means not costed, then overrun is checked before
-                // the exact match.
-                var status = costed == 0 ? CostPlusR7Model.BudgetNotCosted
-                    : costed > r.Amount ? CostPlusR7Model.BudgetExceeded
-                    : costed == r.Amount ? CostPlusR7Model.BudgetComplete : CostPlusR7Model.BudgetOpen;
-                return new CostBudgetRow(r.Wbs, r.Name, string.Empty, 0m, r.Amount, 0, 0m, costed, 1m, 0m, 100m, status);
-            }).ToArray();
+            var rows = MockBudgetRows.Select(r => RowWithSpend(live, r)).ToArray();
             // The last figure is payable cost whose category falls outside every budget row.
             var budget = new CostBudget(rows, rows.Sum(r => r.Amount), rows.Sum(r => r.Actual), rows.Sum(r => r.Forecast), live.Sum(l => l.Iqd ?? 0) - rows.Sum(r => r.Actual));
             return Done<CostBudget>(Read(() => budget));

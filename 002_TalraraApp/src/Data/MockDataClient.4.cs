@@ -333,17 +333,17 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                     {
                         new("المطبَّق", new List<FigurePart>
                         {
-                            FigurePart.Number(raw.MarkupPct, null, 2, false, true, "danger"),
+                            FigurePart.Number(raw.MarkupPct, null, 2, false, true, "danger", "inherit"),
                             FigurePart.Prose("٪")
                         }, true),
                         new("سقف العطاء", new List<FigurePart>
                         {
-                            FigurePart.Number(_g.MarkupCapPct()),
+                            FigurePart.Number(_g.MarkupCapPct(), null, 2, false, false, "default", "inherit"),
                             FigurePart.Prose("٪")
-                        }),
+                        }, false),
                         new("الزيادة", new List<FigurePart>
                         {
-                            FigurePart.Number(raw.MarkupPct - _g.MarkupCapPct(), null, 2, true, true, "danger"),
+                            FigurePart.Number(raw.MarkupPct - _g.MarkupCapPct(), null, 2, true, true, "danger", "inherit"),
                             FigurePart.Prose("٪ نقطة")
                         }, true),
                     }) : null);

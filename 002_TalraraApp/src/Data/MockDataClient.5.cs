@@ -114,7 +114,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             }).ToList(), GoldenData.Int(seats, "used", 0), GoldenData.Int(seats, "total", 0), [("أعدّ", "م. سامر كريم"), ("دقّق", "م. باسم جواد"), ("صدّق", "المقيم")], MaybeLock("حساب المؤسسة مُدار مركزياً", "التغيير يتم في نظام الموارد البشرية ويظهر هنا خلال 24 ساعة."), _scenario.Breach ? MaybeBreach("المقاعد المستخدمة تجاوزت الاشتراك", "مقعدان لا يستطيعان الدخول حتى تُحلّ الزيادة. عملهما المحفوظ على أجهزتهما سليم ويُرفع فور عودة مقعدهما.", ["تعطيل مقاعد غير نشطة: مقعدان لم يُسجّل منهما دخول منذ أكثر من 90 يوماً.", "رفع الاشتراك بمقعدين؛ الفرق يُحتسب بالتناسب لما تبقّى من المدة."], "عرض المقاعد غير النشطة", [new BreachFigure("مستخدم", [FigurePart.Number(projectRate, null, 0, false, true, "danger", "inherit")], true), new BreachFigure("في الاشتراك", [FigurePart.Number(GoldenData.Int(seats, "total", 0), null, 0, false, false, "default", "inherit")], false), new BreachFigure("الزيادة", [FigurePart.Number(projectRate - GoldenData.Int(seats, "total", 0), null, 0, true, true, "danger", "inherit")], true)]) : null);
     }));
 
-    public Task<ReadOutcome<Settings>> SettingsAsync() => Done(Read<Settings>(est));
+    public Task<ReadOutcome<Settings>> SettingsAsync() => Done(Read<Settings>(SettingsNow));
 
     public Task<ReadOutcome<Onboarding>> OnboardingAsync() => Done(Read(() =>
         new Onboarding("project", Array.Empty<string>(), Array.Empty<string>(), MockDataClient.DefaultProjectId)));

@@ -72,14 +72,14 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
     private Variation ClassicVariation(string id)
     {
-        var (_, _, oldQty, _, newQty, desc, _) = Over();
+        var (_, _, over, _, overValue, unit, _) = Over();
         JsonElement item = _g.Node("ITEM");
         return new Variation(
-            Id: "v1", Ref: "أت-2026-004", ProjectId: id, ItemCode: DefaultItemCode, SheetId: "sh-2026-047",
-            Qty: oldQty, Desc: desc, OldRate: GoldenData.Dec(item, "rate"), NewRate: newQty,
+            Id: "v1", Ref: "أت-2026-004", ProjectId: id, ItemCode: DefaultItemCode, FromSheet: "sh-2026-047",
+            Qty: over, Unit: unit, Rate: GoldenData.Dec(item, "rate"), Value: overValue,
             Status: "pending", Reason: "site-condition",
-            ReasonText: "قواعد المحور C-1 نُفِّذت بأبعاد المخطط المعدّل بعد تقرير التربة.",
-            Approvals:
+            Justification: "قواعد المحور C-1 نُفِّذت بأبعاد المخطط المعدّل بعد تقرير التربة.",
+            Chain:
             [
                 new("قدّم", "م. سامر خليل", "done", null),
                 new("راجع", "م. كريم ناصر", "current", null),
@@ -282,7 +282,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         Sheet? snap = DemoSheet(DemoSheetId);
         return snap is null
             ? null
-            : snap.Value with
+            : snap with
             {
                 Status  = _sheetStatus ?? snap.Status,
                 Formula = _sheetFormula ?? snap.Formula,
@@ -412,23 +412,15 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
         bool Keep(SearchHit h)
         {
-            if (scope is { Length: > 0 } && h.Kind != scope)      return false;
+            // The scope names the kind in the plural ("items" keeps item hits); "all" keeps every kind.
+            if (scope is { Length: > 0 } and not "all" && scope != h.Kind + "s") return false;
             if (projectId is { Length: > 0 } && h.ProjectId != projectId) return false;
             // Hits whose entity was archived this session are dropped even when their text
             // matches.
-            if (!GoneAt(Key("search", h.Kind, h.Entity)).IsEmpty) return false;
-            bool hit = new[]
-                {
-                    Fold(h.Ref), Fold(h.ItemCode), Fold(h.Label), Fold(h.SheetRef), Fold(h.Correction),
-                    Fold(h.Currency),
-                }
-                .Concat(h.Headers.Select(Fold)).Concat(h.Lines.Select(Fold))
+            if (Gone(Key(h.Kind, h.Id))) return false;
+            bool hit = new[] { Fold(h.Title), Fold(h.Subtitle ?? string.Empty) }
                 .Any(text => text.Contains(needle, StringComparison.Ordinal)
-                          || (digits.Length > 0 && text.Contains(digits, StringComparison.Ordinal)))
-                // The client's own rows carry their summary only: a detail search does not reach them.
-                || (h.Boq?.SheetRef is not null && new[] { Fold(h.Boq.SheetRef) }.Concat(h.Boq.Lines.Select(Fold))
-                    .Any(text => text.Contains(needle, StringComparison.Ordinal)
-                              || (digits.Length > 0 && text.Contains(digits, StringComparison.Ordinal))));
+                          || (digits.Length > 0 && text.Contains(digits, StringComparison.Ordinal)));
             return hit;
         }
 
@@ -452,25 +444,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             ? null
             : DemoRead(key, WireV5.ActivityPage, v => v with
             {
-                Events = [.. v.Events.Select(e => e with
-                {
-                    Label   = GoneAt(Key("barrier", e.Entity)).IsEmpty ? e.Label : Talrara.Design.Ar.DeletedRow,
-                    Value   = valueAmendment.Contains(e.Kind) && !cost ? MoneySign.Redacted : e.Value,
-                    Cost    = e.Cost && cost,
-                    Subject = keptPaymentKinds.Contains(e.Kind) ? e.Detail : e.Subject,
-                    Allowed = e.Allowed is { } g
-                        ? g with
-                        {
-                            ArchivedAt = GoneAt(Key("barrier", e.Entity)),
-                        }
-                        : null,
-                    NavRealNoTapTarget = e.NavRealNoTapTarget is null ? null : new ActivityNav(
-                        keptPaymentNav.ContainsKey(e.NavRealNoTapTarget.Detail)
-                            ? (keptPaymentNav[e.NavRealNoTapTarget.Detail] == "payment"
-                                ? NavRuleVerbs.Payment : NavRuleVerbs.Register)
-                            : e.NavRealNoTapTarget.My,
-                        e.NavRealNoTapTarget.Detail),
-                })],
+                // Money on an event is shown only to the roles that see cost.
+                Entries = [.. v.Entries.Select(e => cost ? e : e with { Amount = null })],
             });
     }
 

@@ -6,7 +6,6 @@ using Talrara.Calc;
 
 namespace Talrara.App.Data;
 
-using static DataErrors;
 
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IR6MoneyClient, ICostImportClient, ITeamDataClient, IV5DataClient
     , IV51DataClient, IV6DataClient
@@ -80,7 +79,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     }
 
     public Task<ReadOutcome<IReadOnlyList<Region>>> RegionsAsync()
-        => Done(Read(() => R6Regions));
+        => Done(Read<IReadOnlyList<Region>>(() => R6Regions));
 
     // ---------- advance payments ----------
 
@@ -142,8 +141,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                 PaidOn: draft.PaidOn,
                 Reference: draft.Reference?.Trim() ?? string.Empty,
                 Note: draft.Note?.Trim() ?? string.Empty,
-                By: "م. يوسف أسعد",
-                At: Now));
+                RecordedBy: "م. يوسف أسعد",
+                RecordedAt: Now));
             return Task.FromResult<WriteOutcome<IReadOnlyList<AdvancePayment>>>(
                 new WriteOutcome<IReadOnlyList<AdvancePayment>>.Ok(new List<AdvancePayment>(list)));
         }
@@ -352,19 +351,19 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         var name = fileName?.Trim() ?? string.Empty;
         return Task.FromResult<PreviewOutcome<CostImportPreview>>(
             new PreviewOutcome<CostImportPreview>.Ok(new CostImportPreview(
-                Name: name.Length > 0 ? name : "ledger.csv",
+                FileName: name.Length > 0 ? name : "ledger.csv",
                 FileSha: sha,
                 Format: fileName?.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) == true
                     ? "xlsx"
                     : "csv",
-                Encoding: string.Empty,
-                Sheet: 1,
+                SheetName: string.Empty,
+                HeaderRow: 1,
                 Columns: columns,
                 Rows: rows,
                 Totals: totals,
-                Blocked: rows.Count(V5.CostPlusImportModel.IsBlocked),
-                File: 1,
-                CanCommit: true)));
+                IssueCount: rows.Count(V5.CostPlusImportModel.IsBlocked),
+                SkippedRows: 0,
+                MayDecideNonReimbursable: true)));
     }
 
     public Task<WriteOutcome<CostImportResult>> CommitCostImportAsync(
@@ -438,11 +437,11 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                 // positive, so -1,250,000 books as Qty -1 at Rate 1,250,000.
                 var rowDraft = new CostLineDraft(
                     CategoryId: row.CategoryId ?? "cat-10",
-                    Date: V5.CostPlusImportModel.Day(row.Date) ?? Now.Date,
-                    Item: row.Item ?? row.CategoryLabel ?? "مصروف مستورد",
+                    OccurredOn: V5.CostPlusImportModel.Day(row.Date) ?? Now.Date,
+                    Description: row.Item ?? row.CategoryLabel ?? "مصروف مستورد",
                     Qty: row.Iqd < 0 ? -1 : 1,
                     Unit: "مقطوعية",
-                    Rate: Math.Abs(row.Iqd))
+                    UnitPrice: Math.Abs(row.Iqd))
                 {
                     Supplier = row.Supplier,
                     InvoiceNo = row.InvoiceNo,

@@ -395,14 +395,14 @@ public sealed partial class MockDataClient
             // Every row carries the same cash figures from the default project history. The totals
             // below therefore add those figures once per row.
             var rows = _g.Node("PROJECTS").EnumerateArray()
-                .Select(r => new PortfolioProject(GoldenData.Str(r, "id"), GoldenData.Str(r, "name"), GoldenData.Str(r, "loc"),
+                .Select(r => new PortfolioProject(GoldenData.Str(r, "id"), GoldenData.Str(r, "name"),
                     GoldenData.Dec(r, "contract"), GoldenData.Dec(r, "effective"), GoldenData.Dec(r, "executed"), certified,
                     collected, cumNet - collected, overdue, retention, advance,
-                    GoldenData.Dec(r, "reserveDemand"), GoldenData.Dec(r, "cashGap"), actualCost,
+                    actualCost,
                     margin,
                     certified > 0 ? margin / certified * 100m : 0,
-                    GoldenData.Str(r, "retention"), GoldenData.Date(r, "from"), GoldenData.Date(r, "to"),
-                    GoldenData.Date(r, "nextSubmit"), GoldenData.Int(r, "risks", 0))).ToList();
+                    GoldenData.Dec(r, "effective") > 0 ? GoldenData.Dec(r, "executed") / GoldenData.Dec(r, "effective") : 0,
+                    GoldenData.Int(r, "overLimit", 0), openIpc, nextDue)).ToList();
 
             return new Portfolio(Now, rows, new PortfolioTotals(rows.Count,
                 rows.Sum(r => r.ContractValue), rows.Sum(r => r.EffectiveValue), rows.Sum(r => r.ExecutedValue),

@@ -72,8 +72,8 @@ public static class WireV51
             Wire.List(e, "checks", c => new FinalAccountCheck(
                 Wire.Str(c, "key"), Wire.Str(c, "state"), Wire.Int(c, "count"), Wire.Strings(c, "refs"),
                 WireV5.Target(Wire.Prop(c, "target")))),
-            next: Wire.Str(e, "next") is { Length: > 0 } n ? n : nameof(WorkflowAction.none),
-            mayAct: Wire.Flag(e, "mayAct"), lockedBy: Wire.LockOf(e));
+            Next: Wire.Str(e, "next") is { Length: > 0 } n ? n : "none",
+            MayAct: Wire.Flag(e, "mayAct"), Lock: Wire.LockOf(e));
         // advisories — OmitWhenEmpty.
         fa = fa with { Advisories = Wire.Prop(e, "advisories") is { ValueKind: JsonValueKind.Array }
             ? new System.Collections.Generic.List<ReadinessAdvisory>(

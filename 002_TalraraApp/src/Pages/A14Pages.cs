@@ -5,6 +5,8 @@ using Talrara.App.V5;
 using Talrara.Calc;
 using Talrara.Design;
 using Type = Talrara.Design.Tokens.Type;
+using BoqTotals = Talrara.App.Data.BoqTotals;
+using WbsNode = Talrara.App.Data.WbsNode;
 
 namespace Talrara.App.Pages;
 

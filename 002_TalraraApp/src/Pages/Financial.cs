@@ -123,7 +123,7 @@ public sealed class MakeBuyScreen : TalraraPage
                     new("الإجمالي للمتر", new Dictionary<string, decimal?>(StringComparer.Ordinal)
                         { ["internal"] = x.InternalPerUnit, ["external"] = x.ExternalPerUnit },
                       Winner: x.InternalPerUnit <= x.ExternalPerUnit ? "internal" : "external",
-                      Emphasis: true),
+                      Total: true),
                 ],
                 Verdict = x.SavingPerUnit > 0m ? "التجهيز الخارجي أرخص عند هذا الحجم." : "التصنيع الداخلي أرخص عند هذا الحجم.",
                 BreakEven = x.BreakEvenVolume, BreakEvenUnit = "م³",
@@ -153,9 +153,9 @@ public sealed class MakeBuyScreen : TalraraPage
             return Scroll(Stack(20,
                 Tiles(
                     new StatTile { Label = "الحجم", Figure = new Quantity { Value = x.Volume, Unit = "م³", Decimals = 0, Size = NumSize.XLarge, Strong = true } },
-                    new StatTile { Label = "متغيّرة داخلياً", Figure = Cash(x.InternalVariablePerUnit, Strong: true, Size: NumSize.XLarge) },
-                    new StatTile { Label = "سعر التجهيز", Figure = Cash(x.ExternalPerUnit, Strong: true, Size: NumSize.XLarge) },
-                    new StatTile { Label = "الوفر للمتر", Figure = Cash(x.SavingPerUnit, Strong: true, Size: NumSize.XLarge),
+                    new StatTile { Label = "متغيّرة داخلياً", Figure = Cash(x.InternalVariablePerUnit, strong: true, size: NumSize.XLarge) },
+                    new StatTile { Label = "سعر التجهيز", Figure = Cash(x.ExternalPerUnit, strong: true, size: NumSize.XLarge) },
+                    new StatTile { Label = "الوفر للمتر", Figure = Cash(x.SavingPerUnit, strong: true, size: NumSize.XLarge),
                       Foot = $"نقطة تعادل الهدر {NumberFormat.FormatNumber(x.WasteTiePct, 1)}٪" }),
                 restricted,
                 Text("عروض المجهّزين", type: Tokens.Type.Subheading, brushKey: "TalraraInkPrimaryBrush", bold: true),

@@ -37,10 +37,10 @@ public sealed class MixScreen : TalraraPage
         if (reference is ReadOutcome<MixReference>.Ok ok)
         {
             _grade.SetOptions(
-                ok.Value.Grades.Select(g => (g.Code, g.Label, (string?)null)),
+                ok.Value.Grades.Select(g => (g.Code, g.Name, (string?)null)),
                 "C25");
             _exposure.SetOptions(
-                ok.Value.Exposures.Select(e => (e.Code, e.Label, (string?)null)),
+                ok.Value.Exposures.Select(e => (e.Code, e.Name, (string?)null)),
                 Exposure);
         }
         Render(outcome, x => x.Lock, x => x.Breach, x =>

@@ -75,7 +75,7 @@ public sealed class AdminScreen : TalraraPage
 
                 var chain = new ApprovalChain
                 {
-                    Steps = o.ApprovalChain.Select(c => new ChainStep(c.Id, c.Name)).ToList(),
+                    Steps = o.ApprovalChain.Select(c => new ChainStep(c.Id, c.Delegate)).ToList(),
                 };
                 chain.Render();
 

@@ -68,10 +68,10 @@ public sealed class FlowRail : UserControl
             // not colour alone.
             var step = new Border
             {
-                Background = Brush(current ? "TalraraSurfaceSelectedBrush" : "TalraraSurfaceSunkenBrush"),
-                BorderBrush = Brush(current ? "TalraraAccentBrush" : "TalraraRuleSoftBrush"),
-                BorderThickness = new Thickness(Tokens.BorderWidth),
-                CornerRadius = new CornerRadius(Tokens.CornerPill),
+                Background = TalraraTheme.Brush(this, current ? "TalraraSurfaceSelectedBrush" : "TalraraSurfaceSunkenBrush"),
+                BorderBrush = TalraraTheme.Brush(this, current ? "TalraraAccentBrush" : "TalraraRuleSoftBrush"),
+                BorderThickness = new Thickness(Tokens.BorderThin),
+                CornerRadius = new CornerRadius(Tokens.RadiusPill),
                 Padding = new Thickness(12, 4, 12, 4),
                 Child = dot,
             };

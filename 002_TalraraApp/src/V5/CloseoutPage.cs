@@ -9,6 +9,8 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Documents;
 using Microsoft.UI.Xaml.Media;
 
+using ColumnsFit = Talrara.Design.V5.V5Parts.Columns;
+
 namespace Talrara.App.V5;
 
 /// <summary>The final account: the money owed, where it came from, who agreed, and the next step.</summary>

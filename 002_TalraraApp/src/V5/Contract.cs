@@ -9,6 +9,9 @@ namespace Talrara.App.V5;
 /// <c>V5SettingsTests</c>.</summary>
 public static class SettingsForm
 {
+    /// <summary>The range the price book's staleness threshold and the payment terms may take, in days.</summary>
+    public const int StaleDaysMin = 1, StaleDaysMax = 365, PaymentTermsMin = 0, PaymentTermsMax = 365;
+
     /// <summary>The whole-number input boundary. <see langword="null"/> for nothing valid
     /// (empty, NaN, out of <see cref="int"/> range) — the same check NumberBox's own
     /// converter fails, because it is permanently bound and the screen could only ask it
@@ -113,6 +116,13 @@ public static class ProjectBasis
             || b == "target-cost",
         _ => false,
     };
+
+    /// <summary>A cost-plus project's row shows its budget where a lump-sum row shows its contract value.</summary>
+    public static bool ShowsBudget(ProjectSummary p)
+    {
+        ArgumentNullException.ThrowIfNull(p);
+        return IsCostPlus(p.ContractBasis) && p.CostPlusBudget is not null;
+    }
 
     /// <summary>The chip's key, or null for unbased projects (no chip). The closed basis
     /// set prefixes the resources: target-cost ships under cost-plus-AE's resource family.

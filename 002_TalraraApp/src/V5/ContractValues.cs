@@ -24,7 +24,7 @@ public static class ContractValues
     }
 
     /// <summary>Whether the value typed on the project form is the entered one: the BoQ already holds value.</summary>
-    public static bool TypedIsEntered(ProjectDetail p)
+    public static bool TypedIsEntered(ProjectSummary p)
     {
         ArgumentNullException.ThrowIfNull(p);
         return p.BoqValue is { } boq && boq != 0;

@@ -19,7 +19,7 @@ namespace Talrara.App.V5;
 /// every CRUD surface gets it for free: no surface can refuse an edit without the words on
 /// the same screen.
 /// </summary>
-public static class Crud
+public static partial class Crud
 {
     public static string W(string key) => C.T("shell:crud." + key);
 
@@ -114,7 +114,7 @@ public static class Crud
     /// the pointer-over and pressed states too), a null Go draws a separator, and a gated item
     /// that is off SAYS why — in its tooltip, in <see cref="AutomationProperties.HelpTextProperty"/>,
     /// and as a toast when pressed.</summary>
-    public static MenuFlyout Menu(V5Context ctx, IReadOnlyList<CrudAction> actions)
+    public static MenuFlyout Menu(V5Context ctx, params IReadOnlyList<CrudAction> actions)
     {
         ArgumentNullException.ThrowIfNull(ctx);
         ArgumentNullException.ThrowIfNull(actions);

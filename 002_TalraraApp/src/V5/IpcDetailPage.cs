@@ -9,6 +9,8 @@ using Talrara.App.Data;
 using Talrara.Design;
 using Talrara.Design.V5;
 
+using ColumnsFit = Talrara.Design.V5.V5Parts.Columns;
+
 namespace Talrara.App.V5;
 
 public sealed class IpcDetailPage : V5Page
@@ -292,7 +294,7 @@ public sealed class IpcDetailPage : V5Page
     internal static V5Row LedgerRow(
         string label, FrameworkElement pct, decimal prev, decimal cur, decimal cum, bool deduction, bool strong)
         => new(
-            new[]
+            new FrameworkElement[]
             {
                 Ui.Stack(0, Ui.Text(label, strong ? V5Style.Label : V5Style.Body, "TalraraV5InkBrush", strong, true), pct),
                 Ui.Figure(deduction ? MoneyModel.AsDeduction(prev) : prev, 0, strong ? V5Style.Label : V5Style.Numeric, "TalraraV5Ink2Brush", strong),

@@ -77,7 +77,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
 
     private Task DiscardAsync(IpcSummary i) => Crud.ArchiveAsync(Ctx,
         C.T("money:entry.discardLabel") + " " + i.No.ToString(System.Globalization.CultureInfo.InvariantCulture),
-        () => Ctx.V6Client!.DiscardIpcAsync(P, i.No));
+        () => Ctx.V6Client!.DiscardIpcAsync(P, i.No), null);
 
     /// <summary>
     /// The end date is clamped to today's period before it is sent; FieldErrors carries

@@ -356,7 +356,7 @@ public sealed class JournalPage : V5Page
                 pendingCount > 0 ? "TalraraV5WarnBrush" : "TalraraV5InkBrush", true)),
             new LedgerItem(C.T("field:journal.report"), Ui.Text(C.T("field:journal.reportOpen"), V5Style.Body,
                 "TalraraV5ActionStrongBrush", bold: true, wrap: true),
-                on: () => Ctx.Navigate(new V5Route(Dest.Reports, P, Option: "builder")))
+                on: () => Ctx.Navigate(new V5Route(Dest.Reports, P, Tab: "builder")))
         ], C.T("field:journal.today"));
 
         var rows = new List<UIElement>();

@@ -248,6 +248,9 @@ public static class LifecycleModel
         return b.Length == 0 ? null : b.ToString();
     }
 
+    /// <summary>The longest code the code box takes: a recovery code's 40 characters (a TOTP code is 6).</summary>
+    public const int OtpLength = 40;
+
     /// <summary>The 2FA SHAPE gate, mirroring the server pattern so an unshaped
     /// code is refused HERE instead of spending a verification on its way to a
     /// refusal — 6 digits or a recovery code, else 8..40 of letters/digits/hyphen.</summary>

@@ -4,6 +4,7 @@ using Microsoft.UI.Xaml.Controls;
 using Talrara.App.Data;
 using Talrara.Design.V5;
 using UiChild = Microsoft.UI.Xaml.UIElement;
+using static Talrara.App.V5.C;
 namespace Talrara.App.V5;
 
 /// <summary>The mix DESIGN tool.</summary>

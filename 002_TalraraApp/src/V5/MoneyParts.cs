@@ -22,7 +22,7 @@ internal static class MoneyParts
     {
         var steps = new List<SpineStep>();
         steps.AddRange(MoneyModel.SpineOf(status).Select(s => new SpineStep(
-            C.T("money:ipc.status." + s.Key),
+            C.T("money:ipc.status." + s.Status),
             s.State switch
             {
                 MoneyModel.StepState.Done => "done",
@@ -129,7 +129,7 @@ internal static class MoneyParts
                         radius: Talrara.Design.TokensV5.Radius.Pill,
                         padding: new Thickness(6, 0, 6, 0))).ToArray()),
                     Ui.Button(C.T("money:readiness.open"), V5ButtonKind.Ghost,
-                        onClick: () => ctx.Navigate(V5Route.FromTarget(target, root: projectCode)))));
+                        onClick: () => ctx.Navigate(V5Route.FromTarget(target, "readiness", projectCode)))));
             }
             box.Children.Add(card);
         }

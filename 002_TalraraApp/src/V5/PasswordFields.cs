@@ -48,7 +48,7 @@ public static class PasswordFields
                 // ConfigureAwait(true) resumes on the UI thread, which the box and error-panel
                 // updates below require.
                 var result = await change(current.Password, next.Password).ConfigureAwait(true);
-                if (result.Kind == PasswordChangeKind.Succeeded)
+                if (result.Kind == PasswordChangeKind.Ok)
                 {
                     // Boxes are cleared only after the service reports success; on failure the
                     // entries stay so the user can correct them.

@@ -268,7 +268,7 @@ public sealed class PaymentsPage(V5Context ctx) : V5Page(ctx)
         var reference = Crud.Text(C.T("money:payments.reference"),
             C.T("money:pay.reverseRef") + " " + p.Reference);
         reference.Description = C.T("shell:entry.auto.optional");
-        var note = Crud.Text(C.T("money:pay.reverseNote"), null, wide: true);
+        var note = Crud.Text(C.T("money:pay.reverseNote"), null, multiline: true);
         var notes = new StackPanel { Spacing = 6 };
         var body = Ui.Stack(14,
             Ui.Prose(C.T("money:pay.reverseText"), V5Style.Body, "TalraraV5Ink2Brush", false),

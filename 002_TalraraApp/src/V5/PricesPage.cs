@@ -119,7 +119,7 @@ public sealed class PricesPage : V5Page
         // One outcome each way; without v6 the book reads the live feed.
         var book = Ctx.V6Client != null
             ? await Ctx.V6Client.PricesAsync(
-                new PriceQuery(null, _stale, null, P), Archive: _bin && Ctx.V6Client != null)
+                new PriceQuery(null, _stale, null, P), archived: _bin && Ctx.V6Client != null)
                 .ConfigureAwait(true)
             : await Ctx.Client.PricesAsync(new PriceQuery(null, _stale, null, P))
                 .ConfigureAwait(true);
@@ -134,7 +134,7 @@ public sealed class PricesPage : V5Page
             // A price is searchable by what it is and where it was charged; choosing it
             // opens the price.
             Ctx.Offer(new PaletteItem("price:" + p.Id, PaletteGroup.Prices,
-                p.Item, p.Region, Route: "prices"), () => _ = InspectAsync(p));
+                p.Item, p.Region, Icon: "prices"), () => _ = InspectAsync(p));
 
         var head = Header(C.T("pricing:prices.title"), null,
             Ui.Text(C.T("pricing:prices.subtitle"), V5Style.Body, "TalraraV5Ink2Brush"),

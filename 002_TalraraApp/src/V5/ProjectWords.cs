@@ -11,4 +11,11 @@ public static class ProjectWords
     /// <param name="boqValue">the Bill of Quantities' own total, or null before one is imported.</param>
     public static (decimal Shown, decimal? Boq) ContractValue(decimal typed, decimal? boqValue) =>
         boqValue is not { } boq ? (typed, null) : (boq, boq == typed ? null : typed);
+
+    /// <summary>A closed project: the server stamped when it closed.</summary>
+    public static bool Closed(Data.ProjectSummary p)
+    {
+        ArgumentNullException.ThrowIfNull(p);
+        return p.ClosedAt is not null;
+    }
 }

@@ -29,7 +29,7 @@ public sealed partial class ProjectsPage
         // An unreadable template library leaves only the no-base choice.
         IReadOnlyList<ProjectTemplate> templates = List(await Ctx.Client.ProjectTemplatesAsync().ConfigureAwait(true));
         TextBox name = FieldErrors.Bind(Crud.Text(C.T("contract:crud.project.name"), null,
-            placeholder: C.T("shell:entry.auto.named")), "name");
+            hint: C.T("shell:entry.auto.named")), "name");
         TextBox no = ContractNoField(null);
         StackPanel noNotes = new() { Spacing = 6 };
         TextBox value = ValueField(C.T("contract:crud.project.contractValue"), null);

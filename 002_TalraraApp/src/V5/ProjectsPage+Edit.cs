@@ -24,7 +24,7 @@ public sealed partial class ProjectsPage
         Allowed allowed = p.Allowed ?? Allowed.Unknown;
         bool valueLocked = allowed.Edit.Partial;
         TextBox name = FieldErrors.Bind(Crud.Text(C.T("contract:crud.project.name"), p.Name,
-            placeholder: C.T("shell:entry.auto.named")), "name");
+            hint: C.T("shell:entry.auto.named")), "name");
         TextBox no = ContractNoField(p.ContractNo);
         StackPanel noNotes = new() { Spacing = 6 };
         TextBox value = ValueField(C.T(ContractValues.TypedIsEntered(p)

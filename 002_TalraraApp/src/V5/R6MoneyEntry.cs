@@ -9,6 +9,7 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Talrara.App.Data;
 using Talrara.Calc;
+using WbsNode = Talrara.App.Data.WbsNode;
 using Talrara.Design;
 using Talrara.Design.V5;
 using Windows.Foundation;

@@ -11,7 +11,6 @@ using Talrara.Design;
 using Talrara.Design.V5;
 
 using static Talrara.Design.V5.Ui;
-using C = Talrara.App.V5.CrudText;
 using ColumnsFit = Talrara.Design.V5.V5Parts.Columns;
 
 namespace Talrara.App.V5;
@@ -154,8 +153,7 @@ public sealed class RatesPage : V5Page
         // builder sheet.
         if (analysis is null) return readOutcome switch
         {
-            ReadOutcome<RateAnalysis>.Denied d => Stack(28, head, Denied(d.Value)),
-            ReadOutcome<RateAnalysis>.Error e => Stack(28, head, ErrorView(e.Value)),
+            ReadOutcome<RateAnalysis>.Denied or ReadOutcome<RateAnalysis>.Error => Stack(28, head, StateOf(readOutcome)),
             _ => Stack(28, head, NoAnalysis(code, line)),
         };
 
@@ -729,7 +727,7 @@ public sealed class RatesPage : V5Page
             };
             _remove.Click += (_, _) => remove();
 
-            _book = Row(8,
+            _book = Ui.Row(8,
                 Chip(C.T("pricing:rate.edit.fromBook"), Talrara.Design.V5.V5Tone.Neutral, "prices", true),
                 Text(C.T("shell:r4pages.rate.fromBookNote"), V5Style.Small, "TalraraV5Ink2Brush", wrap: true),
                 Button(C.T("pricing:rate.edit.bookUnlink"), Talrara.Design.V5.V5ButtonKind.Ghost,
@@ -778,7 +776,7 @@ public sealed class RatesPage : V5Page
 
         public void Number(int n)
         {
-            var place = CrudText.T("pricing:rate.edit.removeLine", ("n", n.ToString(CultureInfo.InvariantCulture)), ("section", CrudText.T("pricing:rate.edit.sections." + Section)));
+            var place = C.T("pricing:rate.edit.removeLine", ("n", n.ToString(CultureInfo.InvariantCulture)), ("section", C.T("pricing:rate.edit.sections." + Section)));
             AutomationProperties.SetName(_remove, place);
             ToolTipService.SetToolTip(_remove, place);
         }

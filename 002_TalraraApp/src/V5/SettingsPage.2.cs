@@ -33,7 +33,7 @@ public sealed partial class SettingsPage
         // no rows and no web footer.
         if (Ctx.Lifecycle is not { } api)
         {
-            return DesignUi.Stack(Space.L, head, DesignUi.Prose(C.T("shell:r10.plan.demo"), V5Style.Label, "TalraraV5Ink2Brush"));
+            return DesignUi.Stack(20, head, DesignUi.Prose(C.T("shell:r10.plan.demo"), V5Style.Label, "TalraraV5Ink2Brush"));
         }
 
         rows = new StackPanel();
@@ -48,7 +48,7 @@ public sealed partial class SettingsPage
         // reached on the web.
         if (read is { Kind: LifecycleKind.Refused, Status: 403 })
         {
-            return DesignUi.Stack(Space.L, head,
+            return DesignUi.Stack(20, head,
                 DesignUi.Prose(B14("notBilling"), V5Style.Label, "TalraraV5Ink2Brush"),
                 Crud.Note(V5Tone.Neutral, C.T("notices:banners.askOwner")));
         }
@@ -59,7 +59,7 @@ public sealed partial class SettingsPage
         {
             rows.Children.Add(Crud.Note(V5Tone.Warning,
                 read.Kind == LifecycleKind.Expired ? C.T("shell:auth.expired") : C.T("shell:r10.plan.unavailable")));
-            return DesignUi.Stack(Space.L, head, rows, foot);
+            return DesignUi.Stack(20, head, rows, foot);
         }
 
         var plan = bill.Plan;
@@ -91,7 +91,7 @@ public sealed partial class SettingsPage
         else rows.Children.Add(DesignUi.Prose(C.T("shell:r10.plan.none"), V5Style.Label, "TalraraV5Ink2Brush"));
 
         // Seats allocated vs billable read as two figures, never one: the label below says which.
-        AddBillingRow(B14("seats"), DesignUi.Row(Space.S,
+        AddBillingRow(B14("seats"), DesignUi.Row(8,
             DesignUi.Figure(plan.SeatsPaid, 0, V5Style.Stat),
             seats is null ? null : DesignUi.Text("·", V5Style.Label, "TalraraV5Ink3Brush"),
             seats is null ? null : DesignUi.Figure(seats.Assigned, 0, V5Style.Stat, "TalraraV5Ink2Brush", false),
@@ -107,12 +107,12 @@ public sealed partial class SettingsPage
         }
 
         // Add-ons with their own unit price priced separately from the seat line.
-        var addons = new StackPanel { Spacing = Space.S };
-        if (bill.ProjectPack > 0) addons.Children.Add(DesignUi.Row(Space.S,
+        var addons = new StackPanel { Spacing = 8 };
+        if (bill.ProjectPack > 0) addons.Children.Add(DesignUi.Row(8,
             DesignUi.Text(B14("pack").Replace("{n}", WinUiBidi.Ltr((bill.Projects?.PackSize ?? 3).ToString(System.Globalization.CultureInfo.InvariantCulture))), V5Style.Label),
             DesignUi.Text("×", V5Style.Label, "TalraraV5Ink3Brush"),
             DesignUi.Figure(bill.ProjectPack, 0, V5Style.Stat)));
-        if (bill.ProjectSingles > 0) addons.Children.Add(DesignUi.Row(Space.S,
+        if (bill.ProjectSingles > 0) addons.Children.Add(DesignUi.Row(8,
             DesignUi.Text(B14("single"), V5Style.Label),
             DesignUi.Text("×", V5Style.Label, "TalraraV5Ink3Brush"),
             DesignUi.Figure(bill.ProjectSingles, 0, V5Style.Stat)));
@@ -125,7 +125,7 @@ public sealed partial class SettingsPage
         {
             // The heading switches to the quoted label when the server marks the prices as a
             // quote.
-            AddBillingRow(bill.Prices.Quoted ? B14("quoted") : B14("prices"), DesignUi.Stack(Space.S,
+            AddBillingRow(bill.Prices.Quoted ? B14("quoted") : B14("prices"), DesignUi.Stack(8,
                 DesignUi.Row(8, DesignUi.Text(B14("priceSeat"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Seat, V5Style.Stat), DesignUi.Text(B14("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush")),
                 DesignUi.Row(8, DesignUi.Text(B14("pricePack"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Pack, V5Style.Stat), DesignUi.Text(B14("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush")),
                 DesignUi.Row(8, DesignUi.Text(B14("priceSingle"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Single, V5Style.Stat), DesignUi.Text(B14("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush"))
@@ -149,7 +149,7 @@ public sealed partial class SettingsPage
             // raw wire value is shown instead of the bare key.
             var status = B14("orderStatus." + order.Status) is var translatedStatus && translatedStatus != "shell:r14.billing.orderStatus." + order.Status
                 ? translatedStatus : order.Status;
-            orderRows.Children.Add(DesignUi.Stack(Space.S,
+            orderRows.Children.Add(DesignUi.Stack(8,
                 DesignUi.Row(10,
                     DesignUi.Day(order.CreatedAt, V5Style.Small),
                     DesignUi.Chip(status, order.Status == "paid" ? V5Tone.Success : V5Tone.Neutral),
@@ -161,7 +161,7 @@ public sealed partial class SettingsPage
         var statements = new StackPanel { Spacing = 14 };
         foreach (var receipt in (receipts.Value ?? []).Take(3))
         {
-            statements.Children.Add(DesignUi.Stack(Space.S,
+            statements.Children.Add(DesignUi.Stack(8,
                 DesignUi.Row(10,
                     DesignUi.Token(receipt.ReceiptNo, V5Style.Small),
                     DesignUi.Day(receipt.ReceivedOn, V5Style.Label, "TalraraV5Ink2Brush"),
@@ -175,7 +175,7 @@ public sealed partial class SettingsPage
             rows,
             foot,
             DesignUi.Hairline(),
-            DesignUi.Stack(Space.L,
+            DesignUi.Stack(20,
                 DesignUi.Stack(10,
                     DesignUi.Text(B14("orders"), V5Style.Body, bold: true),
                     orderRows.Children.Count > 0 ? orderRows : DesignUi.Text(B14("noOrders"), V5Style.Label, "TalraraV5Ink2Brush")),
@@ -190,7 +190,7 @@ public sealed partial class SettingsPage
         var share = PlatformBanners.WebButton(C.T("notices:banners.mfaLink"), LifecycleModel.TwoFactorPage, C.T("shell:r10.mfa.webHint"));
         // The password setting may be absent, and its divider is dropped with it so no hairline
         // hangs alone; the two-factor link appears only in live mode.
-        var card = DesignUi.Stack(Space.None,
+        var card = DesignUi.Stack(0,
             SectionHead(C.T("shell:r14.settings.security"), C.T("shell:r14.settings.securityText")),
             password,
             password is null ? null : DesignUi.Hairline(),
@@ -206,7 +206,7 @@ public sealed partial class SettingsPage
     private static FrameworkElement AuditSection()
     {
         var open = PlatformBanners.WebButton(C.T("shell:r14.settings.auditOpen"), BillingModel.AuditPage, C.T("shell:r14.settings.auditHint"));
-        return DesignUi.Stack(Space.L,
+        return DesignUi.Stack(20,
             SectionHead(C.T("shell:r14.settings.audit"), C.T("shell:r14.settings.auditText")),
             Setting(C.T("shell:r14.settings.audit"), Narrow(open), C.T("shell:r14.settings.auditHint")));
     }
@@ -217,7 +217,7 @@ public sealed partial class SettingsPage
         // out.
         var banner = LifecycleModel.SupportBanner(IdentityStore.Current?.SupportAccess, Ctx.Now);
         var open = PlatformBanners.WebButton(C.T("shell:r14.settings.supportOpen"), LifecycleModel.SupportAccessPage, C.T("shell:r14.settings.supportHint"));
-        return DesignUi.Stack(Space.L,
+        return DesignUi.Stack(20,
             SectionHead(C.T("shell:r14.settings.support"), C.T("shell:r14.settings.supportText")),
             Crud.Note(banner is null ? V5Tone.Neutral : V5Tone.Danger, banner is null ? C.T("shell:r14.settings.supportNone") : C.T("shell:r14.settings.supportNow")),
             Setting(C.T("shell:r14.settings.support"), Narrow(open), C.T("shell:r14.settings.supportHint")));
@@ -241,7 +241,7 @@ public sealed partial class SettingsPage
         var reach = link is null
             ? DesignUi.Prose(C.T("shell:r10.help.noWhatsapp"), V5Style.Label, "TalraraV5Ink2Brush")
             : Narrow(PlatformBanners.WebButton(C.T("lifecycle:help.whatsapp"), link, link.Host));
-        return DesignUi.Stack(Space.None,
+        return DesignUi.Stack(0,
             head,
             Setting(C.T("lifecycle:help.whatsapp"), reach),
             string.IsNullOrEmpty(support?.Hours) ? null : DesignUi.Hairline(),

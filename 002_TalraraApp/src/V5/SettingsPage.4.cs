@@ -10,8 +10,7 @@ using Talrara.Design;
 using Talrara.Design.V5;
 using System.Linq;
 using Windows.System;
-using static Talrara.App.Services.Diag;
-using static Talrara.Generated.TalraraStrings;
+using static Talrara.App.V5.C;
 
 namespace Talrara.App.V5;
 
@@ -167,15 +166,15 @@ public sealed partial class SettingsPage : V5Page
         if (await api.NotifyConfigAsync() is ReadOutcome<NotifyConfig>.Ok config)
         {
             stack.Children.Add(Setting(T("notify:prefs.channels"), Ui.Stack(8,
-                Channel("sse", config.Value.Sse), Channel("webPush", config.Value.WebPush),
-                Channel("apns", config.Value.Apns),
-                Channel("wns", config.Value.Wns))));
+                NotifyChannel("sse", config.Value.Sse), NotifyChannel("webPush", config.Value.WebPush),
+                NotifyChannel("apns", config.Value.Apns),
+                NotifyChannel("wns", config.Value.Wns))));
             stack.Children.Add(Ui.Hairline());
         }
 
         // The device status row is shown only while local notifications are streaming; the chip
         // then reflects whether the stream is connected.
-        if (Ctx.Notify is { Streaming: true } local)
+        if (NotifyService.Current is { Streaming: true } local)
         {
             stack.Children.Add(Setting(T("notify:prefs.thisDevice"), Ui.Row(8,
                 Ui.Chip(T(local.Connected ? "notify:live" : "notify:offline"),
@@ -213,8 +212,8 @@ public sealed partial class SettingsPage : V5Page
                     // The whole dictionary is sent on every change, not just this kind, so the
                     // local copy must be updated first or the batch would carry the old value.
                     alerts[kind] = toggle.IsOn;
-                    var saved = await api.SetNotifyPreferencesAsync(new Batch<NotifyPref>(
-                        [.. alerts.Select(x => new NotifyPref(x.Key, x.Value))]));
+                    var saved = await api.SetNotifyPreferencesAsync(
+                        [.. alerts.Select(x => new NotifyPref(x.Key, x.Value))]);
                     // A queued write counts as success, so offline-queued saves still show the
                     // saved toast.
                     bool ok = saved is WriteOutcome<IReadOnlyList<NotifyPref>>.Ok

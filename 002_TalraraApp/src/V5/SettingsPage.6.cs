@@ -2,9 +2,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Talrara.App;
 using Talrara.App.Data;
-using Talrara.App.Platform;
 using Talrara.Design.V5;
-using Talrara.Generated;
 namespace Talrara.App.V5;
 /// <summary>User settings: notifications, company details and policy, members and the approval chain.</summary>
 public sealed partial class SettingsPage : V5Page
@@ -138,24 +136,15 @@ public sealed partial class SettingsPage : V5Page
         return outcome == ContentDialogResult.Primary
             && result is not null
             ? (false, false)
-            : (true, result is LifecycleResult<T>.Rejected { Reauth: true });
+            : (true, result is not null && LifecycleModel.WrongReauth(result));
     }
 
-    protected override Task LoadAsync()
+    /// <summary>The weather alerts of the notify section: alerts on or off, and the morning outlook
+    /// while they are on; each change is sent at once.</summary>
+    private async Task<FrameworkElement> WeatherAsync(LiveDataClient live)
     {
-        LiveDataClient live = Ctx.V5Client.Live;
-
-        Body(Unconnected(Ctx, C.T("settings:title"), C.T("settings:intro")));
-
-        // Signed-out users get only the unconnected intro; the settings load below is skipped.
-        if (!Ctx.Signed)
-        {
-            return Task.CompletedTask;
-        }
-
-        Body(Crud.Section(
-            C.T("settings:notices.section"),
-            Notices(Ctx, C.T("settings:notices.intro"), C.T("settings:requests.note"))));
+        var page = new StackPanel { Spacing = 12 };
+        void Body(FrameworkElement e) => page.Children.Add(e);
 
         ToggleSwitch Switch(bool on) => new()
         {
@@ -166,18 +155,14 @@ public sealed partial class SettingsPage : V5Page
             MinWidth = 0,
         };
 
-        return LoadAsync(Ctx.V5Client.Settings, s =>
+        var read = await live.WeatherAlertsAsync().ConfigureAwait(true);
+        if (Ok(read) is not { } alerts) return Crud.Section(C.T("settings:notify.section"), StateOf(read));
         {
-            Body(Crud.Section(C.T("settings:lifecycle.pwSection"), LifecyclePanel(Ctx)));
-
-            // When the server sends no alert settings, alerts start on and morning alerts off.
-            WeatherAlerts alerts = s.WeatherAlerts ?? new WeatherAlerts(true, false);
             bool desktop = Ctx.OsNoticesReady;
             StackPanel notify = new() { Spacing = 6 };
 
-            Ctx.Weather?.Cache(alerts);
             ToggleSwitch main = Switch(alerts.Enabled);
-            ToggleSwitch morning = Switch(alerts.HasSunrise);
+            ToggleSwitch morning = Switch(alerts.Outlook);
             // These locals hold the last state the user chose; PushAsync always sends both, so
             // each handler updates its own and keeps the other.
             bool enabled = main.IsOn;
@@ -212,7 +197,6 @@ public sealed partial class SettingsPage : V5Page
             morning.Toggled += MorningChanged;
 
             notify.Children.Add(Crud.Label(C.T("notify:prefs.title")));
-            Crud.Table(notify, 2);
             notify.Children.Add(Crud.Field(C.T("notify:prefs.alerts"), main));
             notify.Children.Add(Crud.Field(C.T("notify:prefs.morning"), morning));
             if (desktop)
@@ -226,24 +210,36 @@ public sealed partial class SettingsPage : V5Page
             }
 
             Body(Crud.Section(C.T("settings:notify.section"), notify));
+        }
+        return page;
+    }
 
-            TextBox name = new() { Text = s.CompanyName ?? string.Empty };
-            TextBox line = new() { Text = s.AccountLine ?? string.Empty };
+    /// <summary>The company section: its name and account line, and the policy days — editable by
+    /// the owner, shown locked to everyone else; the server is what says no.</summary>
+    private async Task<FrameworkElement> CompanyAsync()
+    {
+        var page = new StackPanel { Spacing = 12 };
+        void Body(FrameworkElement e) => page.Children.Add(e);
+        var read = await Ctx.Client.SettingsAsync().ConfigureAwait(true);
+        if (Ok(read) is not { } s) return Crud.Section(C.T("settings:general.section"), StateOf(read));
+        {
+            TextBox name = new() { Text = s.Company ?? string.Empty };
+            TextBox line = new() { Text = s.CompanyLine ?? string.Empty };
             // The saved values let the draft tell an unchanged field from an edited one; NaN shows
             // an empty NumberBox when no value is saved.
             int? savedStale = s.StaleDays;
             int? savedTerms = s.PaymentTermsDays;
             NumberBox stale = new()
             {
-                Minimum = Client.StaleDaysMin,
-                Maximum = Client.StaleDaysMax,
+                Minimum = SettingsForm.StaleDaysMin,
+                Maximum = SettingsForm.StaleDaysMax,
                 SpinButtonPlacementMode = NumberBoxSpinButtonPlacementMode.Hidden,
                 Value = savedStale ?? double.NaN,
             };
             NumberBox terms = new()
             {
-                Minimum = Client.PaymentTermsMin,
-                Maximum = Client.PaymentTermsMax,
+                Minimum = SettingsForm.PaymentTermsMin,
+                Maximum = SettingsForm.PaymentTermsMax,
                 SpinButtonPlacementMode = NumberBoxSpinButtonPlacementMode.Hidden,
                 Value = savedTerms ?? double.NaN,
             };
@@ -257,7 +253,7 @@ public sealed partial class SettingsPage : V5Page
                 {
                     policy.Children.Add(Ui.Row(6,
                         Ui.Text(C.T("shell:r8.settings.policyChanged"), V5Style.Caption, "TalraraV5Ink2Brush", false, false),
-                        Ui.Prose(change.Words, V5Style.Caption, "TalraraV5Ink2Brush", false),
+                        Ui.Prose(change.By, V5Style.Caption, "TalraraV5Ink2Brush", false),
                         change.At is null ? null : Ui.Text("·", V5Style.Caption, "TalraraV5Ink3Brush", false, true),
                         change.At is null ? null : Ui.Day(change.At, V5Style.Caption, "TalraraV5Ink2Brush")));
                 }
@@ -305,7 +301,6 @@ public sealed partial class SettingsPage : V5Page
             Reflect(s);
 
             StackPanel general = new() { Spacing = 6 };
-            Crud.Table(general, 3);
             general.Children.Add(Crud.Field(C.T("common:noun.name"), name, true));
             general.Children.Add(Crud.Column(10));
             general.Children.Add(Crud.Field(C.T("settings:labels.accountLine"), line, true));
@@ -337,7 +332,8 @@ public sealed partial class SettingsPage : V5Page
             }
 
             Body(Crud.Section(C.T("settings:general.section"), editor));
-        });
+        }
+        return page;
     }
 
     /// <summary>Wires the add-member dialog: the role's note and project field, focus on open, and Add only for an address while online.</summary>

@@ -18,7 +18,7 @@ namespace Talrara.App.V5;
 /// </summary>
 public sealed partial class SettingsPage : V5Page
 {
-    protected override async Task<FrameworkElement> ContentAsync()
+    private async Task<FrameworkElement> ProfileAsync()
     {
         var settings = Ok(await Ctx.Client.SettingsAsync());
         // True only when the server enforces "numbering"; a failed settings call leaves settings
@@ -134,9 +134,9 @@ public sealed partial class SettingsPage : V5Page
             // The code is trimmed before sending, and an empty code is still sent when needsCode
             // is null or false; only needsCode == true makes the code field mandatory.
             var retried = await act(new Reauth(password.Password, code.Text.Trim()));
-            if (retried is LifecycleResult<T>.Proceed ok)
+            if (retried.IsOk)
             {
-                result = ok;
+                result = retried;
                 dialog.Hide();
             }
             else
@@ -199,37 +199,12 @@ public sealed partial class SettingsPage : V5Page
         var d = V5Dialogs.Make(Ctx, C.T("home:settings.inviteTitle"),
             Ui.Stack(12, email, name, role, projectsField));
 
-        // Authorization is checked before the button is offered.
-        async Task CheckInviteAsync()
-        {
-            // Reads the Tag as a string; every item added above carries the tenant role string
-            // from V5Nav.TenantRoleOf.
-            if (TeamWords.External((string)((ComboBoxItem)role.SelectedItem).Tag))
-            {
-                d.PrimaryButtonText = C.T("home:settings.inviteSend");
-                // For external roles the button is enabled only when the email has an '@' and the
-                // draft is not blocked as role-restricted; other blocked reasons leave it enabled.
-                // The draft key ends with the comma-joined picked project ids, e.g.
-                // "a@b|Ann|guest|p1,p3".
-                d.IsPrimaryButtonEnabled = email.Text.Contains('@')
-                    && (await Ctx.AuthDrafts.DraftAsync("invite_external",
-                            $"{email.Text.Trim()}|{name.Text.Trim()}|{((ComboBoxItem)role.SelectedItem).Tag}|"
-                            + $"{string.Join(",", picks.Where(x => x.Chip.IsChecked == true).Select(x => x.Id))}"))
-                        is not OperationDraft.Blocked { Value.Code: OperationCode.RoleRestricted };
-            }
-            else await Ctx.AuthDrafts.CheckAsync(d, C.T("home:settings.inviteSend"), email,
-                    "invite_member", $"{email.Text.Trim()}|{name.Text.Trim()}|{((ComboBoxItem)role.SelectedItem).Tag}");
-        }
-        d.Opened += (_, _) => _ = CheckInviteAsync();
+        // The dialog's note, project field, focus and Add gate are wired in one place.
+        WireMemberDialog(d, email, role, projectsField, [.. picks.Select(x => ((CheckBox)x.Chip, x.Id))]);
         d.PrimaryButtonText = C.T("home:settings.inviteSend");
         d.CloseButtonText = C.T("home:settings.cancel");
         d.DefaultButton = ContentDialogButton.Primary;
-        // Only email edits re-run the check; changing name, role or project picks does not refresh
-        // the button until the dialog reopens or the email changes.
-        email.TextChanged += (_, _) => _ = CheckInviteAsync();
-        // Runs once before showing so the button state is set even if Opened fires late; Opened
-        // runs it again.
-        _ = CheckInviteAsync();
+        d.IsPrimaryButtonEnabled = false;
 
         if (await d.ShowAsync() != ContentDialogResult.Primary) return;
         // External roles are scoped to the picked projects.

@@ -158,8 +158,8 @@ public sealed partial class SettingsPage : V5Page
                 var box = new CheckBox { Content = ChainModel.RoleWord(role), IsChecked = step.Roles.Contains(role), MinWidth = 0 };
                 // Copied per iteration so each handler adds or removes its own role.
                 var r = role;
-                box.Checked += (_, _) => { steps[at].Roles.Add(r); RefreshState(); };
-                box.Unchecked += (_, _) => { steps[at].Roles.Remove(r); RefreshState(); };
+                box.Checked += (_, _) => { steps[at] = ChainModel.Toggle(steps[at], r, false, true); RefreshState(); };
+                box.Unchecked += (_, _) => { steps[at] = ChainModel.Toggle(steps[at], r, false, false); RefreshState(); };
                 roleWrap.Children.Add(box);
             }
             foreach (var member in members)
@@ -167,8 +167,8 @@ public sealed partial class SettingsPage : V5Page
                 var box = new CheckBox { Content = member.Name, IsChecked = step.UserIds.Contains(member.Id), MinWidth = 0 };
                 // Copied per iteration so each handler adds or removes its own member id.
                 var id = member.Id;
-                box.Checked += (_, _) => { steps[at].UserIds.Add(id); RefreshState(); };
-                box.Unchecked += (_, _) => { steps[at].UserIds.Remove(id); RefreshState(); };
+                box.Checked += (_, _) => { steps[at] = ChainModel.Toggle(steps[at], id, true, true); RefreshState(); };
+                box.Unchecked += (_, _) => { steps[at] = ChainModel.Toggle(steps[at], id, true, false); RefreshState(); };
                 peopleWrap.Children.Add(box);
             }
             RefreshState();
@@ -196,8 +196,8 @@ public sealed partial class SettingsPage : V5Page
             // When the spot is a settlement refusal, the editor-level note shows the sealing text
             // instead of the raw words.
             var spot = ChainModel.RefusalSpot(field);
-            notes[spot.anchor].Text = words;
-            editorNote.Text = spot.settlement ? C.T("home:settings.chainSealing") : words;
+            if (spot.Step is { } step && notes.TryGetValue(step, out var stepNote)) stepNote.Text = words;
+            editorNote.Text = spot.Step is null ? C.T("home:settings.chainSealing") : words;
             editorNote.Visibility = Visibility.Visible;
         }));
         // Saving needs the server, so the button is disabled while offline.
@@ -231,7 +231,7 @@ public sealed partial class SettingsPage : V5Page
         if (outcome is WriteOutcome<ProjectApprovalChain>.Error err)
         {
             var spot = ChainModel.RefusalSpot(err.Value.Field);
-            place(spot.anchor, err.Value.Words);
+            place(spot.Step ?? string.Empty, err.Value.Words);
             return;
         }
         Ctx.Toast(outcome is WriteOutcome<ProjectApprovalChain>.Ok ? Chain("saved") : V5Context.WriteFailure(outcome),

@@ -154,9 +154,9 @@ public sealed class SyncPage : V5Page
         // "conflict" row that has settled sinks below every pending one. Unknown states sort just
         // above settled rows.
         foreach (var q in queue.Where(q => !q.FromOlderBuild)
-                               .OrderBy(q => q.Settled() ? 5 : q.State switch { "conflict" => 0, "failed" => 1, "pending" => 2, "sending" => 3, _ => 4 }))
+                               .OrderBy(q => Data.QueueMerge.Settled(q) ? 5 : q.State switch { "conflict" => 0, "failed" => 1, "pending" => 2, "sending" => 3, _ => 4 }))
         {
-            var settled = q.Settled();
+            var settled = Data.QueueMerge.Settled(q);
             // Among settled rows only sent, applied and duplicate read as success. Any other
             // settled state is neutral, not a failure.
             var tone = settled ? (q.State is "sent" or "applied" or "duplicate" ? V5Tone.Ok : V5Tone.Neutral)

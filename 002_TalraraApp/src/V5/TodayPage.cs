@@ -26,7 +26,7 @@ public sealed class TodayPage(V5Context ctx) : V5Page(ctx)
         {
             var tile = new StackPanel { Spacing = 2 };
             tile.Children.Add(new TextBlock { Text = c.Count.ToString(CultureInfo.InvariantCulture), FontSize = 28, Foreground = HomeModel.Danger(c.Kind) ? Brush("TalraraV5DangerBrush") : null });
-            tile.Children.Add(new TextBlock { Text = C.T("home:work.kinds." + c.Kind), Opacity = 0.7 });
+            tile.Children.Add(new TextBlock { Text = C.T("home:inbox.kinds." + c.Kind), Opacity = 0.7 });
             counts.Children.Add(tile);
         }
 
@@ -35,7 +35,7 @@ public sealed class TodayPage(V5Context ctx) : V5Page(ctx)
         {
             var row = new Button { HorizontalAlignment = HorizontalAlignment.Stretch, HorizontalContentAlignment = HorizontalAlignment.Stretch };
             var text = new StackPanel { Spacing = 2 };
-            text.Children.Add(new TextBlock { Text = C.T("home:work.kinds." + item.Kind) + " · " + item.Ref, FontWeight = Microsoft.UI.Text.FontWeights.SemiBold });
+            text.Children.Add(new TextBlock { Text = C.T("home:inbox.kinds." + item.Kind) + " · " + item.Ref, FontWeight = Microsoft.UI.Text.FontWeights.SemiBold });
             text.Children.Add(new TextBlock { Text = item.ProjectName + " — " + item.Detail, TextWrapping = TextWrapping.Wrap, Opacity = 0.8 });
             row.Content = text;
             var target = item.Target;

@@ -29,6 +29,8 @@ public sealed class V5Context(IDataClient client, IV5DataClient v5Client)
     public bool Signed => Live && !string.IsNullOrEmpty(AccountName);
     /// <summary>Whether the desktop's own notices are wired (the tray notifier answered).</summary>
     public bool OsNoticesReady { get; set; }
+    /// <summary>Status lines in plain ink rather than the tone's colour: the field theme's stark look.</summary>
+    public bool Mono => Ui.FieldTheme;
 
     // ── the project scope and role ──────────────────────────────────
     public string? ProjectId { get; set; }

@@ -31,7 +31,7 @@ public static class V5Dialogs
     }
 
     /// <summary>A number entry with its header and starting value, rounded to <paramref name="decimals"/>.</summary>
-    public static NumberBox Number(string header, double value, int decimals)
+    public static NumberBox Number(string header, double value = double.NaN, int decimals = 0)
     {
         var box = new NumberBox
         {

@@ -40,7 +40,7 @@ public static class V5Overlays
     public static string StatusWord(SyncSummary sync, DateTimeOffset now)
     {
         ArgumentNullException.ThrowIfNull(sync);
-        return C.T("shell:status.words." + sync.Word(now));
+        return C.T("shell:status." + sync.Word(now));
     }
 
     /// <summary>When the queue last went round with the server, as a clock time; a dash before the first time.</summary>

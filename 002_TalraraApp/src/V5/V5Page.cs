@@ -154,14 +154,10 @@ public abstract class V5Page : UserControl
 
     /// <summary>A record's status in its own words.</summary>
     public static FrameworkElement Status(string status, bool solid = false)
-        => new Border
-        {
-            Padding = new Thickness(8, 2, 8, 2),
-            CornerRadius = new CornerRadius(10),
-            BorderThickness = new Thickness(solid ? 0 : 1),
-            BorderBrush = (Microsoft.UI.Xaml.Media.Brush)Application.Current.Resources["TalraraV5LineBrush"],
-            Child = new TextBlock { Text = C.T("shell:status." + status) },
-        };
+    {
+        var look = Talrara.Design.V5.Ui.StatusLook(status);
+        return Talrara.Design.V5.Ui.Chip(C.T("shell:kit.status." + status), look.Tone, look.Icon, solid);
+    }
 
     /// <summary>A certificate's own title: its word and number.</summary>
     public static FrameworkElement IpcTitle(int no, Talrara.Design.V5.V5Style style)
@@ -192,6 +188,39 @@ public abstract class V5Page : UserControl
         if (after.Trim().Length > 0) row.Children.Add(new TextBlock { Text = after.Trim(), Foreground = ink });
         return row;
     }
+
+    /// <summary>A sentence with several figures set in its slots, in the order the template names them.</summary>
+    public static FrameworkElement Slots(string template, Talrara.Design.V5.V5Style style, string? brush,
+        IReadOnlyList<(string Slot, FrameworkElement Figure)> figures)
+    {
+        ArgumentNullException.ThrowIfNull(template);
+        ArgumentNullException.ThrowIfNull(figures);
+        var row = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 4 };
+        var ink = brush is not null && Application.Current?.Resources.TryGetValue(brush, out var b) == true ? b as Microsoft.UI.Xaml.Media.Brush : null;
+        int at = 0;
+        while (at < template.Length)
+        {
+            // The nearest slot the template still holds comes next; text with no slot left ends the row.
+            var next = figures.Select(f => (f.Figure, Index: template.IndexOf("{" + f.Slot + "}", at, StringComparison.Ordinal), Length: f.Slot.Length + 2))
+                .Where(x => x.Index >= 0).OrderBy(x => x.Index).FirstOrDefault();
+            if (next.Figure is null)
+            {
+                if (template[at..].Trim().Length > 0) row.Children.Add(new TextBlock { Text = template[at..].Trim(), Foreground = ink });
+                break;
+            }
+            if (template[at..next.Index].Trim().Length > 0) row.Children.Add(new TextBlock { Text = template[at..next.Index].Trim(), Foreground = ink });
+            row.Children.Add(next.Figure);
+            at = next.Index + next.Length;
+        }
+        return row;
+    }
+
+    /// <summary>An amount in whole dinars, grouped, for a sentence.</summary>
+    public static string FormatMoney(decimal value) => EntryNumbers.Group(decimal.Round(value, 0, MidpointRounding.AwayFromZero)) + " د.ع";
+
+    /// <summary>A percentage with <paramref name="decimals"/> places, for a sentence.</summary>
+    public static string FormatPct(decimal value, int decimals)
+        => decimal.Round(value, decimals, MidpointRounding.AwayFromZero).ToString("N" + decimals.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture) + "٪";
 
     /// <summary>The notice a locked record shows: why, by whom and when, with the way to correct it.</summary>
     public static FrameworkElement Locked(Talrara.App.Data.Lock lk, string? text = null, Action? go = null, string? goLabel = null)

@@ -148,6 +148,19 @@ public sealed record V5Route(
             path = path[..q];
         }
         string[] segments = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
+        // Path writes a scoped destination under its project, "/p/{project}/…"; the project
+        // segment is read here ("-" is none, which leaves the caller's) and dropped before the
+        // destination is read.
+        if (segments.Length > 1 && segments[0] == "p")
+        {
+            projectId = segments[1] == "-" ? projectId : segments[1];
+            segments = segments.Length > 2 ? segments[2..] : [nameof(Dest.Overview)];
+        }
+        // Mix is written under "/tools".
+        else if (segments.Length > 1 && segments[0] == "tools")
+        {
+            segments = segments[1..];
+        }
         // Path writes Closeout as "final", which is not an enum name, so it is mapped back before
         // the enum parse.
         if (segments.Length > 0 && segments[0] == "final")

@@ -1,4 +1,6 @@
 using Microsoft.UI.Xaml;
+using Talrara.App.Data;
+using Windows.System;
 using Microsoft.UI.Xaml.Controls;
 using Talrara.Design.V5;
 
@@ -50,6 +52,7 @@ public sealed class V5Shell : UserControl, IAppShell
             bool shift = Microsoft.UI.Input.InputKeyboardSource.GetKeyStateForCurrentThread(Windows.System.VirtualKey.Shift).HasFlag(Windows.UI.Core.CoreVirtualKeyStates.Down);
             if (_page?.HandleKey(e.Key, ctrl, shift) == true) e.Handled = true;
             else if (ctrl && e.Key == Windows.System.VirtualKey.N && _page?.AddAction is { } add) { add(); e.Handled = true; }
+            else if (ctrl && e.Key == Windows.System.VirtualKey.K) { _ = PaletteView.OpenAsync(Ctx); e.Handled = true; }
         };
         Loaded += (_, _) =>
         {
@@ -122,4 +125,140 @@ public sealed class V5Shell : UserControl, IAppShell
         ToolTipService.SetToolTip(item, entry.Label);
         return item;
     }
+}
+
+/// <summary>
+/// The command palette (Ctrl+K): one box over everything the open page offered, the destinations,
+/// and the server's search, ranked and grouped by <see cref="PaletteSearch"/>; Enter runs the first
+/// row. A highlighted sheet or certificate shows its latest activity beside the list.
+/// </summary>
+public static class PaletteView
+{
+    /// <summary>Open the palette over the window; it closes on a choice, Escape or the close button.</summary>
+    public static async Task OpenAsync(V5Context ctx)
+    {
+        ArgumentNullException.ThrowIfNull(ctx);
+        var box = new TextBox { PlaceholderText = C.T("shell:palette.placeholder") };
+        var list = new StackPanel { Spacing = 2 };
+        var activity = new StackPanel { Spacing = 4, Width = 220 };
+        var body = new Grid { ColumnSpacing = 16, MinWidth = 560 };
+        body.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+        body.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+        var left = new StackPanel { Spacing = 12 };
+        left.Children.Add(box);
+        left.Children.Add(new ScrollViewer { Content = list, MaxHeight = 420 });
+        body.Children.Add(left);
+        Grid.SetColumn(activity, 1);
+        body.Children.Add(activity);
+
+        var d = V5Dialogs.Make(ctx, C.T("shell:palette.title"), body);
+        d.CloseButtonText = C.T("shell:palette.close");
+        var runs = new Dictionary<string, Action>(StringComparer.Ordinal);
+        PaletteItem? first = null;
+        int version = 0;
+
+        void Choose(string id)
+        {
+            if (!runs.TryGetValue(id, out var run)) return;
+            d.Hide();
+            run();
+        }
+
+        async Task RefreshAsync()
+        {
+            int mine = ++version;
+            var items = new List<PaletteItem>();
+            runs.Clear();
+            void Add(PaletteItem item, Action run)
+            {
+                if (runs.TryAdd(item.Id, run)) items.Add(item);
+            }
+            foreach (var (item, run) in ctx.Offers) Add(item, run);
+            foreach (var dest in V5Nav.AllDestinations())
+            {
+                var entry = V5Nav.Destinations[dest];
+                // A project's screens are offered only when a project is in scope.
+                if (entry.Scoped && ctx.ProjectId is null) continue;
+                Add(new PaletteItem("go:" + dest, PaletteGroup.Go, entry.Label, Icon: entry.Icon),
+                    () => ctx.Navigate(new V5Route(dest, entry.Scoped ? ctx.ProjectId : null)));
+            }
+            var query = PaletteSearch.Parse(box.Text, GroupOf(ctx.Route.Dest));
+            // The server is asked only once there is something to look for.
+            if (query.Text.Length >= 2 || query.NumberKey is not null)
+            {
+                var hits = await ctx.V5Client.SearchAsync(box.Text.Trim(), "all", ctx.ProjectId).ConfigureAwait(true);
+                if (mine != version) return;
+                foreach (var hit in V5Page.List(hits))
+                {
+                    var group = GroupOf(hit.Kind);
+                    var h = hit;
+                    Add(new PaletteItem(hit.Kind + ":" + hit.Id, group, hit.Title, hit.Subtitle,
+                            NumberKey: group is PaletteGroup.Sheets or PaletteGroup.Ipcs ? SheetWarnings.NumberKey(hit.Title) : null),
+                        () => ctx.Navigate(h.Target is { } t ? V5Route.FromTarget(t, h.Kind, h.ProjectId) : new V5Route(Dest.Today)));
+                }
+            }
+            list.Children.Clear();
+            first = null;
+            foreach (var (group, members) in PaletteSearch.Rank(items, query))
+            {
+                list.Children.Add(new TextBlock { Text = C.T("shell:palette.groups." + group.ToString().ToLowerInvariant()), Opacity = 0.6, Margin = new Thickness(0, 8, 0, 2) });
+                foreach (var item in members)
+                {
+                    first ??= item;
+                    var row = new Button { HorizontalAlignment = HorizontalAlignment.Stretch, HorizontalContentAlignment = HorizontalAlignment.Stretch };
+                    var line = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
+                    if (item.Code is { Length: > 0 } code) line.Children.Add(new TextBlock { Text = code, FlowDirection = FlowDirection.LeftToRight, Opacity = 0.8 });
+                    if (PaletteText.TitleBeside(item) is { } title) line.Children.Add(new TextBlock { Text = title });
+                    if (item.Context is { Length: > 0 } context) line.Children.Add(new TextBlock { Text = context, Opacity = 0.6 });
+                    row.Content = line;
+                    var id = item.Id;
+                    row.Click += (_, _) => Choose(id);
+                    row.GotFocus += (_, _) => _ = ActivityAsync(item);
+                    list.Children.Add(row);
+                }
+            }
+            if (first is null) list.Children.Add(new TextBlock { Text = C.T("shell:palette.none"), Opacity = 0.7 });
+        }
+
+        // A sheet's or a certificate's latest changes, newest first.
+        async Task ActivityAsync(PaletteItem item)
+        {
+            activity.Children.Clear();
+            string[] parts = item.Id.Split(':', 2);
+            if (parts.Length != 2 || parts[0] is not ("sheet" or "ipc")) return;
+            var read = await ctx.V5Client.ActivityAsync(parts[0], parts[1]).ConfigureAwait(true);
+            if (V5Page.Ok(read) is not { } page) return;
+            activity.Children.Add(new TextBlock { Text = C.T("shell:palette.activity"), Opacity = 0.6 });
+            foreach (var e in page.Entries.Take(5))
+                activity.Children.Add(new TextBlock { Text = e.Actor + " · " + e.Action, TextWrapping = TextWrapping.Wrap });
+        }
+
+        box.TextChanged += (_, _) => _ = RefreshAsync();
+        box.KeyDown += (_, e) =>
+        {
+            if (e.Key == VirtualKey.Enter && first is { } top) { e.Handled = true; Choose(top.Id); }
+        };
+        d.Opened += (_, _) => box.Focus(FocusState.Programmatic);
+        await RefreshAsync().ConfigureAwait(true);
+        await d.ShowAsync();
+    }
+
+    /// <summary>The palette group a destination's own records fall in, for reading a bare number.</summary>
+    private static PaletteGroup? GroupOf(Dest dest) => dest switch
+    {
+        Dest.Measure => PaletteGroup.Sheets,
+        Dest.Ipc or Dest.Payments => PaletteGroup.Ipcs,
+        _ => null,
+    };
+
+    /// <summary>The palette group of a search hit's kind.</summary>
+    private static PaletteGroup GroupOf(string kind) => kind switch
+    {
+        "project" => PaletteGroup.Projects,
+        "item" or "boq" => PaletteGroup.Items,
+        "sheet" => PaletteGroup.Sheets,
+        "ipc" => PaletteGroup.Ipcs,
+        "price" => PaletteGroup.Prices,
+        _ => PaletteGroup.Go,
+    };
 }

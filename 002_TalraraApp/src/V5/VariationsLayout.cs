@@ -1,3 +1,5 @@
+using ColumnsFit = Talrara.Design.V5.V5Parts.Columns;
+
 namespace Talrara.App.V5;
 
 /// <summary>The Variations table's columns and the narrowing order they give up in.</summary>

@@ -622,7 +622,7 @@ public sealed class VariationsPage : V5Page
                 OrderedOn = orderedOn.Date,
             };
             // A whitespace-only merge reference reads as absent.
-            { var g = groupRef.Text.Trim(); fields.GroupRef = g.Length > 0 ? g : null; }
+            { var g = groupRef.Text.Trim(); fields = fields with { GroupRef = g.Length > 0 ? g : null }; }
             var made = await Ctx.V6Client!.RaiseVariationAsync(P, fields).ConfigureAwait(true);
             // Each extra line is raised as its own variation after the first.
             if (lines.Count > 0 && made is WriteOutcome<Variation>.Ok or WriteOutcome<Variation>.Queued)

@@ -243,7 +243,7 @@ public sealed class WbsPage : V5Page
         int layers = 1;
         var under = Parents(root, parent.Id);
         var type = Crud.Choice(C.T("contract:"+"crud.wbs.type"), [.. Types.Select(t => (t, C.T($"contract:wbs.types.{t}")))], "element");
-        var name = Crud.Text(C.T("contract:"+"crud.wbs.name"), placeholder: C.T("shell:entry.auto.named"));
+        var name = Crud.Text(C.T("contract:"+"crud.wbs.name"), hint: C.T("shell:entry.auto.named"));
         var repeat = Crud.Number(C.T("contract:"+"crud.wbs.repeat"), layers, C.T("contract:"+"crud.wbs.repeatHint"));
         var unit = Crud.Number(C.T("contract:"+"crud.wbs.unitValue") + " د.ع", null, C.T("contract:"+"crud.wbs.unitValueHint"));
         var area = AreaField(null);
@@ -295,7 +295,7 @@ public sealed class WbsPage : V5Page
     /// Edits the node — name, repeat, unit value, and the area where the client can write one.
     private void OpenEdit(WbsNode n)
     {
-        var name = Crud.Text(C.T("contract:"+"crud.wbs.name"), n.Name, placeholder: C.T("shell:entry.auto.named"));
+        var name = Crud.Text(C.T("contract:"+"crud.wbs.name"), n.Name, hint: C.T("shell:entry.auto.named"));
         var repeat = Crud.Number(C.T("contract:"+"crud.wbs.repeat"), n.Repeat, C.T("contract:"+"crud.wbs.repeatHint"));
         var unit = Crud.Number(C.T("contract:"+"crud.wbs.unitValue") + " د.ع", n.UnitValue, C.T("contract:"+"crud.wbs.unitValueHint"));
         var area = AreaField(n.Area);

@@ -148,7 +148,7 @@ public static class PlatformBanners
                     words.Children.Add(Ui.Row(6,
                         Ui.Text(C.T(box.ScopeKey), V5Style.Caption, "TalraraV5Ink2Brush", false, false),
                         Ui.Text(C.T("shell:r13.support.until"), V5Style.Caption, "TalraraV5Ink2Brush", false, false),
-                        Ui.Token(SiteClock.Stamp(box.Until), V5Style.Mono, "TalraraV5InkBrush", false)));
+                        Ui.Token(SiteClock.Stamp(box.ExpiresAt), V5Style.Mono, "TalraraV5InkBrush", false)));
                     return Frame(box.BreakGlass ? NoticeTone.Danger : NoticeTone.Info, "shieldCheck",
                         words,
                         WebButton(C.T("shell:r13.support.manage"), LifecycleModel.SupportAccessPage,
@@ -191,7 +191,7 @@ public static class PlatformBanners
                         ? say
                         : mfa.Enforced
                             ? C.T("notices:banners.mfaEnforced")
-                            : C.T("notices:banners.mfaGrace", ("date", mfa.Until is { } d ? SiteClock.DayOrInstant(d) : string.Empty));
+                            : C.T("notices:banners.mfaGrace", ("date", mfa.GraceUntil is { } d ? SiteClock.DayOrInstant(d) : string.Empty));
                     var link = WebButton(C.T("notices:banners.mfaLink"), LifecycleModel.TwoFactorPage, C.T("shell:r10.mfa.webHint"));
                     return Make(mfa.Enforced ? NoticeTone.Danger : NoticeTone.Warn, "shieldCheck",
                         C.T(mfa.Enforced ? "notices:banners.mfaEnforcedTitle" : "notices:banners.mfaGraceTitle"), words, link);
@@ -219,7 +219,7 @@ public static class PlatformBanners
                         Ui.Text(C.T("notices:banners.trialSeats"), V5Style.Caption, "TalraraV5Ink2Brush", false, false),
                         Plural("seats", trial.Seats));
                     // Without billing rights the link is replaced by a note to ask the owner.
-                    FrameworkElement action = LifecycleModel.RenewAction(IdentityStore.CanBill).Renew ?
+                    FrameworkElement action = LifecycleModel.RenewAction(IdentityStore.CanBill, null).CanRenew ?
                         WebButton(C.T("notices:banners.trialPlans"), LifecycleModel.BillingPage, C.T("shell:r10.plan.openWebHint"))
                         : Ui.Text(C.T("notices:banners.askOwner"), V5Style.Small, "TalraraV5Ink2Brush", false, true);
                     return Frame(LifecycleModel.CountdownTone(left.Value), "clock", words, action);

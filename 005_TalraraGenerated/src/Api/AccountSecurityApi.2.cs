@@ -82,7 +82,7 @@ namespace Talrara.Generated.Api
                         // the response object is disposed when the using block ends.
                         string responseContentLocalVar = await responseLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                        ICreateSupportRequestApiResponse apiResponseLocalVar = new CreateSupportRequestApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/support/requests", requestedAtLocalVar, _jsonSerializerOptions);
+                        CreateSupportRequestApiResponse apiResponseLocalVar = new CreateSupportRequestApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/support/requests", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Order matters here: the completion log first, then the subscriber event,
                         // then the rate-limit pause. If an event handler throws, the tokens are
@@ -239,7 +239,7 @@ namespace Talrara.Generated.Api
 
                         // The fixed path template, not the full URI, is stored on the response.
                         // Logs then show "/account/delete" without the base path.
-                        IDeleteAccountApiResponse apiResponseLocalVar = new DeleteAccountApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/account/delete", requestedAtLocalVar, _jsonSerializerOptions);
+                        DeleteAccountApiResponse apiResponseLocalVar = new DeleteAccountApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/account/delete", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterDeleteAccountDefaultImplementation(apiResponseLocalVar, accountDeleteRequest);
 
@@ -373,7 +373,7 @@ namespace Talrara.Generated.Api
 
                         // The response is built from the body string read above. Parsing and
                         // logging of parse problems happen inside the response type.
-                        IDisableMfaApiResponse apiResponseLocalVar = new DisableMfaApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/account/mfa/disable", requestedAtLocalVar, _jsonSerializerOptions);
+                        DisableMfaApiResponse apiResponseLocalVar = new DisableMfaApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/account/mfa/disable", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterDisableMfaDefaultImplementation(apiResponseLocalVar, reauthRequest);
 
@@ -483,7 +483,7 @@ namespace Talrara.Generated.Api
 
                         string responseContentLocalVar = await responseLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                        IEnrollMfaApiResponse apiResponseLocalVar = new EnrollMfaApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/account/mfa/enroll", requestedAtLocalVar, _jsonSerializerOptions);
+                        EnrollMfaApiResponse apiResponseLocalVar = new EnrollMfaApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/account/mfa/enroll", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterEnrollMfaDefaultImplementation(apiResponseLocalVar);
 
@@ -608,7 +608,7 @@ namespace Talrara.Generated.Api
 
                         string responseContentLocalVar = await responseLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                        IForgotPasswordApiResponse apiResponseLocalVar = new ForgotPasswordApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/auth/password/forgot", requestedAtLocalVar, _jsonSerializerOptions);
+                        ForgotPasswordApiResponse apiResponseLocalVar = new ForgotPasswordApiResponse(Logger, httpRequestMessageLocalVar, responseLocalVar, responseContentLocalVar, "/auth/password/forgot", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The completion log records the elapsed time, status and path only. The
                         // request's fields are not written.

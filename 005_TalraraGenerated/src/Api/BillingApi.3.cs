@@ -102,7 +102,7 @@ namespace Talrara.Generated.Api
                     // trip and reading the body, but not token retrieval.
                     DateTime requestedAtLocalVar = DateTime.UtcNow;
 
-                    IListWorkflowsApiResponse apiResponseLocalVar;
+                    BillingApi.ListWorkflowsApiResponse apiResponseLocalVar;
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         // The body is read fully into a string while the response is still open;
@@ -257,7 +257,7 @@ namespace Talrara.Generated.Api
                     // the body read.
                     DateTime requestedAtLocalVar = DateTime.UtcNow;
 
-                    IRedeemActivationCodeApiResponse apiResponseLocalVar;
+                    BillingApi.RedeemActivationCodeApiResponse apiResponseLocalVar;
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
@@ -389,7 +389,7 @@ namespace Talrara.Generated.Api
 
                     DateTime requestedAtLocalVar = DateTime.UtcNow;
 
-                    IRequestBillingQuoteApiResponse apiResponseLocalVar;
+                    BillingApi.RequestBillingQuoteApiResponse apiResponseLocalVar;
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
@@ -499,7 +499,7 @@ namespace Talrara.Generated.Api
 
                     DateTime requestedAtLocalVar = DateTime.UtcNow;
 
-                    IRequestBillingReceiptPdfApiResponse apiResponseLocalVar;
+                    BillingApi.RequestBillingReceiptPdfApiResponse apiResponseLocalVar;
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         // The body is read as a string, so a binary reply would be decoded as text
@@ -608,7 +608,7 @@ namespace Talrara.Generated.Api
 
                     DateTime requestedAtLocalVar = DateTime.UtcNow;
 
-                    IResendSeatInviteApiResponse apiResponseLocalVar;
+                    BillingApi.ResendSeatInviteApiResponse apiResponseLocalVar;
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);

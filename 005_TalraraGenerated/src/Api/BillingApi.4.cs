@@ -91,7 +91,7 @@ namespace Talrara.Generated.Api
                         // The typed accessors deserialize from this string, never from the live
                         // stream.
                         string responseContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        ISaveCorporateProfileApiResponse apiResponseLocalVar = new SaveCorporateProfileApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/corporate", requestedAtLocalVar, _jsonSerializerOptions);
+                        SaveCorporateProfileApiResponse apiResponseLocalVar = new SaveCorporateProfileApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/corporate", requestedAtLocalVar, _jsonSerializerOptions);
                         // Logging and event handlers run before the rate-limit check. They
                         // therefore see 429 responses too.
                         AfterSaveCorporateProfileDefaultImplementation(apiResponseLocalVar, corporateProfile);
@@ -218,7 +218,7 @@ namespace Talrara.Generated.Api
                         HttpStatusCode statusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
 
                         string responseContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        ISaveWorkflowApiResponse apiResponseLocalVar = new SaveWorkflowApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/workflows/{kind}", requestedAtLocalVar, _jsonSerializerOptions);
+                        SaveWorkflowApiResponse apiResponseLocalVar = new SaveWorkflowApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/workflows/{kind}", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterSaveWorkflowDefaultImplementation(apiResponseLocalVar, kind, workflowConfig);
 
                         Events.ExecuteOnSaveWorkflow(apiResponseLocalVar);
@@ -372,7 +372,7 @@ namespace Talrara.Generated.Api
                         HttpStatusCode statusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
 
                         string responseContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        ISetBillingAdminApiResponse apiResponseLocalVar = new SetBillingAdminApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/admins/{userId}", requestedAtLocalVar, _jsonSerializerOptions);
+                        SetBillingAdminApiResponse apiResponseLocalVar = new SetBillingAdminApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/admins/{userId}", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterSetBillingAdminDefaultImplementation(apiResponseLocalVar, userId, billingAdminRequest);
 
                         Events.ExecuteOnSetBillingAdmin(apiResponseLocalVar);
@@ -519,7 +519,7 @@ namespace Talrara.Generated.Api
                         HttpStatusCode statusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
 
                         string responseContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        IUnassignSeatApiResponse apiResponseLocalVar = new UnassignSeatApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/seats/{seatId}/unassign", requestedAtLocalVar, _jsonSerializerOptions);
+                        UnassignSeatApiResponse apiResponseLocalVar = new UnassignSeatApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContent, "/billing/seats/{seatId}/unassign", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterUnassignSeatDefaultImplementation(apiResponseLocalVar, seatId, idempotencyKey);
 
                         Events.ExecuteOnUnassignSeat(apiResponseLocalVar);

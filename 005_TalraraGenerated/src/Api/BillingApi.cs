@@ -129,7 +129,7 @@ namespace Talrara.Generated.Api
                 uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BseatId%7D", System.Uri.EscapeDataString(seatId.ToString()));
                 // A FileParameter body is sent as its raw stream. Any other body is serialized to
                 // JSON with the shared options.
-                httpRequestMessageLocalVar.Content = assignSeatRequest is Client.FileParameter castedContentFileParameter
+                httpRequestMessageLocalVar.Content = (assignSeatRequest as object) is Client.FileParameter castedContentFileParameter
                     ? new System.Net.Http.StreamContent(castedContentFileParameter.Content)
                     : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(assignSeatRequest, _jsonSerializerOptions));
                 // The key goes on the content headers only when it counts as a content header, and
@@ -275,7 +275,7 @@ namespace Talrara.Generated.Api
                 uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
                 uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/billing/plan" : HttpClient.BaseAddress!.AbsolutePath.TrimEnd('/') + "/billing/plan";
-                httpRequestMessageLocalVar.Content = choosePlanRequest is Client.FileParameter castedContentFileParameter
+                httpRequestMessageLocalVar.Content = (choosePlanRequest as object) is Client.FileParameter castedContentFileParameter
                     ? new System.Net.Http.StreamContent(castedContentFileParameter.Content)
                     : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(choosePlanRequest, _jsonSerializerOptions));
 
@@ -395,7 +395,7 @@ namespace Talrara.Generated.Api
                 // This uses the same prefix rule as the other endpoints. The path has no
                 // placeholder, so no substitution follows.
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/billing/checkout/addons" : HttpClient.BaseAddress!.AbsolutePath.TrimEnd('/') + "/billing/checkout/addons";
-                httpRequestMessageLocalVar.Content = addonCheckoutRequest is Client.FileParameter castedContentFileParameter
+                httpRequestMessageLocalVar.Content = (addonCheckoutRequest as object) is Client.FileParameter castedContentFileParameter
                     ? new System.Net.Http.StreamContent(castedContentFileParameter.Content)
                     : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(addonCheckoutRequest, _jsonSerializerOptions));
                 // This places the idempotency key in the same way as for seat assignment.
@@ -522,7 +522,7 @@ namespace Talrara.Generated.Api
                 uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                 // This uses the same prefix rule, with no placeholder to fill.
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/billing/checkout" : HttpClient.BaseAddress!.AbsolutePath.TrimEnd('/') + "/billing/checkout";
-                httpRequestMessageLocalVar.Content = checkoutRequest is Client.FileParameter castedContentFileParameter
+                httpRequestMessageLocalVar.Content = (checkoutRequest as object) is Client.FileParameter castedContentFileParameter
                     ? new System.Net.Http.StreamContent(castedContentFileParameter.Content)
                     : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(checkoutRequest, _jsonSerializerOptions));
                 if (Client.ClientUtils.IsContentHeader("Idempotency-Key"))

@@ -263,7 +263,7 @@ namespace Talrara.Generated.Api
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // The route template is passed with its placeholder unfilled as the path
                         // argument. The concrete URI stays on the request message.
-                        IAgreeFinalAccountApiResponse apiResponseLocalVar = new AgreeFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/agree", requestedAtLocalVar, _jsonSerializerOptions);
+                        AgreeFinalAccountApiResponse apiResponseLocalVar = new AgreeFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/agree", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The completion line is written before any event handler runs, so it
                         // appears in the log even when a handler throws.
@@ -442,7 +442,7 @@ namespace Talrara.Generated.Api
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // Unlike the agree response, the certify response also exposes 409
                         // Conflict as a Problem.
-                        ICertifyFinalAccountApiResponse apiResponseLocalVar = new CertifyFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/certify", requestedAtLocalVar, _jsonSerializerOptions);
+                        CertifyFinalAccountApiResponse apiResponseLocalVar = new CertifyFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/certify", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Logged before the certify events run.
                         AfterCertifyFinalAccountDefaultImplementation(apiResponseLocalVar, projectId, idempotencyKey);
@@ -583,7 +583,7 @@ namespace Talrara.Generated.Api
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // The 200 body of this call is parsed as ReadOutcomeFinalAccount, not as
                         // the WriteOutcomeFinalAccount of the write calls.
-                        IGetFinalAccountApiResponse apiResponseLocalVar = new GetFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetFinalAccountApiResponse apiResponseLocalVar = new GetFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterGetFinalAccountDefaultImplementation(apiResponseLocalVar, projectId);
 
@@ -710,7 +710,7 @@ namespace Talrara.Generated.Api
                         HttpStatusCode httpResponseStatusCode = httpResponseMessageLocalVar.StatusCode;
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // The 200 body is parsed as ReadOutcomeFinalExportJobList.
-                        IListFinalExportsApiResponse apiResponseLocalVar = new ListFinalExportsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/exports", requestedAtLocalVar, _jsonSerializerOptions);
+                        ListFinalExportsApiResponse apiResponseLocalVar = new ListFinalExportsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/exports", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterListFinalExportsDefaultImplementation(apiResponseLocalVar, projectId);
 
@@ -880,7 +880,7 @@ namespace Talrara.Generated.Api
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // The prepare response exposes 200, 401, 404, 409 and 429. Only 200 counts
                         // as success, so a 201 from a create call would leave IsOk false.
-                        IPrepareFinalAccountApiResponse apiResponseLocalVar = new PrepareFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account", requestedAtLocalVar, _jsonSerializerOptions);
+                        PrepareFinalAccountApiResponse apiResponseLocalVar = new PrepareFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterPrepareFinalAccountDefaultImplementation(apiResponseLocalVar, projectId, idempotencyKey, finalAccountDraft);
 
@@ -1042,7 +1042,7 @@ namespace Talrara.Generated.Api
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // The 200 body is parsed as WriteOutcomeRetentionRelease. The reverse call
                         // returns the same type.
-                        IReleaseRetentionApiResponse apiResponseLocalVar = new ReleaseRetentionApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/retention-releases", requestedAtLocalVar, _jsonSerializerOptions);
+                        ReleaseRetentionApiResponse apiResponseLocalVar = new ReleaseRetentionApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/retention-releases", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterReleaseRetentionDefaultImplementation(apiResponseLocalVar, projectId, idempotencyKey, retentionReleaseRequest);
 
@@ -1187,7 +1187,7 @@ namespace Talrara.Generated.Api
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // The 200 body is parsed as WriteOutcomeFinalExportJob. There is no 409
                         // accessor for this call.
-                        IRequestFinalExportApiResponse apiResponseLocalVar = new RequestFinalExportApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/exports", requestedAtLocalVar, _jsonSerializerOptions);
+                        RequestFinalExportApiResponse apiResponseLocalVar = new RequestFinalExportApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/final-account/exports", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterRequestFinalExportDefaultImplementation(apiResponseLocalVar, projectId, finalExportRequest);
 
@@ -1362,7 +1362,7 @@ namespace Talrara.Generated.Api
                         HttpStatusCode httpResponseStatusCode = httpResponseMessageLocalVar.StatusCode;
                         string rawContent = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // The response gets the two-placeholder template, not the filled path.
-                        IReverseRetentionReleaseApiResponse apiResponseLocalVar = new ReverseRetentionReleaseApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/retention-releases/{releaseId}/reverse", requestedAtLocalVar, _jsonSerializerOptions);
+                        ReverseRetentionReleaseApiResponse apiResponseLocalVar = new ReverseRetentionReleaseApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContent, "/projects/{projectId}/retention-releases/{releaseId}/reverse", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterReverseRetentionReleaseDefaultImplementation(apiResponseLocalVar, projectId, releaseId, idempotencyKey, retentionReversalRequest);
 

@@ -86,7 +86,7 @@ public sealed partial class CostPlusApi : ICostPlusApi, IApi
                     // using block ends. The response object must hold the text itself.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                    ICheckCostLineDuplicateApiResponse apiResponseLocalVar = new CheckCostLineDuplicateApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/lines/check", requestedAtLocalVar, _jsonSerializerOptions);
+                    CheckCostLineDuplicateApiResponse apiResponseLocalVar = new CheckCostLineDuplicateApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/lines/check", requestedAtLocalVar, _jsonSerializerOptions);
 
                     // Logging runs before event handlers. A handler that throws sends control to
                     // the catch block, where the call is also logged as failed.
@@ -243,7 +243,7 @@ public sealed partial class CostPlusApi : ICostPlusApi, IApi
                     // block.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                    ICommitCostImportApiResponse apiResponseLocalVar = new CommitCostImportApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/import/commit", requestedAtLocalVar, _jsonSerializerOptions);
+                    CommitCostImportApiResponse apiResponseLocalVar = new CommitCostImportApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/import/commit", requestedAtLocalVar, _jsonSerializerOptions);
 
                     // Completion is logged before events are raised. Any non-success status still
                     // counts as completed here.
@@ -387,7 +387,7 @@ public sealed partial class CostPlusApi : ICostPlusApi, IApi
                     // The text must be read now because the response is disposed after return.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                    IConvertToCostPlusApiResponse apiResponseLocalVar = new ConvertToCostPlusApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/convert", requestedAtLocalVar, _jsonSerializerOptions);
+                    ConvertToCostPlusApiResponse apiResponseLocalVar = new ConvertToCostPlusApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/convert", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterConvertToCostPlusDefaultImplementation(apiResponseLocalVar, projectId, idempotencyKey, costPlusConversion);
 
@@ -525,7 +525,7 @@ public sealed partial class CostPlusApi : ICostPlusApi, IApi
                     // The body is read before the using block disposes the response.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                    ICreatePieceworkApiResponse apiResponseLocalVar = new CreatePieceworkApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/piecework", requestedAtLocalVar, _jsonSerializerOptions);
+                    CreatePieceworkApiResponse apiResponseLocalVar = new CreatePieceworkApiResponse(this.Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/piecework", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterCreatePieceworkDefaultImplementation(apiResponseLocalVar, projectId, idempotencyKey, pieceworkDraft);
 

@@ -98,7 +98,7 @@ namespace Talrara.Generated.Api
 
                         // The path template is passed instead of the resolved path, so logs and
                         // events group calls by route and do not carry the project id.
-                        IGetCpFinalAccountApiResponse apiResponseLocalVar = new GetCpFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/final", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetCpFinalAccountApiResponse apiResponseLocalVar = new GetCpFinalAccountApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/final", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The completion log runs before subscribers are notified, so every
                         // response is logged even if a subscriber throws.
@@ -199,7 +199,7 @@ namespace Talrara.Generated.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                        IGetCpLedgerColumnsApiResponse apiResponseLocalVar = new GetCpLedgerColumnsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/cost-plus/ledger-columns", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetCpLedgerColumnsApiResponse apiResponseLocalVar = new GetCpLedgerColumnsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/cost-plus/ledger-columns", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterGetCpLedgerColumnsDefaultImplementation(apiResponseLocalVar);
 
@@ -303,7 +303,7 @@ namespace Talrara.Generated.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                        IGetMaterialReconciliationApiResponse apiResponseLocalVar = new GetMaterialReconciliationApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/reconciliation", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetMaterialReconciliationApiResponse apiResponseLocalVar = new GetMaterialReconciliationApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/reconciliation", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterGetMaterialReconciliationDefaultImplementation(apiResponseLocalVar, projectId);
 
@@ -443,7 +443,7 @@ namespace Talrara.Generated.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                        IInviteProjectClientApiResponse apiResponseLocalVar = new InviteProjectClientApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/clients", requestedAtLocalVar, _jsonSerializerOptions);
+                        InviteProjectClientApiResponse apiResponseLocalVar = new InviteProjectClientApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/clients", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterInviteProjectClientDefaultImplementation(apiResponseLocalVar, projectId, idempotencyKey, projectClientInvite);
 
@@ -558,7 +558,7 @@ namespace Talrara.Generated.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                        IListCostCategoriesApiResponse apiResponseLocalVar = new ListCostCategoriesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/categories", requestedAtLocalVar, _jsonSerializerOptions);
+                        ListCostCategoriesApiResponse apiResponseLocalVar = new ListCostCategoriesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/projects/{projectId}/cost-plus/categories", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterListCostCategoriesDefaultImplementation(apiResponseLocalVar, projectId, archived);
 

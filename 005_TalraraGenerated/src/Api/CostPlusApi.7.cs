@@ -306,7 +306,7 @@ namespace Talrara.Generated.Api
                     // Content is created before the Idempotency-Key header so that, if it counts
                     // as a content header, there is a Content to attach it to. The ?. would
                     // otherwise silently drop the key.
-                    httpRequestMessageLocalVar.Content = (pieceworkPayRequest is FileParameter fileParameterpieceworkPayRequest
+                    httpRequestMessageLocalVar.Content = ((pieceworkPayRequest as object) is FileParameter fileParameterpieceworkPayRequest
             ? new StreamContent(fileParameterpieceworkPayRequest.Content)
             : new StringContent(JsonSerializer.Serialize(pieceworkPayRequest, _jsonSerializerOptions)));
 
@@ -484,7 +484,7 @@ namespace Talrara.Generated.Api
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/projects/{projectId}/cost-plus/final" : $"{HttpClient.BaseAddress.AbsolutePath.TrimEnd('/')}/projects/{{projectId}}/cost-plus/final";
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BprojectId%7D", Uri.EscapeDataString(projectId.ToString()));
 
-                    httpRequestMessageLocalVar.Content = (cpFinalPrepare is FileParameter fileParametercpFinalPrepare
+                    httpRequestMessageLocalVar.Content = ((cpFinalPrepare as object) is FileParameter fileParametercpFinalPrepare
             ? new StreamContent(fileParametercpFinalPrepare.Content)
             : new StringContent(JsonSerializer.Serialize(cpFinalPrepare, _jsonSerializerOptions)));
 

@@ -186,7 +186,7 @@ public sealed partial class CostPlusApi : ICostPlusApi
                     // The body is read fully into a string while the response is still undisposed.
                     // The response object keeps this content, the request and the response
                     // message, and both messages are disposed when the using blocks exit.
-                    ApproveCostStatementApiResponse apiResponseLocalVar = new(logger: Logger, requestMessage: httpRequestMessageLocalVar, responseMessage: httpResponseMessageLocalVar, content: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/cost-statements/{statementId}/approve", requestedAt: requestedAtLocalVar, jsonOptions: _jsonSerializerOptions);
+                    ApproveCostStatementApiResponse apiResponseLocalVar = new(logger: Logger, httpRequestMessage: httpRequestMessageLocalVar, httpResponseMessage: httpResponseMessageLocalVar, rawContent: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/cost-statements/{statementId}/approve", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                     // The completion log is written before the event handlers run, so it appears
                     // even if a handler throws. In that case the catch below also logs the
@@ -339,7 +339,7 @@ public sealed partial class CostPlusApi : ICostPlusApi
                     _ = httpResponseMessageLocalVar.StatusCode;
 
 
-                    ArchiveCostLineApiResponse apiResponseLocalVar = new(logger: Logger, requestMessage: httpRequestMessageLocalVar, responseMessage: httpResponseMessageLocalVar, content: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/cost-lines/{lineId}/archive", requestedAt: requestedAtLocalVar, jsonOptions: _jsonSerializerOptions);
+                    ArchiveCostLineApiResponse apiResponseLocalVar = new(logger: Logger, httpRequestMessage: httpRequestMessageLocalVar, httpResponseMessage: httpResponseMessageLocalVar, rawContent: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/cost-lines/{lineId}/archive", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                     AfterArchiveCostLineDefaultImplementation(apiResponseLocalVar, lineId, idempotencyKey, costLineArchive);
                     Events.ExecuteOnArchiveCostLine(apiResponseLocalVar);
@@ -462,7 +462,7 @@ public sealed partial class CostPlusApi : ICostPlusApi
                     _ = httpResponseMessageLocalVar.StatusCode;
 
 
-                    ArchiveProjectClientApiResponse apiResponseLocalVar = new(logger: Logger, requestMessage: httpRequestMessageLocalVar, responseMessage: httpResponseMessageLocalVar, content: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/projects/{projectId}/clients/{userId}/archive", requestedAt: requestedAtLocalVar, jsonOptions: _jsonSerializerOptions);
+                    ArchiveProjectClientApiResponse apiResponseLocalVar = new(logger: Logger, httpRequestMessage: httpRequestMessageLocalVar, httpResponseMessage: httpResponseMessageLocalVar, rawContent: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/projects/{projectId}/clients/{userId}/archive", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                     AfterArchiveProjectClientDefaultImplementation(apiResponseLocalVar, projectId, userId, idempotencyKey);
                     Events.ExecuteOnArchiveProjectClient(apiResponseLocalVar);
@@ -596,7 +596,7 @@ public sealed partial class CostPlusApi : ICostPlusApi
                     _ = httpResponseMessageLocalVar.StatusCode;
 
 
-                    AttachCostReceiptApiResponse apiResponseLocalVar = new(logger: Logger, requestMessage: httpRequestMessageLocalVar, responseMessage: httpResponseMessageLocalVar, content: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/cost-lines/{lineId}/receipts", requestedAt: requestedAtLocalVar, jsonOptions: _jsonSerializerOptions);
+                    AttachCostReceiptApiResponse apiResponseLocalVar = new(logger: Logger, httpRequestMessage: httpRequestMessageLocalVar, httpResponseMessage: httpResponseMessageLocalVar, rawContent: await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), path: "/cost-lines/{lineId}/receipts", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                     AfterAttachCostReceiptDefaultImplementation(apiResponseLocalVar, lineId, idempotencyKey, costReceiptDraft);
                     Events.ExecuteOnAttachCostReceipt(apiResponseLocalVar);

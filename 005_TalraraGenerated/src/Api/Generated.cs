@@ -165,7 +165,7 @@ namespace Talrara.Generated.Api
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                var tokenLocalVar = await BearerTokenProvider.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
+                var tokenLocalVar = await BearerTokenProvider.GetAsync(cancellation: cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(tokenLocalVar);
                 tokenLocalVar.UseInHeader(httpRequestMessageLocalVar, string.Empty);
                 var contentTypeLocalVar = Talrara.Generated.Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
@@ -265,7 +265,7 @@ namespace Talrara.Generated.Api
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                var tokenLocalVar = await BearerTokenProvider.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
+                var tokenLocalVar = await BearerTokenProvider.GetAsync(cancellation: cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(tokenLocalVar);
                 tokenLocalVar.UseInHeader(httpRequestMessageLocalVar, string.Empty);
 

@@ -59,6 +59,51 @@ namespace Talrara.Generated.Api
         Task<IResubmitCostStatementApiResponse> ResubmitCostStatementOrDefaultAsync(string statementId, string idempotencyKey, System.Threading.CancellationToken cancellationToken = default);
 
         /// <summary>
+        /// ResubmitCostStatementAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<IResubmitCostStatementApiResponse> ResubmitCostStatementAsync(string statementId, string idempotencyKey, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// ReviewCostLineOrDefaultAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<IReviewCostLineApiResponse> ReviewCostLineOrDefaultAsync(string lineId, string idempotencyKey, CostReviewRequest costReviewRequest, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// ReviewCostLineAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<IReviewCostLineApiResponse> ReviewCostLineAsync(string lineId, string idempotencyKey, CostReviewRequest costReviewRequest, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// SaveCostLineOrDefaultAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<ISaveCostLineApiResponse> SaveCostLineOrDefaultAsync(string projectId, string idempotencyKey, CostLineDraft costLineDraft, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// SaveCostLineAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<ISaveCostLineApiResponse> SaveCostLineAsync(string projectId, string idempotencyKey, CostLineDraft costLineDraft, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// SignCpFinalAccountOrDefaultAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<ISignCpFinalAccountApiResponse> SignCpFinalAccountOrDefaultAsync(string finalId, string idempotencyKey, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// SignCpFinalAccountAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<ISignCpFinalAccountApiResponse> SignCpFinalAccountAsync(string finalId, string idempotencyKey, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// SubmitCostStatementOrDefaultAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<ISubmitCostStatementApiResponse> SubmitCostStatementOrDefaultAsync(string statementId, string idempotencyKey, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// SubmitCostStatementAsync
+        /// </summary>
+        global::System.Threading.Tasks.Task<ISubmitCostStatementApiResponse> SubmitCostStatementAsync(string statementId, string idempotencyKey, global::System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
         /// UpdateCostLineOrDefaultAsync
         /// </summary>
         Task<IUpdateCostLineApiResponse?> UpdateCostLineOrDefaultAsync(string lineId, string idempotencyKey, CostLinePatch costLinePatch, System.Threading.CancellationToken cancellationToken = default);
@@ -157,6 +202,61 @@ namespace Talrara.Generated.Api
         /// GetCostLineOrDefaultAsync
         /// </summary>
         System.Threading.Tasks.Task<IGetCostLineApiResponse?> GetCostLineOrDefaultAsync(string lineId, System.Threading.CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// GetCostLineAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostLineApiResponse> GetCostLineAsync(string lineId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostLineThreadOrDefaultAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostLineThreadApiResponse> GetCostLineThreadOrDefaultAsync(string lineId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostLineThreadAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostLineThreadApiResponse> GetCostLineThreadAsync(string lineId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostPlusContractOrDefaultAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostPlusContractApiResponse> GetCostPlusContractOrDefaultAsync(string projectId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostPlusContractAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostPlusContractApiResponse> GetCostPlusContractAsync(string projectId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostPlusDashboardOrDefaultAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostPlusDashboardApiResponse> GetCostPlusDashboardOrDefaultAsync(string projectId, Option<System.DateOnly> planTo = default(Option<System.DateOnly>), System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostPlusDashboardAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostPlusDashboardApiResponse> GetCostPlusDashboardAsync(string projectId, Option<System.DateOnly> planTo = default(Option<System.DateOnly>), System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostReceiptOrDefaultAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostReceiptApiResponse> GetCostReceiptOrDefaultAsync(string lineId, string receiptId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostReceiptAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostReceiptApiResponse> GetCostReceiptAsync(string lineId, string receiptId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostStatementOrDefaultAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostStatementApiResponse> GetCostStatementOrDefaultAsync(string statementId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+
+        /// <summary>
+        /// GetCostStatementAsync
+        /// </summary>
+        System.Threading.Tasks.Task<IGetCostStatementApiResponse> GetCostStatementAsync(string statementId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
 
         /// <summary>
         /// GetCpFinalAccountOrDefaultAsync

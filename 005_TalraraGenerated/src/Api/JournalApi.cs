@@ -353,7 +353,7 @@ public sealed class JournalApi : IJournalApi
                 // serialized to JSON with the shared options. StreamContent disposes its stream
                 // when the request is disposed, so the caller's stream is not usable after this
                 // call.
-                httpRequestMessageLocalVar.Content = (journalCorrection is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(journalCorrection, _jsonSerializerOptions));
+                httpRequestMessageLocalVar.Content = ((journalCorrection as object) is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(journalCorrection, _jsonSerializerOptions));
                 // The key goes into the content headers or the request headers depending on
                 // IsContentHeader. Content has to be assigned first, because the first branch
                 // writes to the content headers. Headers.Add validates the value, and a value it
@@ -525,7 +525,7 @@ public sealed class JournalApi : IJournalApi
 
                 // The draft is serialized with the shared options. A FileParameter body is
                 // streamed and is disposed along with the request.
-                httpRequestMessageLocalVar.Content = (journalDraft is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(journalDraft, _jsonSerializerOptions));
+                httpRequestMessageLocalVar.Content = ((journalDraft as object) is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(journalDraft, _jsonSerializerOptions));
                 // The key must be added after Content is set, or the content-header branch would
                 // have nothing to add it to.
                 if (ClientUtils.IsContentHeader("Idempotency-Key"))
@@ -1392,7 +1392,7 @@ public sealed class JournalApi : IJournalApi
 
                 // The draft is serialized with the shared options. A FileParameter body is
                 // streamed and disposed along with the request.
-                httpRequestMessageLocalVar.Content = (dailyLogDraft is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(dailyLogDraft, _jsonSerializerOptions));
+                httpRequestMessageLocalVar.Content = ((dailyLogDraft as object) is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(dailyLogDraft, _jsonSerializerOptions));
                 // Content is already set, so either header branch has somewhere to put the key.
                 if (ClientUtils.IsContentHeader("Idempotency-Key"))
                     httpRequestMessageLocalVar.Content?.Headers.Add("Idempotency-Key", ClientUtils.ParameterToString(idempotencyKey, "o"));
@@ -1542,7 +1542,7 @@ public sealed class JournalApi : IJournalApi
 
                 // This PATCH sends no Idempotency-Key header, unlike the create, correct, save and
                 // issue calls.
-                httpRequestMessageLocalVar.Content = (journalPatch is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(journalPatch, _jsonSerializerOptions));
+                httpRequestMessageLocalVar.Content = ((journalPatch as object) is FileParameter fileParameter) ? new StreamContent(fileParameter.Content) : new StringContent(JsonSerializer.Serialize(journalPatch, _jsonSerializerOptions));
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 

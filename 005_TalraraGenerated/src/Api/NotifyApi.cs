@@ -184,7 +184,7 @@ namespace Talrara.Generated.Api
                         // The body becomes a string before the message is disposed at the end of
                         // this block, so the response object can still deserialize it later.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        IGetNotifyConfigApiResponse apiResponseLocalVar = new GetNotifyConfigApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/config", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetNotifyConfigApiResponse apiResponseLocalVar = new GetNotifyConfigApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/config", requestedAtLocalVar, _jsonSerializerOptions);
                         // Order matters: the completion log runs first, then the event hooks, then
                         // rate limiting. A throwing hook skips the rate-limit step and turns this
                         // call into a logged failure.
@@ -314,7 +314,7 @@ namespace Talrara.Generated.Api
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
                         // RawContent holds the full body. The response object never reads from the
                         // network after this point.
-                        IGetNotifyPreferencesApiResponse apiResponseLocalVar = new GetNotifyPreferencesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/preferences", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetNotifyPreferencesApiResponse apiResponseLocalVar = new GetNotifyPreferencesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/preferences", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterGetNotifyPreferencesDefaultImplementation(apiResponseLocalVar);
 
                         Events.ExecuteOnGetNotifyPreferences(apiResponseLocalVar);
@@ -429,7 +429,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        IGetWeatherAlertsApiResponse apiResponseLocalVar = new GetWeatherAlertsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/me/weather-alerts", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetWeatherAlertsApiResponse apiResponseLocalVar = new GetWeatherAlertsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/me/weather-alerts", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterGetWeatherAlertsDefaultImplementation(apiResponseLocalVar);
 
                         Events.ExecuteOnGetWeatherAlerts(apiResponseLocalVar);
@@ -544,7 +544,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        IListNotifyDevicesApiResponse apiResponseLocalVar = new ListNotifyDevicesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/devices", requestedAtLocalVar, _jsonSerializerOptions);
+                        ListNotifyDevicesApiResponse apiResponseLocalVar = new ListNotifyDevicesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/devices", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterListNotifyDevicesDefaultImplementation(apiResponseLocalVar);
 
                         Events.ExecuteOnListNotifyDevices(apiResponseLocalVar);
@@ -704,7 +704,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        IListNotifyEventsApiResponse apiResponseLocalVar = new ListNotifyEventsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/events", requestedAtLocalVar, _jsonSerializerOptions);
+                        ListNotifyEventsApiResponse apiResponseLocalVar = new ListNotifyEventsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/events", requestedAtLocalVar, _jsonSerializerOptions);
                         // The request options are passed to the completion log, which writes only
                         // timing, status and path.
                         AfterListNotifyEventsDefaultImplementation(apiResponseLocalVar, after, limit, caps);
@@ -863,7 +863,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        IRegisterNotifyDeviceApiResponse apiResponseLocalVar = new RegisterNotifyDeviceApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/devices", requestedAtLocalVar, _jsonSerializerOptions);
+                        RegisterNotifyDeviceApiResponse apiResponseLocalVar = new RegisterNotifyDeviceApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/devices", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterRegisterNotifyDeviceDefaultImplementation(apiResponseLocalVar, notifyDeviceDraft);
 
                         Events.ExecuteOnRegisterNotifyDevice(apiResponseLocalVar);
@@ -977,7 +977,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        ISendTestNotificationApiResponse apiResponseLocalVar = new SendTestNotificationApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/test", requestedAtLocalVar, _jsonSerializerOptions);
+                        SendTestNotificationApiResponse apiResponseLocalVar = new SendTestNotificationApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/test", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterSendTestNotificationDefaultImplementation(apiResponseLocalVar);
 
                         Events.ExecuteOnSendTestNotification(apiResponseLocalVar);
@@ -1125,7 +1125,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        ISetNotifyPreferencesApiResponse apiResponseLocalVar = new SetNotifyPreferencesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/preferences", requestedAtLocalVar, _jsonSerializerOptions);
+                        SetNotifyPreferencesApiResponse apiResponseLocalVar = new SetNotifyPreferencesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/preferences", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterSetNotifyPreferencesDefaultImplementation(apiResponseLocalVar, notifyPrefs);
 
                         Events.ExecuteOnSetNotifyPreferences(apiResponseLocalVar);
@@ -1269,7 +1269,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        ISetWeatherAlertsApiResponse apiResponseLocalVar = new SetWeatherAlertsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/me/weather-alerts", requestedAtLocalVar, _jsonSerializerOptions);
+                        SetWeatherAlertsApiResponse apiResponseLocalVar = new SetWeatherAlertsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/me/weather-alerts", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterSetWeatherAlertsDefaultImplementation(apiResponseLocalVar, weatherAlertsDraft);
 
                         Events.ExecuteOnSetWeatherAlerts(apiResponseLocalVar);
@@ -1456,7 +1456,7 @@ namespace Talrara.Generated.Api
                         // disposal; the message objects it references are already disposed by the
                         // time the caller sees it.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-                        IStreamNotificationsApiResponse apiResponseLocalVar = new StreamNotificationsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/stream", requestedAtLocalVar, _jsonSerializerOptions);
+                        StreamNotificationsApiResponse apiResponseLocalVar = new StreamNotificationsApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/stream", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterStreamNotificationsDefaultImplementation(apiResponseLocalVar, lastEventID, after, once, caps);
 
                         Events.ExecuteOnStreamNotifications(apiResponseLocalVar);
@@ -1601,7 +1601,7 @@ namespace Talrara.Generated.Api
                         // The response object is given the route template, not the resolved path.
                         // The path it carries for the completion log is therefore
                         // "/notify/devices/{deviceId}" and holds no device id.
-                        IUnregisterNotifyDeviceApiResponse apiResponseLocalVar = new UnregisterNotifyDeviceApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/devices/{deviceId}", requestedAtLocalVar, _jsonSerializerOptions);
+                        UnregisterNotifyDeviceApiResponse apiResponseLocalVar = new UnregisterNotifyDeviceApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/notify/devices/{deviceId}", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterUnregisterNotifyDeviceDefaultImplementation(apiResponseLocalVar, deviceId);
 
                         Events.ExecuteOnUnregisterNotifyDevice(apiResponseLocalVar);

@@ -408,7 +408,7 @@ namespace Talrara.Generated.Api
                 {
                     // A FileParameter body is streamed as-is. Anything else is serialized to JSON
                     // with the shared serializer options.
-                    httpRequestMessageLocalVar.Content = (supportGrantOffer as FileParameter) == null
+                    httpRequestMessageLocalVar.Content = ((supportGrantOffer as object) as FileParameter) == null
                         ? new StringContent(JsonSerializer.Serialize(supportGrantOffer, _jsonSerializerOptions))
                         : new StreamContent(((FileParameter)(object)supportGrantOffer).Content);
 
@@ -591,7 +591,7 @@ namespace Talrara.Generated.Api
                 {
                     // The draft goes out as JSON unless it is a FileParameter, in which case its
                     // stream is sent unchanged.
-                    httpRequestMessageLocalVar.Content = (inviteDraft as FileParameter) == null
+                    httpRequestMessageLocalVar.Content = ((inviteDraft as object) as FileParameter) == null
                         ? new StringContent(JsonSerializer.Serialize(inviteDraft, _jsonSerializerOptions))
                         : new StreamContent(((FileParameter)(object)inviteDraft).Content);
 
@@ -774,7 +774,7 @@ namespace Talrara.Generated.Api
                 {
                     // Serialized to JSON unless it is a FileParameter, in which case its stream is
                     // sent raw.
-                    httpRequestMessageLocalVar.Content = (lifecycleReauth as FileParameter) == null
+                    httpRequestMessageLocalVar.Content = ((lifecycleReauth as object) as FileParameter) == null
                         ? new StringContent(JsonSerializer.Serialize(lifecycleReauth, _jsonSerializerOptions))
                         : new StreamContent(((FileParameter)(object)lifecycleReauth).Content);
 

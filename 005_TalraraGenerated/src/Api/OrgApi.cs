@@ -194,7 +194,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // The route template is passed here, not the expanded path. Logged paths
                     // therefore group by endpoint, and the grant ID never appears in them.
-                    IApproveOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.ApproveOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/approve", requestedAtLocalVar, _jsonSerializerOptions);
+                    ApproveOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.ApproveOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/approve", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterApproveOrgSupportAccessDefaultImplementation(apiResponseLocalVar, grantId, supportGrantOffer);
 
@@ -303,7 +303,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                    ICancelOrgClosureApiResponse apiResponseLocalVar = new OrgApi.CancelOrgClosureApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/close-request/cancel", requestedAtLocalVar, _jsonSerializerOptions);
+                    CancelOrgClosureApiResponse apiResponseLocalVar = new OrgApi.CancelOrgClosureApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/close-request/cancel", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterCancelOrgClosureDefaultImplementation(apiResponseLocalVar);
 
@@ -409,7 +409,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // The template is passed rather than the concrete path, so grant IDs stay out
                     // of the completion log.
-                    IDenyOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.DenyOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/deny", requestedAtLocalVar, _jsonSerializerOptions);
+                    DenyOrgSupportAccessApiResponse apiResponseLocalVar = new OrgApi.DenyOrgSupportAccessApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/support-access/{grantId}/deny", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterDenyOrgSupportAccessDefaultImplementation(apiResponseLocalVar, grantId);
 
@@ -521,7 +521,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // Only "/org" is recorded as the path. The archived flag is not part of the
                     // logged path.
-                    IGetOrgApiResponse apiResponseLocalVar = new OrgApi.GetOrgApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org", requestedAtLocalVar, _jsonSerializerOptions);
+                    GetOrgApiResponse apiResponseLocalVar = new OrgApi.GetOrgApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterGetOrgDefaultImplementation(apiResponseLocalVar, archived);
 
@@ -683,7 +683,7 @@ public sealed partial class OrgApi : IOrgApi
 
                     // The route template "/org/audit" is logged without the query string, so
                     // filter values never appear in the completion log.
-                    IGetOrgAuditApiResponse apiResponseLocalVar = new OrgApi.GetOrgAuditApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/audit", requestedAtLocalVar, _jsonSerializerOptions);
+                    GetOrgAuditApiResponse apiResponseLocalVar = new OrgApi.GetOrgAuditApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/org/audit", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterGetOrgAuditDefaultImplementation(apiResponseLocalVar, person, action, since, until, limit, after, format);
 

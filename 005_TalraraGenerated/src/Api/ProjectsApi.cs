@@ -170,8 +170,8 @@ public sealed partial class ProjectsApi : IProjectsApi, IApi
 
                 // A body that is a FileParameter is streamed as is. Any other body is serialized
                 // to JSON with the shared options.
-                httpRequestMessageLocalVar.Content = (projectArchiveRequest as FileParameter) != null ?
-                    new StreamContent((projectArchiveRequest as FileParameter)!.Content)
+                httpRequestMessageLocalVar.Content = ((projectArchiveRequest as object) as FileParameter) != null ?
+                    new StreamContent(((projectArchiveRequest as object) as FileParameter)!.Content)
                     : new StringContent(System.Text.Json.JsonSerializer.Serialize(projectArchiveRequest, _jsonSerializerOptions));
 
                 // Every token applied to this request is collected here, so a 429 response can put
@@ -336,8 +336,8 @@ public sealed partial class ProjectsApi : IProjectsApi, IApi
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/projects" : HttpClient.BaseAddress!.AbsolutePath.TrimEnd('/') + "/projects";
 
                 // A FileParameter draft is streamed raw. Otherwise the draft is sent as JSON.
-                httpRequestMessageLocalVar.Content = (projectDraft as FileParameter) != null ?
-                    new StreamContent((projectDraft as FileParameter)!.Content)
+                httpRequestMessageLocalVar.Content = ((projectDraft as object) as FileParameter) != null ?
+                    new StreamContent(((projectDraft as object) as FileParameter)!.Content)
                     : new StringContent(System.Text.Json.JsonSerializer.Serialize(projectDraft, _jsonSerializerOptions));
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
@@ -509,8 +509,8 @@ public sealed partial class ProjectsApi : IProjectsApi, IApi
 
                 // The body must exist before the header step below, because a content-header
                 // classification puts the key on the body's headers.
-                httpRequestMessageLocalVar.Content = (floorDetachRequest as FileParameter) != null ?
-                    new StreamContent((floorDetachRequest as FileParameter)!.Content)
+                httpRequestMessageLocalVar.Content = ((floorDetachRequest as object) as FileParameter) != null ?
+                    new StreamContent(((floorDetachRequest as object) as FileParameter)!.Content)
                     : new StringContent(System.Text.Json.JsonSerializer.Serialize(floorDetachRequest, _jsonSerializerOptions));
 
                 // Headers.Add on the request rejects names that belong to content headers, so the

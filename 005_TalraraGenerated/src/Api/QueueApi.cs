@@ -188,7 +188,7 @@ public sealed class QueueApi : IQueueApi
                     // returned object keeps that text, so it stays usable after the using block
                     // disposes the HttpResponseMessage. A non-success status is not thrown. It
                     // comes back to the caller like any other response.
-                    IDiscardQueuedApiResponse apiResponseLocalVar = new DiscardQueuedApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue/{queueId}", requestedAtLocalVar, _jsonSerializerOptions);
+                    DiscardQueuedApiResponse apiResponseLocalVar = new DiscardQueuedApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue/{queueId}", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterDiscardQueuedDefaultImplementation(apiResponseLocalVar, queueId);
 
@@ -307,7 +307,7 @@ public sealed class QueueApi : IQueueApi
                     // The whole body is read into a string before the response is disposed. The
                     // returned object keeps that text, so it can still be parsed after the using
                     // block ends. A status such as 401 or 429 is returned, not thrown.
-                    IListQueueApiResponse apiResponseLocalVar = new ListQueueApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue", requestedAtLocalVar, _jsonSerializerOptions);
+                    ListQueueApiResponse apiResponseLocalVar = new ListQueueApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterListQueueDefaultImplementation(apiResponseLocalVar);
 
@@ -470,7 +470,7 @@ public sealed class QueueApi : IQueueApi
                     // The whole body is read into a string before the response is disposed. The
                     // returned object keeps that text, so it can still be parsed after the using
                     // block ends. An error status is returned, not thrown.
-                    IResolveConflictApiResponse apiResponseLocalVar = new ResolveConflictApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue/{queueId}/resolve", requestedAtLocalVar, _jsonSerializerOptions);
+                    ResolveConflictApiResponse apiResponseLocalVar = new ResolveConflictApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue/{queueId}/resolve", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterResolveConflictDefaultImplementation(apiResponseLocalVar, queueId, resolveConflictRequest);
 
@@ -607,7 +607,7 @@ public sealed class QueueApi : IQueueApi
                     // The whole body is read into a string before the response is disposed. The
                     // returned object keeps that text, so it can still be parsed after the using
                     // block ends. An error status is returned, not thrown.
-                    IRetryQueuedApiResponse apiResponseLocalVar = new RetryQueuedApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue/{queueId}/retry", requestedAtLocalVar, _jsonSerializerOptions);
+                    RetryQueuedApiResponse apiResponseLocalVar = new RetryQueuedApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/queue/{queueId}/retry", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterRetryQueuedDefaultImplementation(apiResponseLocalVar, queueId);
 

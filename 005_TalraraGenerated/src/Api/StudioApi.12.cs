@@ -40,7 +40,7 @@ namespace Talrara.Generated.Api
 
                 using HttpRequestMessage httpRequestMessageLocalVar = new()
                 {
-                    Content = studioPaymentRequest is FileParameter studioPaymentRequestAsFileParameter ? new StreamContent(studioPaymentRequestAsFileParameter.Content) : new StringContent(JsonSerializer.Serialize(studioPaymentRequest, _jsonSerializerOptions))
+                    Content = (studioPaymentRequest as object) is FileParameter studioPaymentRequestAsFileParameter ? new StreamContent(studioPaymentRequestAsFileParameter.Content) : new StringContent(JsonSerializer.Serialize(studioPaymentRequest, _jsonSerializerOptions))
                 };
 
                 // The body was serialised as JSON, unless the argument is a FileParameter, which
@@ -110,7 +110,7 @@ namespace Talrara.Generated.Api
 
                 // The unexpanded template is passed rather than the concrete URI, so logs and
                 // events group calls by endpoint and not by org id.
-                IStudioRecordPaymentApiResponse apiResponseLocalVar = new StudioRecordPaymentApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/orgs/{orgId}/payments", requestedAtLocalVar, _jsonSerializerOptions);
+                StudioRecordPaymentApiResponse apiResponseLocalVar = new StudioRecordPaymentApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/orgs/{orgId}/payments", requestedAtLocalVar, _jsonSerializerOptions);
                 // The order is log, then raise the success event, then apply the rate limit. If an
                 // event handler throws, control jumps to the catch block: the tokens are not
                 // paused and the error event fires after the success event.
@@ -205,7 +205,7 @@ namespace Talrara.Generated.Api
 
                 using HttpRequestMessage httpRequestMessageLocalVar = new()
                 {
-                    Content = staffPasskeyRenameRequest is FileParameter staffPasskeyRenameRequestAsFileParameter ? new StreamContent(staffPasskeyRenameRequestAsFileParameter.Content) : new StringContent(JsonSerializer.Serialize(staffPasskeyRenameRequest, _jsonSerializerOptions))
+                    Content = (staffPasskeyRenameRequest as object) is FileParameter staffPasskeyRenameRequestAsFileParameter ? new StreamContent(staffPasskeyRenameRequestAsFileParameter.Content) : new StringContent(JsonSerializer.Serialize(staffPasskeyRenameRequest, _jsonSerializerOptions))
                 };
 
                 string contentType = ClientUtils.SelectHeaderContentType(["application/json"]);
@@ -248,7 +248,7 @@ namespace Talrara.Generated.Api
 
                 string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                IStudioRenamePasskeyApiResponse apiResponseLocalVar = new StudioRenamePasskeyApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/me/passkeys/{passkeyId}", requestedAtLocalVar, _jsonSerializerOptions);
+                StudioRenamePasskeyApiResponse apiResponseLocalVar = new StudioRenamePasskeyApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/me/passkeys/{passkeyId}", requestedAtLocalVar, _jsonSerializerOptions);
                 AfterStudioRenamePasskeyDefaultImplementation(apiResponseLocalVar, passkeyId, staffPasskeyRenameRequest);
 
                 Events.ExecuteOnStudioRenamePasskey(apiResponseLocalVar);
@@ -345,7 +345,7 @@ namespace Talrara.Generated.Api
 
                 string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                IStudioRenewApiResponse apiResponseLocalVar = new StudioRenewApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/auth/renew", requestedAtLocalVar, _jsonSerializerOptions);
+                StudioRenewApiResponse apiResponseLocalVar = new StudioRenewApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/auth/renew", requestedAtLocalVar, _jsonSerializerOptions);
                 AfterStudioRenewDefaultImplementation(apiResponseLocalVar);
 
                 Events.ExecuteOnStudioRenew(apiResponseLocalVar);
@@ -422,7 +422,7 @@ namespace Talrara.Generated.Api
 
                 using HttpRequestMessage httpRequestMessageLocalVar = new()
                 {
-                    Content = studioTicketReply is FileParameter studioTicketReplyAsFileParameter ? new StreamContent(studioTicketReplyAsFileParameter.Content) : new StringContent(JsonSerializer.Serialize(studioTicketReply, _jsonSerializerOptions))
+                    Content = (studioTicketReply as object) is FileParameter studioTicketReplyAsFileParameter ? new StreamContent(studioTicketReplyAsFileParameter.Content) : new StringContent(JsonSerializer.Serialize(studioTicketReply, _jsonSerializerOptions))
                 };
 
                 string contentType = ClientUtils.SelectHeaderContentType(["application/json"]);
@@ -463,7 +463,7 @@ namespace Talrara.Generated.Api
 
                 string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
 
-                IStudioReplyContactRequestApiResponse apiResponseLocalVar = new StudioReplyContactRequestApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/contact-requests/{requestId}/reply", requestedAtLocalVar, _jsonSerializerOptions);
+                StudioReplyContactRequestApiResponse apiResponseLocalVar = new StudioReplyContactRequestApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/studio/contact-requests/{requestId}/reply", requestedAtLocalVar, _jsonSerializerOptions);
                 AfterStudioReplyContactRequestDefaultImplementation(apiResponseLocalVar, requestId, studioTicketReply);
 
                 Events.ExecuteOnStudioReplyContactRequest(apiResponseLocalVar);

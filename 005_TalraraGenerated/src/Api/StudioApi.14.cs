@@ -92,7 +92,7 @@ namespace Talrara.Generated.Api
                         // the end of the using block. The response object keeps that text and the
                         // unexpanded route template, and the template is what gets logged as the
                         // path.
-                        IStudioRevokeStaffSessionApiResponse apiResponseLocalVar = new StudioRevokeStaffSessionApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/staff/{staffId}/sessions/{sessionId}", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioRevokeStaffSessionApiResponse apiResponseLocalVar = new StudioRevokeStaffSessionApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/staff/{staffId}/sessions/{sessionId}", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Logging runs before subscribers are notified, so the completion log line
                         // exists even if an event handler throws. A handler that throws sends
@@ -243,7 +243,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         HttpStatusCode statusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
-                        IStudioRevokeSupportGrantApiResponse apiResponseLocalVar = new StudioRevokeSupportGrantApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/support-grants/{grantId}/revoke", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioRevokeSupportGrantApiResponse apiResponseLocalVar = new StudioRevokeSupportGrantApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/support-grants/{grantId}/revoke", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterStudioRevokeSupportGrantDefaultImplementation(apiResponseLocalVar, grantId, supportGrantRevoke);
 
@@ -374,7 +374,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         HttpStatusCode statusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
-                        IStudioSendCredentialLinkApiResponse apiResponseLocalVar = new StudioSendCredentialLinkApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/accounts/{userId}/credential-link", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioSendCredentialLinkApiResponse apiResponseLocalVar = new StudioSendCredentialLinkApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/accounts/{userId}/credential-link", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterStudioSendCredentialLinkDefaultImplementation(apiResponseLocalVar, userId, credentialLinkRequest);
 
@@ -499,7 +499,7 @@ namespace Talrara.Generated.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         HttpStatusCode statusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
-                        IStudioSendStaffLinkApiResponse apiResponseLocalVar = new StudioSendStaffLinkApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/staff/{staffId}/credential-link", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioSendStaffLinkApiResponse apiResponseLocalVar = new StudioSendStaffLinkApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/staff/{staffId}/credential-link", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterStudioSendStaffLinkDefaultImplementation(apiResponseLocalVar, staffId, staffLinkRequest);
 

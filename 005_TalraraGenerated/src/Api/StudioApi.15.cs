@@ -49,7 +49,7 @@ namespace Talrara.Generated.Api
 
                     // A FileParameter body is streamed as it is. Any other request object is
                     // serialized to JSON with the shared serializer options.
-                    httpRequestMessageLocalVar.Content = (staffWorkspaceRequest as FileParameter) == null ? new StringContent(JsonSerializer.Serialize(staffWorkspaceRequest, _jsonSerializerOptions)) : new StreamContent((staffWorkspaceRequest as FileParameter).Content);
+                    httpRequestMessageLocalVar.Content = ((staffWorkspaceRequest as object) as FileParameter) == null ? new StringContent(JsonSerializer.Serialize(staffWorkspaceRequest, _jsonSerializerOptions)) : new StreamContent(((staffWorkspaceRequest as object) as FileParameter).Content);
 
 
 
@@ -173,7 +173,7 @@ namespace Talrara.Generated.Api
 
                     // The step-up body follows the same rule: a stream for a FileParameter,
                     // otherwise JSON.
-                    httpRequestMessageLocalVar.Content = (staffStepUpRequest as FileParameter) == null ? new StringContent(JsonSerializer.Serialize(staffStepUpRequest, _jsonSerializerOptions)) : new StreamContent((staffStepUpRequest as FileParameter).Content);
+                    httpRequestMessageLocalVar.Content = ((staffStepUpRequest as object) as FileParameter) == null ? new StringContent(JsonSerializer.Serialize(staffStepUpRequest, _jsonSerializerOptions)) : new StreamContent(((staffStepUpRequest as object) as FileParameter).Content);
 
 
 
@@ -389,7 +389,7 @@ namespace Talrara.Generated.Api
 
                     // The transfer request is serialized to JSON unless it is a FileParameter, in
                     // which case its stream is sent.
-                    httpRequestMessageLocalVar.Content = (studioOwnerTransferRequest as FileParameter) == null ? new StringContent(JsonSerializer.Serialize(studioOwnerTransferRequest, _jsonSerializerOptions)) : new StreamContent((studioOwnerTransferRequest as FileParameter).Content);
+                    httpRequestMessageLocalVar.Content = ((studioOwnerTransferRequest as object) as FileParameter) == null ? new StringContent(JsonSerializer.Serialize(studioOwnerTransferRequest, _jsonSerializerOptions)) : new StreamContent(((studioOwnerTransferRequest as object) as FileParameter).Content);
 
 
 

@@ -54,8 +54,8 @@ namespace Talrara.Generated.Api
                     // If the model is a Client.FileParameter its stream is sent raw; otherwise the
                     // model is serialized to JSON with the shared options, so the wire field names
                     // follow those options.
-                    httpRequestMessageLocalVar.Content = (platformPolicyUpdate as Client.FileParameter) != null
-                        ? new StreamContent((platformPolicyUpdate as Client.FileParameter).Content)
+                    httpRequestMessageLocalVar.Content = ((platformPolicyUpdate as object) as Client.FileParameter) != null
+                        ? new StreamContent(((platformPolicyUpdate as object) as Client.FileParameter).Content)
                         : new StringContent(JsonSerializer.Serialize(platformPolicyUpdate, _jsonSerializerOptions));
 
                     List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
@@ -232,8 +232,8 @@ namespace Talrara.Generated.Api
                     // the placeholder in the URL.
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BstaffId%7D", Uri.EscapeDataString(staffId.ToString()));
 
-                    httpRequestMessageLocalVar.Content = (staffPatch as Client.FileParameter) != null
-                        ? new StreamContent((staffPatch as Client.FileParameter).Content)
+                    httpRequestMessageLocalVar.Content = ((staffPatch as object) as Client.FileParameter) != null
+                        ? new StreamContent(((staffPatch as object) as Client.FileParameter).Content)
                         : new StringContent(JsonSerializer.Serialize(staffPatch, _jsonSerializerOptions));
 
                     List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
@@ -389,8 +389,8 @@ namespace Talrara.Generated.Api
                     // uniform.
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BorgId%7D", Uri.EscapeDataString(orgId.ToString()));
 
-                    httpRequestMessageLocalVar.Content = (studioSubscriptionPatch as Client.FileParameter) != null
-                        ? new StreamContent((studioSubscriptionPatch as Client.FileParameter).Content)
+                    httpRequestMessageLocalVar.Content = ((studioSubscriptionPatch as object) as Client.FileParameter) != null
+                        ? new StreamContent(((studioSubscriptionPatch as object) as Client.FileParameter).Content)
                         : new StringContent(JsonSerializer.Serialize(studioSubscriptionPatch, _jsonSerializerOptions));
 
                     List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
@@ -534,8 +534,8 @@ namespace Talrara.Generated.Api
                     // No path parameters; the path is fixed apart from the base-path prefix.
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/studio/auth/mfa" : HttpClient.BaseAddress.AbsolutePath.TrimEnd('/') + "/studio/auth/mfa";
 
-                    httpRequestMessageLocalVar.Content = (staffMfaVerifyRequest as Client.FileParameter) != null
-                        ? new StreamContent((staffMfaVerifyRequest as Client.FileParameter).Content)
+                    httpRequestMessageLocalVar.Content = ((staffMfaVerifyRequest as object) as Client.FileParameter) != null
+                        ? new StreamContent(((staffMfaVerifyRequest as object) as Client.FileParameter).Content)
                         : new StringContent(JsonSerializer.Serialize(staffMfaVerifyRequest, _jsonSerializerOptions));
 
                     // No API key token is attached. This call finishes a login that has no staff

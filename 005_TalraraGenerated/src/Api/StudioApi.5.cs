@@ -79,7 +79,7 @@ namespace Talrara.Generated.Api
                         // alive, because the using block disposes it on return. The returned
                         // response object keeps the string, the status and the route template
                         // "/studio/releases", not the expanded URL.
-                        IStudioGetReleasesApiResponse apiResponseLocalVar = new StudioGetReleasesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/releases", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioGetReleasesApiResponse apiResponseLocalVar = new StudioGetReleasesApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/releases", requestedAtLocalVar, _jsonSerializerOptions);
         
                         AfterStudioGetReleasesDefaultImplementation(apiResponseLocalVar);
 
@@ -241,7 +241,7 @@ namespace Talrara.Generated.Api
                     {
                         HttpStatusCode apiResponseStatusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
 
-                        IStudioGetSecurityApiResponse apiResponseLocalVar = new StudioGetSecurityApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/security", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioGetSecurityApiResponse apiResponseLocalVar = new StudioGetSecurityApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/security", requestedAtLocalVar, _jsonSerializerOptions);
         
                         AfterStudioGetSecurityDefaultImplementation(apiResponseLocalVar, window);
 
@@ -349,7 +349,7 @@ namespace Talrara.Generated.Api
                     {
                         HttpStatusCode apiResponseStatusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
 
-                        IStudioGetTodayApiResponse apiResponseLocalVar = new StudioGetTodayApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/today", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioGetTodayApiResponse apiResponseLocalVar = new StudioGetTodayApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/today", requestedAtLocalVar, _jsonSerializerOptions);
         
                         AfterStudioGetTodayDefaultImplementation(apiResponseLocalVar);
 
@@ -499,7 +499,7 @@ namespace Talrara.Generated.Api
                     {
                         HttpStatusCode apiResponseStatusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
 
-                        IStudioHandleContactRequestApiResponse apiResponseLocalVar = new StudioHandleContactRequestApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/contact-requests/{requestId}/handled", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioHandleContactRequestApiResponse apiResponseLocalVar = new StudioHandleContactRequestApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/contact-requests/{requestId}/handled", requestedAtLocalVar, _jsonSerializerOptions);
         
                         AfterStudioHandleContactRequestDefaultImplementation(apiResponseLocalVar, requestId, studioContactHandled);
 
@@ -648,7 +648,7 @@ namespace Talrara.Generated.Api
                     {
                         HttpStatusCode apiResponseStatusCodeLocalVar = httpResponseMessageLocalVar.StatusCode;
 
-                        IStudioHandleDeletionRequestApiResponse apiResponseLocalVar = new StudioHandleDeletionRequestApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/deletion-requests/{requestId}/handled", requestedAtLocalVar, _jsonSerializerOptions);
+                        StudioHandleDeletionRequestApiResponse apiResponseLocalVar = new StudioHandleDeletionRequestApiResponse(Logger, httpRequestMessageLocalVar, httpResponseMessageLocalVar, await httpResponseMessageLocalVar.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false), "/studio/deletion-requests/{requestId}/handled", requestedAtLocalVar, _jsonSerializerOptions);
         
                         AfterStudioHandleDeletionRequestDefaultImplementation(apiResponseLocalVar, requestId, studioDeletionHandled);
 

@@ -171,7 +171,7 @@ uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     // StreamContent reads the stream from its current position. Disposing the
                     // request message at the end of the using block disposes the content and that
                     // stream, so the same FileParameter cannot be sent twice.
-                    if (variationPatch is FileParameter variationPatchAsFileParameter)
+                    if ((variationPatch as object) is FileParameter variationPatchAsFileParameter)
                         httpRequestMessageLocalVar.Content = new StreamContent(variationPatchAsFileParameter.Content);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(variationPatch, _jsonSerializerOptions));
@@ -356,7 +356,7 @@ uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BvariationId%7D", Uri.EscapeDataString(variationId.ToString()));
                     // A FileParameter counter body is streamed raw and its stream is disposed with
                     // the request, so it cannot be sent again.
-                    if (variationCounter is FileParameter variationCounterAsFileParameter)
+                    if ((variationCounter as object) is FileParameter variationCounterAsFileParameter)
                         httpRequestMessageLocalVar.Content = new StreamContent(variationCounterAsFileParameter.Content);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(variationCounter, _jsonSerializerOptions));
@@ -516,7 +516,7 @@ uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BvariationId%7D", Uri.EscapeDataString(variationId.ToString()));
                     // A FileParameter decision is streamed raw and its stream is disposed with the
                     // request.
-                    if (variationDecision is FileParameter variationDecisionAsFileParameter)
+                    if ((variationDecision as object) is FileParameter variationDecisionAsFileParameter)
                         httpRequestMessageLocalVar.Content = new StreamContent(variationDecisionAsFileParameter.Content);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(variationDecision, _jsonSerializerOptions));
@@ -1109,7 +1109,7 @@ uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BprojectId%7D", Uri.EscapeDataString(projectId.ToString()));
                     // A FileParameter raise body is streamed raw and its stream is disposed with
                     // the request.
-                    if (variationRaise is FileParameter variationRaiseAsFileParameter)
+                    if ((variationRaise as object) is FileParameter variationRaiseAsFileParameter)
                         httpRequestMessageLocalVar.Content = new StreamContent(variationRaiseAsFileParameter.Content);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(variationRaise, _jsonSerializerOptions));
@@ -1386,7 +1386,7 @@ uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BprojectId%7D", Uri.EscapeDataString(projectId.ToString()));
                     // A FileParameter draft is streamed raw and its stream is disposed with the
                     // request.
-                    if (variationDraft is FileParameter variationDraftAsFileParameter)
+                    if ((variationDraft as object) is FileParameter variationDraftAsFileParameter)
                         httpRequestMessageLocalVar.Content = new StreamContent(variationDraftAsFileParameter.Content);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(variationDraft, _jsonSerializerOptions));

@@ -33,7 +33,8 @@ namespace Talrara.Generated.Client
         /// Places the token in the header.
         /// </summary>
         /// <param name="request"></param>
-        public virtual void UseInHeader(System.Net.Http.HttpRequestMessage request)
+        /// <param name="headerName"></param>
+        public override void UseInHeader(System.Net.Http.HttpRequestMessage request, string headerName = "")
         {
             request.Headers.Add(ClientUtils.ApiKeyHeaderToString(Header), _raw);
         }

@@ -20,5 +20,10 @@ namespace Talrara.Generated.Client
         /// The Uri used when making the request.
         /// </summary>
         public Uri? RequestUri => _httpRequestMessage.RequestUri;
+
+        /// <summary>
+        /// The media type of the response content, when it has one.
+        /// </summary>
+        public string? ContentType => _httpResponseMessage.Content?.Headers.ContentType?.MediaType;
     }
 }

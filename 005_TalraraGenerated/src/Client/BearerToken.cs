@@ -26,7 +26,7 @@ namespace Talrara.Generated.Client
         /// </summary>
         /// <param name="request"></param>
         /// <param name="headerName"></param>
-        public virtual void UseInHeader(System.Net.Http.HttpRequestMessage request, string headerName = "")
+        public override void UseInHeader(System.Net.Http.HttpRequestMessage request, string headerName = "")
         {
             request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _raw);
         }

@@ -70,9 +70,19 @@ namespace Talrara.Generated.Client
         /// </summary>
         /// <param name="accepts">The accepts array to select from.</param>
         /// <returns>The Accept header values to use.</returns>
-        public static IEnumerable<MediaTypeWithQualityHeaderValue> SelectHeaderAcceptArray(string[] accepts)
+        public static List<MediaTypeWithQualityHeaderValue> SelectHeaderAcceptArray(params string[] accepts)
         {
-            return accepts.Select(accept => new MediaTypeWithQualityHeaderValue(accept)).ToArray();
+            return accepts.Select(accept => new MediaTypeWithQualityHeaderValue(accept)).ToList();
+        }
+
+        /// <summary>
+        /// Returns true when the value is null; used by the converters' not-nullable checks.
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static bool IsNull<T>(this T? value)
+        {
+            return value is null;
         }
 
         /// <summary>

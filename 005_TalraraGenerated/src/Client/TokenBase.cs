@@ -63,6 +63,13 @@ namespace Talrara.Generated.Client
                 _nextAvailable = DateTime.UtcNow.AddSeconds(5);
         }
 
+        /// <summary>
+        /// Places the token in the given request.
+        /// </summary>
+        /// <param name="request"></param>
+        /// <param name="headerName"></param>
+        public abstract void UseInHeader(System.Net.Http.HttpRequestMessage request, string headerName = "");
+
         private void OnTimer(object? sender, System.Timers.ElapsedEventArgs e)
         {
             if (TokenBecameAvailable != null && !IsRateLimited)

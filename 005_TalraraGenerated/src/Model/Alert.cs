@@ -26,11 +26,11 @@ namespace Talrara.Generated.Model
         /// <param name="meta">Meta</param>
         /// <param name="target">Target</param>
         /// <param name="goLabel">GoLabel</param>
+        /// <param name="metaText">MetaText</param>
         /// <param name="count">Count</param>
         /// <param name="scope">Scope</param>
-        /// <param name="metaText">MetaText</param>
         [JsonConstructor]
-        public Alert(string id, Tone tone, IconName icon, string text, string meta, AlertTarget target, string goLabel, int? count, string scope, Option<string?> metaText = default)
+        public Alert(string id, Tone tone, IconName icon, string text, string meta, AlertTarget target, string goLabel, Option<string?> metaText, int? count, string scope)
         {
             Id = id;
             Tone = tone;

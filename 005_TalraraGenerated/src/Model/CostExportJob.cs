@@ -38,7 +38,7 @@ namespace Talrara.Generated.Model
         /// <param name="expiresOn">ExpiresOn</param>
         /// <param name="downloadUrl">DownloadUrl</param>
         [JsonConstructor]
-        public CostExportJob(string id, string varRef, string projectId, CostDocument document, ExportFormat format, string docRef, ExportJobState state, DateTimeOffset requestedAt, string statementId, DateTimeOffset? readyAt, double? progress, int? pages, int? bytes, ExportFailure failure, string failureText, ActionChoice failureAlternative, DateOnly? expiresOn, string downloadUrl)
+        public CostExportJob(string id, string varRef, string projectId, CostDocument document, ExportFormat format, string docRef, ExportJobState state, DateTimeOffset requestedAt, string statementId, DateTimeOffset? readyAt, double? progress, int? pages, int? bytes, ExportFailure? failure, string failureText, ActionChoice failureAlternative, DateOnly? expiresOn, string downloadUrl)
         {
             Id = id;
             Ref = varRef;
@@ -145,7 +145,7 @@ namespace Talrara.Generated.Model
         /// Gets or Sets Failure
         /// </summary>
         [JsonPropertyName("failure")]
-        public ExportFailure Failure { get; set; }
+        public ExportFailure? Failure { get; set; }
 
         /// <summary>
         /// Gets or Sets FailureText

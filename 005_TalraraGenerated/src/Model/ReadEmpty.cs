@@ -187,7 +187,7 @@ namespace Talrara.Generated.Model
             if (reason.IsSet && reason.Value == null)
                 throw new ArgumentNullException(nameof(reason), "Property is not nullable for class ReadEmpty.");
 
-            ReadEmpty result = new ReadEmpty(kind.Value!.Value, reason.Value!);
+            ReadEmpty result = new ReadEmpty(kind.Value!.Value, reason.Value!.Value);
             return result;
         }
 

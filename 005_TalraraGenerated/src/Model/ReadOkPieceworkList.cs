@@ -166,7 +166,7 @@ namespace Talrara.Generated.Model
                                 kind = new Option<ReadOkPieceworkList.KindEnum?>(ReadOkPieceworkList.KindEnumFromStringOrDefault(kindRawValue) ?? throw new JsonException());
                             break;
                         case "value":
-                            value = new Option<List<PieceworkAgreement>?>(JsonSerializer.Deserialize<List<Piecework>?>(ref utf8JsonReader, jsonSerializerOptions));
+                            value = new Option<List<PieceworkAgreement>?>(JsonSerializer.Deserialize<List<PieceworkAgreement>?>(ref utf8JsonReader, jsonSerializerOptions));
                             break;
                         default:
                             utf8JsonReader.Skip();

@@ -23,7 +23,23 @@ namespace Talrara.Generated.Model
             /// <summary>
             /// Enum Denied for value: denied
             /// </summary>
-            Denied = 1        }
+            Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
+       }
 
         /// <summary>
         /// Returns a <see cref="KindEnum"/>
@@ -38,6 +54,15 @@ namespace Talrara.Generated.Model
 
             // Any other string throws rather than returning a default. Use
             // KindEnumFromStringOrDefault to test a value without an exception.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
         }
 
@@ -50,6 +75,15 @@ namespace Talrara.Generated.Model
             // throwing. A null argument still throws.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
+
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
 
             return null;
         }
@@ -64,6 +98,15 @@ namespace Talrara.Generated.Model
             // one defined member.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

@@ -20,7 +20,22 @@ namespace Talrara.Generated.Model
             /// <summary>
             /// Enum Denied for value: denied
             /// </summary>
-            Denied = 1
+            Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
 
         /// <summary>
@@ -36,6 +51,15 @@ namespace Talrara.Generated.Model
                 return "denied";
 
             // NotImplementedException, not ArgumentException, for values outside the enum.
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 
@@ -49,6 +73,15 @@ namespace Talrara.Generated.Model
             // Exact, case-sensitive match. A null value throws NullReferenceException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
+
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
 
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
@@ -64,6 +97,15 @@ namespace Talrara.Generated.Model
             // turns that null into a JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
+
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
 
             return null;
         }

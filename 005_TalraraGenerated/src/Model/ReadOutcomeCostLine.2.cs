@@ -16,6 +16,21 @@ public partial class ReadOutcomeCostLine : global::System.ComponentModel.DataAnn
         /// Enum Denied for denied
         /// </summary>
         Denied = 1,
+
+        /// <summary>
+        /// Enum Ok for value: ok
+        /// </summary>
+        Ok = 2,
+
+        /// <summary>
+        /// Enum Empty for value: empty
+        /// </summary>
+        Empty = 3,
+
+        /// <summary>
+        /// Enum Error for value: error
+        /// </summary>
+        Error = 4,
     }
 
     /// <summary>
@@ -30,6 +45,15 @@ public partial class ReadOutcomeCostLine : global::System.ComponentModel.DataAnn
         // other text, including different casing, gives null instead of throwing.
         if (value.Equals("denied"))
             return ReadOutcomeCostLine.KindEnum.Denied;
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         return null;
     }
 

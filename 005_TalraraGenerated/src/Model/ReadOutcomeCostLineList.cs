@@ -16,6 +16,21 @@ public class ReadOutcomeCostLineList : global::System.ComponentModel.DataAnnotat
         /// Enum Denied for denied
         /// </summary>
         Denied = 1,
+
+        /// <summary>
+        /// Enum Ok for value: ok
+        /// </summary>
+        Ok = 2,
+
+        /// <summary>
+        /// Enum Empty for value: empty
+        /// </summary>
+        Empty = 3,
+
+        /// <summary>
+        /// Enum Error for value: error
+        /// </summary>
+        Error = 4,
     }
 
     /// <summary>
@@ -30,6 +45,15 @@ public class ReadOutcomeCostLineList : global::System.ComponentModel.DataAnnotat
         // null.
         if (value.Equals("denied"))
             return ReadOutcomeCostLineList.KindEnum.Denied;
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
     }
 
@@ -45,6 +69,15 @@ public class ReadOutcomeCostLineList : global::System.ComponentModel.DataAnnotat
         // converter raise a JsonException of its own.
         if (value.Equals("denied"))
             return ReadOutcomeCostLineList.KindEnum.Denied;
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         return null;
     }
 
@@ -60,6 +93,15 @@ public class ReadOutcomeCostLineList : global::System.ComponentModel.DataAnnotat
         // Denied is the only member. Any other numeric value cast to KindEnum throws.
         if (value == ReadOutcomeCostLineList.KindEnum.Denied)
             return "denied";
+
+        if (value == KindEnum.Ok)
+            return "ok";
+
+        if (value == KindEnum.Empty)
+            return "empty";
+
+        if (value == KindEnum.Error)
+            return "error";
 
         throw new NotImplementedException($"Value could not be handled: '{value}'");
     }

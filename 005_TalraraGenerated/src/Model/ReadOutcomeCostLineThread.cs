@@ -16,6 +16,21 @@ public class ReadOutcomeCostLineThread : global::System.ComponentModel.DataAnnot
         /// Enum Denied for denied
         /// </summary>
         Denied = 1,
+
+        /// <summary>
+        /// Enum Ok for value: ok
+        /// </summary>
+        Ok = 2,
+
+        /// <summary>
+        /// Enum Empty for value: empty
+        /// </summary>
+        Empty = 3,
+
+        /// <summary>
+        /// Enum Error for value: error
+        /// </summary>
+        Error = 4,
     }
 
     /// <summary>
@@ -30,6 +45,15 @@ public class ReadOutcomeCostLineThread : global::System.ComponentModel.DataAnnot
         // null.
         if (value.Equals("denied"))
             return ReadOutcomeCostLineThread.KindEnum.Denied;
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
     }
 
@@ -45,6 +69,15 @@ public class ReadOutcomeCostLineThread : global::System.ComponentModel.DataAnnot
         // decide what error to raise.
         if (value.Equals("denied"))
             return ReadOutcomeCostLineThread.KindEnum.Denied;
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         return null;
     }
 
@@ -60,6 +93,15 @@ public class ReadOutcomeCostLineThread : global::System.ComponentModel.DataAnnot
         // Denied is the only member. Any other numeric value cast to KindEnum throws.
         if (value == ReadOutcomeCostLineThread.KindEnum.Denied)
             return "denied";
+
+        if (value == KindEnum.Ok)
+            return "ok";
+
+        if (value == KindEnum.Empty)
+            return "empty";
+
+        if (value == KindEnum.Error)
+            return "error";
 
         throw new NotImplementedException($"Value could not be handled: '{value}'");
     }

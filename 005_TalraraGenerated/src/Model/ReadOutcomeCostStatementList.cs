@@ -47,6 +47,15 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -60,6 +69,15 @@ namespace Talrara.Generated.Model
             // other than "denied".
             if (value.Equals("denied"))
                 return KindEnum.Denied;
+
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
 
             return null;
         }
@@ -75,6 +93,15 @@ namespace Talrara.Generated.Model
             // Only Denied maps back to a string. Any other numeric value cast to KindEnum throws.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
@@ -129,6 +156,21 @@ namespace Talrara.Generated.Model
             /// Enum DeniedEnum for denied
             /// </summary>
             Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
     }
 }

@@ -21,7 +21,22 @@ public class ReadOutcomeFinalAccount : IValidatableObject
         /// <summary>
         /// Enum Denied for value: denied
         /// </summary>
-        Denied = 1
+        Denied = 1,
+
+        /// <summary>
+        /// Enum Ok for value: ok
+        /// </summary>
+        Ok = 2,
+
+        /// <summary>
+        /// Enum Empty for value: empty
+        /// </summary>
+        Empty = 3,
+
+        /// <summary>
+        /// Enum Error for value: error
+        /// </summary>
+        Error = 4,
     }
 
     /// <summary>
@@ -33,6 +48,15 @@ public class ReadOutcomeFinalAccount : IValidatableObject
         // throws before any lookup.
         if (value.Equals("denied"))
             return KindEnum.Denied;
+
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
 
         throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
     }
@@ -47,6 +71,15 @@ public class ReadOutcomeFinalAccount : IValidatableObject
         if (value.Equals("denied"))
             return KindEnum.Denied;
 
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         return null;
     }
 
@@ -58,6 +91,15 @@ public class ReadOutcomeFinalAccount : IValidatableObject
         // This is the inverse of KindEnumFromString, so "denied" round-trips through both methods.
         if (value == KindEnum.Denied)
             return "denied";
+
+        if (value == KindEnum.Ok)
+            return "ok";
+
+        if (value == KindEnum.Empty)
+            return "empty";
+
+        if (value == KindEnum.Error)
+            return "error";
 
         throw new NotImplementedException($"Value could not be handled: '{value}'");
     }

@@ -59,7 +59,22 @@ namespace Talrara.Generated.Model
             /// <summary>
             /// Enum Denied for value: denied
             /// </summary>
-            Denied = 1
+            Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
 
         /// <summary>
@@ -74,6 +89,15 @@ namespace Talrara.Generated.Model
 
             // Any string other than the one listed ends here. Callers that must not throw use
             // KindEnumFromStringOrDefault.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
         }
 
@@ -87,6 +111,15 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -99,6 +132,15 @@ namespace Talrara.Generated.Model
             // outside the enum falls through to the throw.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

@@ -52,6 +52,15 @@ public class ReadOutcomeNotifyConfig : IValidatableObject
             return KindEnum.Denied;
 
         // Any text other than "denied" throws instead of giving a default.
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
     }
 
@@ -64,6 +73,15 @@ public class ReadOutcomeNotifyConfig : IValidatableObject
             return KindEnum.Denied;
 
         // Unknown values give null rather than an exception, so the caller decides how to react.
+        if (value.Equals("ok"))
+            return KindEnum.Ok;
+
+        if (value.Equals("empty"))
+            return KindEnum.Empty;
+
+        if (value.Equals("error"))
+            return KindEnum.Error;
+
         return null;
     }
 
@@ -76,6 +94,15 @@ public class ReadOutcomeNotifyConfig : IValidatableObject
             return "denied";
 
         // Reached only for a KindEnum cast from an integer other than 1.
+        if (value == KindEnum.Ok)
+            return "ok";
+
+        if (value == KindEnum.Empty)
+            return "empty";
+
+        if (value == KindEnum.Error)
+            return "error";
+
         throw new NotImplementedException($"Value could not be handled: '{value}'");
     }
 
@@ -124,7 +151,22 @@ public class ReadOutcomeNotifyConfig : IValidatableObject
         /// <summary>
         /// Enum Denied for denied
         /// </summary>
-        Denied = 1
+        Denied = 1,
+
+        /// <summary>
+        /// Enum Ok for value: ok
+        /// </summary>
+        Ok = 2,
+
+        /// <summary>
+        /// Enum Empty for value: empty
+        /// </summary>
+        Empty = 3,
+
+        /// <summary>
+        /// Enum Error for value: error
+        /// </summary>
+        Error = 4,
 
     }
 }

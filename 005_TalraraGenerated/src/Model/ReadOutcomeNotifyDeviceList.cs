@@ -63,6 +63,15 @@ namespace Talrara.Generated.Model
 
             // "denied" is the only accepted text. Every other string, including "ok", "empty" and
             // "error", ends here.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
         }
 
@@ -76,6 +85,15 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -88,6 +106,15 @@ namespace Talrara.Generated.Model
             // round-trips unchanged.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
@@ -157,6 +184,21 @@ namespace Talrara.Generated.Model
             /// Enum Denied for value: denied
             /// </summary>
             Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
     }
 

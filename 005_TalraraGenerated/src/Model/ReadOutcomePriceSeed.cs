@@ -26,7 +26,22 @@ namespace Talrara.Generated.Model
             /// <summary>
             /// Enum Denied for value: denied
             /// </summary>
-            Denied = 1
+            Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
             
         }
 
@@ -42,6 +57,15 @@ namespace Talrara.Generated.Model
                 return KindEnum.Denied;
 
             // Any string other than "denied" ends here.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
         
@@ -55,6 +79,15 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -66,6 +99,15 @@ namespace Talrara.Generated.Model
             // Denied is the only member, so any other value is a cast integer outside the enum.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

@@ -28,6 +28,21 @@ namespace Talrara.Generated.Model
             /// Enum Denied for denied
             /// </summary>
             Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
 
         /// <summary>
@@ -44,6 +59,15 @@ namespace Talrara.Generated.Model
 
             // Unknown strings throw here. Callers that need a soft failure use
             // KindEnumFromStringOrDefault.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -59,6 +83,15 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -73,6 +106,15 @@ namespace Talrara.Generated.Model
             // example is a cast integer such as (KindEnum)0.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

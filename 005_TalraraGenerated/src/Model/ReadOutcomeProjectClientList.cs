@@ -27,6 +27,21 @@ namespace Talrara.Generated.Model
             /// Enum Denied for denied
             /// </summary>
             Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
 
         /// <summary>
@@ -40,6 +55,15 @@ namespace Talrara.Generated.Model
             // NullReferenceException before the fallback throw is reached.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
+
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
 
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
@@ -56,6 +80,15 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -70,6 +103,15 @@ namespace Talrara.Generated.Model
             // throw.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

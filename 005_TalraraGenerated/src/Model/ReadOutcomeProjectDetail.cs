@@ -22,6 +22,21 @@ namespace Talrara.Generated.Model
             /// Enum Denied for denied
             /// </summary>
             Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
         /// <summary>
         /// Converts the json value to the KindEnum
@@ -36,6 +51,15 @@ namespace Talrara.Generated.Model
 
             // Unlike the OrDefault variant, an unrecognised value throws instead of returning
             // null.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -51,6 +75,15 @@ namespace Talrara.Generated.Model
                 return KindEnum.Denied;
 
             // Null means the text is not a known kind; callers decide whether that is an error.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
         /// <summary>
@@ -66,6 +99,15 @@ namespace Talrara.Generated.Model
                 return "denied";
 
             // Reached only for a value cast from an integer outside the declared members.
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 

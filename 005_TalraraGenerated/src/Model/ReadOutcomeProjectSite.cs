@@ -22,6 +22,21 @@ namespace Talrara.Generated.Model
             /// Enum Denied for denied
             /// </summary>
             Denied = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
         }
         /// <summary>
         /// Converts the json value to the KindEnum
@@ -35,6 +50,15 @@ namespace Talrara.Generated.Model
                 return KindEnum.Denied;
 
             // Throws for unknown text; the OrDefault variant returns null instead.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -50,6 +74,15 @@ namespace Talrara.Generated.Model
                 return KindEnum.Denied;
 
             // Null marks an unrecognised kind; callers choose how to treat it.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
         /// <summary>
@@ -64,6 +97,15 @@ namespace Talrara.Generated.Model
                 return "denied";
 
             // Only an integer cast outside the declared members gets here.
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 

@@ -49,6 +49,21 @@ namespace Talrara.Generated.Model
             /// </summary>
             Denied = 1,
 
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
+
         }
 
 
@@ -65,6 +80,15 @@ namespace Talrara.Generated.Model
                 return ReadOutcomeRateAnalysis.KindEnum.Denied;
             // Any string other than "denied" lands here, including the other case names "ok",
             // "empty" and "error".
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -79,6 +103,15 @@ namespace Talrara.Generated.Model
             // turns into a JsonException.
             if (value.Equals("denied"))
                 return ReadOutcomeRateAnalysis.KindEnum.Denied;
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -93,6 +126,15 @@ namespace Talrara.Generated.Model
             // throw.
             if (value == ReadOutcomeRateAnalysis.KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

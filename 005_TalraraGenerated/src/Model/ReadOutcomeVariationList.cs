@@ -26,6 +26,21 @@ namespace Talrara.Generated.Model
             /// </summary>
             Denied = 1,
 
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 3,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 4,
+
         }
 
         /// <summary>
@@ -40,6 +55,15 @@ namespace Talrara.Generated.Model
 
             // Any text other than "denied" ends here. Use KindEnumFromStringOrDefault to get null
             // instead.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
         }
 
@@ -55,6 +79,15 @@ namespace Talrara.Generated.Model
 
             // Null marks unknown text, so the caller chooses the error. The converter turns it
             // into JsonException.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -67,6 +100,15 @@ namespace Talrara.Generated.Model
             // is added.
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

@@ -73,6 +73,21 @@ namespace Talrara.Generated.Model
             if (value.Equals("error"))
                 return KindEnum.Error;
     
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
         }
         /// <summary>
@@ -86,6 +101,21 @@ namespace Talrara.Generated.Model
             if (value.Equals("error"))
                 return KindEnum.Error;
     
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             return null;
         }
     
@@ -99,6 +129,21 @@ namespace Talrara.Generated.Model
             // cast from an out-of-range integer.
             if (value == KindEnum.Error)
                 return "error";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Queued)
+                return "queued";
+
+            if (value == KindEnum.Locked)
+                return "locked";
+
+            if (value == KindEnum.Blocked)
+                return "blocked";
+
+            if (value == KindEnum.Denied)
+                return "denied";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
@@ -165,7 +210,32 @@ namespace Talrara.Generated.Model
             /// <summary>
             /// Enum Error for value: error
             /// </summary>
-            Error = 1
+            Error = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Queued for value: queued
+            /// </summary>
+            Queued = 3,
+
+            /// <summary>
+            /// Enum Locked for value: locked
+            /// </summary>
+            Locked = 4,
+
+            /// <summary>
+            /// Enum Blocked for value: blocked
+            /// </summary>
+            Blocked = 5,
+
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 6,
         }
     }
 }

@@ -58,6 +58,31 @@ namespace Talrara.Generated.Model
             /// Enum Error for "error"
             /// </summary>
             Error = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Queued for value: queued
+            /// </summary>
+            Queued = 3,
+
+            /// <summary>
+            /// Enum Locked for value: locked
+            /// </summary>
+            Locked = 4,
+
+            /// <summary>
+            /// Enum Blocked for value: blocked
+            /// </summary>
+            Blocked = 5,
+
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 6,
         }
 
         /// <summary>
@@ -73,6 +98,21 @@ namespace Talrara.Generated.Model
 
             // The throwing form suits callers that already trust the value; the reader uses the
             // OrDefault form instead.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -88,6 +128,21 @@ namespace Talrara.Generated.Model
 
             // Null here becomes a JsonException in the reader, so every kind except "error" is
             // rejected at that step.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             return null;
         }
         /// <summary>
@@ -101,6 +156,21 @@ namespace Talrara.Generated.Model
                 return "error";
 
             // Reachable only with a cast integer, since Error is the sole defined member.
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Queued)
+                return "queued";
+
+            if (value == KindEnum.Locked)
+                return "locked";
+
+            if (value == KindEnum.Blocked)
+                return "blocked";
+
+            if (value == KindEnum.Denied)
+                return "denied";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 

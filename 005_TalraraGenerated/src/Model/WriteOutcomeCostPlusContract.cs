@@ -57,6 +57,31 @@ namespace Talrara.Generated.Model
             /// Enum Error for "error"
             /// </summary>
             Error = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Queued for value: queued
+            /// </summary>
+            Queued = 3,
+
+            /// <summary>
+            /// Enum Locked for value: locked
+            /// </summary>
+            Locked = 4,
+
+            /// <summary>
+            /// Enum Blocked for value: blocked
+            /// </summary>
+            Blocked = 5,
+
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 6,
         }
 
         /// <summary>
@@ -71,6 +96,21 @@ namespace Talrara.Generated.Model
                 return KindEnum.Error;
 
             // Unknown strings throw here; the OrDefault form returns null instead.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -85,6 +125,21 @@ namespace Talrara.Generated.Model
                 return KindEnum.Error;
 
             // A null here is what makes a JSON reader reject the kind.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             return null;
         }
         /// <summary>
@@ -98,6 +153,21 @@ namespace Talrara.Generated.Model
                 return "error";
 
             // Only a cast integer can reach this, as Error is the only member.
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Queued)
+                return "queued";
+
+            if (value == KindEnum.Locked)
+                return "locked";
+
+            if (value == KindEnum.Blocked)
+                return "blocked";
+
+            if (value == KindEnum.Denied)
+                return "denied";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 

@@ -27,6 +27,31 @@ namespace Talrara.Generated.Model
             /// Enum Error for value: error
             /// </summary>
             Error = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Queued for value: queued
+            /// </summary>
+            Queued = 3,
+
+            /// <summary>
+            /// Enum Locked for value: locked
+            /// </summary>
+            Locked = 4,
+
+            /// <summary>
+            /// Enum Blocked for value: blocked
+            /// </summary>
+            Blocked = 5,
+
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 6,
         }
 
         /// <summary>
@@ -42,6 +67,21 @@ namespace Talrara.Generated.Model
 
             // An unmatched value throws instead of falling back to a default. Use
             // KindEnumFromStringOrDefault when an unknown value should be tolerated.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -58,6 +98,21 @@ namespace Talrara.Generated.Model
 
             // Returning null lets the caller decide how to treat an unknown kind. The Read
             // converter turns it into a JsonException.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             return null;
         }
 
@@ -71,6 +126,21 @@ namespace Talrara.Generated.Model
             // a value will not round-trip.
             if (value == KindEnum.Error)
                 return "error";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Queued)
+                return "queued";
+
+            if (value == KindEnum.Locked)
+                return "locked";
+
+            if (value == KindEnum.Blocked)
+                return "blocked";
+
+            if (value == KindEnum.Denied)
+                return "denied";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

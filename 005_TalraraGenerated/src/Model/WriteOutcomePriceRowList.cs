@@ -26,6 +26,31 @@ namespace Talrara.Generated.Model
             /// Enum Error for value: error
             /// </summary>
             Error = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Queued for value: queued
+            /// </summary>
+            Queued = 3,
+
+            /// <summary>
+            /// Enum Locked for value: locked
+            /// </summary>
+            Locked = 4,
+
+            /// <summary>
+            /// Enum Blocked for value: blocked
+            /// </summary>
+            Blocked = 5,
+
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 6,
         }
 
         /// <summary>
@@ -40,6 +65,21 @@ namespace Talrara.Generated.Model
                 return KindEnum.Error;
 
             // An unknown value throws rather than mapping to a default.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -54,6 +94,21 @@ namespace Talrara.Generated.Model
                 return KindEnum.Error;
 
             // Null marks an unknown kind and leaves the decision to the caller.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             return null;
         }
 
@@ -66,6 +121,21 @@ namespace Talrara.Generated.Model
             // This must stay the inverse of KindEnumFromString so values round-trip.
             if (value == KindEnum.Error)
                 return "error";
+
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Queued)
+                return "queued";
+
+            if (value == KindEnum.Locked)
+                return "locked";
+
+            if (value == KindEnum.Blocked)
+                return "blocked";
+
+            if (value == KindEnum.Denied)
+                return "denied";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

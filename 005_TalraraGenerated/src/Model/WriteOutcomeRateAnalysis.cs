@@ -55,6 +55,31 @@ namespace Talrara.Generated.Model
             /// Enum Error for error
             /// </summary>
             Error = 1,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 2,
+
+            /// <summary>
+            /// Enum Queued for value: queued
+            /// </summary>
+            Queued = 3,
+
+            /// <summary>
+            /// Enum Locked for value: locked
+            /// </summary>
+            Locked = 4,
+
+            /// <summary>
+            /// Enum Blocked for value: blocked
+            /// </summary>
+            Blocked = 5,
+
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 6,
         }
         /// <summary>
         /// Returns a <see cref="KindEnum"/>
@@ -69,6 +94,21 @@ namespace Talrara.Generated.Model
 
             // Unknown text throws NotImplementedException; KindEnumFromStringOrDefault returns
             // null instead.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
         /// <summary>
@@ -82,6 +122,21 @@ namespace Talrara.Generated.Model
                 return KindEnum.Error;
 
             // The converter turns this null into a JsonException.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
             return null;
         }
 
@@ -96,6 +151,21 @@ namespace Talrara.Generated.Model
                 return "error";
 
             // Reached only for a value cast from an integer other than 1.
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Queued)
+                return "queued";
+
+            if (value == KindEnum.Locked)
+                return "locked";
+
+            if (value == KindEnum.Blocked)
+                return "blocked";
+
+            if (value == KindEnum.Denied)
+                return "denied";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 

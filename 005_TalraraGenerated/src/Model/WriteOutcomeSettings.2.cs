@@ -51,7 +51,12 @@ namespace Talrara.Generated.Model
             /// <summary>
             /// Enum Failed for value: error
             /// </summary>
-            Failed = 6
+            Failed = 6,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 7,
         }
 
         /// <summary>
@@ -108,6 +113,9 @@ namespace Talrara.Generated.Model
 
             // An unknown string throws NotImplementedException rather than JsonException. Callers
             // parsing untrusted text should use KindEnumFromStringOrDefault.
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -132,6 +140,9 @@ namespace Talrara.Generated.Model
             if (value.Equals("error"))
                 return KindEnum.Failed;
 
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -153,6 +164,9 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Denied)
                 return "denied";
             if (value == KindEnum.Failed)
+                return "error";
+
+            if (value == KindEnum.Error)
                 return "error";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");

@@ -35,7 +35,37 @@ namespace Talrara.Generated.Model
             /// <summary>
             /// Enum Internal for value: internal
             /// </summary>
-            Internal = 4
+            Internal = 4,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 5,
+
+            /// <summary>
+            /// Enum Queued for value: queued
+            /// </summary>
+            Queued = 6,
+
+            /// <summary>
+            /// Enum Locked for value: locked
+            /// </summary>
+            Locked = 7,
+
+            /// <summary>
+            /// Enum Blocked for value: blocked
+            /// </summary>
+            Blocked = 8,
+
+            /// <summary>
+            /// Enum Denied for value: denied
+            /// </summary>
+            Denied = 9,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 10,
         }
 
         /// <summary>
@@ -87,6 +117,24 @@ namespace Talrara.Generated.Model
 
             // An unknown string throws instead of returning a default. Callers that may receive
             // other kinds should use KindEnumFromStringOrDefault.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
 
@@ -109,6 +157,24 @@ namespace Talrara.Generated.Model
 
             // Null means the kind is not in KindEnum. The converter turns this null into a
             // JsonException.
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
+            if (value.Equals("queued"))
+                return KindEnum.Queued;
+
+            if (value.Equals("locked"))
+                return KindEnum.Locked;
+
+            if (value.Equals("blocked"))
+                return KindEnum.Blocked;
+
+            if (value.Equals("denied"))
+                return KindEnum.Denied;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
             return null;
         }
 
@@ -130,6 +196,24 @@ namespace Talrara.Generated.Model
                 return "internal";
 
             // Reached only when a number outside 1 to 4 has been cast to KindEnum.
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Queued)
+                return "queued";
+
+            if (value == KindEnum.Locked)
+                return "locked";
+
+            if (value == KindEnum.Blocked)
+                return "blocked";
+
+            if (value == KindEnum.Denied)
+                return "denied";
+
+            if (value == KindEnum.Error)
+                return "error";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 

@@ -82,6 +82,10 @@ public sealed class UpdateService : IDisposable
 
     public bool NewerExists => Decision.Kind is UpdateKind.Available or UpdateKind.Required;
 
+    /// <summary>The required-update gate takes the window: an update is required and no edit is
+    /// open (an open edit holds it back until the edit closes).</summary>
+    public bool Gates => Required && !EditGuard.IsEditing;
+
     private string StatePath => Path.Combine(_stateDir, StateFile);
 
     private string PackagePath => Path.Combine(_stateDir,

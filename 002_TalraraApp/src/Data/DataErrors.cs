@@ -1,5 +1,0 @@
-namespace Talrara.App.Data;
-
-public static class DataErrors
-{
-}
