@@ -12,7 +12,7 @@ public sealed partial class LiveDataClient
     /// then sent at once, marked live because a person waits on it. An answer settles the row:
     /// accepted or refused, it leaves the outbox and the answer is returned. No answer, or "later"
     /// (408/425/426/429, 5xx, maintenance, sign-in), leaves it queued for replay under the same
-    /// idempotency key.
+    /// idempotency key. Certifying acts (OnlineOnly) are sent online only.
     /// </summary>
     private async Task<WriteOutcome<T>> WriteAsync<T>(HttpMethod method, string path, string entity, string operation,
         object? body, Func<JsonElement, T> map, string? opId = null, CancellationToken token = default)
@@ -20,6 +20,9 @@ public sealed partial class LiveDataClient
         ArgumentNullException.ThrowIfNull(map);
         if (NoProject(path, false)) return new WriteOutcome<T>.Error(NotFound);
         var id = opId ?? Guid.NewGuid().ToString("N");
+        // A certifying act is never held: it is sent now or refused in front of the person.
+        if (OnlineOnly.Is(operation))
+            return await WriteOnlineAsync(method, path, body, map, id, token, OnlineOnly.Refusal, live: true).ConfigureAwait(false);
         var json = body is null ? string.Empty : JsonSerializer.Serialize(body, WireJson);
         _outbox.Enqueue(id, entity, operation, json, method.Method, path, Account?.Invoke()!);
         try
@@ -33,7 +36,10 @@ public sealed partial class LiveDataClient
             if (transport is not null)
             {
                 var refusal = await RefusalAsync(response, transport, token).ConfigureAwait(false);
-                if (await SettleAsync(response, token).ConfigureAwait(false) is Fate.Wait or Fate.SignIn) return Kept(refusal.Words);
+                // As on replay, a 403 carrying the access header waits rather than being refused.
+                if (await SettleAsync(response, token).ConfigureAwait(false) is Fate.Wait or Fate.SignIn
+                    || (response.StatusCode == HttpStatusCode.Forbidden && response.Headers.Contains("X-Talrara-Access")))
+                    return Kept(refusal.Words);
                 _outbox.Acknowledge(id);
                 return new WriteOutcome<T>.Error(refusal);
             }

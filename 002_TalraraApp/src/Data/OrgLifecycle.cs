@@ -143,8 +143,8 @@ public static class WireR10
 
     /// <summary>
     /// A missing or non-object subscription key maps to PlanStatus.None, never to an error.
-    /// SeatsPaid is read with a default of 0, so a parsed subscription always reports IsKnown even
-    /// when every other field is absent.
+    /// SeatsPaid is read with a default of 0; whether the subscription exists is its status text
+    /// (PlanStatus.Exists).
     /// </summary>
     public static PlanStatus Plan(JsonElement e) =>
         Wire.Prop(e, "subscription") is { ValueKind: JsonValueKind.Object } sub

@@ -173,4 +173,46 @@ public sealed partial class CostPlusArea
 
     public static FrameworkElement SelfApprovedChip() =>
         Ui.Chip(C.T("shell:r4.cost.selfApproved"), V5Tone.Warn, "check", true);
+
+    // -- The area's core: what it is built over and the words it reads ------
+
+    private readonly V5Context _ctx;
+    private readonly string _p;
+
+    /// <summary>The cost-plus area of one project.</summary>
+    public CostPlusArea(V5Context ctx, string projectId)
+    {
+        _ctx = ctx ?? throw new ArgumentNullException(nameof(ctx));
+        _p = projectId ?? throw new ArgumentNullException(nameof(projectId));
+    }
+
+    /// <summary>The cost-plus words.</summary>
+    private static string T(string key) => C.T("costplus:" + key);
+
+    /// <summary>The ledger-import words.</summary>
+    private static string I(string key) => C.T("shell:r8import." + key);
+
+    /// <summary>The cost-line words.</summary>
+    private static string R(string key) => C.T("shell:r4.cost." + key);
+
+    /// <summary>A tile's label as the viewer's party reads it: the engineer's fee is the client's
+    /// cost and the contractor's earning.</summary>
+    private static string StatLabel(V5Context ctx, CostPlusDashboard d, string key)
+    {
+        ArgumentNullException.ThrowIfNull(ctx);
+        ArgumentNullException.ThrowIfNull(d);
+        return T("kpi." + key + "." + (string.IsNullOrEmpty(d.ViewerParty) ? "contractor" : d.ViewerParty));
+    }
+
+    // The overview's tiles open the list behind each figure, in the project's cost-plus area.
+    private static void DrillSpent(V5Context ctx, CostPlusDashboard d, string? projectId) => Drill(ctx, d, projectId, "expenses", null);
+
+    private static void DrillFee(V5Context ctx, CostPlusDashboard d, string? projectId) => Drill(ctx, d, projectId, "statements", null);
+
+    private static void DrillFloat(V5Context ctx, CostPlusDashboard d, string? projectId) => Drill(ctx, d, projectId, "funding", null);
+
+    private static void DrillPending(V5Context ctx, CostPlusDashboard d, string? projectId) => Drill(ctx, d, projectId, "expenses", "submitted");
+
+    private static void Drill(V5Context ctx, CostPlusDashboard d, string? projectId, string tab, string? filter)
+        => ctx.Navigate(new V5Route(Dest.Ipc, projectId ?? d.ProjectId, Tab: tab, Filter: filter));
 }

@@ -25,10 +25,10 @@ public sealed class MixPage(V5Context ctx) : V5Page(ctx)
         if (reference is not ReadOutcome<MixReference>.Ok okRef) return Ui.Stack(28, header, StateOf(reference));
         var r = okRef.Value;
 
-        // Defaults to the first exposure with a positive Mw, else the first listed; the Code of a
+        // Defaults to the first exposure with a positive max water/cement ratio, else the first listed; the Code of a
         // default tuple is null, which is what lets the fallback apply. Assumes Exposures is
         // non-empty.
-        _exposure ??= r.Exposures.FirstOrDefault(e => e.Mw > 0).Code ?? r.Exposures[0].Code;
+        _exposure ??= r.Exposures.FirstOrDefault(e => e.MaxFillRate > 0).Code ?? r.Exposures[0].Code;
         // Middle grade by integer division: with 7 grades this picks index 3, with 4 grades index
         // 2. Assumes Grades is non-empty.
         _grade ??= r.Grades[r.Grades.Count / 2].Code;

@@ -96,7 +96,7 @@ public sealed partial class SettingsPage : V5Page
             case ArchivePhase.Ready when LifecycleModel.SafeLink(current!.DownloadUrl) is { } link:
                 root.Children.Add(Ui.Text(C.T("lifecycle:office.exportReady"), V5Style.BodyStrong, null, wrap: true, medium: true));
                 var go = Ui.Button(C.T("lifecycle:office.exportDownload"), V5ButtonKind.Primary, "download",
-                    () => _ = Run(api.DownloadAsync(link.ToString()), C.T("lifecycle:office.exportDownloaded"), down: true));
+                    () => _ = DownloadArchiveAsync(link));
                 go.HorizontalAlignment = HorizontalAlignment.Left;
                 root.Children.Add(go);
                 if (current.ExpiresAt is { } ex) root.Children.Add(Ui.Row(6,

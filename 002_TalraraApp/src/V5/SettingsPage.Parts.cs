@@ -57,12 +57,11 @@ public sealed partial class SettingsPage
     /// <summary>Words for a lifecycle call that did not go through.</summary>
     private static string Failure<T>(LifecycleResult<T> result) => LifecycleModel.Words(result);
 
-    /// <summary>Run a lifecycle call and say how it went; a download refreshes nothing.</summary>
-    private async Task Run<T>(Task<LifecycleResult<T>> call, string done, bool down = false)
+    /// <summary>Hand the office archive's signed link to the system, which downloads it; say how it went.</summary>
+    private async Task DownloadArchiveAsync(Uri link)
     {
-        var result = await call.ConfigureAwait(true);
-        Ctx.Toast(result.IsOk ? done : LifecycleModel.Words(result), result.IsOk ? V5Tone.Ok : V5Tone.Danger);
-        if (result.IsOk && !down) Ctx.Refresh();
+        bool opened = await Windows.System.Launcher.LaunchUriAsync(link);
+        Ctx.Toast(C.T(opened ? "lifecycle:office.exportDownloaded" : "lifecycle:office.exportFailed"), opened ? V5Tone.Ok : V5Tone.Danger);
     }
 
     /// <summary>The office's members: who holds a seat, the invite, and the removed members behind

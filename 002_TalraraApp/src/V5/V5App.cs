@@ -401,9 +401,8 @@ public static class V5Theme
         var resources = Application.Current.Resources;
         // Removing the overrides lets the system accent colours show through again.
         foreach (var key in AccentKeys) resources.Remove(key);
+        // Ui.Field follows Ui.FieldTheme, so clearing the theme clears the field layout too.
         Ui.FieldTheme = false;
-
-        Ui.Field = false;
         window.ExtendsContentIntoTitleBar = false;
         window.SystemBackdrop = null;
     }

@@ -27,8 +27,8 @@ public sealed class V5Context(IDataClient client, IV5DataClient v5Client)
     public Action<string>? AccountGone { get; init; }
     /// <summary>A signed-in session: only a live one has an account behind it.</summary>
     public bool Signed => Live && !string.IsNullOrEmpty(AccountName);
-    /// <summary>Whether the desktop's own notices are wired (the tray notifier answered).</summary>
-    public bool OsNoticesReady { get; set; }
+    /// <summary>Whether the desktop's own notices are wired: the tray notifier is running.</summary>
+    public bool OsNoticesReady => OperatingSystem.IsWindows() && Talrara.App.Services.Notify.NotifierLink.IsRunning();
     /// <summary>Status lines in plain ink rather than the tone's colour: the field theme's stark look.</summary>
     public bool Mono => Ui.FieldTheme;
 

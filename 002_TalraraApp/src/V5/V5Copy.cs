@@ -17,7 +17,7 @@ public sealed class V5Copy
     public static IReadOnlyList<string> Areas { get; } =
     [
         "common", "home", "field", "contract", "money", "pricing", "notify", "closeout",
-        "account", "org", "costplus", "billing", "lifecycle", "notices", "shell",
+        "account", "org", "costplus", "billing", "lifecycle", "notices", "shell", "settings", "dirty",
     ];
 
     /// <summary>The copy <see cref="C"/> reads from — nothing loaded until the shell sets it.</summary>

@@ -38,7 +38,7 @@ public abstract class V5Page : UserControl
     /// <summary>The page's add verb, set through <see cref="OfferAdd"/>; the shell's add key runs it.</summary>
     public Action? AddAction { get; private set; }
 
-    /// <summary>The search or filter box the shell shows in its band for this page.</summary>
+    /// <summary>The page's own search box, which the shell's find key (Ctrl+F) puts the caret in.</summary>
     public virtual Control? Filter => null;
 
     /// <summary>The page's own keys; true when it handled one.</summary>

@@ -53,6 +53,7 @@ public sealed class V5Shell : UserControl, IAppShell
             if (_page?.HandleKey(e.Key, ctrl, shift) == true) e.Handled = true;
             else if (ctrl && e.Key == Windows.System.VirtualKey.N && _page?.AddAction is { } add) { add(); e.Handled = true; }
             else if (ctrl && e.Key == Windows.System.VirtualKey.K) { _ = PaletteView.OpenAsync(Ctx); e.Handled = true; }
+            else if (ctrl && e.Key == Windows.System.VirtualKey.F && _page?.Filter is { } find) { find.Focus(FocusState.Keyboard); e.Handled = true; }
         };
         Loaded += (_, _) =>
         {

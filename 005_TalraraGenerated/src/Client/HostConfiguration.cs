@@ -1204,7 +1204,7 @@ namespace Talrara.Generated.Client
             // When no delegate is given, each client gets the service's default base address. A
             // caller-supplied delegate replaces this default entirely, so that delegate must set
             // BaseAddress itself or the clients will have none.
-            client ??= (_, c) => c.BaseAddress = new Uri("https://api.quantities.example/v1");
+            client ??= (_, c) => c.BaseAddress = new Uri(ClientUtils.BASE_ADDRESS);
             // Each API gets a typed client whose name is its interface's full name, so the
             // named-client settings and the typed client line up. Every client uses the same
             // configuration delegate and so the same base address. Calling this method twice

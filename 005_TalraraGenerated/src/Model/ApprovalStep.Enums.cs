@@ -9,6 +9,20 @@ namespace Talrara.Generated.Model
         /// </summary>
         public enum StateEnum
         {
+            /// <summary>
+            /// Enum Done for value: done
+            /// </summary>
+            Done = 1,
+
+            /// <summary>
+            /// Enum Current for value: current
+            /// </summary>
+            Current = 2,
+
+            /// <summary>
+            /// Enum Todo for value: todo
+            /// </summary>
+            Todo = 3
         }
 
         /// <summary>
@@ -16,6 +30,15 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static StateEnum StateEnumFromString(string value)
         {
+            if (value.Equals("done"))
+                return StateEnum.Done;
+
+            if (value.Equals("current"))
+                return StateEnum.Current;
+
+            if (value.Equals("todo"))
+                return StateEnum.Todo;
+
             throw new NotImplementedException($"Could not convert value to type StateEnum: '{value}'");
         }
 
@@ -24,6 +47,15 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static StateEnum? StateEnumFromStringOrDefault(string value)
         {
+            if (value.Equals("done"))
+                return StateEnum.Done;
+
+            if (value.Equals("current"))
+                return StateEnum.Current;
+
+            if (value.Equals("todo"))
+                return StateEnum.Todo;
+
             return null;
         }
 
@@ -32,6 +64,15 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string StateEnumToJsonValue(StateEnum value)
         {
+            if (value == StateEnum.Done)
+                return "done";
+
+            if (value == StateEnum.Current)
+                return "current";
+
+            if (value == StateEnum.Todo)
+                return "todo";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
 

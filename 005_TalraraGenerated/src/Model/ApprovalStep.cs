@@ -12,26 +12,59 @@ using Talrara.Generated.Client;
 namespace Talrara.Generated.Model
 {
     /// <summary>
-    /// ApprovalStep
+    /// One step of an approval chain: who acts, and whether the step is done, current or still to do.
     /// </summary>
     public partial class ApprovalStep : IValidatableObject
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ApprovalStep" /> class.
         /// </summary>
+        /// <param name="role">Role</param>
+        /// <param name="name">Name</param>
+        /// <param name="state">State</param>
+        /// <param name="at">At</param>
         [JsonConstructor]
-        public ApprovalStep()
+        public ApprovalStep(string role, string name, StateEnum state, Option<DateTimeOffset?> at = default)
         {
+            Role = role;
+            Name = name;
+            State = state;
+            AtOption = at;
             OnCreated();
         }
 
         partial void OnCreated();
 
         /// <summary>
-        /// Gets or Sets additional properties
+        /// Gets or Sets Role
         /// </summary>
-        [JsonExtensionData]
-        public Dictionary<string, JsonElement> AdditionalProperties { get; } = new Dictionary<string, JsonElement>();
+        [JsonPropertyName("role")]
+        public string Role { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Name
+        /// </summary>
+        [JsonPropertyName("name")]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Gets or Sets State
+        /// </summary>
+        [JsonPropertyName("state")]
+        public StateEnum State { get; set; }
+
+        /// <summary>
+        /// Used to track the state of At
+        /// </summary>
+        [JsonIgnore]
+        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+        public Option<DateTimeOffset?> AtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets At
+        /// </summary>
+        [JsonPropertyName("at")]
+        public DateTimeOffset? At { get { return this.AtOption; } set { this.AtOption = new(value); } }
 
         /// <summary>
         /// Returns the string presentation of the object
@@ -41,7 +74,10 @@ namespace Talrara.Generated.Model
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("class ApprovalStep {\n");
-            sb.Append("  AdditionalProperties: ").Append(string.Join(", ", AdditionalProperties.Keys)).Append("\n");
+            sb.Append("  Role: ").Append(Role).Append("\n");
+            sb.Append("  Name: ").Append(Name).Append("\n");
+            sb.Append("  State: ").Append(State).Append("\n");
+            sb.Append("  At: ").Append(At).Append("\n");
             sb.Append("}\n");
             return sb.ToString();
         }
@@ -79,7 +115,10 @@ namespace Talrara.Generated.Model
 
             JsonTokenType startingTokenType = utf8JsonReader.TokenType;
 
-            Dictionary<string, JsonElement> additionalProperties = new Dictionary<string, JsonElement>();
+            Option<string?> role = default;
+            Option<string?> name = default;
+            Option<ApprovalStep.StateEnum?> state = default;
+            Option<DateTimeOffset?> at = default;
 
             while (utf8JsonReader.Read())
             {
@@ -96,16 +135,46 @@ namespace Talrara.Generated.Model
 
                     switch (localVarJsonPropertyName)
                     {
+                        case "role":
+                            role = new Option<string?>(JsonSerializer.Deserialize<string?>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "name":
+                            name = new Option<string?>(JsonSerializer.Deserialize<string?>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "state":
+                            string? stateRawValue = utf8JsonReader.GetString();
+                            if (stateRawValue != null)
+                                state = new Option<ApprovalStep.StateEnum?>(ApprovalStep.StateEnumFromStringOrDefault(stateRawValue) ?? throw new JsonException());
+                            break;
+                        case "at":
+                            at = new Option<DateTimeOffset?>(JsonSerializer.Deserialize<DateTimeOffset?>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
                         default:
-                            additionalProperties[localVarJsonPropertyName!] = JsonElement.ParseValue(ref utf8JsonReader);
+                            utf8JsonReader.Skip();
                             break;
                     }
                 }
             }
 
-            ApprovalStep result = new ApprovalStep();
-            foreach (var additionalProperty in additionalProperties)
-                result.AdditionalProperties[additionalProperty.Key] = additionalProperty.Value;
+            if (!role.IsSet)
+                throw new ArgumentException("Property is required for class ApprovalStep.", nameof(role));
+
+            if (role.IsSet && role.Value == null)
+                throw new ArgumentNullException(nameof(role), "Property is not nullable for class ApprovalStep.");
+
+            if (!name.IsSet)
+                throw new ArgumentException("Property is required for class ApprovalStep.", nameof(name));
+
+            if (name.IsSet && name.Value == null)
+                throw new ArgumentNullException(nameof(name), "Property is not nullable for class ApprovalStep.");
+
+            if (!state.IsSet)
+                throw new ArgumentException("Property is required for class ApprovalStep.", nameof(state));
+
+            if (state.IsSet && state.Value == null)
+                throw new ArgumentNullException(nameof(state), "Property is not nullable for class ApprovalStep.");
+
+            ApprovalStep result = new ApprovalStep(role.Value!, name.Value!, state.Value!.Value, at.IsSet ? new Option<DateTimeOffset?>(at.Value!) : default);
             return result;
         }
 
@@ -131,10 +200,15 @@ namespace Talrara.Generated.Model
         /// <param name="jsonSerializerOptions"></param>
         public void WriteProperties(Utf8JsonWriter writer, ApprovalStep approvalStep, JsonSerializerOptions jsonSerializerOptions)
         {
-            foreach (var additionalProperty in approvalStep.AdditionalProperties)
+            writer.WritePropertyName("role");
+            JsonSerializer.Serialize(writer, approvalStep.Role, jsonSerializerOptions);
+            writer.WritePropertyName("name");
+            JsonSerializer.Serialize(writer, approvalStep.Name, jsonSerializerOptions);
+            writer.WriteString("state", ApprovalStep.StateEnumToJsonValue(approvalStep.State));
+            if (approvalStep.AtOption.IsSet)
             {
-                writer.WritePropertyName(additionalProperty.Key);
-                additionalProperty.Value.WriteTo(writer);
+                writer.WritePropertyName("at");
+                JsonSerializer.Serialize(writer, approvalStep.At, jsonSerializerOptions);
             }
         }
     }

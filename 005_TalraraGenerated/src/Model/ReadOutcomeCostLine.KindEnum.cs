@@ -12,6 +12,15 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Denied)
                 return "denied";
 
+            if (value == KindEnum.Ok)
+                return "ok";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
+
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
     }

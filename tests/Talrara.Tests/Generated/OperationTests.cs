@@ -103,3 +103,147 @@ public class OperationTests
         return response.Ok()!;
     }
 }
+
+public class AreaOperationTests
+{
+    [Fact]
+    public async Task Org_read_sends_the_flag_and_reads_an_empty_outcome()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"empty","reason":"no-match"}""";
+
+        var response = await harness.Api<IOrgApi>().GetOrgAsync(archived: false);
+
+        Assert.Equal(HttpMethod.Get, harness.Handler.Request!.Method);
+        Assert.Equal("/v1/org", harness.Handler.Request.RequestUri!.AbsolutePath);
+        Assert.Equal("?archived=false", harness.Handler.Request.RequestUri.Query);
+        Assert.Equal(EmptyReason.NoMatch, response.Ok().ReadEmpty!.Reason);
+    }
+
+    [Fact]
+    public async Task Ipc_certify_fills_the_path_and_reads_a_queued_write()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"queued","localId":"L-7"}""";
+
+        var response = await harness.Api<IIpcApi>().CertifyIpcAsync("site 1", 3);
+
+        Assert.Equal(HttpMethod.Post, harness.Handler.Request!.Method);
+        Assert.Equal("/v1/projects/site%201/ipcs/3/certify", harness.Handler.Request.RequestUri!.AbsolutePath);
+        var outcome = response.Ok()!;
+        Assert.Equal("L-7", outcome.WriteQueued!.LocalId);
+        Assert.Null(outcome.WriteOkIpcDetail);
+    }
+
+    [Fact]
+    public async Task Journal_create_sends_the_idempotency_key_and_body_and_reads_a_conflict()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Status = HttpStatusCode.Conflict;
+        harness.Handler.Body = """{"title":"Already recorded","status":409}""";
+
+        var response = await harness.Api<IJournalApi>().CreateJournalEntryAsync("p-1", "idem-1", new JournalDraft("p-1", JournalKind.Material, "Cement delivered"));
+
+        var request = harness.Handler.Request!;
+        Assert.Equal(HttpMethod.Post, request.Method);
+        Assert.Equal("/v1/projects/p-1/journal", request.RequestUri!.AbsolutePath);
+        Assert.Equal("idem-1", Assert.Single(request.Headers.GetValues("Idempotency-Key")));
+        using var body = JsonDocument.Parse(harness.Handler.RequestBody!);
+        Assert.Equal("Cement delivered", body.RootElement.GetProperty("text").GetString());
+        Assert.True(response.IsConflict);
+        Assert.Equal("Already recorded", response.Conflict()!.Title);
+    }
+
+    [Fact]
+    public async Task Queue_discard_deletes_the_item_and_reads_not_found()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Status = HttpStatusCode.NotFound;
+        harness.Handler.Body = """{"title":"No such item","status":404}""";
+
+        var response = await harness.Api<IQueueApi>().DiscardQueuedAsync("q-1");
+
+        Assert.Equal(HttpMethod.Delete, harness.Handler.Request!.Method);
+        Assert.Equal("/v1/queue/q-1", harness.Handler.Request.RequestUri!.AbsolutePath);
+        Assert.Equal("No such item", response.NotFound()!.Title);
+    }
+
+    [Fact]
+    public async Task Home_inbox_pages_with_cursor_and_limit()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"empty","reason":"no-records"}""";
+
+        var response = await harness.Api<IHomeApi>().GetInboxAsync(cursor: "c2", limit: 20);
+
+        var query = System.Web.HttpUtility.ParseQueryString(harness.Handler.Request!.RequestUri!.Query);
+        Assert.Equal("/v1/inbox", harness.Handler.Request.RequestUri.AbsolutePath);
+        Assert.Equal("c2", query["cursor"]);
+        Assert.Equal("20", query["limit"]);
+        Assert.NotNull(response.Ok()!.ReadEmpty);
+    }
+
+    [Fact]
+    public async Task Billing_plan_choice_puts_the_wire_value_and_reads_the_refusal()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Status = HttpStatusCode.PaymentRequired;
+        harness.Handler.Body = """{"title":"Payment needed","status":402}""";
+
+        var response = await harness.Api<IBillingApi>().ChooseBillingPlanAsync(new ChoosePlanRequest(PlanType.Institutional));
+
+        Assert.Equal(HttpMethod.Put, harness.Handler.Request!.Method);
+        Assert.Equal("/v1/billing/plan", harness.Handler.Request.RequestUri!.AbsolutePath);
+        using var body = JsonDocument.Parse(harness.Handler.RequestBody!);
+        Assert.Equal("institutional", body.RootElement.GetProperty("planType").GetString());
+        Assert.False(response.TryOk(out _));
+        Assert.Equal("Payment needed", response.Default()!.Title);
+    }
+
+    [Fact]
+    public async Task Prices_list_sends_its_filters_and_reads_the_outcome()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"empty","reason":"no-match"}""";
+
+        var response = await harness.Api<IPricesApi>().ListPricesAsync("p-1", staleOnly: true, region: "baghdad");
+
+        var query = System.Web.HttpUtility.ParseQueryString(harness.Handler.Request!.RequestUri!.Query);
+        Assert.Equal("/v1/prices", harness.Handler.Request.RequestUri.AbsolutePath);
+        Assert.Equal("p-1", query["projectId"]);
+        Assert.Equal("true", query["staleOnly"]);
+        Assert.Equal("baghdad", query["region"]);
+        Assert.Null(query["origin"]);
+        Assert.Equal(EmptyReason.NoMatch, response.Ok()!.ReadEmpty!.Reason);
+    }
+
+    [Fact]
+    public async Task Cost_plus_lines_fill_the_path_and_date_range_and_read_an_error_outcome()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"error","error":{"what":"timeout","title":"Slow","retryable":true}}""";
+
+        var response = await harness.Api<ICostPlusApi>().ListCostLinesAsync("p 9", from: new DateOnly(2026, 3, 1), to: new DateOnly(2026, 3, 31), archived: false);
+
+        var uri = harness.Handler.Request!.RequestUri!;
+        var query = System.Web.HttpUtility.ParseQueryString(uri.Query);
+        Assert.Equal("/v1/projects/p%209/cost-plus/lines", uri.AbsolutePath);
+        Assert.Equal("2026-03-01", query["from"]);
+        Assert.Equal("2026-03-31", query["to"]);
+        Assert.Equal("false", query["archived"]);
+        Assert.Equal("Slow", response.Ok().ReadFailed!.Error.Title);
+    }
+
+    [Fact]
+    public async Task Notify_preferences_read_uses_the_bearer_token()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"empty","reason":"no-records"}""";
+
+        var response = await harness.Api<INotifyApi>().GetNotifyPreferencesAsync();
+
+        Assert.Equal("/v1/notify/preferences", harness.Handler.Request!.RequestUri!.AbsolutePath);
+        Assert.Equal("bearer-abc", harness.Handler.Request.Headers.Authorization!.Parameter);
+        Assert.NotNull(response.Ok().ReadEmpty);
+    }
+}

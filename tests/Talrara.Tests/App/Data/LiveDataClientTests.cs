@@ -93,6 +93,19 @@ public sealed class LiveDataClientTests : IDisposable
     }
 
     [Fact]
+    public async Task CertifyingOfflineIsRefusedNotKept()
+    {
+        var worker = new Worker((_, _) => throw new HttpRequestException("no route"));
+        using var outbox = new Outbox(Path.Combine(_dir, "outbox.db"));
+        using var live = new LiveDataClient(new HttpClient(worker) { BaseAddress = Base }, outbox);
+
+        var refused = Assert.IsType<WriteOutcome<IpcDetail>.Error>(await live.CertifyIpcAsync("nahrain", 3));
+
+        Assert.Equal(OnlineOnly.NeedsConnection, refused.Value.Words);
+        Assert.Empty(outbox.All());
+    }
+
+    [Fact]
     public async Task RefusedWriteIsReturnedNotKept()
     {
         var worker = new Worker((_, _) => Json(HttpStatusCode.UnprocessableEntity,

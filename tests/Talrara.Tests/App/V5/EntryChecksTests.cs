@@ -51,6 +51,22 @@ public class EntryChecksTests
     }
 
     [Fact]
+    public void VariationChecksTheItemAndTheKindsBounds()
+    {
+        BoqLine[] boq = [new("1.1", "خرسانة", "م³", 100, 0, 100, 40, 50000, 5000000)];
+        EntryChecks.VariationInput Input(string kind, string code, string qty = "", string newRate = "")
+            => new(kind, code, qty, newRate, "", "", "", "");
+        Assert.Equal("contract:crud.variation.qtyOverEffective",
+            Assert.Single(EntryChecks.Variation(Input("omission", "1.1", "150"), boq, Units)).Key);
+        Assert.Equal("contract:crud.variation.itemExists",
+            EntryChecks.Variation(Input("new-item", "1.1", "5"), boq, Units).First().Key);
+        Assert.Equal("contract:crud.variation.newRateBad",
+            Assert.Single(EntryChecks.Variation(Input("rate", "1.1", newRate: "50000"), boq, Units)).Key);
+        Assert.True(EntryChecks.Previewable(Input("addition", "1.1", "5"), boq, Units));
+        Assert.False(EntryChecks.Previewable(Input("addition", "9.9", "5"), boq, Units));
+    }
+
+    [Fact]
     public void SameMatchesTheServersFieldAliases()
     {
         Assert.True(EntryChecks.Same("unitLabel", "unit"));

@@ -117,3 +117,49 @@ public class ChainModelTests
         Assert.True(ChainModel.FollowsOffice([step]));
     }
 }
+
+public class BoqLayoutTests
+{
+    [Fact]
+    public void ATierIsOneInstanceAndNarrowTablesDropColumns()
+    {
+        var wide = BoqLayout.For(1400, 84);
+        Assert.Same(wide, BoqLayout.For(1300, 84));
+        Assert.Contains(wide, s => s.Col == BoqLayout.Col.Tape);
+        var narrow = BoqLayout.For(600, 84);
+        Assert.NotSame(wide, narrow);
+        Assert.DoesNotContain(narrow, s => s.Col is BoqLayout.Col.Tape or BoqLayout.Col.Variation or BoqLayout.Col.Rate);
+        Assert.Equal(1, narrow.Count(s => s.Star > 0));
+    }
+}
+
+public class ContractValuesTests
+{
+    [Fact]
+    public void EnteredValueShowsWithItsGapOnceTheBoqHoldsValue()
+    {
+        var day = new DateTimeOffset(2026, 1, 1, 0, 0, 0, TimeSpan.Zero);
+        var totals = new BoqTotals(900, 0, 900, 0, day) { EnteredValue = 1000 };
+        Assert.True(ContractValues.ShowsEntered(totals));
+        Assert.Equal(100m, ContractValues.Gap(totals));
+        Assert.Equal(50m, ContractValues.Gap(totals with { ValueGap = 50 }));
+        var project = new ProjectSummary("p1", "مدرسة", "C-1", null, null, "active", 1000, "مدير مشروع", 0);
+        Assert.Equal(1000m, ContractValues.Shown(project));
+        Assert.Equal(900m, ContractValues.Shown(project with { BoqValue = 900 }));
+        Assert.True(ContractValues.TypedIsEntered(project with { BoqValue = 900 }));
+    }
+}
+
+public class UnitWordsTests
+{
+    [Fact]
+    public void CertificateLinesTakeTheBoqsUnitWordingAndTypedUnitsTheirBase()
+    {
+        var line = new IpcLine("1.1", "خرسانة", "م³", 0, 1, 1, 10, 10);
+        var boq = new BoqLine("1.1", "خرسانة", "م³", 1, 0, 1, 0, 10, 10) { UnitLabel = "م3 مسلح" };
+        Assert.Equal("م3 مسلح", UnitWords.Relabel([line], [boq])[0].UnitText);
+        Assert.Equal("يدوي", UnitWords.Relabel([line with { UnitLabel = "يدوي" }], [boq])[0].UnitText);
+        Assert.Equal("م³", UnitWords.Base("m3"));
+        Assert.Equal("عدد", UnitWords.Base("مقطوعية"));
+    }
+}
