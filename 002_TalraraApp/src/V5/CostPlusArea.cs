@@ -178,12 +178,49 @@ public sealed partial class CostPlusArea
 
     private readonly V5Context _ctx;
     private readonly string _p;
+    private readonly ICostPlusDataClient _cp;
 
-    /// <summary>The cost-plus area of one project.</summary>
+    /// <summary>The cost-plus area of one project; its data client must serve the cost-plus calls.</summary>
     public CostPlusArea(V5Context ctx, string projectId)
     {
         _ctx = ctx ?? throw new ArgumentNullException(nameof(ctx));
         _p = projectId ?? throw new ArgumentNullException(nameof(projectId));
+        _cp = (ICostPlusDataClient)ctx.Client;
+    }
+
+    /// <summary>The R12 calls (orders, crews, the cost-plus final account), where the client serves them.</summary>
+    private IR12DataClient? R12 => _ctx.Client as IR12DataClient;
+
+    /// <summary>The project's cost dashboard as last read; it says which party is looking.</summary>
+    private CostPlusDashboard? _dash;
+
+    /// <summary>The client (owner) party reads the area; it raises and pays nothing here.</summary>
+    private bool IsClient => _dash?.IsClient == true;
+
+    /// <summary>The projects whose next ledger import counts paper receipts as receipts.</summary>
+    private static readonly HashSet<string> PaperReceipts = new(StringComparer.Ordinal);
+
+    /// <summary>A number as the area writes it in a sentence: Latin digits, no grouping.</summary>
+    private static string No(int n) => n.ToString(System.Globalization.CultureInfo.InvariantCulture);
+
+    /// <summary>One labelled entry of a form: the label over its control.</summary>
+    private static FrameworkElement Kv(string label, FrameworkElement value)
+        => Ui.Stack(4, Ui.Text(label, V5Style.Caption, "TalraraV5Ink2Brush", false, true), value);
+
+    /// <summary>A section's head: its title and, at the end, its actions.</summary>
+    private static FrameworkElement Head(string title, IReadOnlyList<FrameworkElement>? actions = null)
+    {
+        var row = new Grid { ColumnSpacing = 12 };
+        row.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+        row.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+        row.Children.Add(Ui.Text(title, V5Style.Title, null, true, true));
+        if (actions is { Count: > 0 })
+        {
+            var acts = Ui.Row(8, [.. actions]);
+            Grid.SetColumn(acts, 1);
+            row.Children.Add(acts);
+        }
+        return row;
     }
 
     /// <summary>The cost-plus words.</summary>
