@@ -227,4 +227,20 @@ public class MockDataClientTests
         Assert.Equal("qty", refused.ProblemField);
         Assert.Single(Ok(await mock.VariationsAsync("nahrain")));
     }
+
+    [Fact]
+    public async Task MockModeStartsFromTheBundledDemoAndItsFiguresAgree()
+    {
+        var client = Assert.IsType<MockDataClient>(Talrara.App.AppHost.CreateMock());
+        Assert.NotNull(client.Demo);
+        var dash = Ok(await client.DashboardAsync("nahrain"));
+        var ipcs = Ok(await client.IpcsAsync("nahrain"));
+        Assert.Equal(ipcs.Where(i => i.Status is "certified" or "paid").Sum(i => i.Value), dash.CertifiedValue);
+        // Certificates to date 47,400,000 less 5 % retention, 10 % advance and 3 % tax is 38,868,000 net;
+        // 12,300,000 of it (certificate 1, paid) is collected.
+        Assert.Equal(2370000m, dash.Retention);
+        Assert.Equal(38868000m - 12300000m, dash.Outstanding);
+        var totals = Ok(await client.BoqTotalsAsync("nahrain"));
+        Assert.Equal(totals.ExecutedValue / totals.EffectiveValue * 100m, dash.ProgressPct);
+    }
 }

@@ -8,9 +8,7 @@ public class BootTests
 {
     private static readonly Func<bool, bool> NoSample = _ => false;
 
-    /// <summary>What AppHost.Parse gives for no flag, --mock or --live.</summary>
-    private static LaunchOptions Args(params string[] args) => new("shell", ScreenStateId.Ready, null, null,
-        !args.Contains("--live"), null, null, null, null, null, null, args.Length > 0);
+    private static LaunchOptions Args(params string[] args) => AppHost.Parse(args);
 
     [Theory]
     // explicit flag, whatever is remembered

@@ -16,7 +16,7 @@ public class DesignPreferenceTests
     [InlineData("v6b", null, DesignMode.V5, true, DesignMode.V6)]             // an old alias still lands
     public void Resolve_ArgsThenEnvThenSavedPickThenV6(string? design, string? env, DesignMode saved, bool picked, DesignMode expected)
     {
-        var fromArgs = DesignPreference.ParseMode(design);
+        var fromArgs = design is null ? null : AppHost.Parse(["--design", design]).Design;
         Assert.Equal(expected, DesignPreference.Resolve(fromArgs, env, new DevicePrefs(saved, DesignPicked: picked)));
     }
 

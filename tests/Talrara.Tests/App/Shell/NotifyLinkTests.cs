@@ -17,6 +17,7 @@ public class NotifyLinkTests
         Assert.Equal("nahrain", route.Value.Target.ProjectId);
         Assert.Equal(7, route.Value.Target.No);
         Assert.Equal("s/1", route.Value.Target.StatementId);
+        Assert.Equal("ipc-certify", NotifyService.KindOf(route.Value.Id));
     }
 
     [Theory]

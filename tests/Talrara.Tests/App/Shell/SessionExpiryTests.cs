@@ -26,7 +26,7 @@ public class SessionExpiryTests
         }
     }
 
-    private static readonly LaunchOptions NoFlag = new("shell", ScreenStateId.Ready, null, null, true, null, null, null, null, null, null, false);
+    private static readonly LaunchOptions NoFlag = AppHost.Parse([]);
 
     private static (AuthSession Session, Refusing Server) SignedIn(DateTimeOffset expires)
     {
