@@ -2,7 +2,6 @@ using Talrara.App.Data;
 using Talrara.Design.V5;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using C=Talrara.App.Localization.L;
 using System.Globalization;
 using System;
 using System.Threading.Tasks;
@@ -89,7 +88,7 @@ public sealed partial class CostPlusArea
         var title = Crud.Text(T("variations.titleField"));
         var estimate = Crud.Number(T("variations.estimate") + " د.ع");
         var description = Crud.Text(T("variations.description"), multiline: true);
-        var ordered = FieldErrors.Bind(Crud.Date(C.T("shell:r12.vo.orderedOn"), clear: _ctx.Today), "orderedOn");
+        var ordered = FieldErrors.Bind(Crud.Date(C.T("shell:r12.vo.orderedOn"), _ctx.Today), "orderedOn");
         ordered.Description = C.T("shell:r12.vo.orderedOnHint");
         var groupRef = Crud.Text(C.T("shell:r12.vo.groupRef"), hint: C.T("shell:r12.vo.groupRefHint"));
         // Several order lines in one form (M3.42 #91): each further line
@@ -156,7 +155,7 @@ public sealed partial class CostPlusArea
             // saved message.
             _ctx.Toast(raised > 1
                 ? C.T("shell:r12.vo.raisedMany", ("n", raised.ToString(CultureInfo.InvariantCulture)))
-                : T("variations.saved"));
+                : T("variations.saved"), V5Tone.Ok);
             _ctx.Refresh();
             return true;
         }, T("variations.lead"), T("common.save"), () => title.Text.Length + estimate.Text.Length > 0));
@@ -244,5 +243,48 @@ public sealed partial class CostPlusArea
                     : Ui.Button(T("labour.pwPay"), V5ButtonKind.Secondary, "coins", () => OpenPay(a), hug: true))));
         }
         return Ui.Stack(24, [.. children]);
+    }
+
+    /// <summary>A new piecework crew: who, the trade, the unit and rate it is paid by, and what is
+    /// held back.</summary>
+    private void OpenCrew()
+    {
+        var crew = Crud.Text(T("labour.pieceworkNoun"));
+        var trade = Crud.Text(C.T("shell:r4.cost.kinds.labour"));
+        var unit = Crud.Text(C.T("shell:entry.auto.unit"));
+        var rate = Crud.Number(T("labour.pwRate") + " د.ع");
+        var held = Crud.Number(T("labour.pwHeld") + " ٪");
+        var notes = new StackPanel { Spacing = 6 };
+        _openPanel(new EditPanel(T("labour.piecework"), Ui.Stack(14, crew, trade, Ui.Columns(12, [1, 1], unit, rate), held, notes), async () =>
+        {
+            notes.Children.Clear();
+            var api = R12; if (api is null) return false;
+            if (crew.Text.Trim().Length == 0 || Crud.Dec(rate) is not { } r || r <= 0)
+            {
+                notes.Children.Add(Crud.Note(V5Tone.Danger, C.T("shell:crud.form.required")));
+                return false;
+            }
+            var made = await api.CreatePieceworkAsync(_p, new PieceworkDraft(crew.Text.Trim(), trade.Text.Trim(),
+                EntryChecks.UnitOr(unit.Text, UnitCatalogue.Fallback), r, RetentionPct: Crud.Dec(held))).ConfigureAwait(true);
+            Done(made, T("labour.piecework"));
+            return made is WriteOutcome<PieceworkAgreement>.Ok or WriteOutcome<PieceworkAgreement>.Queued;
+        }, Focus: crew));
+    }
+
+    /// <summary>Pay a crew: the day paid and, for a measured agreement, the quantity the period covers.</summary>
+    private void OpenPay(PieceworkAgreement a)
+    {
+        var day = Crud.Date(T("float.date"), _ctx.Today, _ctx.Today);
+        var qty = Crud.Number(C.T("shell:r12.crews.qty") + " " + a.Unit);
+        var notes = new StackPanel { Spacing = 6 };
+        _openPanel(new EditPanel(T("labour.pwPay") + " — " + a.CrewName, Ui.Stack(14, day, qty, notes), async () =>
+        {
+            notes.Children.Clear();
+            var api = R12; if (api is null) return false;
+            if (day.Date is not { } paidOn) return false;
+            var paid = await api.PayPieceworkAsync(a.Id, paidOn, Crud.Dec(qty)).ConfigureAwait(true);
+            Done(paid, T("labour.pwPaid"));
+            return paid is WriteOutcome<PieceworkAgreement>.Ok or WriteOutcome<PieceworkAgreement>.Queued;
+        }));
     }
 }

@@ -5,11 +5,9 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Talrara.App.Data;
-using Talrara.App.Shell;
 using Talrara.Design.V5;
 
 using static Talrara.App.V5.V5Dialogs;
-using static Talrara.App.V5.V5Format;
 
 namespace Talrara.App.V5;
 

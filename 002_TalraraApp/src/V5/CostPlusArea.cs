@@ -179,12 +179,20 @@ public sealed partial class CostPlusArea
     private readonly V5Context _ctx;
     private readonly string _p;
     private readonly ICostPlusDataClient _cp;
+    private readonly Action<EditPanel> _openPanel;
+    private readonly Action<string, Action> _offerAdd;
 
-    /// <summary>The cost-plus area of one project; its data client must serve the cost-plus calls.</summary>
-    public CostPlusArea(V5Context ctx, string projectId)
+    /// <summary>The area's add verb takes the host screen's add slot (the certificates' screen hosts it).</summary>
+    private static readonly string AddKey = AddKinds.KeyOf(AddKind.Ipc);
+
+    /// <summary>The cost-plus area of one project, on a host page that opens its edit panels and
+    /// offers its add verb; the data client must serve the cost-plus calls.</summary>
+    public CostPlusArea(V5Context ctx, string projectId, Action<EditPanel> openPanel, Action<string, Action> offerAdd)
     {
         _ctx = ctx ?? throw new ArgumentNullException(nameof(ctx));
         _p = projectId ?? throw new ArgumentNullException(nameof(projectId));
+        _openPanel = openPanel ?? throw new ArgumentNullException(nameof(openPanel));
+        _offerAdd = offerAdd ?? throw new ArgumentNullException(nameof(offerAdd));
         _cp = (ICostPlusDataClient)ctx.Client;
     }
 
@@ -221,6 +229,15 @@ public sealed partial class CostPlusArea
             row.Children.Add(acts);
         }
         return row;
+    }
+
+    /// <summary>Say how a write went: its own words when it landed (or waits in the queue), the
+    /// refusal otherwise; a landed write redraws the area.</summary>
+    private void Done<TValue>(WriteOutcome<TValue> outcome, string done)
+    {
+        bool ok = outcome is WriteOutcome<TValue>.Ok or WriteOutcome<TValue>.Queued;
+        _ctx.Toast(ok ? done : V5Context.WriteFailure(outcome), ok ? V5Tone.Ok : V5Tone.Danger);
+        if (ok) _ctx.Refresh();
     }
 
     /// <summary>The cost-plus words.</summary>
