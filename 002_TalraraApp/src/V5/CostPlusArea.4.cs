@@ -22,10 +22,10 @@ public sealed partial class CostPlusArea
     /// </summary>
     private async Task CaptureAsync(IReadOnlyList<CostCategory> categories, CostPlusContract? contract)
     {
-        var dlg = WizardDialogV5.Create(T("capture.title"));
+        var dlg = WizardDialogV5.Create(_ctx, T("capture.title"));
         var notes = new StackPanel { Spacing = TokensV5.Space.XS };
 
-        var kind = new ComboBox { ItemsSource = Enum.GetValues<CostKind>(), SelectedIndex = 0 };
+        var kind = new ComboBox { ItemsSource = CostPlusModel.Kinds, SelectedIndex = 0 };
         var tiles = new VariableSizedWrapGrid { Orientation = Orientation.Horizontal };
         foreach (var c in categories.Where(c => !c.ArchivedAt.HasValue))
         {
@@ -37,26 +37,27 @@ public sealed partial class CostPlusArea
 
         var supplier = new AutoSuggestBox { PlaceholderText = T("capture.supplier") };
         var amount = Crud.Number(T("capture.amount"), null, null);
-        var day    = Crud.Date(this, T("capture.day"), _ctx.Today);
+        var day    = Crud.Date(T("capture.day"), _ctx.Today);
         var description = Crud.Text(T("capture.description"), null, false, null);
         var note   = Crud.Text(T("capture.note"), null, false, null);
         var invoice = Crud.Text(T("capture.invoice"), null, false, null);
-        var phase  = Crud.Text(T("capture.phase"), null, false, null);
-        var budget = CostPlusR7Model.NodeCombo(_cp, "S1", null); budget.Width = 200;
+        var budget = V5Page.Ok(await _cp.CostBudgetAsync(_p).ConfigureAwait(true));
+        var phase  = Crud.Choice(T("capture.phase"), [("", "—"), .. CostPlusR7Model.Phases(budget)]);
         var fee = new CheckBox { Content = T("capture.fee") };
         ToolTipService.SetToolTip(fee, T("capture.feeTip"));
-        var payment = Crud.Combo(Cost.Payments, PaymentState.NotDue, EnumLabel.PaymentState);
+        var payment = Crud.Choice(T("capture.payment"), [.. new[] { "cash", "transfer" }.Select(k => (k, T("capture.payments." + k)))], "cash");
         // The leading empty entry lets the user choose no credit reason. It is selected by
         // default.
-        var creditReason = new ComboBox { ItemsSource = new[] { "" }.Concat(Cost.CreditReasons).ToList(), SelectedIndex = 0 };
+        var creditReason = Crud.Choice(T("capture.creditReason"), [("", "—"), ("discount", R("kinds.credit"))], "");
 
-        var paper   = new ToggleButton { Content = T("capture.onPaper") };
-        var photoName = Crud.Caption("");
+        var paper   = new Microsoft.UI.Xaml.Controls.Primitives.ToggleButton { Content = T("capture.onPaper") };
+        var photoName = Crud.Label("");
         (byte[], string, string)? photo = null;
         var qtyBox    = Crud.Number(T("capture.qty"), null, null);
         var unitBox   = Crud.Text(T("capture.unit"), null, false, null);
         var unitPrice = Crud.Number(T("capture.unitPrice"), null, null);
-        var order   = Crud.Combo(ModelCpVariations.MakerLabels, null);
+        var orders  = R12 is { } r12 ? V5Page.List(await r12.CpVariationsAsync(_p).ConfigureAwait(true)) : [];
+        var order   = Crud.Choice(T("capture.variation"), [("", "—"), .. orders.Select(v => (v.Id, "#" + No(v.No) + " " + v.Title))]);
         var pick = new Button { Content = T("capture.photo") };
 
         async Task<bool> Emit()
@@ -160,7 +161,6 @@ public sealed partial class CostPlusArea
         form.Children.Add(Kv(T("capture.note"), note));
         form.Children.Add(Kv(T("capture.invoice"), invoice));
         form.Children.Add(Kv(T("capture.phase"), phase));
-        form.Children.Add(Kv(T("capture.budget"), budget));
         form.Children.Add(Kv(T("capture.fee"), fee));
         form.Children.Add(Kv(T("capture.payment"), payment));
         form.Children.Add(Kv(T("capture.creditReason"), creditReason));
@@ -199,7 +199,7 @@ public sealed partial class CostPlusArea
     /// estimated value; blank rows are skipped.</summary>
     private async Task PrepareCpFinalAsync(IReadOnlyList<CpHandoverItem> existing)
     {
-        var dlg = WizardDialogV5.Create(T("final.prepare"));
+        var dlg = WizardDialogV5.Create(_ctx, T("final.prepare"));
         var rows = new List<(TextBox Desc, TextBox Qty, TextBox Unit, TextBox Value)>();
         var host = new StackPanel { Spacing = TokensV5.Space.SM };
         var notes = new StackPanel { Spacing = TokensV5.Space.XS };
@@ -231,7 +231,7 @@ public sealed partial class CostPlusArea
         }
 
         dlg.Body = new StackPanel { Spacing = TokensV5.Space.SM,
-            Children = { Crud.Caption(T("final.help")), host, notes } };
+            Children = { Crud.Label(T("final.help")), host, notes } };
         var add = dlg.Button(V5Slot.Primary, T("final.addLine"), (_, __) => AddRow(null));
         var prep = dlg.Button(V5Slot.Primary, T("final.prepare"), (_, __) => { });
         dlg.AddButton(add); dlg.AddButton(prep);
@@ -256,7 +256,7 @@ public sealed partial class CostPlusArea
     /// <summary>A statement up to a chosen day, with the draft plan previewed as the day moves.</summary>
     private async Task<DateTimeOffset?> StatementWindowAsync()
     {
-        var dlg = WizardDialogV5.Create(T("statements.emit"));
+        var dlg = WizardDialogV5.Create(_ctx, T("statements.emit"));
         var preview = new StackPanel { Spacing = TokensV5.Space.SM };
 
         async Task Preview(DateTimeOffset to)
@@ -290,7 +290,7 @@ public sealed partial class CostPlusArea
             if (e.NewDate is { } date) _ = Preview(date);
         };
         dlg.Body = new StackPanel { Spacing = TokensV5.Space.SM,
-            Children = { Crud.Caption(T("statements.hint")), until, preview } };
+            Children = { Crud.Label(T("statements.hint")), until, preview } };
         var emit = dlg.Button(V5Slot.Primary, T("statements.emit"), (_, __) => { });
         dlg.AddButton(emit);
         // The first preview is drawn for today, matching the picker's initial date.

@@ -1,5 +1,4 @@
 using Talrara.App.Data;
-using Talrara.App.Wmx;
 using Talrara.Calc;
 using Talrara.Design.V5;
 

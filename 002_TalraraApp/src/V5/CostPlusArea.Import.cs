@@ -19,7 +19,7 @@ public sealed partial class CostPlusArea
 {
     private FrameworkElement Import()
     {
-        var crumbs = Crumbs((R("ledgerTitle"), () => _ctx.Navigate(new CostPlusRoute(_p))), (I("title"), null));
+        var crumbs = V5Page.Crumbs((R("ledgerTitle"), () => Go("expenses")), (I("title"), null));
         // Column help is fetched while the screen is drawn, into the placeholder it hands back: a failure or an
         // older server leaves it empty and the screen is unchanged.
         var columnHelp = new StackPanel { Spacing = 6 };
@@ -50,15 +50,15 @@ public sealed partial class CostPlusArea
         var t = pv.Totals;
         var commit = V5Design.Button(I("commitVerb"), V5ButtonKind.Primary, "check");
         // The paper flag is read when commit is clicked, not when the screen is drawn, so toggling
-        // the checkbox after load still reaches the commit. pv is captured here, so the commit
-        // always uses the import id of the preview shown.
-        commit.Click += async (_, __) => await RunPhaseAsync(s, () => Importer.CommitAsync(pv.ImportId, PaperReceipts.Contains(_p)));
+        // the checkbox after load still reaches the commit; the commit sends the session's own
+        // preview (its file hash) and kept rows.
+        commit.Click += async (_, __) => await CommitAsync(s, commit);
         var blockedHost = new ContentControl { HorizontalContentAlignment = HorizontalAlignment.Stretch };
         var rowsHost = new ContentControl { HorizontalContentAlignment = HorizontalAlignment.Stretch };
-        // Draws both hosts once before the layout is built; RedrawRows is not shown here, so its
-        // effect on blockedHost and rowsHost is not stated. The false argument matches the value
+        // Draws both hosts once before the layout is built: the rows table into rowsHost, the
+        // blocked or nothing-kept note into blockedHost. The false argument matches the value
         // Filter passes after changing the filter, as opposed to true from the pager.
-        RedrawRows(false);
+        new ImportView { area = this, s = s, commit = commit, rowsHost = rowsHost, blockedHost = blockedHost }.Render(false);
 
         var meta = Meta(
             pv.FileName,

@@ -233,11 +233,12 @@ public sealed partial class CostPlusArea
 
     /// <summary>Say how a write went: its own words when it landed (or waits in the queue), the
     /// refusal otherwise; a landed write redraws the area.</summary>
-    private void Done<TValue>(WriteOutcome<TValue> outcome, string done)
+    private bool Done<TValue>(WriteOutcome<TValue> outcome, string done)
     {
         bool ok = outcome is WriteOutcome<TValue>.Ok or WriteOutcome<TValue>.Queued;
         _ctx.Toast(ok ? done : V5Context.WriteFailure(outcome), ok ? V5Tone.Ok : V5Tone.Danger);
         if (ok) _ctx.Refresh();
+        return ok;
     }
 
     /// <summary>The cost-plus words.</summary>

@@ -192,10 +192,10 @@ public sealed partial class CostPlusArea
             // another attempt.
             CostImportSessions.End(_p);
             _ctx.Toast(Done(ok.Value), ok.Value.Created > 0 ? V5Tone.Ok : V5Tone.Info);
-            _ctx.Navigate(new V5Route(Dest.Cost, _p, Filter: "expenses"));
+            Go("expenses");
             // The reload is not awaited; navigation has already happened and the project list
             // catches up in the background.
-            _ = _ctx.ReloadProjectsAsync(reselect: true);
+            _ = _ctx.ReloadProjectsAsync(true);
             return;
         }
 
@@ -229,30 +229,23 @@ public sealed partial class CostPlusArea
         var wanted = Route.Filter;
         // A filter that is not a known status is dropped, so an unknown value lists all lines.
         var status = wanted is not null && Statuses.Contains(wanted) ? wanted : null;
-        var read = await _cp.CostLinesAsync(_p, status is null ? null : new CostLineQuery(Status: status), deleted: bin).ConfigureAwait(true);
+        var read = await _cp.CostLinesAsync(_p, status is null ? null : new CostLineQuery(Status: status), archived: bin).ConfigureAwait(true);
         // Any failed read is treated as no lines here; the failure is shown in the empty branch
         // below.
         IReadOnlyList<CostLine> lines = read is ReadOutcome<IReadOnlyList<CostLine>>.Ok ok ? ok.Value : [];
 
-        if (!IsClient) _offerAdd(AddKey, async () =>
-        {
-            var value = await _ctx.Stage(new EditKind.Cost(CostMode.Item, null, _ctx.KindNames.Feeds(["labor", "subcontractor", "supplier"]), _ctx.KindNames.Cost()), T(CostMode.Item.TitleKey()));
-            if (value is EditValue.CostLine saved) await _ctx.Status(EditKind.Noun.CostLine, saved.Value, T("lines.noun").ToLowerInvariant());
-        });
+        if (!IsClient) _offerAdd(AddKey, () => _ = OpenCaptureAsync());
 
         var header = Head(R("ledgerTitle"), IsClient ? null :
             [
                 ..ImportActions(),
-                Crud.Add(_ctx, T("lines.noun"), async () =>
-                {
-                    var value = await _ctx.Stage(new EditKind.Cost(CostMode.Item, null, _ctx.KindNames.Feeds(["labor", "subcontractor", "supplier"]), _ctx.KindNames.Cost()), T(CostMode.Item.TitleKey()));
-                    if (value is EditValue.CostLine saved) await _ctx.Status(EditKind.Noun.CostLine, saved.Value, T("lines.noun").ToLowerInvariant());
-                }),
+                Crud.Add(_ctx, T("lines.noun"), () => _ = OpenCaptureAsync()),
             ]);
         var chips = Ui.Row(8);
-        Chip(null, T("lines.all"));
-        foreach (var name in Statuses) Chip(name, T("lines.status." + name));
-        chips.Children.Add(Crud.BinChip(bin, b => _ctx.Navigate(new V5Route(Dest.Cost, _p, Filter: b ? "archived" : null))));
+        var view = new LinesView { area = this, chips = chips, lines = lines };
+        view.Set(null, T("lines.all"));
+        foreach (var name in Statuses) view.Set(name, T("lines.status." + name));
+        chips.Children.Add(Crud.BinChip(bin, view.ShowArchived));
 
         if (lines.Count == 0)
         {
@@ -277,29 +270,9 @@ public sealed partial class CostPlusArea
             new V5Column(T("detail.status"), 150),
         };
         var rows = new List<V5Row>();
-        rows.AddRange(lines.Select(r =>
-        {
-            // The order of checks sets priority: non-reimbursable, then orphaned, then cancelled
-            // or no fee, and only then a fee clash is marked as danger.
-            var tone = r.NonReimbursable ? "TalraraV5Ink3Brush" : r.OrphanedFromRevision ? "TalraraV5Ink2Brush" : r.Status == "cancelled" || !r.FeeApplies ? "TalraraV5Ink3Brush" : r.FeeExpected != r.FeeApplies ? "TalraraV5DangerBrush" : "TalraraV5InkBrush";
-            return new V5Row(
-            [
-                $"{r.LineNo}",
-                Ui.Stack(2,
-                    Ui.Text(R("expLabor" + char.ToUpperInvariant(r.ExpenseType[0]) + r.ExpenseType[1..]), V5Style.Overline),
-                    Ui.Prose(r.Date ?? "—", V5Style.Caption)),
-                Ui.Prose(r.Description, V5Style.Overline, tone),
-                Ui.Stack(2, [r.PhaseName is null ? null : Ui.Prose(r.PhaseName, V5Style.Overline), r.BudgetCategoryName is null ? null : Ui.Prose(r.BudgetCategoryName, V5Style.Overline)]),
-                Ui.Money(r.Amount, V5Style.Body, tone),
-                r.FeeApplies ? "✓" : "—",
-                ReadingOf(r),
-            ],
-            Detail(r, label: null),
-            onActivate: () => _ctx.Navigate(new V5Route(Dest.Cost, _p, Sub: EditKind.Noun.CostLine.Code, Record: r.LineNo)),
-            context: bin ? null : (string s, CancellationToken ct) => RunRow(s, r.LineNo, ct));
-        }));
+        rows.AddRange(lines.Select(view.LineRow));
 
         var table = V5Parts.Table(columns, rows, null, R("ledgerTitle"));
-        return Ui.Stack(24, header, Ui.Prose(R("ledgerLead"), V5Style.Overline, "TalraraV5Ink2Brush"), chips, bin ? Crud.BinNote(null, () => _ctx.Navigate(new V5Route(Dest.Cost, _p))) : null, table);
+        return Ui.Stack(24, header, Ui.Prose(R("ledgerLead"), V5Style.Overline, "TalraraV5Ink2Brush"), chips, bin ? Crud.BinNote(null, () => Go("expenses")) : null, table);
     }
 }

@@ -2,6 +2,7 @@ using System.Globalization;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Talrara.App.Data;
+using Talrara.App.Services.Update;
 using Windows.System;
 
 namespace Talrara.App.V5;
@@ -15,6 +16,9 @@ public abstract class V5Page : UserControl
 {
     private readonly ContentControl _panel = new() { HorizontalContentAlignment = HorizontalAlignment.Stretch };
     private readonly ContentControl _body = new() { HorizontalContentAlignment = HorizontalAlignment.Stretch };
+
+    /// <summary>The open edit surface's hold on the required-update gate.</summary>
+    private IDisposable? _edit;
 
     protected V5Page(V5Context ctx)
     {
@@ -292,6 +296,7 @@ public abstract class V5Page : UserControl
             CornerRadius = new CornerRadius(8),
             BorderBrush = (Microsoft.UI.Xaml.Media.Brush)Application.Current.Resources["TalraraV5LineBrush"],
         };
+        _edit ??= EditGuard.Open();
         panel.Focus?.Focus(FocusState.Programmatic);
     }
 
@@ -299,6 +304,8 @@ public abstract class V5Page : UserControl
     public void ClosePanel()
     {
         _panel.Content = null;
+        _edit?.Dispose();
+        _edit = null;
         Ctx.FieldErrors = null;
     }
 

@@ -25,12 +25,15 @@ public static class V5Pages
             Dest.Rates => new RatesPage(ctx),
             Dest.Prices => new PricesPage(ctx),
             Dest.Mix => new MixPage(ctx),
+            // A cost-plus project bills by statement, not certificate: its money routes open the cost-plus area.
+            Dest.Ipc when CostPlus.Is(ctx.Project?.ContractBasis) => new CostPlusPage(ctx),
             Dest.Ipc => route.No is not null && route.Review ? new IpcReviewPage(ctx) : route.No is not null ? new IpcDetailPage(ctx) : new IpcListPage(ctx),
             Dest.Payments => new PaymentsPage(ctx),
             Dest.Closeout => new CloseoutPage(ctx),
             Dest.Reports => new ReportsPage(ctx),
             Dest.Settings or Dest.Members => new SettingsPage(ctx),
             Dest.Sync => new SyncPage(ctx),
+            Dest.Cost => new CostPlusPage(ctx),
             _ => new PendingPage(ctx),
         };
     }
