@@ -135,6 +135,7 @@ public static class NotifierBridge
                 ["deviceId"] = device,
                 ["api"] = api,
             }));
+            NotifierLink.SignalWake();
             return true;
         }
         finally

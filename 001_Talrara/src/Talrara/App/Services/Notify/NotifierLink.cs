@@ -40,6 +40,10 @@ public static class NotifierLink
     [System.Runtime.Versioning.SupportedOSPlatform("windows")]
     public static bool RequestMint() => Signal("Local\\JaltaVia.Mint");
 
+    /// <summary>Tells it a new key was written, so it stops waiting out its token watch.</summary>
+    [System.Runtime.Versioning.SupportedOSPlatform("windows")]
+    public static bool SignalWake() => Signal("Local\\JaltaVia.Wake");
+
     /// <summary>The per-user Run entry that starts the notifier at sign-in.</summary>
     public const string StartupKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
 
