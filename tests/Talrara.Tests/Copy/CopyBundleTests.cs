@@ -23,7 +23,7 @@ public class CopyBundleTests
     private static readonly string[] Areas =
     [
         "common", "home", "field", "contract", "money", "pricing", "notify", "closeout",
-        "account", "org", "costplus", "billing", "lifecycle", "notices", "shell",
+        "account", "org", "costplus", "billing", "lifecycle", "notices", "shell", "settings", "dirty",
     ];
 
     [Fact]
