@@ -34,9 +34,14 @@ public sealed partial class CostPlusArea
             "import" => Import(),
             "orders" => await OrdersAsync().ConfigureAwait(true),
             "crews" => await CrewsAsync().ConfigureAwait(true),
+            "statement" when Route.Filter is { Length: > 0 } id => await StatementAsync(id).ConfigureAwait(true),
+            "statements" or "statement" => await StatementsAsync().ConfigureAwait(true),
+            "funding" => await FundingAsync().ConfigureAwait(true),
+            "final" => await FinalAsync().ConfigureAwait(true),
             _ => Ui.Stack(24,
                 Head(V5Nav.Destinations[Dest.Cost].Label, Tabs()),
-                _dash is { } d ? Overview(_ctx, d, _p) : State(read)),
+                _dash is { } d ? Overview(_ctx, d, _p) : State(read),
+                _dash is { SeeMoney: true } ? await BudgetSection().ConfigureAwait(true) : null),
         };
     }
 
@@ -46,6 +51,7 @@ public sealed partial class CostPlusArea
         Ui.Button(R("ledgerTitle"), V5ButtonKind.Ghost, "receipt", () => Go("expenses"), true),
         Ui.Button(T("variations.title"), V5ButtonKind.Ghost, null, () => Go("orders"), true),
         Ui.Button(T("labour.piecework"), V5ButtonKind.Ghost, null, () => Go("crews"), true),
+        Ui.Button(T("final.title"), V5ButtonKind.Ghost, null, () => Go("final"), true),
         .. IsClient ? Array.Empty<FrameworkElement>()
             : [Ui.Button(T("statements.emit"), V5ButtonKind.Secondary, null, () => _ = DraftStatementAsync(null), true)],
     ];
