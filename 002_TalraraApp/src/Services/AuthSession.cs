@@ -10,16 +10,12 @@ namespace Talrara.App.Services;
 /// </summary>
 public sealed class AuthSession : ISessionRenewal
 {
-    private const string AccessKey = "access-token";
-    private const string RefreshKey = "refresh-token";
-    private const string ExpiresKey = "access-token-expires";
     private const string AccountKey = "account-email";
-
-    /// <summary>An access token this close to its expiry is renewed before it is handed out.</summary>
-    private static readonly TimeSpan RefreshWindow = TimeSpan.FromSeconds(60);
 
     private readonly ISecretStore _secrets;
     private readonly AuthClient _auth;
+    /// <summary>The pair's keys in the store, shared with the generated clients' token provider.</summary>
+    private readonly TalraraTokenProvider _pair;
     private readonly Func<DateTimeOffset> _now;
     private readonly SemaphoreSlim _gate = new(1, 1);
 
@@ -27,6 +23,7 @@ public sealed class AuthSession : ISessionRenewal
     {
         _secrets = secrets ?? throw new ArgumentNullException(nameof(secrets));
         _auth = auth ?? throw new ArgumentNullException(nameof(auth));
+        _pair = new TalraraTokenProvider(secrets, auth);
         _now = now ?? (() => DateTimeOffset.UtcNow);
     }
 
@@ -47,20 +44,17 @@ public sealed class AuthSession : ISessionRenewal
     /// <summary>Keeps a freshly issued pair; the sign-in answer and every refresh land here.</summary>
     public void Store(TokenPair pair, string email)
     {
-        ArgumentNullException.ThrowIfNull(pair);
-        _secrets.Write(AccessKey, pair.AccessToken);
-        _secrets.Write(RefreshKey, pair.RefreshToken);
-        _secrets.Write(ExpiresKey, pair.ExpiresAt.UtcDateTime.ToString("O", CultureInfo.InvariantCulture));
+        _pair.Store(pair);
         if (email is { Length: > 0 }) _secrets.Write(AccountKey, email);
     }
 
     /// <summary>The stored pair, or null when there is none or it is unreadable.</summary>
     public TokenPair? Current()
     {
-        var access = _secrets.Read(AccessKey);
-        var refresh = _secrets.Read(RefreshKey);
+        var access = _secrets.Read(TalraraTokenProvider.AccessKey);
+        var refresh = _secrets.Read(TalraraTokenProvider.RefreshKey);
         if (string.IsNullOrEmpty(access) || refresh is null) return null;
-        return DateTimeOffset.TryParse(_secrets.Read(ExpiresKey), CultureInfo.InvariantCulture,
+        return DateTimeOffset.TryParse(_secrets.Read(TalraraTokenProvider.ExpiresKey), CultureInfo.InvariantCulture,
                 DateTimeStyles.RoundtripKind, out var expires)
             ? new TokenPair(access, refresh, expires)
             : null;
@@ -69,9 +63,7 @@ public sealed class AuthSession : ISessionRenewal
     /// <summary>Forgets the pair and the account.</summary>
     public void Clear()
     {
-        _secrets.Delete(AccessKey);
-        _secrets.Delete(RefreshKey);
-        _secrets.Delete(ExpiresKey);
+        _pair.Clear();
         _secrets.Delete(AccountKey);
     }
 
@@ -82,7 +74,7 @@ public sealed class AuthSession : ISessionRenewal
     public async ValueTask<string?> AccessTokenAsync(CancellationToken cancellation = default)
     {
         if (Current() is not { } pair) return null;
-        if (pair.ExpiresAt - RefreshWindow > _now()) return pair.AccessToken;
+        if (pair.ExpiresAt - TalraraTokenProvider.RefreshWindow > _now()) return pair.AccessToken;
         var (kind, access) = await RenewAsync(pair.AccessToken, cancellation).ConfigureAwait(false);
         return kind switch
         {

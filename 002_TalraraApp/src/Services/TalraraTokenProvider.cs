@@ -21,9 +21,9 @@ namespace Talrara.App.Services;
 /// </summary>
 public sealed class TalraraTokenProvider : TokenProvider<BearerToken>
 {
-    private const string AccessKey = "access-token";
-    private const string RefreshKey = "refresh-token";
-    private const string ExpiresKey = "access-token-expires";
+    internal const string AccessKey = "access-token";
+    internal const string RefreshKey = "refresh-token";
+    internal const string ExpiresKey = "access-token-expires";
 
     /// <summary>
     /// The lead time inside which a token is not yet worth trusting — refreshing a minute early
