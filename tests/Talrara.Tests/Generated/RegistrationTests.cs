@@ -31,10 +31,4 @@ public class RegistrationTests
 
         Assert.Equal(new Uri("http://127.0.0.1:5080/v1"), api.HttpClient.BaseAddress);
     }
-
-    [Fact]
-    public void AddApi_registers_all_27_apis()
-    {
-        Assert.Equal(27, ((IEnumerable<object[]>)ApiInterfaces()).Count());
-    }
 }

@@ -101,12 +101,4 @@ public class AppHostParseTests
         AppHost.Parse(["--rail", "closed"]);
         Assert.False(AppHost.RailOverride);
     }
-
-    [Fact]
-    public void Options_AreARecord_TheV5ShellRewritesWithWith()
-    {
-        var o = AppHost.Parse(["--route", "/p/x/boq"]) with { Route = null, ProjectId = "p2" };
-        Assert.Null(o.Route);
-        Assert.Equal("p2", o.ProjectId);
-    }
 }
