@@ -372,6 +372,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             {
                 Allowed = ProjectGates(p.Id),
                 ArchivedAt = GoneAt(Key("project", p.Id)),
+                ContractBasis = R6BasisOf(p.Id) ?? p.ContractBasis,
             })
             .ToList());
     }

@@ -217,9 +217,11 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         var children = WithAdded(n).Select(c => PatchedWbs(projectId, c, false)).OfType<WbsNode>().ToList();
         var repeat = patch?.Repeat ?? n.Repeat;
         var unitValue = patch?.UnitValue ?? n.UnitValue;
-        // Rolled is recomputed only when the node has a patch, lost a child to archiving, or
-        // gained an added child; otherwise the stored rolled value is kept unchanged.
+        // Rolled is recomputed only when the node has a patch, lost a child to archiving, gained an
+        // added child, or has a child whose rolled total changed; otherwise the stored rolled value
+        // is kept unchanged.
         var rolled = patch != null || children.Count != n.Children.Count || _wbsAdded.Any(a => a.Item2 == n.Id)
+                     || children.Any(k => n.Children.FirstOrDefault(o => o.Id == k.Id) is { } was && was.Rolled != k.Rolled)
                          ? Rounding.RoundIqd(repeat * ((children.Count == 0 ? unitValue.GetValueOrDefault() : 0m)
                                                        + children.Sum(k => k.Rolled)))
                          : n.Rolled;

@@ -150,9 +150,14 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     }
 
 
-    public Task<ReadOutcome<IpcDetail>> IpcAsync(string id, int no)
+    public async Task<ReadOutcome<IpcDetail>> IpcAsync(string id, int no)
     {
-        return Done(Read(() => BuildIpc(id, no)));
+        // A number the project holds no certificate of reads empty, not as a roll-up that throws.
+        var held = await IpcsBase(id).ConfigureAwait(false);
+        if (held is ReadOutcome<IReadOnlyList<IpcSummary>>.Empty
+            || held is ReadOutcome<IReadOnlyList<IpcSummary>>.Ok(var list) && list.Concat(_ipcCreated).All(i => i.No != no))
+            return new ReadOutcome<IpcDetail>.Empty(EmptyReason.NoRecords);
+        return Read(() => BuildIpc(id, no));
     }
 
 

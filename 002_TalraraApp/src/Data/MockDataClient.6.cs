@@ -444,8 +444,14 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             ? null
             : DemoRead(key, WireV5.ActivityPage, v => v with
             {
-                // Money on an event is shown only to the roles that see cost.
-                Entries = [.. v.Entries.Select(e => cost ? e : e with { Amount = null })],
+                // Money on an event is shown only to the roles that see cost; a row whose record was
+                // archived this session is labelled as a deleted row.
+                Entries = [.. v.Entries.Select(e => (cost ? e : e with { Amount = null }) with
+                {
+                    Ref = e.Target is { } t && (Gone(Key("sheet", t.SheetId ?? string.Empty))
+                          || t.No is { } n && Gone(Key("ipc", NoText(n))) || Gone(Key("var", t.VariationId ?? string.Empty))
+                          || Gone(Key("journal", t.EntryId ?? string.Empty))) ? Talrara.Design.Ar.DeletedRow : e.Ref,
+                })],
             });
     }
 

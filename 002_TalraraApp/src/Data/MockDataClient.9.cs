@@ -294,7 +294,7 @@ public sealed partial class MockDataClient
         // One work item, in selection syntax (H31, R16 · R26).
         void Add(string kind, string? subject, string? subjectLabel, DateTimeOffset at, bool actionable,
             NavTarget target, string? contextValue, decimal? value = null, decimal? quantity = null, string? unit = null)
-            => items.Add(new WorkItem(kind + ":" + subjectLabel, kind, subject, subjectLabel, contextValue, null, at,
+            => items.Add(new WorkItem(kind + ":" + subjectLabel, kind, DefaultProjectId, pname, subjectLabel, contextValue, at,
                 DaysWaiting(at), actionable, value, quantity, unit, target));
     }
 

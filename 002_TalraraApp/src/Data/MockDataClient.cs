@@ -49,7 +49,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     private int _finalRevision;
     private DateTimeOffset? _finalCertifiedAt;
 
-    private const string Me = "يوسف";
+    private const string Me = "م. سامر خليل";
 
     private List<SheetLine> _sheetLines;
 
