@@ -56,6 +56,53 @@ public class CopyBundleTests
         Assert.True(lost.Count == 0, string.Join("\n", lost));
     }
 
+    /// <summary>Keys the code completes at run time from its own lists (the add verbs, the variation
+    /// statuses, the WBS types, the journal kinds, the notify channels), and the demo data's values
+    /// that fill the same keys.</summary>
+    [Fact]
+    public void EveryKeyBuiltFromTheCodesOwnListsResolves()
+    {
+        ICopy copy = LoadCopy();
+        string root = RepoRoot();
+        string v5 = Path.Combine(root, "002_TalraraApp", "src", "V5");
+        static IEnumerable<string> Quoted(string text) => Regex.Matches(text, "\"([^\"]+)\"").Select(m => m.Groups[1].Value);
+        string ListIn(string file, string name)
+            => Regex.Match(File.ReadAllText(Path.Combine(v5, file)), name + "\\s*=\\s*\\[([^\\]]*)\\]").Groups[1].Value;
+
+        var built = new List<string>();
+        // Every add kind, and each page's own add key (a const it offers).
+        built.AddRange(Regex.Match(File.ReadAllText(Path.Combine(v5, "V5Kinds.cs")), "enum AddKind \\{([^}]*)\\}").Groups[1].Value
+            .Split(',').Select(k => "shell:add." + k.Trim().ToLowerInvariant()));
+        foreach (string file in Directory.EnumerateFiles(v5, "*.cs"))
+        {
+            string s = File.ReadAllText(file);
+            foreach (Match offer in Regex.Matches(s, "OfferAdd\\(\\s*([A-Za-z_]\\w*)\\s*,"))
+                built.AddRange(Regex.Matches(s, "const string " + offer.Groups[1].Value + "\\s*=\\s*\"([^\"]+)\"")
+                    .Select(c => "shell:add." + c.Groups[1].Value));
+            built.AddRange(Regex.Matches(s, "NotifyChannel\\(\\s*\"([^\"]+)\"").Select(c => "notify:prefs.channel." + c.Groups[1].Value));
+        }
+        // A variation's status, as the generated client knows them, under both words the pages show.
+        foreach (Match st in Regex.Matches(File.ReadAllText(Path.Combine(root, "005_TalraraGenerated", "src", "Model", "VariationStatus.cs")),
+                     "return \"([^\"]+)\";"))
+            built.AddRange(["contract:variations.status." + st.Groups[1].Value, "shell:kit.status." + st.Groups[1].Value]);
+        // The WBS page's types and the journal page's kinds, and the ones the demo data holds.
+        built.AddRange(Quoted(ListIn("WbsPage.g.cs", "Types")).Select(t => "contract:wbs.types." + t));
+        built.AddRange(Quoted(ListIn("JournalPage.cs", "Kinds")).Select(k => "field:journal.kinds." + k));
+        using JsonDocument golden = JsonDocument.Parse(File.ReadAllText(Path.Combine(root, "002_TalraraApp", "Assets", "golden.json")));
+        static IEnumerable<JsonElement> Nodes(JsonElement n)
+            => n.ValueKind == JsonValueKind.Array ? n.EnumerateArray().SelectMany(Nodes)
+             : n.ValueKind == JsonValueKind.Object ? n.EnumerateObject().Where(p => p.Name == "children").SelectMany(p => Nodes(p.Value)).Prepend(n)
+             : [];
+        built.AddRange(golden.RootElement.GetProperty("WBS").EnumerateObject().SelectMany(p => Nodes(p.Value))
+            .Select(n => "contract:wbs.types." + n.GetProperty("type").GetString()));
+        built.AddRange(golden.RootElement.GetProperty("JOURNAL").EnumerateArray()
+            .Select(e => "field:journal.kinds." + e.GetProperty("kind").GetString()));
+
+        Assert.True(built.Count > 40, $"the list walk found only {built.Count} keys");
+        var missing = built.Where(k => !copy.Has(k)).Distinct().ToList();
+        Assert.True(missing.Count == 0, "keys built from the code's lists with no string in the copy:\n" + string.Join("\n", missing));
+    }
+
     // ---- the copy ------------------------------------------------------------------------------
 
     private interface ICopy

@@ -229,6 +229,48 @@ public class MockDataClientTests
     }
 
     [Fact]
+    public async Task WorkItemsCarryTheProjectAndTheRecordsRef()
+    {
+        var work = Ok(await Mock().MyWorkAsync("owner"));
+        var ipc = work.Items.Single(w => w.Kind == "ipc-approve");
+        Assert.Equal("nahrain", ipc.ProjectId);
+        Assert.Equal("مجمع النهرين السكني", ipc.ProjectName);
+        Assert.Equal("3", ipc.Ref);
+        Assert.Equal(3, ipc.Target.No);
+    }
+
+    [Fact]
+    public async Task AddedWbsNodeRollsUpToTheRoot()
+    {
+        var mock = Mock();
+        var before = Ok(await mock.WbsAsync("nahrain", false));
+        var block = before.Children.Single();
+        var after = Ok(await mock.AddWbsNodeAsync("nahrain", new WbsNodeDraft(block.Id, "element", "ملحق", 1, 6000000m)));
+        Assert.Equal(block.Rolled + 6000000m, after.Children.Single().Rolled);
+        Assert.Equal(before.Rolled + 6000000m, after.Rolled);
+    }
+
+    [Fact]
+    public async Task ConvertedProjectReadsCostPlusInTheRoster()
+    {
+        var mock = Mock();
+        Ok(await mock.ConvertToCostPlusAsync("nahrain", new CostPlusConversion(0.12m)));
+        var row = Ok(await mock.ProjectsAsync()).Single(p => p.Id == "nahrain");
+        Assert.True(Talrara.App.V5.CostPlus.Is(row.ContractBasis));
+    }
+
+    [Fact]
+    public async Task OwnJournalEntryMayBeEditedAndArchived()
+    {
+        var mock = Mock();
+        var entry = Ok(await mock.CreateJournalEntryAsync(new JournalDraft("nahrain", "note", "وصول المقيم")));
+        Ok(await mock.UpdateJournalEntryAsync(entry.Id, new JournalPatch(Text: "وصول المقيم صباحاً")));
+        Ok(await mock.ArchiveJournalEntryAsync(entry.Id));
+        // Someone else's entry stays closed to edits.
+        Assert.IsNotType<WriteOutcome<JournalEntryDto>.Ok>(await mock.UpdateJournalEntryAsync("j1", new JournalPatch(Text: "تعديل")));
+    }
+
+    [Fact]
     public async Task MockModeStartsFromTheBundledDemoAndItsFiguresAgree()
     {
         var client = Assert.IsType<MockDataClient>(Talrara.App.AppHost.CreateMock());

@@ -45,4 +45,19 @@ public class BillingModelTests
         Assert.Equal(0.25, BillingModel.Fill(open));
         Assert.Null(BillingModel.Fill(unlimited));
     }
+
+    [Theory]
+    [InlineData(null, true)]
+    [InlineData("member", false)]
+    public async Task TheDemoOwnerIsKnownByTheCopysOwnWords(string? flags, bool admin)
+    {
+        // The copy as the app loads it: beside the binaries, else the repo's.
+        string dir = Path.Combine(AppContext.BaseDirectory, "Strings", "v5");
+        for (var up = new DirectoryInfo(AppContext.BaseDirectory); !File.Exists(Path.Combine(dir, "billing.ar.json")) && up is not null; up = up.Parent)
+            dir = Path.Combine(up.FullName, "002_TalraraApp", "Strings", "v5");
+        var copy = V5Copy.Load(dir);
+        var me = (await new MockLifecycleClient(flags ?? string.Empty).MeAsync()).Value;
+        Assert.Equal(admin, BillingModel.AccessOf(me, null, copy.T("billing:roles.owner"), copy.T("billing:roles.admin")).OfficeAdmin);
+        Assert.Equal(admin, LifecycleModel.IsOwnerWord(me!.Role, copy.T("notices:ownerWord")));
+    }
 }
