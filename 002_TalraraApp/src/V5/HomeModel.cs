@@ -105,10 +105,11 @@ public static class HomeModel
         (lines ?? Array.Empty<BoqLine>()).OrderByDescending(l => l.Amount).Take(n).ToList();
 
     /// <summary>
-    /// The sheets still open, newest measurement first.
+    /// The sheets still open, newest measurement first, each once: reads over several lines can
+    /// return the same sheet.
     /// </summary>
     public static IReadOnlyList<Sheet> OpenSheets(IEnumerable<Sheet> sheets) =>
-        (sheets ?? Array.Empty<Sheet>()).Where(s => s.Status is "draft" or "measured")
+        (sheets ?? Array.Empty<Sheet>()).Where(s => s.Status is "draft" or "measured").DistinctBy(s => s.Id)
             .OrderByDescending(s => s.MeasuredOn).ToList();
 
     /// <summary>

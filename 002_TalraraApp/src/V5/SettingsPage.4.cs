@@ -61,6 +61,7 @@ public sealed partial class SettingsPage : V5Page
         var column = new Border { Child = content, MaxWidth = 760, HorizontalAlignment = HorizontalAlignment.Left };
         // 宽屏：左侧固定分组列，右侧为内容。
         return Ui.Stack(28, header,
+            Unconnected(Ctx, C.T("settings:title"), C.T("settings:intro")),
             Ui.Field ? Ui.Stack(20, nav, column)
             : Ui.Columns(40, [0, 1], Fixed(nav, 240), column));
     }

@@ -146,6 +146,17 @@ public sealed partial class SettingsPage : V5Page
         var page = new StackPanel { Spacing = 12 };
         void Body(FrameworkElement e) => page.Children.Add(e);
 
+        // Signed-out users get only the unconnected intro (BuildAsync puts it above every section);
+        // the notices and alerts below are skipped.
+        if (!Ctx.Signed)
+        {
+            return page;
+        }
+
+        Body(Crud.Section(
+            C.T("settings:notices.section"),
+            Notices(Ctx, C.T("settings:notices.intro"), C.T("settings:requests.note"))));
+
         ToggleSwitch Switch(bool on) => new()
         {
             IsOn = on,
@@ -156,7 +167,7 @@ public sealed partial class SettingsPage : V5Page
         };
 
         var read = await live.WeatherAlertsAsync().ConfigureAwait(true);
-        if (Ok(read) is not { } alerts) return Crud.Section(C.T("settings:notify.section"), StateOf(read));
+        if (Ok(read) is not { } alerts) { Body(Crud.Section(C.T("settings:notify.section"), StateOf(read))); return page; }
         {
             bool desktop = Ctx.OsNoticesReady;
             StackPanel notify = new() { Spacing = 6 };

@@ -31,6 +31,28 @@ public sealed partial class SettingsPage
         return control;
     }
 
+    /// <summary>The intro a signed-out user reads above the settings: a titled note on what this page holds
+    /// without an account. A signed-in session gets none.</summary>
+    private static FrameworkElement? Unconnected(V5Context ctx, string title, string intro)
+    {
+        ArgumentNullException.ThrowIfNull(ctx);
+        return ctx.Signed ? null : V5Parts.Banner(V5Tone.Info, title, intro);
+    }
+
+    /// <summary>The notices block: what reaches this account, whether this device shows it on the desktop
+    /// (the tray notifier runs), and a note on the requests that wait for a decision.</summary>
+    private static FrameworkElement Notices(V5Context ctx, string intro, string note)
+    {
+        ArgumentNullException.ThrowIfNull(ctx);
+        bool desktop = ctx.OsNoticesReady;
+        return Ui.Stack(8,
+            Ui.Prose(intro, V5Style.Caption, "TalraraV5Ink2Brush", false),
+            Ui.Row(8,
+                Ui.Text(C.T("notify:prefs.thisDevice"), V5Style.Footnote, "TalraraV5Ink2Brush"),
+                Ui.Chip(C.T(desktop ? "notify:live" : "notify:offline"), desktop ? V5Tone.Ok : V5Tone.Warn, desktop ? "cloudCheck" : "cloudSlash", true)),
+            Ui.Prose(note, V5Style.Micro, "TalraraV5Ink3Brush", false));
+    }
+
     /// <summary>The project-team words.</summary>
     private static string Team(string key) => C.T("shell:r12.team." + key);
 

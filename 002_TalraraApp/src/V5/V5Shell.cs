@@ -8,6 +8,7 @@ namespace Talrara.App.V5;
 
 /// <summary>
 /// The V5 window's shell: the rail of destinations beside the page host, the toast bar under it.
+/// Above the page stand the account banners, then the project switcher and the section's tab band.
 /// It plugs its verbs into the context, so a page's <c>Ctx.Navigate</c>, <c>Refresh</c> and
 /// <c>Toast</c> land here.
 /// </summary>
@@ -16,7 +17,13 @@ public sealed class V5Shell : UserControl, IAppShell
     private readonly ContentControl _host = new() { HorizontalContentAlignment = HorizontalAlignment.Stretch, VerticalContentAlignment = VerticalAlignment.Stretch };
     private readonly InfoBar _toast = new() { IsOpen = false, IsClosable = true };
     private readonly Dictionary<Dest, TextBlock> _badges = [];
+    private readonly StackPanel _tabs = new() { Orientation = Orientation.Horizontal, Spacing = 4, VerticalAlignment = VerticalAlignment.Center };
+    private readonly Talrara.Design.ProjectSwitcher _switcher = new();
     private V5Page? _page;
+    // When the switcher last read the roster, whether a read is in flight, and the id last asked about.
+    private DateTimeOffset? _rosterRead;
+    private bool _loading;
+    private string? _asked;
 
     public V5Shell(V5Context ctx)
     {
@@ -39,8 +46,27 @@ public sealed class V5Shell : UserControl, IAppShell
         grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
         grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
         grid.Children.Add(new ScrollViewer { Content = rail });
-        Grid.SetColumn(_host, 1);
-        grid.Children.Add(_host);
+
+        // The account banners over the header row (the project switcher and the section's tabs)
+        // over the page.
+        var bar = new Grid { ColumnSpacing = 16, Padding = new Thickness(16, 8, 16, 8) };
+        bar.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+        bar.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+        bar.Children.Add(_switcher);
+        Grid.SetColumn(_tabs, 1);
+        bar.Children.Add(_tabs);
+        _switcher.Opened += (_, _) => _ = OpenSwitcherAsync();
+        var main = new Grid();
+        main.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        main.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        main.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
+        main.Children.Add(Talrara.App.V6.PlatformBanners.Create(DispatcherQueue, ctx));
+        Grid.SetRow(bar, 1);
+        main.Children.Add(bar);
+        Grid.SetRow(_host, 2);
+        main.Children.Add(_host);
+        Grid.SetColumn(main, 1);
+        grid.Children.Add(main);
         Grid.SetRow(_toast, 1);
         Grid.SetColumnSpan(_toast, 2);
         grid.Children.Add(_toast);
@@ -88,6 +114,99 @@ public sealed class V5Shell : UserControl, IAppShell
         Ctx.Route = route;
         _page = V5Pages.For(route, Ctx);
         _host.Content = _page;
+        ShowTabs(route.Dest);
+        ShowHeader();
+    }
+
+    /// <summary>The section's tab band: one tab per member, the open one checked; none for a single screen.</summary>
+    private void ShowTabs(Dest open)
+    {
+        _tabs.Children.Clear();
+        foreach (var dest in V5Nav.TabsFor(open))
+        {
+            var entry = V5Nav.Destinations[dest];
+            var tab = new Microsoft.UI.Xaml.Controls.Primitives.ToggleButton { Content = entry.Label, IsChecked = dest == open };
+            tab.Click += (_, _) => Ctx.Navigate(new V5Route(dest, entry.Scoped ? Ctx.ProjectId : null));
+            _tabs.Children.Add(tab);
+        }
+    }
+
+    /// <summary>The switcher's words: the project's name, the bare id while the server is asked about it, else
+    /// the chooser.</summary>
+    private void ShowHeader()
+    {
+        var id = Ctx.ProjectId ?? string.Empty;
+        var name = Ctx.ProjectName();
+        _switcher.ProjectName = ProjectScope.Header(id, name, _loading) switch
+        {
+            HeaderState.Named => name!,
+            HeaderState.Loading => id,
+            _ => C.T("home:switcher.pick"),
+        };
+        // A project the roster does not name is asked about once.
+        if (name is null && id.Length > 0 && !_loading && _asked != id)
+        {
+            _asked = id;
+            _ = ReadRosterAsync();
+        }
+    }
+
+    private async Task ReadRosterAsync()
+    {
+        _loading = true;
+        ShowHeader();
+        await Ctx.ReloadProjectsAsync().ConfigureAwait(true);
+        _rosterRead = DateTimeOffset.UtcNow;
+        _loading = false;
+        ShowHeader();
+    }
+
+    /// <summary>The project switcher: recent projects while nothing is typed, then the matching active and
+    /// archived ones; a choice switches the scope.</summary>
+    private async Task OpenSwitcherAsync()
+    {
+        // The roster is read again only once the last read is old.
+        if (ProjectScope.Stale(_rosterRead, DateTimeOffset.UtcNow)) await ReadRosterAsync().ConfigureAwait(true);
+        var box = new TextBox { PlaceholderText = C.T("home:switcher.search") };
+        var list = new StackPanel { Spacing = 2 };
+        var body = new StackPanel { Spacing = 8, Width = 320 };
+        body.Children.Add(box);
+        body.Children.Add(new ScrollViewer { Content = list, MaxHeight = 420 });
+        var flyout = new Flyout { Content = body };
+
+        void Fill()
+        {
+            list.Children.Clear();
+            var view = ProjectScope.Switcher(Ctx.Projects, box.Text, Ctx.Prefs.Recent ?? []);
+            Group("home:switcher.recent", view.Recent);
+            Group("home:switcher.active", view.Active);
+            Group("home:switcher.archived", view.Archived);
+            if (view.Empty != SwitcherEmpty.None)
+                list.Children.Add(new TextBlock { Text = C.T(view.Empty == SwitcherEmpty.NoMatch ? "home:switcher.noMatch" : "home:switcher.noProjects"), Opacity = 0.7 });
+        }
+
+        void Group(string key, IReadOnlyList<ProjectSummary> projects)
+        {
+            if (projects.Count == 0) return;
+            list.Children.Add(new TextBlock { Text = C.T(key), Opacity = 0.6, Margin = new Thickness(0, 8, 0, 2) });
+            foreach (var p in projects)
+            {
+                var row = new Button { HorizontalAlignment = HorizontalAlignment.Stretch, HorizontalContentAlignment = HorizontalAlignment.Stretch };
+                var line = new StackPanel { Spacing = 2 };
+                line.Children.Add(new TextBlock { Text = p.Name, FontWeight = p.Id == Ctx.ProjectId ? Microsoft.UI.Text.FontWeights.SemiBold : Microsoft.UI.Text.FontWeights.Normal });
+                if (p.ContractNo is { Length: > 0 } no) line.Children.Add(new TextBlock { Text = no, Opacity = 0.7, FlowDirection = FlowDirection.LeftToRight });
+                row.Content = line;
+                var id = p.Id;
+                row.Click += (_, _) => { flyout.Hide(); Ctx.SwitchProject(id); };
+                list.Children.Add(row);
+            }
+        }
+
+        box.TextChanged += (_, _) => Fill();
+        flyout.Opened += (_, _) => box.Focus(FocusState.Programmatic);
+        flyout.Closed += (_, _) => _switcher.FocusTrigger();
+        Fill();
+        flyout.ShowAt(_switcher);
     }
 
     private void ShowToast(string text, V5Tone tone, string? actionLabel, Action? action)
