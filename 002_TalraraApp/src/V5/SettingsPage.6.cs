@@ -139,8 +139,8 @@ public sealed partial class SettingsPage : V5Page
             : (true, result is not null && LifecycleModel.WrongReauth(result));
     }
 
-    /// <summary>The weather alerts of the notify section: alerts on or off, and the morning outlook
-    /// while they are on; each change is sent at once.</summary>
+    /// <summary>The notices block and the weather alerts of the notify section: alerts on or off, and
+    /// the morning outlook while they are on; each change is sent at once.</summary>
     private async Task<FrameworkElement> WeatherAsync(LiveDataClient live)
     {
         var page = new StackPanel { Spacing = 12 };
