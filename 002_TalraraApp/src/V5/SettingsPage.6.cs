@@ -139,12 +139,23 @@ public sealed partial class SettingsPage : V5Page
             : (true, result is not null && LifecycleModel.WrongReauth(result));
     }
 
-    /// <summary>The weather alerts of the notify section: alerts on or off, and the morning outlook
-    /// while they are on; each change is sent at once.</summary>
+    /// <summary>The notices block and the weather alerts of the notify section: alerts on or off, and
+    /// the morning outlook while they are on; each change is sent at once.</summary>
     private async Task<FrameworkElement> WeatherAsync(LiveDataClient live)
     {
         var page = new StackPanel { Spacing = 12 };
         void Body(FrameworkElement e) => page.Children.Add(e);
+
+        // Signed-out users get only the unconnected intro (BuildAsync puts it above every section);
+        // the notices and alerts below are skipped.
+        if (!Ctx.Signed)
+        {
+            return page;
+        }
+
+        Body(Crud.Section(
+            C.T("settings:notices.section"),
+            Notices(Ctx, C.T("settings:notices.intro"), C.T("settings:requests.note"))));
 
         ToggleSwitch Switch(bool on) => new()
         {
@@ -156,7 +167,7 @@ public sealed partial class SettingsPage : V5Page
         };
 
         var read = await live.WeatherAlertsAsync().ConfigureAwait(true);
-        if (Ok(read) is not { } alerts) return Crud.Section(C.T("settings:notify.section"), StateOf(read));
+        if (Ok(read) is not { } alerts) { Body(Crud.Section(C.T("settings:notify.section"), StateOf(read))); return page; }
         {
             bool desktop = Ctx.OsNoticesReady;
             StackPanel notify = new() { Spacing = 6 };
