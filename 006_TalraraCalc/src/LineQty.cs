@@ -24,4 +24,26 @@ public static class LineQty
         "%" => "percent",
         _ => "volume",
     };
+
+    /// <summary>
+    /// One sheet line's quantity by its sheet's formula, from the line's n, L, W and H slots (a
+    /// rebar line's W is the bar's diameter, an end-area line's W and H are its two end areas); a
+    /// blank dimension counts as 1, a blank end area as 0, and a key not named here measures
+    /// volume. Rounded to the quantity's three places.
+    /// </summary>
+    public static decimal Of(string formula, int n, decimal? l, decimal? w, decimal? h)
+    {
+        decimal len = l ?? 1m, wid = w ?? 1m, hgt = h ?? 1m;
+        return Rounding.RoundQty(formula switch
+        {
+            "area" => n * len * wid,
+            "length" => n * len,
+            "formwork" => n * len * hgt,
+            "rebar" => n * len * wid * wid / 162m,
+            "endarea" => n * len * ((w ?? 0m) + (h ?? 0m)) / 2m,
+            "count" => n,
+            "percent" => n * len,
+            _ => n * len * wid * hgt,
+        });
+    }
 }

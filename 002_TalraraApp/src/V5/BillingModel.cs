@@ -23,10 +23,11 @@ public static class BillingModel
     static readonly string[] Keys =
         ["profile", "company", "members", "chain", "audit", "support", "notify", "updates", "billing", "security", "help"];
 
-    /// <summary>The section a route's tab names, or the profile.</summary>
+    /// <summary>The section a route's tab names, or the profile; the duties rule lives in the chain section.</summary>
     public static string Canonical(string? tab)
     {
         string key = (tab ?? string.Empty).Trim().ToLowerInvariant();
+        if (key == "duties") return "chain";
         return Array.IndexOf(Keys, key) >= 0 ? key : "profile";
     }
 

@@ -40,11 +40,11 @@ public sealed partial class BoqPage
 	}
 
 	/// <summary>
-	/// Without a code the variations page opens on a new-item filter; with a code it opens on that
-	/// line.
+	/// The variation add's own route, which opens the raise form: without a code on a new-item
+	/// filter, with a code on that line.
 	/// </summary>
 	private void AsVariation(string? code) =>
-		Ctx.Navigate(new V5Route(Dest.Variations, P, Code: code, Filter: code == null ? "new-item" : null, Tab: AddKinds.KeyOf(AddKind.Variation)));
+		Ctx.Navigate(AddKinds.RouteOf(AddKind.Variation, P) with { Code = code, Filter = code == null ? "new-item" : null });
 
 	// The row's menu and its edit/delete entries, gated by the line's own allowed actions.
 	private V5Row WithEntry(V5Row row, BoqLine l)

@@ -394,7 +394,13 @@ public static class SheetStart
     /// <summary>Measure's route for one item, onto a new sheet (PLT-A). The targets it
     /// needs don't fit the sheets' query vocabulary (legacy page + two params) → Legacy.</summary>
     public static V5Route NewOn(string projectId, string itemCode)
-        => new(Dest.Measure, projectId, NewId, null, itemCode, null, false, "capture");
+        => new(Dest.Measure, projectId, NewId, null, itemCode, null, false, CaptureTab);
+
+    /// <summary>The tab a sheet route opens its line entry on ("add line" from the list, a new sheet).</summary>
+    public const string CaptureTab = "capture";
+
+    /// <summary>Whether a sheet route opens on its line entry.</summary>
+    public static bool Captures(V5Route route) => route is { Dest: Dest.Measure, Tab: CaptureTab };
 
     /// <summary>The default quantity formula for a sheet's unit; an absent unit counts
     /// as empty.</summary>

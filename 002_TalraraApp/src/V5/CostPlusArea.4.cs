@@ -25,17 +25,12 @@ public sealed partial class CostPlusArea
         var dlg = WizardDialogV5.Create(_ctx, T("capture.title"));
         var notes = new StackPanel { Spacing = TokensV5.Space.XS };
 
-        var kind = new ComboBox { ItemsSource = CostPlusModel.Kinds, SelectedIndex = 0 };
-        var tiles = new VariableSizedWrapGrid { Orientation = Orientation.Horizontal };
-        foreach (var c in categories.Where(c => !c.ArchivedAt.HasValue))
-        {
-            var r = new RadioButton { Content = c.Label, Tag = c, GroupName = "capture", Width = 184 };
-            tiles.Children.Add(r);
-        }
-        CostCategory? Selected() => tiles.Children.OfType<RadioButton>().FirstOrDefault(r => r.IsChecked == true)?.Tag as CostCategory;
-        CostKind Kind() => kind.SelectedItem is CostKind k ? k : default;
+        // The kind box lists each kind by its label, keyed by the kind; the category box lists the
+        // unarchived categories, keyed by id, and follows the kind's default.
+        var kind = Crud.Choice(T("capture.kind"), [.. CostPlusModel.Kinds.Select(k => (k.Key, k.Label))]);
+        var category = Crud.Choice(T("capture.pick"), [.. categories.Where(c => !c.ArchivedAt.HasValue).Select(c => (c.Id, c.Label))]);
 
-        var supplier = new AutoSuggestBox { PlaceholderText = T("capture.supplier") };
+        var supplier = Crud.Text(T("capture.supplier"), null, false, null);
         var amount = Crud.Number(T("capture.amount"), null, null);
         var day    = Crud.Date(T("capture.day"), _ctx.Today);
         var description = Crud.Text(T("capture.description"), null, false, null);
@@ -50,9 +45,8 @@ public sealed partial class CostPlusArea
         // default.
         var creditReason = Crud.Choice(T("capture.creditReason"), [("", "—"), ("discount", R("kinds.credit"))], "");
 
-        var paper   = new Microsoft.UI.Xaml.Controls.Primitives.ToggleButton { Content = T("capture.onPaper") };
+        var paper   = new CheckBox { Content = T("capture.onPaper") };
         var photoName = Crud.Label("");
-        (byte[], string, string)? photo = null;
         var qtyBox    = Crud.Number(T("capture.qty"), null, null);
         var unitBox   = Crud.Text(T("capture.unit"), null, false, null);
         var unitPrice = Crud.Number(T("capture.unitPrice"), null, null);
@@ -60,13 +54,35 @@ public sealed partial class CostPlusArea
         var order   = Crud.Choice(T("capture.variation"), [("", "—"), .. orders.Select(v => (v.Id, "#" + No(v.No) + " " + v.Title))]);
         var pick = new Button { Content = T("capture.photo") };
 
+        // The form's rules: the kind's category and fee defaults, payment and credit reason shown
+        // only where they apply, quantity × unit price into the amount, and the duplicate probe.
+        var f = new AddForm
+        {
+            area = this, categories = categories, contract = contract!, budget = budget!, probe = new DuplicateProbeState(),
+            kind = kind, category = category, fee = fee, feeHint = Crud.Label(""), payment = payment, creditReason = creditReason,
+            kindHint = new StackPanel { Spacing = TokensV5.Space.XS }, lineTotal = new StackPanel(), duplicate = new StackPanel(),
+            supplier = supplier, invoice = invoice, day = day, amount = amount, qtyBox = qtyBox, unitPrice = unitPrice, unitBox = unitBox,
+            description = description, note = note, notes = notes, paper = paper, phase = phase, order = order,
+            photoName = photoName, pick = pick,
+        };
+        kind.SelectionChanged += f.OnKindChanged;
+        category.SelectionChanged += f.OnCategoryChanged;
+        qtyBox.TextChanged += f.OnQtyChanged;
+        unitPrice.TextChanged += f.OnUnitPriceChanged;
+        supplier.TextChanged += f.OnSupplierChanged;
+        invoice.TextChanged += f.OnInvoiceChanged;
+        supplier.LostFocus += f.OnSupplierLostFocus;
+        invoice.LostFocus += f.OnInvoiceLostFocus;
+        f.SyncKind(true);
+        CostKind Kind() => f.SelectedKind();
+
         async Task<bool> Emit()
         {
             notes.Children.Clear();
-            // Category falls back in order: the ticked tile, then the one matching the chosen
+            // Category falls back in order: the chosen category, then the one matching the chosen
             // kind, then the first unarchived category by Seq. It is null only when no category
             // fits at all, which the checks below reject.
-            var c = Selected() ?? CostPlusModel.CategoryFor(Kind(), categories)
+            var c = f.SelectedCategory() ?? CostPlusModel.CategoryFor(Kind(), categories)
                 ?? categories.Where(x => !x.ArchivedAt.HasValue).OrderBy(x => x.Seq).FirstOrDefault();
             var amt = Crud.Dec(amount);
             var probs = new List<string>();
@@ -78,14 +94,14 @@ public sealed partial class CostPlusArea
             // threshold unless a photo is attached, the paper toggle is on, or the kind is a
             // credit.
             if (contract?.ReceiptRequiredAbove is { } th && amt > th
-                && photo is null && paper.IsChecked != true && !Kind().IsCredit)
+                && f.photo is null && paper.IsChecked != true && !Kind().IsCredit)
                 notes.Children.Add(Crud.Note(V5Tone.Warning, T("capture.receiptRequired")));
 
             // A receipt file travels as an attachment, recorded with a real evidence ref — never faked into the note.
             IReadOnlyList<string>? refs = null;
             // The upload runs before the line is saved, so the line carries a real attachment id.
             // A failed upload stops the save and keeps the dialog open.
-            if (photo is { } ph)
+            if (f.photo is { } ph)
             {
                 var up = await _cp.UploadAttachmentAsync(_p, ph.Item1, ph.Item2, ph.Item3, "photo")
                     .ConfigureAwait(true);
@@ -114,7 +130,7 @@ public sealed partial class CostPlusArea
             // The paper receipt note is only set when no photo is attached; a real attachment
             // takes precedence over the paper marker.
             draft = draft with { CpVariationId = Crud.Key(order) is { Length: > 0 } v ? v : null,
-                ReceiptNote = paper.IsChecked == true && photo is null ? T("capture.receiptNote") : null };
+                ReceiptNote = paper.IsChecked == true && f.photo is null ? T("capture.receiptNote") : null };
 
             var w = await _cp.SaveCostLineAsync(_p, draft).ConfigureAwait(true);
             // Any outcome other than Ok is reported as queued, so the same message covers deferred
@@ -145,7 +161,7 @@ public sealed partial class CostPlusArea
             // picked earlier stays as it was.
             if (b.Length > 6 * 1024 * 1024) { photoName.Text = R("photoTooBig"); return; }
             // When the picker reports no content type, the upload is labelled image/jpeg.
-            photo = (b, file.Name, string.IsNullOrEmpty(file.ContentType) ? "image/jpeg" : file.ContentType);
+            f.photo = (b, file.Name, string.IsNullOrEmpty(file.ContentType) ? "image/jpeg" : file.ContentType);
             photoName.Text = R("photoPicked").Replace("{name}", file.Name, StringComparison.Ordinal);
             pick.Content = T("capture.photoChange");
         }
@@ -153,20 +169,24 @@ public sealed partial class CostPlusArea
 
         var form = new StackPanel { Spacing = TokensV5.Space.SM };
         form.Children.Add(Kv(T("capture.kind"), kind));
-        form.Children.Add(Kv(T("capture.pick"), tiles));
+        form.Children.Add(f.kindHint);
+        form.Children.Add(Kv(T("capture.pick"), category));
         form.Children.Add(Kv(T("capture.supplier"), supplier));
         form.Children.Add(Kv(T("capture.amount"), amount));
         form.Children.Add(Kv(T("capture.day"), day));
         form.Children.Add(Kv(T("capture.description"), description));
         form.Children.Add(Kv(T("capture.note"), note));
         form.Children.Add(Kv(T("capture.invoice"), invoice));
+        form.Children.Add(f.duplicate);
         form.Children.Add(Kv(T("capture.phase"), phase));
         form.Children.Add(Kv(T("capture.fee"), fee));
-        form.Children.Add(Kv(T("capture.payment"), payment));
-        form.Children.Add(Kv(T("capture.creditReason"), creditReason));
+        form.Children.Add(f.feeHint);
+        form.Children.Add(payment);
+        form.Children.Add(creditReason);
         form.Children.Add(Kv(T("capture.qty"), qtyBox));
         form.Children.Add(Kv(T("capture.unit"), unitBox));
         form.Children.Add(Kv(T("capture.unitPrice"), unitPrice));
+        form.Children.Add(f.lineTotal);
         form.Children.Add(Kv(T("capture.variation"), order));
         form.Children.Add(Kv(T("capture.onPaper"), paper));
         var photoRow = new StackPanel { Spacing = TokensV5.Space.XS };

@@ -35,6 +35,43 @@ public sealed partial class CostPlusArea
         Done(r, T("statement.approved"));
     }
 
+    /// <summary>تقديم الكشف، أو إعادة تقديمه بعد الاستفسار حيث يخدمها العميل.</summary>
+    private async Task SubmitStmt(CostStatement s)
+    {
+        var r = s.Status == "questioned" && R12 is { } r12
+            ? await r12.ResubmitCostStatementAsync(s.Id).ConfigureAwait(true)
+            : await _cp.SubmitCostStatementAsync(s.Id).ConfigureAwait(true);
+        Done(r, T("statement.submitted"));
+    }
+
+    /// <summary>استفسار صاحب العمل عن الكشف، أو رد المقاول على استفساره، بتعليق.</summary>
+    private async Task CommentStmt(CostStatement s, bool reply)
+    {
+        var box = Crud.Text(T("statement.comment"), null, true, null);
+        var dlg = V5Dialogs.Make(_ctx, T(reply ? "statement.replyTitle" : "statement.questionTitle").Replace("{n}", No(s.No), StringComparison.Ordinal), box);
+        dlg.PrimaryButtonText = T(reply ? "statement.reply" : "statement.question");
+        dlg.CloseButtonText = T("common.cancel");
+        dlg.DefaultButton = ContentDialogButton.Close;
+        if (await dlg.ShowAsync() != ContentDialogResult.Primary) return;
+        var r = reply ? await R12!.ReplyCostStatementAsync(s.Id, box.Text.Trim()).ConfigureAwait(true)
+            : await _cp.QuestionCostStatementAsync(s.Id, box.Text.Trim()).ConfigureAwait(true);
+        Done(r, T(reply ? "statement.replied" : "statement.questioned"));
+    }
+
+    /// <summary>دفعة مقابل كشف معتمد: المبلغ المستحق واليوم، تُسجَّل في حساب المالك.</summary>
+    private async Task PayStatementAsync(CostStatementSummary s)
+    {
+        var amount = Crud.Number(T("float.amount"), s.TotalDue, null);
+        var day = Crud.Date(T("float.date"), _ctx.Today, _ctx.Today);
+        var dlg = V5Dialogs.Make(_ctx, T("float.payTitle").Replace("{n}", No(s.No), StringComparison.Ordinal), Ui.Stack(12, amount, day));
+        dlg.PrimaryButtonText = T("float.pay");
+        dlg.CloseButtonText = T("common.cancel");
+        dlg.DefaultButton = ContentDialogButton.Close;
+        if (await dlg.ShowAsync() != ContentDialogResult.Primary) return;
+        if (Crud.Dec(amount) is not { } amt || day.Date is not { } on) return;
+        Done(await _cp.RecordFundingAsync(_p, CostPlusModel.PayAgainst(s, amt, on)).ConfigureAwait(true), T("float.paid"));
+    }
+
     /// <summary>أرشفة بند الكلفة — بسبب يُختار من قائمة: نسخة مكررة / خطأ إدخال / أخرى.</summary>
     private async Task Archive(CostLine l)
     {

@@ -39,7 +39,7 @@ public sealed partial class CostPlusArea
         if (await StatementWindowAsync().ConfigureAwait(true) is { } to) await DraftStatementAsync(to).ConfigureAwait(true);
     }
 
-    /// <summary>One statement on its desk: its period, figures and lines, and approval where allowed.</summary>
+    /// <summary>One statement on its desk: its period, figures and lines, and its verbs where allowed.</summary>
     private async Task<FrameworkElement> StatementAsync(string statementId)
     {
         var read = await _cp.CostStatementAsync(statementId).ConfigureAwait(true);
@@ -61,7 +61,21 @@ public sealed partial class CostPlusArea
         ]));
         return Ui.Stack(24,
             Head(T("statement.title").Replace("{n}", No(s.No), StringComparison.Ordinal),
-                s.Allowed.Approve ? [Ui.Button(T("statement.approveConfirm"), V5ButtonKind.Secondary, "check", () => _ = ApproveStmt(s), true)] : null),
+            [
+                // A questioned statement goes again through resubmit where the client serves it.
+                .. s.Allowed.Submit
+                    ? [Ui.Button(T(s.Status == "questioned" && R12 is not null ? "statement.resubmit" : "statement.submit"), V5ButtonKind.Primary, null, () => _ = SubmitStmt(s), true)]
+                    : Array.Empty<FrameworkElement>(),
+                .. s.Allowed.Reply && s.Status == "questioned" && R12 is not null
+                    ? [Ui.Button(T("statement.reply"), V5ButtonKind.Secondary, null, () => _ = CommentStmt(s, true), true)]
+                    : Array.Empty<FrameworkElement>(),
+                .. s.Allowed.Question
+                    ? [Ui.Button(T("statement.question"), V5ButtonKind.Secondary, null, () => _ = CommentStmt(s, false), true)]
+                    : Array.Empty<FrameworkElement>(),
+                .. s.Allowed.Approve
+                    ? [Ui.Button(T("statement.approveConfirm"), V5ButtonKind.Secondary, "check", () => _ = ApproveStmt(s), true)]
+                    : Array.Empty<FrameworkElement>(),
+            ]),
             Meta(s.PeriodFrom, s.PeriodTo, StatementChip(s.Status, null), s.SelfApproved ? SelfApprovedChip() : null),
             Pair(T("statements.payable"), Ui.Money(s.Totals.PayableCost, V5Style.Figure)),
             Pair(T("kpi.fee.consultant"), Ui.Money(s.Totals.PeriodFee, V5Style.Figure)),
@@ -78,13 +92,19 @@ public sealed partial class CostPlusArea
             _ => V5Tone.Neutral,
         });
 
-    /// <summary>The owner's float deposits, each reversible once by a booking against it.</summary>
+    /// <summary>The owner's float deposits, each reversible once by a booking against it, and a
+    /// payment to record against each approved statement.</summary>
     private async Task<FrameworkElement> FundingAsync()
     {
         var read = await _cp.CostFloatAsync(_p).ConfigureAwait(true);
         var head = Head(T("float.title"));
+        var payable = IsClient ? [] : CostPlusModel.Payable(V5Page.List(await _cp.CostStatementsAsync(_p).ConfigureAwait(true)));
+        var pay = Ui.Stack(8, [.. payable.Select(s => Ui.Row(16,
+            Ui.Text(T("statement.title").Replace("{n}", No(s.No), StringComparison.Ordinal), V5Style.Label),
+            Ui.Money(s.TotalDue, V5Style.Label),
+            Ui.Button(T("float.pay"), V5ButtonKind.Secondary, null, () => _ = PayStatementAsync(s), true)))]);
         if (read is not ReadOutcome<CostFloat>.Ok { Value.Entries.Count: > 0 } ok)
-            return Ui.Stack(24, head, State(read));
+            return Ui.Stack(24, head, pay, State(read));
         var cols = new[]
         {
             new V5Column(T("float.date"), 120),
@@ -101,7 +121,7 @@ public sealed partial class CostPlusArea
                 ? Ui.Button(T("float.reverse"), V5ButtonKind.Ghost, null, () => _ = ReverseFundingAsync(e), true)
                 : Ui.Text("—", V5Style.Body, "TalraraV5Ink3Brush"),
         ]));
-        return Ui.Stack(24, head, V5Parts.Table(cols, rows, label: T("float.title")));
+        return Ui.Stack(24, head, pay, V5Parts.Table(cols, rows, label: T("float.title")));
     }
 
     /// <summary>The final account: its figures and what stops it, prepared by the engineer's side and signed by each party.</summary>

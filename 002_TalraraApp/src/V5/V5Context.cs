@@ -43,7 +43,8 @@ public sealed class V5Context(IDataClient client, IV5DataClient v5Client)
     public string RoleWords => V5Nav.RoleLabels[Role];
     public V5Route Route { get; set; } = new(Dest.Today);
 
-    public DateTimeOffset Now => DateTimeOffset.Now;
+    /// <summary>The clock: the demo client's day in demo mode, the machine's otherwise.</summary>
+    public DateTimeOffset Now => Client is MockDataClient ? MockDataClient.Now : DateTimeOffset.Now;
     public DateTimeOffset Today => new(Now.Date, Now.Offset);
 
     // ── the outbox ──────────────────────────────────────────────────

@@ -29,6 +29,8 @@ public abstract class V5Page : UserControl
         root.Children.Add(_body);
         Content = new ScrollViewer { Content = root, Padding = new Thickness(24) };
         Loaded += async (_, _) => await RenderAsync().ConfigureAwait(true);
+        // Leaving the page with its edit surface open lets go of the update gate it held.
+        Unloaded += (_, _) => { _edit?.Dispose(); _edit = null; };
     }
 
     public V5Context Ctx { get; }

@@ -15,6 +15,9 @@ public sealed class V5SheetPage(V5Context ctx) : V5Page(ctx)
 {
     private static readonly string[] Formulas = ["volume", "area", "length", "formwork", "rebar", "endarea", "count", "percent"];
 
+    /// <summary>Whether the capture route's line entry has opened on this page.</summary>
+    private bool _captured;
+
     protected override async Task<FrameworkElement> BuildAsync()
     {
         string id = Route.SheetId ?? SheetStart.NewId;
@@ -78,6 +81,12 @@ public sealed class V5SheetPage(V5Context ctx) : V5Page(ctx)
         var add = new Button { Content = C.T("field:sheet.addLine") };
         add.Click += (_, _) => OpenLine(sheet, draft);
         OfferAdd(AddKinds.KeyOf(AddKind.Sheet), () => OpenLine(sheet, draft));
+        // A route on the capture tab opens the line entry once, as the page opens.
+        if (SheetStart.Captures(Route) && !_captured)
+        {
+            _captured = true;
+            DispatcherQueue?.TryEnqueue(() => OpenLine(sheet, draft));
+        }
         return TodayPage.Stack(head, formula, table, add);
     }
 
@@ -95,7 +104,7 @@ public sealed class V5SheetPage(V5Context ctx) : V5Page(ctx)
             decimal? Read(string key) => boxes.FirstOrDefault(b => b.Key == key).Box is { } b ? EntryNumbers.Parse(b.Text) : null;
             int n = EntryBounds.Count(boxes.FirstOrDefault(b => b.Key == "n").Box?.Text, 1, 1_000_000) ?? 1;
             decimal? l = Read("L"), w = Read("W"), h = Read("H");
-            decimal qty = n * (l ?? 1m) * (w ?? 1m) * (h ?? 1m);
+            decimal qty = Talrara.Calc.LineQty.Of(sheet.Formula, n, l, w, h);
             var line = new SheetLine("l-" + Guid.NewGuid().ToString("N")[..8], desc.Text.Trim(), n, l, w, h, qty, deduction.IsChecked == true);
             var saved = await Ctx.Client.SaveSheetAsync(new SheetDraft(draft ? SheetStart.NewId : sheet.Id, [.. sheet.Lines, line], Guid.NewGuid().ToString()) { Of = sheet }).ConfigureAwait(true);
             if (draft && SheetSaveRoute.AfterFirstLine(P, sheet, saved) is { } next) { Ctx.Navigate(next); return true; }

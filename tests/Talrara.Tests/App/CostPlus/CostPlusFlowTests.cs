@@ -103,6 +103,42 @@ public class CostPlusFlowTests
         Assert.Equal(line.Id, reversed.CorrectsLineId);
     }
 
+    /// <summary>The capture form's rules over the mock's categories: each kind files under its own
+    /// category, an owner-direct line offers its fee bit and drops payment, a general one follows its
+    /// category; a credit books negative; an invoice its supplier already booked is probed and warned.</summary>
+    [Fact]
+    public async Task CaptureFormFollowsTheKind()
+    {
+        var mock = Mock();
+        var categories = Ok(await mock.CostCategoriesAsync(P));
+        var contract = Ok(await mock.CostPlusContractAsync(P));
+        var owner = CostPlusModel.CategoryFor(CostPlusModel.Kind("owner-direct"), categories);
+        Assert.True(owner.OwnerDirect && CostPlusModel.FeeOverridable(owner));
+        var labour = CostPlusModel.CategoryFor(CostPlusModel.Kind("labour"), categories);
+        Assert.Equal("3", labour.Code);
+        Assert.False(CostPlusModel.FeeOverridable(labour));
+        Assert.Equal(labour.InFeeBase, CostPlusModel.FeeDefault(labour, contract));
+
+        var credit = Ok(await mock.SaveCostLineAsync(P, CostPlusModel.Capture(CostPlusModel.Kind("credit"), labour,
+            MockDataClient.Now, "مرتجع", 250m, "مخازن الرافدين", "INV-77", null!, false, contract)));
+        Assert.Equal(-250m, credit.Iqd);
+
+        var check = CostDuplicate.Check(" مخازن الرافدين", "INV-77", MockDataClient.Now, 1000m, false);
+        Assert.True(CostDuplicate.ShouldProbe(true, check, null));
+        Assert.NotNull(CostDuplicate.Warning(await mock.CheckCostLineDuplicateAsync(P, check!)));
+        Assert.Null(CostDuplicate.Warning(await mock.CheckCostLineDuplicateAsync(P, check! with { InvoiceNo = "nosuch" })));
+    }
+
+    /// <summary>In demo mode the context's day is the demo's, so an entry dated today is not "after today".</summary>
+    [Fact]
+    public async Task DemoContextReadsTheDemoDay()
+    {
+        var mock = Mock();
+        var ctx = new V5Context(mock, mock);
+        Assert.Equal(MockDataClient.Now.Date, ctx.Today.Date);
+        Ok(await mock.RaiseCpVariationAsync(P, new CpVariationDraft("أعمال إضافية", 1000m, OrderedOn: ctx.Today)));
+    }
+
     /// <summary>Archiving a line takes it off the live ledger and onto the archived one, with its reason.</summary>
     [Fact]
     public async Task ArchivedLineMovesToTheBin()

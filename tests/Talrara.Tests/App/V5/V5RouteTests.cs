@@ -45,6 +45,36 @@ public class V5RouteTests
         Assert.Equal(review, route.Review);
     }
 
+    /// <summary>The BoQ's "add as variation" rides the variation add's route: it asks the variations
+    /// page's own add verb, which opens the raise form.</summary>
+    [Fact]
+    public void AddAsVariationAsksTheRaiseForm()
+    {
+        var route = AddKinds.RouteOf(AddKind.Variation, "p1") with { Filter = "new-item" };
+        Assert.Equal(Dest.Variations, route.Dest);
+        Assert.Equal(AddKinds.KeyOf(AddKinds.Contextual(route)!.Value), route.Add);
+    }
+
+    /// <summary>"Add line" from the list, a new sheet on an item and the add card's line all open the
+    /// sheet on its line entry; a plain sheet route does not.</summary>
+    [Fact]
+    public void CaptureRoutesOpenTheLineEntry()
+    {
+        var sheet = new V5Route(Dest.Measure, "p1", "s1");
+        Assert.True(SheetStart.Captures(sheet with { Tab = "capture" }));
+        Assert.True(SheetStart.Captures(SheetStart.NewOn("p1", "2.1")));
+        Assert.True(SheetStart.Captures(AddKinds.RouteOf(AddKind.Line, "p1", sheet)));
+        Assert.False(SheetStart.Captures(sheet));
+    }
+
+    /// <summary>Closeout's duties link opens the chain section, where the duty rule lives.</summary>
+    [Fact]
+    public void DutiesTabOpensTheChainSection()
+    {
+        Assert.Equal("chain", BillingModel.Canonical(V5Route.Parse("/settings?tab=duties", "p1").Tab));
+        Assert.Equal("profile", BillingModel.Canonical(V5Route.Parse("/settings?tab=nosuch", "p1").Tab));
+    }
+
     [Fact]
     public void ForProjectRestartsScopedDestinationsOnly()
     {
