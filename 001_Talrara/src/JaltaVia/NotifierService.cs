@@ -255,6 +255,8 @@ internal sealed partial class NotifierService : IDisposable
             using var reader = new StreamReader(body, Encoding.UTF8);
             SetConnected(true);
             _poll.Opened();
+            // An open stream ends the failure run, so the next drop starts the ladder from its first rung.
+            _backoff.Reset();
             var parser = new SseParser();
             var buffer = new char[4096];
             while (true)

@@ -27,26 +27,15 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         _ => Fate.Refused,
     };
 
-    /// <summary>Replay on an interval while this runs. Idempotent to call again.</summary>
+    /// <summary>Checks the link, replays and reads the server queue on an interval while this runs
+    /// (<see cref="Loop"/>). Idempotent to call again.</summary>
     public void StartReplay(TimeSpan every)
     {
         // A second call while a loop exists does nothing, so intervals never stack; the loop runs
         // until its token is cancelled.
         if (_replayLoop is not null) return;
         _replayLoop = new CancellationTokenSource();
-        var token = _replayLoop.Token;
-        _ = Task.Run(async () =>
-        {
-            while (!token.IsCancellationRequested)
-            {
-                // The delay comes first, so the first drain happens one interval after start, not
-                // at once.
-                await Task.Delay(every, token).ConfigureAwait(false);
-                // Cancellation ends the loop quietly; any other exception from a drain is not
-                // caught here.
-                try { await ReplayAsync(token).ConfigureAwait(false); } catch (OperationCanceledException) { return; }
-            }
-        }, token);
+        _ = Loop(every, _replayLoop.Token);
     }
 
     /// <summary>

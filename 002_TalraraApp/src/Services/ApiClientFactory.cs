@@ -19,7 +19,8 @@ public static class ApiClientFactory
 
     /// <summary>
     /// Adds the generated API clients with a bearer token from TalraraTokenProvider, and registers
-    /// the secret store and token provider that AddTalraraSeam relies on.
+    /// the secret store, the token provider that AddTalraraSeam relies on, and the provider's
+    /// refresher (AuthClient).
     /// </summary>
     public static IServiceCollection AddTalraraApi(this IServiceCollection services, Uri baseAddress)
     {
@@ -41,6 +42,15 @@ public static class ApiClientFactory
             client.DefaultRequestHeaders.AcceptLanguage.ParseAdd("ar-IQ");
             client.DefaultRequestHeaders.Add("X-Talrara-Device", deviceId);
         }
+
+        // The provider renews through the app's own auth client, over the same base address and
+        // device.
+        services.AddSingleton<ITokenRefresher>(_ =>
+        {
+            var http = AppHost.Http(deviceId);
+            http.BaseAddress = baseAddress;
+            return new AuthClient(http, deviceId);
+        });
 
         services.AddApi(host =>
         {

@@ -100,6 +100,42 @@ public sealed class NotifierServiceTests : IDisposable
     }
 
     [Fact]
+    public async Task AnOpenedStreamStartsTheBackoffOverForTheNextDrop()
+    {
+        var streams = 0;
+        var opened = new TaskCompletionSource();
+        using var service = Service((request, _) =>
+        {
+            if (request.Method == HttpMethod.Post)
+                return Grant("grant-1");
+            switch (++streams)
+            {
+                case 1:
+                    // A throttle puts the ladder at its top rung (150-300 s).
+                    return new HttpResponseMessage(HttpStatusCode.TooManyRequests);
+                case 2:
+                    // The stream opens, then drops: the wait before the next open is the first rung's.
+                    opened.TrySetResult();
+                    return new HttpResponseMessage(HttpStatusCode.OK) { Content = new StreamContent(new Dropping()) };
+                default:
+                    _stop.Cancel();
+                    return new HttpResponseMessage(HttpStatusCode.ServiceUnavailable);
+            }
+        }, []);
+
+        var run = service.RunAsync(_stop.Token);
+        // The throttled wait itself is cut short; the wait after the drop is not.
+        while (!opened.Task.IsCompleted)
+        {
+            service.Wake();
+            await Task.WhenAny(opened.Task, Task.Delay(50));
+        }
+        await run.WaitAsync(TimeSpan.FromSeconds(10));
+
+        Assert.Equal(3, streams);
+    }
+
+    [Fact]
     public async Task ARefusedTokenIsForgottenAndNoStreamIsOpened()
     {
         var streams = 0;
@@ -141,6 +177,16 @@ public sealed class NotifierServiceTests : IDisposable
         {
             _values.Remove(key);
             Deleted?.Invoke(key);
+        }
+    }
+
+    /// <summary>A stream body that breaks a moment after it opens, as a dropped connection does.</summary>
+    private sealed class Dropping : MemoryStream
+    {
+        public override async ValueTask<int> ReadAsync(Memory<byte> buffer, CancellationToken cancellationToken = default)
+        {
+            await Task.Delay(300, cancellationToken);
+            throw new IOException("connection reset");
         }
     }
 

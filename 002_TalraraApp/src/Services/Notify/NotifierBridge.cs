@@ -29,6 +29,9 @@ public static class NotifierBridge
 
     public static bool Installed => File.Exists(ExePath);
 
+    /// <summary>Where the talrara: link scheme is registered for the current user.</summary>
+    private const string LinkKey = @"Software\Classes\talrara";
+
     /// <summary>The notifier's store: always DPAPI, whatever store the app itself uses.</summary>
     private static ISecretStore Store() => new DpapiSecretStore();
 
@@ -108,6 +111,15 @@ public static class NotifierBridge
         {
             NotifierLink.SignalQuit();
             return;
+        }
+        // The notifier's toasts open talrara: links (activationType "protocol"): the scheme, for this
+        // user, opens them in this app, which reads the link from its command line.
+        using (var scheme = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(LinkKey))
+        using (var command = scheme.CreateSubKey(@"shell\open\command"))
+        {
+            scheme.SetValue(string.Empty, "URL:Talrara");
+            scheme.SetValue("URL Protocol", string.Empty);
+            command.SetValue(string.Empty, "\"" + (Environment.ProcessPath ?? Path.Combine(AppContext.BaseDirectory, "Talrara.App.exe")) + "\" \"%1\"");
         }
         if (live is not null) await EnsureAsync(live, () => null).ConfigureAwait(false);
         if (Installed && !NotifierLink.IsRunning())

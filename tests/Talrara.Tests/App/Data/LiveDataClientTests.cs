@@ -93,6 +93,31 @@ public sealed class LiveDataClientTests : IDisposable
     }
 
     [Fact]
+    public async Task TheLinkReadsOnlineAgainOnceTheServerIsBack()
+    {
+        var online = false;
+        var worker = new Worker((r, _) => !online
+            ? throw new HttpRequestException("no route")
+            : r.RequestUri!.AbsolutePath.EndsWith("/sync/status", StringComparison.Ordinal)
+                ? Json(HttpStatusCode.OK, """{"kind":"ok","value":{"state":"online","queued":0}}""")
+                : r.RequestUri.AbsolutePath.EndsWith("/queue", StringComparison.Ordinal)
+                    ? Json(HttpStatusCode.OK, """{"kind":"ok","value":[]}""")
+                    : Json(HttpStatusCode.OK, """{"kind":"ok","value":{"step":"project","completed":["project"],"skipped":[]}}"""));
+        using var outbox = new Outbox(Path.Combine(_dir, "outbox.db"));
+        using var live = new LiveDataClient(new HttpClient(worker) { BaseAddress = Base }, outbox);
+
+        Assert.IsType<WriteOutcome<Onboarding>.Queued>(await live.SaveOnboardingAsync("project", true));
+        Assert.Equal("offline", live.Connection().State);
+
+        online = true;
+        // Started as AppHost.CreateLive starts it, on a short beat.
+        live.StartReplay(TimeSpan.FromMilliseconds(100));
+        for (var i = 0; i < 100 && live.Connection().State != "online"; i++) await Task.Delay(50);
+
+        Assert.Equal("online", live.Connection().State);
+    }
+
+    [Fact]
     public async Task CertifyingOfflineIsRefusedNotKept()
     {
         var worker = new Worker((_, _) => throw new HttpRequestException("no route"));
