@@ -39,8 +39,9 @@ public static class Program
     }
 
     /// <summary>
-    /// A redirected activation, on a worker thread: the link on its command line opens in place on
-    /// the UI thread; before the application has started it is held for the shell to take.
+    /// A redirected activation, on a worker thread: on the UI thread the kept window is shown and
+    /// brought forward, then the link on its command line, if it names a route, opens in place;
+    /// before the application has started the link is held for the shell to take.
     /// </summary>
     private static void OnActivated(object? sender, AppActivationArguments args)
     {
@@ -48,8 +49,11 @@ public static class Program
             ? launch.Arguments.Split([' ', '"'], StringSplitOptions.RemoveEmptyEntries)
                 .Select(NotifyToast.Parse).LastOrDefault(r => r is not null)
             : null;
-        if (route is not { } link) return;
-        if (_ui is null) NotifyService.Hold(link);
-        else _ui.TryEnqueue(() => NotifyService.Open(link));
+        if (_ui is null) NotifyService.Hold(route);
+        else _ui.TryEnqueue(() =>
+        {
+            NotifyService.Current?.ShowWindow();
+            if (route is { } link) NotifyService.Open(link);
+        });
     }
 }

@@ -533,7 +533,7 @@ public sealed class NotifyService : IDisposable
         return C.T("shell:brand.name") + " · " + StateWord();
     }
 
-    private void ShowWindow()
+    internal void ShowWindow()
     {
         _window?.AppWindow.Show();
         _window?.Activate();
