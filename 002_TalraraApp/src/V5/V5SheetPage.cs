@@ -93,7 +93,7 @@ public sealed class V5SheetPage(V5Context ctx) : V5Page(ctx)
     private void OpenLine(Sheet sheet, bool draft)
     {
         var desc = new TextBox { Header = C.T("field:sheet.desc") };
-        var boxes = SheetSlots.Of(sheet.Formula).Select(s => (s.Key, Box: new TextBox { Header = SlotHead(sheet.Formula, s.Key), InputScope = null })).ToList();
+        var boxes = SheetSlots.Of(sheet.Formula).Select(s => (s.Key, Box: FieldErrors.Bind(new TextBox { Header = SlotHead(sheet.Formula, s.Key), InputScope = null }, s.Key))).ToList();
         var deduction = new CheckBox { Content = C.T("field:sheet.deduction") };
         var body = new StackPanel { Spacing = 8 };
         body.Children.Add(desc);
@@ -101,6 +101,10 @@ public sealed class V5SheetPage(V5Context ctx) : V5Page(ctx)
         body.Children.Add(deduction);
         OpenPanel(new EditPanel(C.T("field:sheet.addLine"), body, async () =>
         {
+            // Only a blank slot counts as 1; text that isn't a number, or is 0 or less, is marked on its box.
+            foreach (var (key, box) in boxes)
+                if (EntryBounds.Qty(box.Text, false, true).Rule is var rule and (EntryBounds.Rule.NotNumber or EntryBounds.Rule.QtyNegative or EntryBounds.Rule.QtyPositive))
+                { FieldErrors.Place(body, key, C.T(EntryBounds.Key(rule))); return false; }
             decimal? Read(string key) => boxes.FirstOrDefault(b => b.Key == key).Box is { } b ? EntryNumbers.Parse(b.Text) : null;
             int n = EntryBounds.Count(boxes.FirstOrDefault(b => b.Key == "n").Box?.Text, 1, 1_000_000) ?? 1;
             decimal? l = Read("L"), w = Read("W"), h = Read("H");
