@@ -63,10 +63,19 @@ public sealed partial class CostPlusArea
     {
         var amount = Crud.Number(T("float.amount"), s.TotalDue, null);
         var day = Crud.Date(T("float.date"), _ctx.Today, _ctx.Today);
-        var dlg = V5Dialogs.Make(_ctx, T("float.payTitle").Replace("{n}", No(s.No), StringComparison.Ordinal), Ui.Stack(12, amount, day));
+        var notes = new StackPanel();
+        var dlg = V5Dialogs.Make(_ctx, T("float.payTitle").Replace("{n}", No(s.No), StringComparison.Ordinal), Ui.Stack(12, amount, day, notes));
         dlg.PrimaryButtonText = T("float.pay");
         dlg.CloseButtonText = T("common.cancel");
         dlg.DefaultButton = ContentDialogButton.Close;
+        // As in capture: an amount of 0 or less is refused with a note and the dialog stays open.
+        dlg.PrimaryButtonClick += (_, e) =>
+        {
+            if (Crud.Dec(amount) is not <= 0) return;
+            e.Cancel = true;
+            notes.Children.Clear();
+            notes.Children.Add(Crud.Note(V5Tone.Danger, T("capture.amountPositive")));
+        };
         if (await dlg.ShowAsync() != ContentDialogResult.Primary) return;
         if (Crud.Dec(amount) is not { } amt || day.Date is not { } on) return;
         Done(await _cp.RecordFundingAsync(_p, CostPlusModel.PayAgainst(s, amt, on)).ConfigureAwait(true), T("float.paid"));
