@@ -1,6 +1,7 @@
 // Stand-in for the Talrara API, for the generated client's example program and local runs.
-// It serves only sign-in (POST /v1/auth/login), list projects (GET /v1/projects) and create project
-// (POST /v1/projects), keeping sessions and projects in memory for the life of the process, and
+// It serves only sign-in (POST /v1/auth/login), list projects (GET /v1/projects), create project
+// (POST /v1/projects) and the link's state (GET /v1/sync/status, always online with nothing queued),
+// keeping sessions and projects in memory for the life of the process, and
 // answers in the wire shapes the generated client reads (TokenPair, ReadOutcome/WriteOutcome
 // envelopes, Problem). It listens on the "Urls" setting (appsettings.json, default
 // http://127.0.0.1:5080); override with --urls or ASPNETCORE_URLS.
@@ -98,6 +99,15 @@ api.MapPost("/projects", async (HttpRequest request) =>
         mine.Add(project);
     }
     return Results.Json(new JsonObject { ["kind"] = "ok", ["value"] = project.DeepClone() });
+});
+
+api.MapGet("/sync/status", (HttpRequest request) =>
+{
+    var session = SessionOf(request);
+    if (session is null || session.ExpiresAt <= DateTimeOffset.UtcNow)
+        return Problem(StatusCodes.Status401Unauthorized, "Sign in first.");
+
+    return Results.Json(new JsonObject { ["kind"] = "ok", ["value"] = new JsonObject { ["state"] = "online", ["queued"] = 0, ["lastSyncAt"] = DateTimeOffset.UtcNow.ToString("O") } });
 });
 
 app.Run();
