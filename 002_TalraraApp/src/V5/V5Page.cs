@@ -299,6 +299,7 @@ public abstract class V5Page : UserControl
             BorderBrush = (Microsoft.UI.Xaml.Media.Brush)Application.Current.Resources["TalraraV5LineBrush"],
         };
         _edit ??= EditGuard.Open();
+        Ctx.FieldErrors = (field, words) => FieldErrors.Place(panel.Body, field, words);
         panel.Focus?.Focus(FocusState.Programmatic);
     }
 
