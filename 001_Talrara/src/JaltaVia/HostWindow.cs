@@ -10,6 +10,7 @@ internal sealed partial class HostWindow : IDisposable
     /// Private callback message id for tray notifications, at or above WM_APP.
     /// </summary>
     private const uint WM_TRAY = 0x8031;
+    private const uint WM_ENDSESSION = 0x0016;
     private const uint CmdOpen = 1;
     private const uint CmdInfo = 2;
     private const uint CmdQuit = 3;
@@ -248,15 +249,16 @@ internal sealed partial class HostWindow : IDisposable
                 // Power broadcasts answer TRUE whether or not it was a resume.
                 return 1; // TRUE
             case WM_QUERYENDSESSION:
-                // A non-zero wParam marks a logoff; returning 0 here reports that the session end
-                // is not accepted.
+                // Returning 1 accepts the session end; the notifier stops only once it really ends.
+                return 1; // TRUE
+            case WM_ENDSESSION:
+                // A non-zero wParam means the session ends, by logoff or shutdown.
                 if (wParam != 0)
                 {
                     Stopping?.Invoke();
-                    return 0;
                 }
 
-                break;
+                return 0;
             case WM_CLOSE:
                 RemoveIcon();
                 _ = DestroyWindow(hwnd);
