@@ -13,6 +13,7 @@ public static class IdentityStore
     /// </summary>
     private static readonly object Gate = new();
     private static Task? _inflight;
+    private static int _generation;
 
     public static IdentityInfo? Current { get; private set; }
     public static DateTimeOffset At { get; private set; }
@@ -31,18 +32,21 @@ public static class IdentityStore
 
     private static async Task RunAsync(ILifecycleClient client, Func<DateTimeOffset> now)
     {
+        var gen = Volatile.Read(ref _generation);
         try
         {
             // Returns to the caller before any I/O, so the task is stored before RunAsync can
             // finish and clear it.
             await Task.Yield();
             var r = await client.MeAsync().ConfigureAwait(false);
+            if (gen != Volatile.Read(ref _generation)) return;
             if (r is { Kind: LifecycleKind.Ok, Value: { } id })
             {
                 // Whether the account may bill is asked once, not on every refresh.
                 if (CanBill is null)
                 {
                     var plan = await client.PlanAsync().ConfigureAwait(false);
+                    if (gen != Volatile.Read(ref _generation)) return;
                     // Only a 403 settles on false; any other failure leaves it null so the next
                     // refresh asks again.
                     CanBill = plan.IsOk ? true : plan is { Kind: LifecycleKind.Refused, Status: 403 } ? false : null;
@@ -51,6 +55,7 @@ public static class IdentityStore
                 if (Support is null)
                 {
                     var s = await client.PublicSupportAsync().ConfigureAwait(false);
+                    if (gen != Volatile.Read(ref _generation)) return;
                     if (s is { Kind: LifecycleKind.Ok }) support = s.Value;
                 }
                 // A failed fetch keeps what was known, so one bad reply does not clear the support
@@ -63,8 +68,9 @@ public static class IdentityStore
         }
         finally
         {
-            // Cleared even on failure, so the next RefreshAsync starts a fresh run.
-            lock (Gate) _inflight = null;
+            // Cleared even on failure, so the next RefreshAsync starts a fresh run; a reset has
+            // already cleared it.
+            lock (Gate) if (gen == _generation) _inflight = null;
         }
     }
 
@@ -90,6 +96,11 @@ public static class IdentityStore
 
     public static void Reset()
     {
+        lock (Gate)
+        {
+            _generation++;
+            _inflight = null;
+        }
         CanBill = null;
         Support = null;
         // Clears the identity and sets the time to the default, which also raises Changed.
