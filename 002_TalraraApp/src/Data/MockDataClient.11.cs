@@ -296,7 +296,8 @@ public sealed partial class MockDataClient :
 
     public Task<WriteOutcome<RetentionRelease>> ReleaseRetentionAsync(string projectId, string kind, DateTimeOffset date)
     {
-        // Unlike the other final-account writes, this one has no role check.
+        // Like the other final-account writes, this one checks the role first.
+        if (Array.IndexOf(Agree, Role) < 0) return Task.FromResult<WriteOutcome<RetentionRelease>>(new WriteOutcome<RetentionRelease>.Denied(DenialOf()));
         if (DemoForeign(projectId)) return Task.FromResult<WriteOutcome<RetentionRelease>>(Refused<RetentionRelease>());
         var f = BuildFinal(projectId);
         // A release needs a certified account, a date no earlier than its due date, and no earlier
