@@ -255,8 +255,8 @@ public sealed partial class MockDataClient : ICostImportClient, ICostPlusDataCli
                 // quantity is refused.
                 if (!a.Manual && qty is not null) return Task.FromResult<WriteOutcome<PieceworkAgreement>>(FieldRefusal<PieceworkAgreement>("qty", "كمية هذا الاتفاق من الذرعات المعتمدة: لا تُكتب باليد."));
                 // For an agreement tied to a measured item, qty must be null at this point, so the
-                // amount is 0 and the payment records zero gross.
-                var amount = qty.GetValueOrDefault();
+                // amount is the approved measured quantity not yet paid.
+                var amount = a.Manual ? qty.GetValueOrDefault() : a.MeasuredQty - a.PaidQty;
                 // RetentionPct is applied as a fraction. For example, qty 12.5 at rate 8,000 gives
                 // a gross of 100,000; at 0.05 the hold is 5,000 and the net is 95,000.
                 var gross = Rounding.RoundIqd(amount * a.Rate);
