@@ -132,10 +132,15 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         lock (_r6Gate)
         {
             var list = R6Advances(projectId);
-            // The id comes from the list length after earlier entries. Archiving one and then
-            // adding another can repeat an id that was used before.
+            // The id comes from the list length after earlier entries. An id still held by a
+            // listed advance is skipped, so no two listed advances share one.
+            var next = list.Count + 1;
+            while (list.Any(x => x.Id == "adv-" + next))
+            {
+                next++;
+            }
             list.Add(new AdvancePayment(
-                Id: "adv-" + (list.Count + 1),
+                Id: "adv-" + next,
                 ProjectId: projectId,
                 Amount: draft.Amount,
                 PaidOn: draft.PaidOn,
@@ -330,16 +335,14 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         // are counted but do not add to the money totals.
         var admitted = rows.Where(V5.CostPlusImportModel.Lands).ToList();
         // The amount covers every admitted row, credits and reversals included. The fee base is
-        // only the rows marked as carrying the fee. The third sum takes rows marked without the
-        // fee, and ten percent of that sum, rounded to whole dinars, is the last total. For
-        // example, 600,000 gives 60,000.
+        // only the rows marked as carrying the fee, and ten percent of it, rounded to whole
+        // dinars, is the last total. For example, 600,000 gives 60,000.
         var amount = admitted.Sum(r => r.Iqd);
         var feeBase = admitted.Where(r => r.FeeApplies is true).Sum(r => r.Iqd);
-        var fee = admitted.Where(r => r.FeeApplies is false).Sum(r => r.Iqd);
         var totals = new CostImportTotals(
             rows.Count, admitted.Count, rows.Count(V5.CostPlusImportModel.IsBlocked),
             rows.Count(r => r.NonReimbursable), rows.Count(r => r.FeeApplies is null),
-            amount, feeBase, fee, Rounding.RoundIqd(fee * 0.10m));
+            amount, feeBase, feeBase, Rounding.RoundIqd(feeBase * 0.10m));
         CostImportColumn[] columns =
         [
             new(0, "الشهر", "date"), new(1, "المرحلة", "phase"), new(2, "البند", "item"),
