@@ -149,6 +149,7 @@ public static class WireR8Import
         put("invoiceNo", r.InvoiceNo);
         put("correctsRow", r.CorrectsRow);
         put("correctsLineId", r.CorrectsLineId);
+        put("nonReimbursable", r.NonReimbursable);
         return wire;
     }
 
