@@ -213,9 +213,9 @@ public sealed class SettingsScreen : TalraraPage
                 design.SelectionChanged += (_, v) =>
                     DesignSwitch.Request?.Invoke(DesignPreference.ParseMode(v) ?? DesignMode.V6);
 
-                // This first panel groups each control with its label; the controls themselves are
-                // shared with the tab handler below.
-                tabs.Panel = Kit.Stack(16,
+                // This first panel groups each control with its label; the panel itself is kept and
+                // shown again by the tab handler below.
+                var personal = Kit.Stack(16,
                     Kit.Stack(4,
                         Kit.Text(C.T("shell:design.title"), Tokens.Type.Label, "TalraraInkSecondaryBrush"),
                         design,
@@ -232,10 +232,10 @@ public sealed class SettingsScreen : TalraraPage
                     Kit.Stack(4,
                         Kit.Text("السمة", Tokens.Type.Label, "TalraraInkSecondaryBrush"),
                         theme));
+                tabs.Panel = personal;
 
-                // Switching back to "personal" (or any unknown id) rebuilds the panel from the
-                // same four controls without their labels and hints, so the first panel's layout
-                // is not restored.
+                // Switching back to "personal" (or any unknown id) shows the first panel again,
+                // with its labels and hints.
                 tabs.SelectionChanged += (_, id) =>
                 {
                     tabs.Panel = id switch
@@ -244,7 +244,7 @@ public sealed class SettingsScreen : TalraraPage
                         "export" => Kit.Prose(
                             "قوالب التصدير تُحفظ مع ترويسة المؤسسة وترتيب الأعمدة وصيغة التوقيع.",
                             Tokens.Type.Body, "TalraraInkSecondaryBrush"),
-                        _ => Kit.Stack(16, design, density, numerals, theme),
+                        _ => personal,
                     };
                 };
 
