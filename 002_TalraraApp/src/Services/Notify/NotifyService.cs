@@ -581,6 +581,14 @@ public sealed class NotifyService : IDisposable
         catch (COMException)
         {
         }
+
+        try
+        {
+            PushNotificationManager.Default.PushReceived -= OnPushReceived;
+        }
+        catch (Exception ex) when (ex is COMException or InvalidOperationException or UnauthorizedAccessException)
+        {
+        }
         // Current is cleared only when it still points here, so disposing an old instance never
         // removes its replacement.
         if (ReferenceEquals(Current, this))
