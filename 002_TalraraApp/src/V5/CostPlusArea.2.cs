@@ -113,15 +113,16 @@ public sealed partial class CostPlusArea
             notes.Children.Clear();
             var api = R12; if (api is null) return false;
             // Validate every line first — save nothing on a bad one.
-            var lines = new List<(string Title, decimal Estimate)>();
+            var lines = new List<(string Title, decimal Estimate, TextBox TitleBox, TextBox EstimateBox)>();
             // The first line is the form's own title and estimate fields; the added lines follow
             // in the order they were added, which is also the order they are raised.
             foreach (var (et, ee) in new[] { (Title: title, Estimate: estimate) }.Concat(extra))
             {
-                // A blank title-and-estimate pair is skipped only after the first line is taken,
-                // so an empty extra line is ignored but an empty first line still fails validation
-                // below.
-                if (et.Text.Trim().Length is 0 && ee.Text.Trim().Length is 0 && lines.Count > 0) continue;
+                // Lines already raised by an earlier attempt are locked and not sent again.
+                if (!et.IsEnabled) continue;
+                // A blank extra title-and-estimate pair is skipped, but an empty first line still
+                // fails validation below.
+                if (et.Text.Trim().Length is 0 && ee.Text.Trim().Length is 0 && et != title) continue;
                 // A line is rejected when its title is blank, its estimate does not parse, or the
                 // estimate is negative; zero is allowed.
                 if (et.Text.Trim().Length is 0 || Crud.Dec(ee) is not { } cost || cost < 0)
@@ -129,17 +130,17 @@ public sealed partial class CostPlusArea
                     notes.Children.Add(Crud.Note(V5Tone.Danger, C.T("shell:r12.vo.cpLineInvalid")));
                     return false;
                 }
-                lines.Add((et.Text.Trim(), Crud.Dec(ee)!.Value));
+                lines.Add((et.Text.Trim(), Crud.Dec(ee)!.Value, et, ee));
             }
             // A blank group reference is sent as null rather than as an empty string.
             var reference = groupRef.Text.Trim() is { Length: > 0 } gr ? gr : null;
             var raised = 0;
-            foreach (var (lt, cost) in lines)
+            foreach (var (lt, cost, tb, eb) in lines)
             {
                 // Orders are raised one call at a time, so a failure partway leaves the earlier
                 // ones saved; nothing is rolled back.
                 var o = await api.RaiseCpVariationAsync(_p, new CpVariationDraft(lt, cost,
-                    raised == 0 && description.Text.Trim().Length > 0 ? description.Text.Trim() : null,
+                    raised == 0 && title.IsEnabled && description.Text.Trim().Length > 0 ? description.Text.Trim() : null,
                     null, ordered.Date, reference)).ConfigureAwait(true);
                 if (o is not WriteOutcome<CpVariation>.Ok)
                 {
@@ -149,6 +150,7 @@ public sealed partial class CostPlusArea
                     if (raised > 0) _ctx.Refresh();
                     return false;
                 }
+                tb.IsEnabled = eb.IsEnabled = false;
                 raised++;
             }
             // The count toast is used only for two or more orders; a single order gets the plain
