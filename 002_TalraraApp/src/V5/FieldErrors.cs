@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
@@ -23,6 +24,9 @@ namespace Talrara.App.V5;
 public static class FieldErrors
 {
     private const string Prefix = "field:";
+
+    // The description a control had before the first server error still awaiting an edit.
+    private static readonly ConditionalWeakTable<Control, object?> Pending = new();
 
     /// <summary>
     /// Names <paramref name="control"/> for a server validation envelope. Returns the
@@ -62,7 +66,8 @@ public static class FieldErrors
         switch (target)
         {
             case TextBox t:
-                var before = t.Description;
+                var before = Pending.TryGetValue(t, out var held) ? held : t.Description;
+                Pending.AddOrUpdate(t, before);
                 t.Description = text;
                 // A server error is a statement about the value it had. Once the
                 // user is producing a new one, the statement is out of date —
@@ -71,21 +76,23 @@ public static class FieldErrors
                 // The handler variable starts as null so the lambda can refer to itself and
                 // unsubscribe after the first edit. The restore therefore runs once, putting back
                 // the description captured just above.
-                onText = (_, _) => { t.Description = before; t.TextChanged -= onText; };
+                onText = (_, _) => { t.Description = before; Pending.Remove(t); t.TextChanged -= onText; };
                 t.TextChanged += onText;
                 break;
             case ComboBox c:
-                var bc = c.Description;
+                var bc = Pending.TryGetValue(c, out var heldC) ? heldC : c.Description;
+                Pending.AddOrUpdate(c, bc);
                 c.Description = text;
                 SelectionChangedEventHandler? onSelection = null;
-                onSelection = (_, _) => { c.Description = bc; c.SelectionChanged -= onSelection; };
+                onSelection = (_, _) => { c.Description = bc; Pending.Remove(c); c.SelectionChanged -= onSelection; };
                 c.SelectionChanged += onSelection;
                 break;
             case IsoDatePicker d:
-                var bd = d.Description;
+                var bd = Pending.TryGetValue(d, out var heldD) ? heldD : d.Description;
+                Pending.AddOrUpdate(d, bd);
                 d.Description = text;
                 TypedEventHandler<IsoDatePicker, IsoDateChangedEventArgs>? onDate = null;
-                onDate = (_, _) => { d.Description = bd; d.DateChanged -= onDate; };
+                onDate = (_, _) => { d.Description = bd; Pending.Remove(d); d.DateChanged -= onDate; };
                 d.DateChanged += onDate;
                 // A date picker moves focus to its own inner field and returns early, skipping the
                 // generic Focus call below.
