@@ -355,7 +355,7 @@ public static class LifecycleModel
                 // The password WAS right and destructive work waits for the full
                 // secondary — the refusal that differs from a wrong password by
                 // exactly this, and must never frame as one.
-                "reauth_required" => "lifecycle:reauth.passwordMissing",
+                "reauth_required" => "lifecycle:reauth.codeMissing",
                 { } d when Slugs.TryGetValue(d, out var slug) => "lifecycle:lifecycle." + slug,
                 _ => "lifecycle:reauth.generic",
             },
