@@ -107,15 +107,15 @@ public sealed class PricesPage : V5Page
 
     private Microsoft.UI.Xaml.Controls.TextBox _search = new();
     private string _source = "all";
-    private bool _bin, _stale;
+    private bool _bin, _stale, _binRouted;
 
     protected override async System.Threading.Tasks.Task<Microsoft.UI.Xaml.FrameworkElement> BuildAsync()
     {
         // a reload must not empty the box the user is typing into
         _search = new Microsoft.UI.Xaml.Controls.TextBox { Text = _search.Text };
-        // A route filter can force the bin on, but nothing here turns it off; only the bin note or
+        // A route filter forces the bin on once, on the first build; only the bin note or
         // the bin chip clears it.
-        if (Route.Filter == "archived") _bin = true; // the palette's exact-name commit
+        if (Route.Filter == "archived" && !_binRouted) { _bin = true; _binRouted = true; } // the palette's exact-name commit
         // One outcome each way; without v6 the book reads the live feed.
         var book = Ctx.V6Client != null
             ? await Ctx.V6Client.PricesAsync(
