@@ -38,9 +38,9 @@ public sealed partial class ProjectsPage
         // With a number the action starts disabled, and only an exact match of the trimmed typed
         // text enables it.
         d.IsPrimaryButtonEnabled = byName;
-        // The typed text is compared against the untrimmed stored number, so a number with
-        // surrounding spaces can never be matched.
-        confirm.TextChanged += (_, _) => d.IsPrimaryButtonEnabled = confirm.Text.Trim() == p.ContractNo;
+        // The typed text is compared against the trimmed stored number, so surrounding spaces
+        // on either side do not matter.
+        confirm.TextChanged += (_, _) => d.IsPrimaryButtonEnabled = confirm.Text.Trim() == identifier;
         if (await d.ShowAsync() != ContentDialogResult.Primary) return;
         // Both the archive and its restore re-read the account's allowance afterwards — an
         // archive frees a project slot.
