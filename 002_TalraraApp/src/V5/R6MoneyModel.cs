@@ -115,7 +115,7 @@ public static class R6MoneyModel
         return new(
             NullIfBlank(v.Employer), NullIfBlank(v.Consultant), NullIfBlank(v.Resident),
             NullIfBlank(v.Governorate), NullIfBlank(v.City), NullIfBlank(v.CommencementOn),
-            EntryNumbers.Parse(v.Duration) is decimal dn ? (int)dn : null,
+            EntryNumbers.Parse(v.Duration) is decimal dn && dn >= int.MinValue && dn <= int.MaxValue ? (int)dn : null,
             lockGuard ? current.AdvancePaymentPct : RatioOf(v.Advance),
             lockGuard ? current.AdvanceRecoveryPct : RatioOf(v.Recovery),
             lockGuard ? current.RetentionPct : RatioOf(v.Retention),
