@@ -244,9 +244,9 @@ public sealed class ReportsPage : V5Page
             tpl.Items.Add(t);
         }
 
-        // The first template is selected by default; with no templates index 0 is out of range for
-        // an empty ComboBox.
-        tpl.SelectedIndex = 0;
+        // The first template is selected by default; with no templates nothing is selected, since
+        // index 0 is out of range for an empty ComboBox.
+        tpl.SelectedIndex = tpl.Items.Count > 0 ? 0 : -1;
 
         FrameworkElement blocks = V5Parts.Section(C.T("pricing:reports.builder.blocks"), Ui.Stack(4,
             [.. report.Blocks.Select(b => Ui.Row(10, new CheckBox { IsChecked = b.On, MinWidth = 0,
