@@ -173,7 +173,7 @@ public sealed partial class SettingsPage : V5Page
                 new StackPanel { Spacing = 8 }.With(s =>
                 {
                     picker = new ComboBox { Header = C.T("lifecycle:office.transferTitle"), HorizontalAlignment = HorizontalAlignment.Stretch };
-                    foreach (var person in targets) picker.Items.Add(new ComboBoxItem { Content = person });
+                    foreach (var person in targets) picker.Items.Add(new ComboBoxItem { Content = person, Tag = person.Id });
                     picker.SelectedIndex = 0;
                     s.Children.Add(picker);
                     s.Children.Add(Crud.Note(V5Tone.Neutral, C.T("lifecycle:office.transferDanger")));
