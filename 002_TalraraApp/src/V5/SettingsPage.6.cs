@@ -104,6 +104,9 @@ public sealed partial class SettingsPage : V5Page
                 // ConfigureAwait(true) brings the continuation back to the UI thread, which the
                 // dialog and box updates below need.
                 again = await act(new Reauth(password.Password, code.Text)).ConfigureAwait(true);
+                // Kept for every sent attempt, so a later Cancel can report a proof rejection; the
+                // return value reads it after ShowAsync ends.
+                result = again;
                 dialog.IsPrimaryButtonEnabled = true;
                 if (!again.IsOk)
                 {
@@ -119,9 +122,6 @@ public sealed partial class SettingsPage : V5Page
                     args.Cancel = true;
                     return;
                 }
-
-                // Set only on success; the return value reads it after ShowAsync ends.
-                result = again;
             }
             finally
             {
@@ -131,7 +131,7 @@ public sealed partial class SettingsPage : V5Page
 
         ContentDialogResult outcome = await dialog.ShowAsync();
         // Ok counts only when the Primary click stored a result; a refused Ok keeps the dialog
-        // open, so closing by Cancel or Escape leaves result null and reports cancelled. BadProof
+        // open, so closing by Cancel or Escape reports cancelled. BadProof
         // is true only when the last attempt was rejected for its proof.
         return outcome == ContentDialogResult.Primary
             && result is not null
