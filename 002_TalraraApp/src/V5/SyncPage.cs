@@ -257,6 +257,7 @@ public sealed class SyncPage : V5Page
         if (resolve == ContentDialogResult.None) return;
         var outcome = await Ctx.Client.ResolveConflictAsync(q.Id, resolve == ContentDialogResult.Primary ? Data.ConflictKeep.Mine : Data.ConflictKeep.Theirs).ConfigureAwait(true);
         Ctx.Toast(outcome is Data.WriteOutcome<Data.QueueItem>.Ok ? T("field:conflict.resolved") : V5Context.WriteFailure(outcome), outcome is Data.WriteOutcome<Data.QueueItem>.Ok ? V5Tone.Ok : V5Tone.Bad);
+        Ctx.Refresh();
     }
 
     async Task DiscardAsync(Data.QueueItem q)
