@@ -180,7 +180,7 @@ public static class V5Theme
 
         // Rebuild the whole shell in place, keeping the current project and role.
         void Rebuild(V5Route route) =>
-            _ = BuildShellAsync(window, options with { Route = null, ProjectId = ctx.ProjectId, Role = ctx.RoleOverride?.ToString() }, client, ctx.Prefs, remember, session, route);
+            _ = BuildShellAsync(window, options with { Route = null, ProjectId = ctx.ProjectId }, client, ctx.Prefs, remember, session, route);
 
         // 3. Shell mount inside the normalized titlebar band.
         IAppShell shell = null;
