@@ -21,6 +21,7 @@ public sealed class V5InboxPage : V5Page
     private IReadOnlyList<WorkItem> _items = Array.Empty<WorkItem>();
     private int _selected = -1;
     private readonly Grid _preview = new();
+    private int _previewGen;
 
     public V5InboxPage(V5Context ctx) : base(ctx) { }
 
@@ -215,6 +216,7 @@ public sealed class V5InboxPage : V5Page
     /// <summary>The preview loads what the kind needs and shows it before commanding.</summary>
     private async Task RenderPreviewAsync()
     {
+        int gen = ++_previewGen;
         _preview.Children.Clear();
         if (_selected < 0 || _selected >= _items.Count)
         {
@@ -336,6 +338,7 @@ public sealed class V5InboxPage : V5Page
 
         stack.Children.Add(Ui.Hairline());
         stack.Children.Add(DecisionBar(w));
+        if (gen != _previewGen) return;
         _preview.Children.Add(stack);
     }
 
