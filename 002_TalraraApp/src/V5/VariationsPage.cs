@@ -365,7 +365,9 @@ public sealed class VariationsPage : V5Page
             // Both buttons need an acceptable note and a connection. Only approval also checks the
             // quantity, so a rejection goes through even with an out-of-range figure.
             var okNote = InboxModel.ReasonOk(note.Text) && Ctx.Online;
-            var okQty = !double.IsNaN(qty.Value) && qty.Value >= 0 && (decimal)qty.Value <= v.Qty;
+            var okQty = !double.IsNaN(qty.Value) && (v.Qty >= 0
+                ? qty.Value >= 0 && (decimal)qty.Value <= v.Qty
+                : qty.Value <= 0 && (decimal)qty.Value >= v.Qty);
             approve.IsEnabled = okNote && okQty;
             reject.IsEnabled = okNote;
         }
@@ -581,6 +583,9 @@ public sealed class VariationsPage : V5Page
             form.Add(new FieldSlot(why, "justification", null)),
             notes);
 
+        var firstMade = false;
+        var raised = new HashSet<(TextBox Code, TextBox Qty)>();
+
         async Task<bool> Create()
         {
             notes.Children.Clear();
@@ -592,18 +597,19 @@ public sealed class VariationsPage : V5Page
             var multi = kk is "addition" or "omission";
             // The extra lines are parsed first so a malformed line lands
             // on the notes before anything is sent.
-            var lines = new List<(string Code, decimal Qty)>();
+            var lines = new List<(string Code, decimal Qty, (TextBox Code, TextBox Qty) Line)>();
             // Extra lines are read only for addition and omission. Lines left hidden under another
             // kind are ignored.
             foreach (var l in multi ? extra : [])
             {
+                if (raised.Contains(l)) continue;
                 var xc = l.Code.Text.Trim();
                 // A line with both boxes blank is skipped. Any other line must name an existing
                 // BoQ code and carry a valid quantity, or the whole submit stops.
                 if (xc.Length == 0 && l.Qty.Text.Trim().Length == 0) continue;
                 if (boq.Any(x => x.Code == xc) && EntryBounds.Qty(l.Qty.Text, true, true).Value is { } xq)
                 {
-                    lines.Add((xc, xq));
+                    lines.Add((xc, xq, l));
                     continue;
                 }
                 notes.Children.Add(Crud.Note(V5Tone.Danger, C.T("shell:r12.vo.lineInvalid",
@@ -623,18 +629,19 @@ public sealed class VariationsPage : V5Page
             };
             // A whitespace-only merge reference reads as absent.
             { var g = groupRef.Text.Trim(); fields = fields with { GroupRef = g.Length > 0 ? g : null }; }
-            var made = await Ctx.V6Client!.RaiseVariationAsync(P, fields).ConfigureAwait(true);
+            var made = firstMade ? null : await Ctx.V6Client!.RaiseVariationAsync(P, fields).ConfigureAwait(true);
             // Each extra line is raised as its own variation after the first.
-            if (lines.Count > 0 && made is WriteOutcome<Variation>.Ok or WriteOutcome<Variation>.Queued)
+            if (firstMade || lines.Count > 0 && made is WriteOutcome<Variation>.Ok or WriteOutcome<Variation>.Queued)
             {
-                // The count starts at 1 to include the first variation. For example, a first
-                // variation plus three lines with one failure reports 3.
-                var n = 1;
-                foreach (var (c2, q2) in lines)
+                firstMade = true;
+                // The count includes the first variation when it is raised in this submit. For
+                // example, a first variation plus three lines with one failure reports 3.
+                var n = made == null ? 0 : 1;
+                foreach (var (c2, q2, l2) in lines)
                 {
                     var next = await Ctx.V6Client!.RaiseVariationAsync(P,
                         fields with { ItemCode = c2, Qty = q2, NewRate = null, NewItem = null }).ConfigureAwait(true);
-                    if (next is WriteOutcome<Variation>.Ok or WriteOutcome<Variation>.Queued) n++;
+                    if (next is WriteOutcome<Variation>.Ok or WriteOutcome<Variation>.Queued) { n++; raised.Add(l2); }
                     else notes.Children.Add(Crud.Note(V5Tone.Danger, c2 + " — " + V5Context.WriteFailure(next)));
                 }
                 Ctx.Toast(C.T("shell:r12.vo.raisedMany", ("n", n.ToString(CultureInfo.InvariantCulture))), V5Tone.Safe, null, null);
@@ -657,8 +664,8 @@ public sealed class VariationsPage : V5Page
         OpenPanel(new EditPanel(C.T("contract:crud.variation.raiseTitle"), body,
             Create, C.T("contract:crud.variation.raiseDesc"),
             C.T("contract:crud.variation.submit"),
-            () => code.Text.Length + qty.Text.Length + why.Text.Length > 0
-                && code.Text != (code0 ?? string.Empty),
+            () => qty.Text.Length + why.Text.Length > 0
+                || code.Text != (code0 ?? string.Empty),
             (code0 != null && code0.Length > 0) ? qty : code));
     }
 
