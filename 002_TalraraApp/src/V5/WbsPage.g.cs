@@ -306,7 +306,7 @@ public sealed class WbsPage : V5Page
             { Visibility = n.Children.Count == 0 ? Visibility.Visible : Visibility.Collapsed };
         decimal? Area() => area is null ? n.Area : EntryBounds.Qty(area.Text).Value;
         bool AreaMoved() => area is not null && EntryBounds.Qty(area.Text).Ok && Area() != n.Area;
-        bool Dirty() => name.Text != n.Name || Crud.Dec(repeat) != n.Repeat || AreaMoved();
+        bool Dirty() => name.Text != n.Name || Crud.Dec(repeat) != n.Repeat || Crud.Dec(unit) != n.UnitValue || AreaMoved();
         async Task<bool> Confirm()
         {
             notes.Children.Clear();
