@@ -14,8 +14,6 @@ public static class PasswordForm
 {
     /// <summary>The shortest new password the form lets go.</summary>
     public const int MinLength = 10;
-    /// <summary>The shortest current password worth asking the server about.</summary>
-    public const int MinCurrent = 8;
 
     /// <summary>Whether the form may go: all three filled, any length. The strength rules run
     /// on the NEW password and after the click — the current one is the operator's own — so
@@ -33,9 +31,9 @@ public static class PasswordForm
         // retyped wrong is reported as weak.
         if (next.Length < MinLength) return "account:password.weak";
         if (next != again) return "account:password.mismatch";
-        // A current password shorter than MinCurrent is answered as wrong without asking the
-        // server. This gives the same message the server would give.
-        return current.Length >= MinCurrent ? null : "account:password.wrong";
+        // The current password is not judged here, whatever its length; the server alone
+        // answers whether it is right.
+        return null;
     }
 
     /// <summary>Which catalog line says what happened. Null for an unlisted server
