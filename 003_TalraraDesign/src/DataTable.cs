@@ -92,10 +92,9 @@ public sealed class DataTable : UserControl
                     cell.Margin = new Thickness(8, 8, 8, 8);
                     cell.HorizontalAlignment = col.Numeric ? HorizontalAlignment.Left : HorizontalAlignment.Right;
                 }
-                // Only a custom Render can yield null here, and the element is then added without
-                // a check.
-                Grid.SetColumn(cell!, c);
-                _totals.Children.Add(cell!);
+                if (cell is null) continue;
+                Grid.SetColumn(cell, c);
+                _totals.Children.Add(cell);
             }
         }
 
@@ -158,8 +157,9 @@ public sealed class DataTable : UserControl
                 Kit.Fill(band, "TalraraSurfaceInsetBrush");
                 cell = band;
             }
-            Grid.SetColumn(cell!, c);
-            grid.Children.Add(cell!);
+            if (cell is null) continue;
+            Grid.SetColumn(cell, c);
+            grid.Children.Add(cell);
         }
         var row4 = new Border { Child = grid, BorderThickness = new Thickness(0, 0, 0, 1) };
         Kit.Stroke(row4, "TalraraRuleSoftBrush");
