@@ -17,6 +17,9 @@ namespace Talrara.Design
 
         public static TalraraThemeId ActiveTheme { get; private set; } = TalraraThemeId.Light;
 
+        // Raised after Apply has swapped the theme dictionary.
+        private static event Action? ThemeApplied;
+
         public const double BreakpointCompact = 600;
         public const double BreakpointMedium = 840;
         public const double BreakpointLarge = 1200;
@@ -110,6 +113,7 @@ namespace Talrara.Design
             // Set only after the swap, so an unknown theme throws above and leaves ActiveTheme as
             // it was.
             ActiveTheme = theme;
+            ThemeApplied?.Invoke();
         }
 
         /// <summary>
@@ -123,10 +127,19 @@ namespace Talrara.Design
             root.FlowDirection = FlowDirection.RightToLeft;
             SetDensity(root, density);
 
-            // The surface brush is read again whenever the root's theme changes.
+            // The surface brush is read again whenever the root's theme changes or Apply swaps
+            // the theme.
             if (root is Panel panel)
             {
                 root.ActualThemeChanged += (_, _) => ApplySurfaceBackground();
+                ThemeApplied += ApplySurfaceBackground;
+                root.Unloaded += (_, _) => ThemeApplied -= ApplySurfaceBackground;
+                root.Loaded += (_, _) =>
+                {
+                    ThemeApplied -= ApplySurfaceBackground;
+                    ThemeApplied += ApplySurfaceBackground;
+                    ApplySurfaceBackground();
+                };
                 ApplySurfaceBackground();
             }
 
