@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -790,11 +791,9 @@ public sealed class JournalApi : IJournalApi
                 // The project id is replaced first, then the day; the two placeholders do not
                 // overlap, so the order does not matter.
                 uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BprojectId%7D", Uri.EscapeDataString(projectId.ToString()));
-                // DateOnly.ToString() with no format uses the current culture's short date
-                // pattern, so the text of this segment follows the culture of the calling thread.
-                // Any separator in it, such as '/', is escaped by EscapeDataString (to %2F) and
-                // does not split the path.
-                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bday%7D", Uri.EscapeDataString(day.ToString()));
+                // The day is formatted as yyyy-MM-dd with the invariant culture, so the text of
+                // this segment does not depend on the culture of the calling thread.
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bday%7D", Uri.EscapeDataString(day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)));
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
@@ -839,7 +838,7 @@ public sealed class JournalApi : IJournalApi
         catch(Exception e)
         {
             // The day is passed to the error hook as a DateOnly value, not as the
-            // culture-formatted segment.
+            // formatted segment.
             OnErrorGetDailyLogDefaultImplementation(e, "/projects/{projectId}/daily-log/{day}", uriBuilderLocalVar.Path, projectId, day);
             _journalApiEvents.ExecuteOnErrorGetDailyLog(e);
             throw;
@@ -939,10 +938,9 @@ public sealed class JournalApi : IJournalApi
                 uriBuilderLocalVar.Path = _httpClient.BaseAddress.AbsolutePath == "/" ? "/projects/{projectId}/daily-log/{day}/issue" : _httpClient.BaseAddress.AbsolutePath.TrimEnd('/') + "/projects/{projectId}/daily-log/{day}/issue";
                 // The project id is escaped as data.
                 uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BprojectId%7D", Uri.EscapeDataString(projectId.ToString()));
-                // The day segment is formatted with DateOnly.ToString() and the current culture,
-                // as in GetDailyLogAsync, so issue and read calls build the same segment only
-                // while both run under the same culture.
-                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bday%7D", Uri.EscapeDataString(day.ToString()));
+                // The day segment is formatted as yyyy-MM-dd with the invariant culture, as in
+                // GetDailyLogAsync, so issue and read calls build the same segment.
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bday%7D", Uri.EscapeDataString(day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)));
 
                 // This request has no body, so Content is null here and the first branch adds
                 // nothing because of the null-conditional access. The key is only sent when the
@@ -1386,9 +1384,9 @@ public sealed class JournalApi : IJournalApi
                 uriBuilderLocalVar.Path = _httpClient.BaseAddress.AbsolutePath == "/" ? "/projects/{projectId}/daily-log/{day}" : _httpClient.BaseAddress.AbsolutePath.TrimEnd('/') + "/projects/{projectId}/daily-log/{day}";
                 // The project id is replaced first, then the day.
                 uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BprojectId%7D", Uri.EscapeDataString(projectId.ToString()));
-                // Same culture-dependent day formatting as GetDailyLogAsync; save, read and issue
-                // for one day hit one URL only if they run under the same culture.
-                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bday%7D", Uri.EscapeDataString(day.ToString()));
+                // Same invariant day formatting as GetDailyLogAsync; save, read and issue for one
+                // day hit one URL.
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bday%7D", Uri.EscapeDataString(day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)));
 
                 // The draft is serialized with the shared options. A FileParameter body is
                 // streamed and disposed along with the request.
