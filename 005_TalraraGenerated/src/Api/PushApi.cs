@@ -319,7 +319,7 @@ namespace Talrara.Generated.Api
         {
             // The first column is elapsed seconds, padded left-aligned to width 9. For example,
             // RequestedAt 10:00:00.000 and DownloadedAt 10:00:01.250 give 1.25.
-            Logger.LogInformation(RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", ((apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path));
+            Logger.LogInformation(RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
         }    
         /// <summary>
         /// The path format and resolved path are accepted but not used in the message. Only the
@@ -649,7 +649,7 @@ namespace Talrara.Generated.Api
                 throw new ArgumentNullException(nameof(pushSubscriptionDraft));
         }        private void AfterSubscribePushDefaultImplementation(ISubscribePushApiResponse apiResponseLocalVar, PushSubscriptionDraft pushSubscriptionDraft)
         {
-            Logger.LogInformation(RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", ((apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path));
+            Logger.LogInformation(RestLogEvents.ApiRequestCompleted, "{0,-9} | {1} | {2}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
         }        private void OnErrorSubscribePushDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, PushSubscriptionDraft pushSubscriptionDraft)
         {
             Logger.LogError(RestLogEvents.ApiRequestFailed, exceptionLocalVar, "An error occurred while sending the request to the server.");
