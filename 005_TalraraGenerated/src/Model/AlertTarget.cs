@@ -260,14 +260,14 @@ namespace Talrara.Generated.Model
                         string? alertTargetScreenRawValue = utf8JsonReader.GetString();
                         if (alertTargetScreenRawValue != null)
                         {
-                            // This check accepts only "sync"; a target whose screen is "boq",
-                            // "ipc", "prices" or "makebuy" fails here with a JsonException even
-                            // though the first pass built a variant.
+                            // The enum holds only "sync"; a target whose screen is "boq", "ipc",
+                            // "prices" or "makebuy" is accepted when the first pass built its variant.
                             AlertTarget.ScreenEnum? alertTargetScreenValue = AlertTarget.ScreenEnumFromStringOrDefault(alertTargetScreenRawValue);
-                            if (alertTargetScreenValue == null)
+                            if (alertTargetScreenValue == null && alertTargetBoq is null && alertTargetIpc is null && alertTargetMakebuy is null && alertTargetPrices is null)
                                 throw new JsonException();
 
-                            alertTargetScreen = new Client.Option<AlertTarget.ScreenEnum?>(alertTargetScreenValue);
+                            if (alertTargetScreenValue != null)
+                                alertTargetScreen = new Client.Option<AlertTarget.ScreenEnum?>(alertTargetScreenValue);
                         }
                     }
                 }
@@ -275,7 +275,7 @@ namespace Talrara.Generated.Model
 
             // A "screen" of JSON null leaves the option unset, so it fails as missing rather than
             // as null.
-            if (alertTargetScreen.IsSet == false)
+            if (alertTargetScreen.IsSet == false && alertTargetBoq is null && alertTargetIpc is null && alertTargetMakebuy is null && alertTargetPrices is null)
                 throw new ArgumentException("Property is required for class AlertTarget.", "screen");
 
             if (alertTargetScreen.IsSet && alertTargetScreen.Value is null)
