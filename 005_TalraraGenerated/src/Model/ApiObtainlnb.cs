@@ -69,7 +69,22 @@ namespace Talrara.Generated.Model {
             /// <summary>
             /// Enum Denied for value: denied
             /// </summary>
-            Denied = 1
+            Denied = 1,
+
+            /// <summary>
+            /// Enum Empty for value: empty
+            /// </summary>
+            Empty = 2,
+
+            /// <summary>
+            /// Enum Error for value: error
+            /// </summary>
+            Error = 3,
+
+            /// <summary>
+            /// Enum Ok for value: ok
+            /// </summary>
+            Ok = 4
         }
         /// <summary>
         /// The comparison is ordinal and case-sensitive. A null value throws NullReferenceException
@@ -79,6 +94,15 @@ namespace Talrara.Generated.Model {
         {
             if (value.Equals("denied"))
                 return KindEnum.Denied;
+
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
 
             throw new NotImplementedException("Could not convert value to type KindEnum: '" + value + "'");
         }
@@ -92,6 +116,15 @@ namespace Talrara.Generated.Model {
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
+            if (value.Equals("empty"))
+                return KindEnum.Empty;
+
+            if (value.Equals("error"))
+                return KindEnum.Error;
+
+            if (value.Equals("ok"))
+                return KindEnum.Ok;
+
             return null;
         }
 
@@ -103,6 +136,15 @@ namespace Talrara.Generated.Model {
         {
             if (value == KindEnum.Denied)
                 return "denied";
+
+            if (value == KindEnum.Empty)
+                return "empty";
+
+            if (value == KindEnum.Error)
+                return "error";
+
+            if (value == KindEnum.Ok)
+                return "ok";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }
