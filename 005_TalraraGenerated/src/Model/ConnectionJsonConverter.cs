@@ -107,10 +107,10 @@ namespace Talrara.Generated.Model;
             if (lastSyncAt.IsSet == false)
                 throw new ArgumentException("Property is required for class Connection.", nameof(lastSyncAt));
 
-            // Progress must be present in the payload even though it may be null; omitting the key
-            // is an error.
+            // Progress is optional in the payload and may be null; omitting the key is treated as
+            // null.
             if (progress.IsSet == false)
-                throw new ArgumentException("Property is required for class Connection.", nameof(progress));
+                progress = new Client.Option<double?>(null);
 
             if (state.IsSet)
                 if (state.Value == null)
@@ -160,8 +160,7 @@ namespace Talrara.Generated.Model;
             // 2024-05-01T10:00:00.0000000+02:00, rather than through the serializer options.
             writer.WriteString("lastSyncAt", connection.LastSyncAt.ToString(LastSyncAtFormat));
             
-            // Null progress is written explicitly, because the reader requires the key to be
-            // present.
+            // Null progress is written explicitly, so the key is always present.
             if (connection.Progress.HasValue)
                 writer.WriteNumber("progress", connection.Progress.Value);
             else
