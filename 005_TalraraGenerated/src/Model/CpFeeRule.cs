@@ -135,9 +135,9 @@ namespace Talrara.Generated.Model
             if (this.FixedFeeOption.IsSet && this.FixedFee != null)
             {
                 // FixedFee (string) pattern
-                var regexFixedFee = new System.Text.RegularExpressions.Regex(@"^-?\d+$", System.Text.RegularExpressions.RegexOptions.CultureInvariant);
-                // The pattern accepts only optional minus and digits, so "250" and "-3" pass while
-                // a decimal value such as "12.50" fails.
+                var regexFixedFee = new System.Text.RegularExpressions.Regex(@"^-?\d+(\.\d+)?$", System.Text.RegularExpressions.RegexOptions.CultureInvariant);
+                // The pattern accepts an optional minus, digits and an optional fractional part, so
+                // "250", "-3" and "12.50" pass.
                 if (this.FixedFee != null && !regexFixedFee.Match(this.FixedFee).Success)
                 {
                     yield return new System.ComponentModel.DataAnnotations.ValidationResult("Invalid value for FixedFee, must match a pattern of " + regexFixedFee, new [] { "FixedFee" });
