@@ -155,10 +155,10 @@ namespace Talrara.Generated.Model
             if (!rate.IsSet)
                 throw new ArgumentException("Property is required for class CpFeeTier.", nameof(rate));
 
-            // The upTo key has to be present even on the final band, where its value is null; if
-            // the key is left out, the read throws.
+            // The upTo key may be left out on the final band; a missing key is read as a null
+            // value.
             if (!upTo.IsSet)
-                throw new ArgumentException("Property is required for class CpFeeTier.", nameof(upTo));
+                upTo = new Option<string>(null);
 
             // Only rate is checked for null, because a null upTo is the valid marker for the final
             // band.
@@ -191,8 +191,8 @@ namespace Talrara.Generated.Model
         public void WriteProperties(Utf8JsonWriter writer, CpFeeTier cpFeeTier, JsonSerializerOptions jsonSerializerOptions)
         {
             writer.WriteNumber("rate", cpFeeTier.Rate);
-            // A null upTo is written as an explicit null instead of being left out, so that the
-            // read above, which requires the key, accepts it.
+            // A null upTo is written as an explicit null instead of being left out; the read above
+            // accepts both forms.
             if (cpFeeTier.UpTo != null)
               writer.WriteString("upTo", cpFeeTier.UpTo);
             else
