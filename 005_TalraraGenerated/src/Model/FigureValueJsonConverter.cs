@@ -141,11 +141,14 @@ namespace Talrara.Generated.Model
                             if (tRawValue == null)
                                 continue;
                             // FigureValue.TEnum knows only "none", so any other kind here, such as
-                            // "text" or "money", throws JsonException even after the first pass
-                            // has built the matching variant.
+                            // "text" or "money", leaves t unset; the variant built by the first
+                            // pass stands for it, and JsonException is thrown only if none was built.
                             FigureValue.TEnum? tTmpValue = FigureValue.TEnumFromStringOrDefault(tRawValue);
                             if (tTmpValue == null)
-                                throw new JsonException();
+                            {
+                                if (figureCount == null && figureMoney == null && figurePercent == null && figureQty == null && figureRatio == null && figureSpec == null && figureText == null)
+                                    throw new JsonException();
+                            }
                             else
                                 t = new Option<FigureValue.TEnum?>(tTmpValue);
                             break;
@@ -157,7 +160,7 @@ namespace Talrara.Generated.Model
 
             // Missing "t" is reported as ArgumentException rather than JsonException, so callers
             // catching only JsonException will not see it.
-            if (t.IsSet == false)
+            if (t.IsSet == false && figureCount == null && figureMoney == null && figurePercent == null && figureQty == null && figureRatio == null && figureSpec == null && figureText == null)
                 throw new ArgumentException("Property is required for class FigureValue.", nameof(t));
 
             if (t.IsSet)
