@@ -298,9 +298,9 @@ namespace Talrara.Generated.Model
 
             if (this.ExternalPerUnit != null)
             {
-                // ExternalPerUnit also takes whole numbers only: "8" passes, but "8.40" fails.
-                // Other per-unit costs accept a fraction part.
-                Regex regexExternalPerUnit = new Regex("^-?\\d+$", RegexOptions.CultureInvariant);
+                // ExternalPerUnit accepts a fraction part: "8" and "8.40" both pass.
+                // Other per-unit costs accept a fraction part too.
+                Regex regexExternalPerUnit = new Regex("^-?\\d+(\\.\\d+)?$", RegexOptions.CultureInvariant);
                 if (!regexExternalPerUnit.Match(this.ExternalPerUnit).Success)
                 {
                     yield return new ValidationResult("Invalid value for ExternalPerUnit, must match a pattern of " + regexExternalPerUnit, new [] { "ExternalPerUnit" });
