@@ -276,10 +276,10 @@ namespace Talrara.Generated.Model
             System.Text.Json.JsonSerializer.Serialize(writer, opsEventRecord.Attrs, jsonSerializerOptions);
                 // At uses AtFormat, which writes seven fractional digits and the offset, such as
                 // +02:00.
-                var atRawValue = System.Convert.ToString(opsEventRecord.At.ToString(AtFormat), System.Globalization.CultureInfo.InvariantCulture);
+                var atRawValue = System.Convert.ToString(opsEventRecord.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
             writer.WriteString("at", atRawValue);
                     // ReceivedAt uses the same pattern as At.
-                    var receivedAtRawValue = opsEventRecord.ReceivedAt.ToString(ReceivedAtFormat);
+                    var receivedAtRawValue = opsEventRecord.ReceivedAt.ToString(ReceivedAtFormat, System.Globalization.CultureInfo.InvariantCulture);
             writer.WriteString("receivedAt", receivedAtRawValue);
                     // Optional fields are always written, as JSON null when unset, so Read's
                     // presence checks pass on a round trip.
