@@ -240,10 +240,10 @@ namespace Talrara.Generated.Model
                 throw new ArgumentException("Property is required for class OpsJobBeat.", nameof(failures));
 
             if (!lastOkAt.IsSet)
-                throw new ArgumentException("Property is required for class OpsJobBeat.", nameof(lastOkAt));
+                lastOkAt = new Option<DateTimeOffset?>(null);
 
             if (!lastErrorAt.IsSet)
-                throw new ArgumentException("Property is required for class OpsJobBeat.", nameof(lastErrorAt));
+                lastErrorAt = new Option<DateTimeOffset?>(null);
 
             if (name.IsSet && name.Value == null)
                 throw new ArgumentNullException(nameof(name), "Property is not nullable for class OpsJobBeat.");
