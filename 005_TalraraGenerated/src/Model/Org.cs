@@ -206,12 +206,6 @@ namespace Talrara.Generated.Model
             if (!approvalChain.IsSet)
                 throw new ArgumentException("Property is required for class Org.", nameof(approvalChain));
 
-            if (!varLock.IsSet)
-                throw new ArgumentException("Property is required for class Org.", nameof(varLock));
-
-            if (!breach.IsSet)
-                throw new ArgumentException("Property is required for class Org.", nameof(breach));
-
             if (name.IsSet && name.Value == null)
                 throw new ArgumentNullException(nameof(name), "Property is not nullable for class Org.");
 
