@@ -383,16 +383,16 @@ namespace Talrara.Generated.Model
             }
 
             // PaidNet (string) pattern
-            Regex regexPaidNet = new Regex(@"^-?\d+$", RegexOptions.CultureInvariant);
-            // PaidNet and RetentionHeld allow whole numbers only. "1500" matches, but "1500.0000"
-            // fails even though the rate and quantity fields allow a fraction.
+            Regex regexPaidNet = new Regex(@"^-?\d+(\.\d+)?$", RegexOptions.CultureInvariant);
+            // PaidNet and RetentionHeld, like the rate and quantity fields, allow an optional
+            // fraction. "1500" and "1500.0000" both match.
             if (PaidNet != null && !regexPaidNet.Match(this.PaidNet).Success)
             {
                 yield return new ValidationResult("Invalid value for PaidNet, must match a pattern of " + regexPaidNet, new [] { "PaidNet" });
             }
 
             // RetentionHeld (string) pattern
-            Regex regexRetentionHeld = new Regex(@"^-?\d+$", RegexOptions.CultureInvariant);
+            Regex regexRetentionHeld = new Regex(@"^-?\d+(\.\d+)?$", RegexOptions.CultureInvariant);
             if (RetentionHeld != null && !regexRetentionHeld.Match(this.RetentionHeld).Success)
             {
                 yield return new ValidationResult("Invalid value for RetentionHeld, must match a pattern of " + regexRetentionHeld, new [] { "RetentionHeld" });
