@@ -98,17 +98,17 @@ namespace Talrara.Generated.Model
         IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
         {
             // Price (string) pattern
-            Regex regexPrice = new Regex(@"^-?\d+$", RegexOptions.CultureInvariant);
-            // Unlike PriceIndexRow.Price, this pattern accepts only integers and allows a leading
-            // minus: "-40" and "1200" pass, "12.50" fails.
+            Regex regexPrice = new Regex(@"^\d+(\.\d+)?$", RegexOptions.CultureInvariant);
+            // This pattern accepts non-negative decimal strings: "1200" and "12.50" pass, "-40"
+            // fails.
             if (Price != null && !regexPrice.Match(Price).Success)
             {
                 yield return new ValidationResult("Invalid value for Price, must match a pattern of " + regexPrice, new[] { "Price" });
             }
 
             // Previous (string) pattern
-            Regex regexPrevious = new Regex(@"^-?\d+$", RegexOptions.CultureInvariant);
-            // Null is allowed and means a create; any non-null value must be an integer string
+            Regex regexPrevious = new Regex(@"^\d+(\.\d+)?$", RegexOptions.CultureInvariant);
+            // Null is allowed and means a create; any non-null value must be a decimal string
             // under the same rule as Price.
             if (Previous != null && !regexPrevious.Match(Previous).Success)
             {
