@@ -127,8 +127,8 @@ namespace Talrara.Generated.Model
                     string? propertyName = utf8JsonReader.GetString();
                     utf8JsonReader.Read();
 
-                    // The "kind" string is checked against KindEnum. That enum declares only
-                    // Denied, so only "denied" passes this step.
+                    // The "kind" string is checked against KindEnum. Only the four variant tags
+                    // pass this step.
                     if (propertyName == "kind")
                     {
                         string? kindRawValue = utf8JsonReader.GetString();
