@@ -113,8 +113,8 @@ namespace Talrara.Generated.Model
                     string? propertyName = utf8JsonReader.GetString();
                     utf8JsonReader.Read();
 
-                    // "kind" is checked against KindEnum. Only "denied" maps; any other string
-                    // throws JsonException.
+                    // "kind" is checked against KindEnum. Only the four variant tags map; any
+                    // other string throws JsonException.
                     if (propertyName == "kind")
                     {
                         string? kindRawValue = utf8JsonReader.GetString();
