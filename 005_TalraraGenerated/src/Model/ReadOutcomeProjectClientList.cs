@@ -99,8 +99,7 @@ namespace Talrara.Generated.Model
         /// <returns>The json value as a string.</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the only defined member, so every other numeric value falls through to the
-            // throw.
+            // Any numeric value that is not a defined member falls through to the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 
