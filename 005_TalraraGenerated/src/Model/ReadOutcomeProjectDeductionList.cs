@@ -56,7 +56,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Any string other than "denied" throws. Use the OrDefault form to get null instead.
+            // Any other string throws. Use the OrDefault form to get null instead.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -99,7 +99,7 @@ namespace Talrara.Generated.Model
         /// <returns>The json value as a string.</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the sole member. Any other cast value reaches the throw below.
+            // Any cast value outside the defined members reaches the throw below.
             if (value == KindEnum.Denied)
                 return "denied";
 
