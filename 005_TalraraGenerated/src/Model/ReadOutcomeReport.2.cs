@@ -102,8 +102,8 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only KindEnum.Denied maps to text. Any other cast integer, including 0, reaches the
-            // throw below.
+            // Only the named KindEnum values map to text. Any other cast integer, including 0,
+            // reaches the throw below.
             if (value == KindEnum.Denied)
                 return "denied";
 
