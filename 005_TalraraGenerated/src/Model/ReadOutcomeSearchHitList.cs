@@ -102,8 +102,8 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only Denied has a JSON form. Any other numeric KindEnum value, such as default 0,
-            // throws.
+            // Only the named members have a JSON form. Any other numeric KindEnum value, such as
+            // default 0, throws.
             if (value == KindEnum.Denied)
                 return "denied";
 
