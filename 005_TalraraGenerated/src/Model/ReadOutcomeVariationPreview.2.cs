@@ -96,8 +96,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // This is the only value KindEnum defines, so the throw below is reached only by a
-            // cast integer that is not a member.
+            // The throw below is reached only by a cast integer that is not a member.
             if (value == KindEnum.Denied)
                 return "denied";
 
@@ -175,8 +174,7 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// Only "denied" has a member. The tags "ok", "empty" and "error" are matched as raw
-        /// strings in the converter instead.
+        /// The tags of the four variants. The converter also matches them as raw strings.
         /// </summary>
         public enum KindEnum
         {
@@ -316,8 +314,8 @@ namespace Talrara.Generated.Model
                             if (utf8JsonReader.TokenType != JsonTokenType.Null)
                             {
                                 string kindRawValue = utf8JsonReader.GetString();
-                                // Only "denied" maps here. Any other non-null string makes the
-                                // next line throw JsonException.
+                                // Only the four variant tags map here. Any other non-null string
+                                // makes the next line throw JsonException.
                                 ReadOutcomeVariationPreview.KindEnum? kindRawValueForAssignment = ReadOutcomeVariationPreview.KindEnumFromStringOrDefault(kindRawValue);
                                 if (kindRawValueForAssignment == null) throw new JsonException();
                                 kind = new Option<ReadOutcomeVariationPreview.KindEnum?>(kindRawValueForAssignment);
