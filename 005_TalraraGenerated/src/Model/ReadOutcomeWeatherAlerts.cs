@@ -51,7 +51,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // No enum member exists for any tag other than "denied", so all others throw here.
+            // No enum member exists for any other tag, so all others throw here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -95,7 +95,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only Denied is defined, so the throw below needs a cast value that is not a member.
+            // Every member is handled, so the throw below needs a cast value that is not a member.
             if (value == KindEnum.Denied)
                 return "denied";
 
@@ -170,8 +170,7 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// Only "denied" appears in the enum. The other tags are matched as literal strings in the
-        /// converter.
+        /// The tags of the four variants. The converter also matches them as literal strings.
         /// </summary>
         public enum KindEnum
         {
@@ -309,8 +308,8 @@ namespace Talrara.Generated.Model
                             if (utf8JsonReader.TokenType != JsonTokenType.Null)
                             {
                                 string kindRawValue = utf8JsonReader.GetString();
-                                // Only "denied" is recognised. Any other non-null string causes
-                                // JsonException on the next line.
+                                // Only the four variant tags are recognised. Any other non-null
+                                // string causes JsonException on the next line.
                                 ReadOutcomeWeatherAlerts.KindEnum? kindRawValueForAssignment = ReadOutcomeWeatherAlerts.KindEnumFromStringOrDefault(kindRawValue);
                                 if (kindRawValueForAssignment == null) throw new JsonException();
                                 kind = new Option<ReadOutcomeWeatherAlerts.KindEnum?>(kindRawValueForAssignment);
