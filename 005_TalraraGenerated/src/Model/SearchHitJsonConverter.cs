@@ -97,13 +97,13 @@ namespace Talrara.Generated.Model
             if (!target.IsSet)
                 throw new ArgumentException("Property is required for class SearchHit.", nameof(target));
 
-            // Subtitle and projectId must be present as keys, but a null value is allowed for
-            // them; the nullability checks that follow cover only kind, id, title and target.
+            // Subtitle and projectId may be omitted or null; an omitted key is treated as null,
+            // and the nullability checks that follow cover only kind, id, title and target.
             if (!subtitle.IsSet)
-                throw new ArgumentException("Property is required for class SearchHit.", nameof(subtitle));
+                subtitle = new Option<string?>(null);
 
             if (!projectId.IsSet)
-                throw new ArgumentException("Property is required for class SearchHit.", nameof(projectId));
+                projectId = new Option<string?>(null);
 
             if (kind.IsSet && kind.Value == null)
                 throw new ArgumentNullException(nameof(kind), "Property is not nullable for class SearchHit.");
@@ -168,7 +168,7 @@ namespace Talrara.Generated.Model
             writer.WritePropertyName("target");
             JsonSerializer.Serialize(writer, searchHit.Target, jsonSerializerOptions);
             // Subtitle and projectId are written as explicit nulls rather than omitted, which
-            // matches Read requiring both keys to be present.
+            // Read accepts as well as omitted keys.
             if (searchHit.Subtitle != null)
                 writer.WriteString("subtitle", searchHit.Subtitle);
             else
