@@ -344,10 +344,12 @@ namespace Talrara.Generated.Model
                             if (kindRawValue != null)
                             {
                                 Spec.KindEnum? kindValue = Spec.KindEnumFromStringOrDefault(kindRawValue);
-                                if (kindValue == null)
+                                bool subtypeParsed = specBand != null || specChainage != null || specGrade != null || specMark != null || specMix != null || specRange != null || specScale != null || specSize != null || specSlope != null || specSpacing != null;
+                                if (kindValue == null && !subtypeParsed)
                                     throw new JsonException();
 
-                                kind = new Client.Option<Spec.KindEnum?>(kindValue);
+                                if (kindValue != null)
+                                    kind = new Client.Option<Spec.KindEnum?>(kindValue);
                             }
                             break;
                         default:
@@ -356,7 +358,7 @@ namespace Talrara.Generated.Model
                 }
             }
 
-            if (kind.IsSet == false)
+            if (kind.IsSet == false && specBand == null && specChainage == null && specGrade == null && specMark == null && specMix == null && specRange == null && specScale == null && specSize == null && specSlope == null && specSpacing == null)
                 throw new ArgumentException("Property is required for class Spec.", nameof(kind));
 
             if (kind.IsSet && kind.Value == null)
