@@ -65,9 +65,9 @@ public class TermsDeduction : IValidatableObject
         // Amount (string) pattern
         if (Amount != null)
         {
-            // The pattern allows only an optional minus sign and digits, so "2.5" fails here even
-            // though the property text cites it as an example; "-40" and "120" pass.
-            Regex regexAmount = new Regex(@"^-?\d+$", RegexOptions.CultureInvariant);
+            // The pattern allows an optional minus sign, digits and an optional fractional part,
+            // so "2.5", "-40" and "120" pass.
+            Regex regexAmount = new Regex(@"^-?\d+(\.\d+)?$", RegexOptions.CultureInvariant);
             if (!regexAmount.Match(Amount).Success)
             {
                 // Validation yields results instead of throwing; a null Amount is skipped here and
