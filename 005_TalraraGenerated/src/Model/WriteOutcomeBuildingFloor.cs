@@ -123,9 +123,8 @@ namespace Talrara.Generated.Model
         /// <returns>A <see cref="KindEnum"/></returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Returns null instead of throwing on any other string, including the discriminators
-            // "ok", "queued", "locked", "blocked" and "denied". The Read converter turns that null
-            // into a JsonException.
+            // Returns null instead of throwing on any other string. The Read converter turns that
+            // null into a JsonException.
             if (value.Equals("error"))
                 return KindEnum.Error;
             if (value.Equals("ok"))
@@ -364,11 +363,8 @@ namespace Talrara.Generated.Model
                             if (kindRawValue != null)
                             {
                                 WriteOutcomeBuildingFloor.KindEnum? kindValue = WriteOutcomeBuildingFloor.KindEnumFromStringOrDefault(kindRawValue);
-                                // Any "kind" string other than "error" makes
-                                // KindEnumFromStringOrDefault return null, so this throws.
-                                // Payloads with kind "ok", "queued", "locked", "blocked" or
-                                // "denied" therefore fail here even though the first pass
-                                // deserialized their variant.
+                                // Any "kind" string that is not one of the six outcome tags
+                                // makes KindEnumFromStringOrDefault return null, so this throws.
                                 if (kindValue == null)
                                     throw new JsonException();
                                 kind = new Option<WriteOutcomeBuildingFloor.KindEnum?>(kindValue);
