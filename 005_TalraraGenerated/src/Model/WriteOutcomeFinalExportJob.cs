@@ -377,8 +377,8 @@ namespace Talrara.Generated.Model
                     string? propertyName = utf8JsonReader.GetString();
                     utf8JsonReader.Read();
 
-                    // KindEnumFromStringOrDefault knows only "error". Any other text throws
-                    // JsonException here, whatever the scan matched.
+                    // KindEnumFromStringOrDefault knows the six outcome tags. Any other text
+                    // throws JsonException here.
                     if (propertyName == "kind")
                         if (utf8JsonReader.GetString() is string kindRawValue)
                             kindOption = new Option<WriteOutcomeFinalExportJob.KindEnum?>(WriteOutcomeFinalExportJob.KindEnumFromStringOrDefault(kindRawValue) ?? throw new JsonException());
