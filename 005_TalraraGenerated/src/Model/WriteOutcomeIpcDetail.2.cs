@@ -334,9 +334,8 @@ public class WriteOutcomeIpcDetailJsonConverter : JsonConverter<WriteOutcomeIpcD
                     // reported as missing, not as null.
                     if (kindRawValue != null)
                     {
-                        // Only "error" parses here. Any other kind, such as "ok" or "queued",
-                        // returns null and throws JsonException, even if the first pass already
-                        // built that variant.
+                        // Only the six outcome tags parse here. Any other kind returns null and
+                        // throws JsonException.
                         WriteOutcomeIpcDetail.KindEnum? kindParsed = WriteOutcomeIpcDetail.KindEnumFromStringOrDefault(kindRawValue);
                         if (kindParsed == null)
                             throw new JsonException();
