@@ -178,6 +178,17 @@ public class MockDataClientTests
     }
 
     [Fact]
+    public async Task CostImportFeeIsTenPercentOfTheFeeBase()
+    {
+        var mock = Mock();
+        var bytes = "date,item,amount\n2026-01-01,x,1\n"u8.ToArray();
+        var preview = Assert.IsType<PreviewOutcome<CostImportPreview>.Ok>(await mock.PreviewCostImportAsync("nahrain", bytes, "book.csv")).Value;
+        var feeBase = preview.Rows.Where(Talrara.App.V5.CostPlusImportModel.Lands).Where(r => r.FeeApplies is true).Sum(r => r.Iqd);
+        Assert.Equal(feeBase, preview.Totals.FeeBase);
+        Assert.Equal(Talrara.Calc.Rounding.RoundIqd(feeBase * 0.10m), preview.Totals.Fee);
+    }
+
+    [Fact]
     public async Task SyncQueueListsAndRetries()
     {
         var mock = Mock();
