@@ -189,6 +189,20 @@ public class MockDataClientTests
     }
 
     [Fact]
+    public async Task AdvanceRecordedAfterAnArchiveGetsItsOwnId()
+    {
+        var mock = Mock();
+        var paidOn = new DateTimeOffset(2026, 9, 1, 0, 0, 0, TimeSpan.FromHours(3));
+        Ok(await mock.RecordAdvancePaymentAsync("nahrain", new AdvancePaymentDraft(1000000m, paidOn)));
+        var two = Ok(await mock.RecordAdvancePaymentAsync("nahrain", new AdvancePaymentDraft(2000000m, paidOn)));
+        Ok(await mock.ArchiveAdvancePaymentAsync("nahrain", two[0].Id));
+        var three = Ok(await mock.RecordAdvancePaymentAsync("nahrain", new AdvancePaymentDraft(3000000m, paidOn)));
+        Assert.Equal(three.Count, three.Select(a => a.Id).Distinct().Count());
+        var left = Ok(await mock.ArchiveAdvancePaymentAsync("nahrain", three[^1].Id));
+        Assert.Equal([2000000m], left.Select(a => a.Amount));
+    }
+
+    [Fact]
     public async Task SyncQueueListsAndRetries()
     {
         var mock = Mock();
