@@ -208,6 +208,13 @@ public sealed class LiveDataClientTests : IDisposable
     }
 
     [Fact]
+    public void CommittedImportRowKeepsItsNonReimbursableDecision()
+    {
+        var body = WireR8Import.RowBody(new CostImportRow(8, "material", 600000m) { NonReimbursable = true });
+        Assert.Equal(true, body["nonReimbursable"]);
+    }
+
+    [Fact]
     public async Task PasswordChangeAnswerReachesTheSession()
     {
         var (session, _) = SignedIn((_, _) => new HttpResponseMessage(HttpStatusCode.InternalServerError));
