@@ -95,6 +95,15 @@ public class R6MoneyModelTests
         Assert.Equal(problem, p);
         if (field.Length > 0) Assert.Equal(field, f);
     }
+
+    [Fact]
+    public void ADurationPastADayCountIsARangeProblemNotACrash()
+    {
+        var typed = new R6MoneyModel.TermsInput("", "", "", "", "", "", "99999999999", "", "", "", "", "", "", "", false);
+        Assert.Null(R6MoneyModel.Draft(typed, new ProjectTerms()).DurationDays);
+        Assert.False(R6MoneyModel.Changed(typed, new ProjectTerms()));
+        Assert.Equal(R6MoneyModel.Problem.DurationRange, R6MoneyModel.DurationProblem(typed.Duration));
+    }
 }
 
 public class ChainModelTests
