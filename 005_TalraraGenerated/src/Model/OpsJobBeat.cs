@@ -292,13 +292,13 @@ namespace Talrara.Generated.Model
                 throw new ArgumentNullException(nameof(opsJobBeat.LastError), "Property is required for class OpsJobBeat.");
 
             writer.WriteString("name", opsJobBeat.Name);
-            writer.WriteString("lastRunAt", opsJobBeat.LastRunAt.ToString(LastRunAtFormat));
+            writer.WriteString("lastRunAt", opsJobBeat.LastRunAt.ToString(LastRunAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("lastError", opsJobBeat.LastError);
             writer.WriteNumber("runs", opsJobBeat.Runs);
             writer.WriteNumber("failures", opsJobBeat.Failures);
             if (opsJobBeat.LastOkAt != null)
             {
-                writer.WriteString("lastOkAt", opsJobBeat.LastOkAt.Value.ToString(LastOkAtFormat));
+                writer.WriteString("lastOkAt", opsJobBeat.LastOkAt.Value.ToString(LastOkAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
@@ -306,7 +306,7 @@ namespace Talrara.Generated.Model
             }
             if (opsJobBeat.LastErrorAt != null)
             {
-                writer.WriteString("lastErrorAt", opsJobBeat.LastErrorAt.Value.ToString(LastErrorAtFormat));
+                writer.WriteString("lastErrorAt", opsJobBeat.LastErrorAt.Value.ToString(LastErrorAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
