@@ -158,7 +158,7 @@ namespace Talrara.Generated.Model;
             writer.WriteNumber("queued", connection.Queued);
             // Written with seven fractional digits and the offset, e.g.
             // 2024-05-01T10:00:00.0000000+02:00, rather than through the serializer options.
-            writer.WriteString("lastSyncAt", connection.LastSyncAt.ToString(LastSyncAtFormat));
+            writer.WriteString("lastSyncAt", connection.LastSyncAt.ToString(LastSyncAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             
             // Null progress is written explicitly, so the key is always present.
             if (connection.Progress.HasValue)
