@@ -251,7 +251,7 @@ namespace Talrara.Generated.Model
             // At is written with seven fractional digits and its offset, for example
             // 2024-03-07T09:15:00.0000000+03:00, so the full tick precision and the offset survive
             // a round trip.
-            writer.WriteString("at", pricePoint.At.ToString(AtFormat));
+            writer.WriteString("at", pricePoint.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // The change value goes through PriceChangeValueConverter rather than ToString, so the
             // written text matches what Read accepts.
