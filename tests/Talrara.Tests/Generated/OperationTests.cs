@@ -136,6 +136,25 @@ public class AreaOperationTests
     }
 
     [Fact]
+    public async Task Daily_log_read_puts_the_day_as_an_iso_date_whatever_the_culture()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"empty","reason":"no-records"}""";
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+        try
+        {
+            await harness.Api<IJournalApi>().GetDailyLogAsync("p1", new DateOnly(2026, 3, 14));
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+
+        Assert.Equal("/v1/projects/p1/daily-log/2026-03-14", harness.Handler.Request!.RequestUri!.AbsolutePath);
+    }
+
+    [Fact]
     public async Task Journal_create_sends_the_idempotency_key_and_body_and_reads_a_conflict()
     {
         var harness = new ApiHarness();
