@@ -155,6 +155,17 @@ public class AreaOperationTests
     }
 
     [Fact]
+    public async Task Ipc_read_reads_an_empty_outcome()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"empty","reason":"no-records"}""";
+
+        var response = await harness.Api<IIpcApi>().GetIpcAsync("p1", 3);
+
+        Assert.Equal(EmptyReason.NoRecords, response.Ok().ReadEmpty!.Reason);
+    }
+
+    [Fact]
     public async Task Journal_create_sends_the_idempotency_key_and_body_and_reads_a_conflict()
     {
         var harness = new ApiHarness();
