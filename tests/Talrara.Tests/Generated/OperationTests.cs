@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text.Json;
+using Microsoft.Extensions.DependencyInjection;
 using Talrara.Generated.Api;
 using Talrara.Generated.Client;
 using Talrara.Generated.Model;
@@ -163,6 +164,19 @@ public class AreaOperationTests
         var response = await harness.Api<IIpcApi>().GetIpcAsync("p1", 3);
 
         Assert.Equal(EmptyReason.NoRecords, response.Ok().ReadEmpty!.Reason);
+    }
+
+    [Fact]
+    public void Sync_connection_without_progress_reads_as_null_progress()
+    {
+        var harness = new ApiHarness();
+        var options = harness.Services.GetRequiredService<JsonSerializerOptionsProvider>().Options;
+
+        var connection = JsonSerializer.Deserialize<Connection>(
+            """{"state":"online","queued":0,"lastSyncAt":"2026-03-14T09:00:00Z"}""", options)!;
+
+        Assert.Equal(Connection.StateEnum.Online, connection.State);
+        Assert.Null(connection.Progress);
     }
 
     [Fact]
