@@ -180,6 +180,17 @@ public class AreaOperationTests
     }
 
     [Fact]
+    public void Alert_target_for_a_boq_line_reads_its_variant()
+    {
+        var harness = new ApiHarness();
+        var options = harness.Services.GetRequiredService<JsonSerializerOptionsProvider>().Options;
+
+        var target = JsonSerializer.Deserialize<AlertTarget>("""{"screen":"boq","code":"A-12"}""", options)!;
+
+        Assert.Equal("A-12", target.AlertTargetBoq!.Code);
+    }
+
+    [Fact]
     public async Task Journal_create_sends_the_idempotency_key_and_body_and_reads_a_conflict()
     {
         var harness = new ApiHarness();
