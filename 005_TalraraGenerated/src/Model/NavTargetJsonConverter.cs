@@ -128,6 +128,8 @@ namespace Talrara.Generated.Model
                 }
             }
 
+            bool variantRead = navTargetBoq != null || navTargetExport != null || navTargetIpc != null || navTargetJournal != null || navTargetPerson != null || navTargetPrice != null || navTargetProject != null || navTargetSheet != null || navTargetSync != null || navTargetVariation != null;
+
             // Second pass advances the caller's reader to the matching end token, as a converter
             // must leave it there, and reads "screen" into the base enum.
             while (utf8JsonReader.Read())
@@ -155,12 +157,13 @@ namespace Talrara.Generated.Model
                                 break;
 
                             NavTarget.ScreenEnum? screenRawValueEnum = NavTarget.ScreenEnumFromStringOrDefault(screenRawValue);
-                            // A tag string that ScreenEnumFromStringOrDefault does not know fails
-                            // here rather than falling through to the final exception.
-                            if (screenRawValueEnum == null)
+                            // The enum holds only "sync"; another screen is accepted when the first
+                            // pass built its variant.
+                            if (screenRawValueEnum == null && !variantRead)
                                 throw new JsonException();
 
-                            screen = new Option<NavTarget.ScreenEnum?>(screenRawValueEnum);
+                            if (screenRawValueEnum != null)
+                                screen = new Option<NavTarget.ScreenEnum?>(screenRawValueEnum);
 
                             break;
                     }
@@ -169,7 +172,7 @@ namespace Talrara.Generated.Model
 
             // Checked after both passes, so a missing "screen" key gives ArgumentException, not
             // JsonException.
-            if (screen.IsSet == false)
+            if (screen.IsSet == false && !variantRead)
                 throw new ArgumentException("Property is required for class NavTarget.", nameof(screen));
 
             if (screen.IsSet && screen.Value == null)
