@@ -372,9 +372,9 @@ namespace Talrara.Generated.Model
 
             // The round-trip format keeps seven fractional digits and the offset, for example
             // 2024-01-02T03:04:05.0000000+00:00.
-            writer.WriteString("issuedAt", activationCode.IssuedAt.ToString(IssuedAtFormat));
+            writer.WriteString("issuedAt", activationCode.IssuedAt.ToString(IssuedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
-            writer.WriteString("expiresAt", activationCode.ExpiresAt.ToString(ExpiresAtFormat));
+            writer.WriteString("expiresAt", activationCode.ExpiresAt.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             var stateRawValue = ActivationCode.StateEnumToJsonValue(activationCode.State);
             writer.WriteString("state", stateRawValue);
@@ -390,12 +390,12 @@ namespace Talrara.Generated.Model
             // The redeemed and revoked timestamps are always written, as an explicit null when
             // empty, because the reader requires both keys to be present.
             if (activationCode.RedeemedAt != null)
-                writer.WriteString("redeemedAt", activationCode.RedeemedAt.Value.ToString(RedeemedAtFormat));
+                writer.WriteString("redeemedAt", activationCode.RedeemedAt.Value.ToString(RedeemedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("redeemedAt");
 
             if (activationCode.RevokedAt != null)
-                writer.WriteString("revokedAt", activationCode.RevokedAt.Value.ToString(RevokedAtFormat));
+                writer.WriteString("revokedAt", activationCode.RevokedAt.Value.ToString(RevokedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("revokedAt");
 

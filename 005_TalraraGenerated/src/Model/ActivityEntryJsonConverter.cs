@@ -225,7 +225,7 @@ public class ActivityEntryJsonConverter: JsonConverter<ActivityEntry>
         writer.WriteString("id", activityEntry.Id);
         // Seven fraction digits and K keep the full DateTimeOffset tick precision and offset, e.g.
         // "2024-01-02T03:04:05.1234567+02:00".
-        writer.WriteString("at", activityEntry.At.ToString(AtFormat));
+        writer.WriteString("at", activityEntry.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
         writer.WriteString("actor", activityEntry.Actor);
 
         // Uses the value converter directly, so an undefined ActivityAction throws here.
@@ -268,6 +268,6 @@ public class ActivityEntryJsonConverter: JsonConverter<ActivityEntry>
             writer.WriteBoolean("selfApproved", activityEntry.SelfApprovedOption.Value!.Value);
 
         if (activityEntry.EnteredAtOption.IsSet)
-            writer.WriteString("enteredAt", activityEntry.EnteredAtOption.Value!.Value.ToString(EnteredAtFormat));
+            writer.WriteString("enteredAt", activityEntry.EnteredAtOption.Value!.Value.ToString(EnteredAtFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

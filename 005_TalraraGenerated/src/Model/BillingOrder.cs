@@ -531,7 +531,7 @@ namespace Talrara.Generated.Model
 
             // The round-trip-style format keeps seven fractional digits and the offset, for
             // example 2024-01-05T10:00:00.0000000+02:00.
-            writer.WriteString("createdAt", billingOrder.CreatedAt.ToString(CreatedAtFormat));
+            writer.WriteString("createdAt", billingOrder.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // The three nullable required members are always written, as null when empty, because
             // Read rejects a payload that lacks them.
@@ -546,7 +546,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("instructions");
 
             if (billingOrder.PaidAt.HasValue)
-                writer.WriteString("paidAt", billingOrder.PaidAt.Value.ToString(PaidAtFormat));
+                writer.WriteString("paidAt", billingOrder.PaidAt.Value.ToString(PaidAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("paidAt");
 

@@ -498,11 +498,11 @@ public class BillingReceiptJsonConverter : JsonConverter<BillingReceipt>
 
         // The format gives an ISO date such as 2024-03-05, using the quoted literal dashes so the
         // culture's date separator cannot change it.
-        writer.WriteString("receivedOn", billingReceipt.ReceivedOn.ToString(ReceivedOnFormat));
+        writer.WriteString("receivedOn", billingReceipt.ReceivedOn.ToString(ReceivedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         // Seven fractional digits and K keep full tick precision and the offset, e.g.
         // 2024-03-05T14:07:09.1234567+02:00.
-        writer.WriteString("createdAt", billingReceipt.CreatedAt.ToString(CreatedAtFormat));
+        writer.WriteString("createdAt", billingReceipt.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         writer.WriteString("offset", billingReceipt.Offset);
 

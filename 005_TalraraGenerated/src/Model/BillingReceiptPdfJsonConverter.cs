@@ -191,11 +191,11 @@ namespace Talrara.Generated.Model
             writer.WriteString("state", billingReceiptPdf.State);
             // Written with the format property, e.g. 2024-01-05 09:30 at +01:00 becomes
             // "2024-01-05T09:30:00.0000000+01:00".
-            writer.WriteString("requestedAt", billingReceiptPdf.RequestedAt.ToString(RequestedAtFormat));
+            writer.WriteString("requestedAt", billingReceiptPdf.RequestedAt.ToString(RequestedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             // A missing ReadyAt is written as an explicit null so the property is always present,
             // as Read requires.
             if (billingReceiptPdf.ReadyAt.HasValue)
-                writer.WriteString("readyAt", billingReceiptPdf.ReadyAt.Value.ToString(ReadyAtFormat));
+                writer.WriteString("readyAt", billingReceiptPdf.ReadyAt.Value.ToString(ReadyAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("readyAt");
             // Same rule as ReadyAt: a null DownloadUrl is written as JSON null, not left out.

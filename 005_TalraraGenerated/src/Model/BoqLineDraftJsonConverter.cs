@@ -253,7 +253,7 @@ namespace Talrara.Generated.Model
             // at +01:00 becomes "…T02:03:04.5000000+01:00", and a UTC value ends in "Z" through
             // the K specifier.
             if (boqLineDraft.EnteredAtOption.IsSet)
-                writer.WriteString("enteredAt", boqLineDraft.EnteredAtOption.Value!.Value.ToString(EnteredAtFormat));
+                writer.WriteString("enteredAt", boqLineDraft.EnteredAtOption.Value!.Value.ToString(EnteredAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

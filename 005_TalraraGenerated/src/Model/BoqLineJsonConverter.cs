@@ -345,7 +345,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("pendingVariation");
             }
             if (boqLine.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", boqLine.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", boqLine.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (boqLine.AllowedOption.IsSet)
             {

@@ -221,7 +221,7 @@ namespace Talrara.Generated.Model
             // The time is written round-trip style with seven fraction digits and an offset or
             // "Z", as in the draft converter.
             if (boqLinePatch.EnteredAtOption.IsSet)
-                writer.WriteString("enteredAt", boqLinePatch.EnteredAtOption.Value!.Value.ToString(EnteredAtFormat));
+                writer.WriteString("enteredAt", boqLinePatch.EnteredAtOption.Value!.Value.ToString(EnteredAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

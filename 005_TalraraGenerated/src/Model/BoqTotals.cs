@@ -425,7 +425,7 @@ namespace Talrara.Generated.Model
 
             // The format gives seven fractional digits followed by the offset, such as "+02:00",
             // or "Z" for UTC. This keeps the full tick precision when the value is read back.
-            writer.WriteString("asOf", boqTotals.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", boqTotals.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Unset optional fields are left out of the output rather than written as null.
             if (boqTotals.EnteredValueOption.IsSet)

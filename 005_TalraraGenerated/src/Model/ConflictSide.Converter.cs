@@ -129,7 +129,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("by", conflictSide.By);
             // Written with seven fractional digits and an offset, for example
             // 2024-01-02T03:04:05.0000000+00:00, so the full tick precision survives a round trip.
-            writer.WriteString("at", conflictSide.At.ToString(AtFormat));
+            writer.WriteString("at", conflictSide.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

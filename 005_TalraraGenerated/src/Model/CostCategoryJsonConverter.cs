@@ -271,7 +271,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("materialKey");
 
             if (costCategory.ArchivedAt != null)
-                writer.WriteString("archivedAt", costCategory.ArchivedAt.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", costCategory.ArchivedAt.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("archivedAt");
         }

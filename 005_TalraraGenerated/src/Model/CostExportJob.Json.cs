@@ -314,7 +314,7 @@ namespace Talrara.Generated.Model {
             writer.WriteString("state", stateRawValue);
             // RequestedAt is written with RequestedAtFormat, which gives the seven-digit form
             // described on that property.
-            writer.WriteString("requestedAt", costExportJob.RequestedAt.ToString(RequestedAtFormat));
+            writer.WriteString("requestedAt", costExportJob.RequestedAt.ToString(RequestedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Every nullable field is written explicitly, as null when empty, because Read
             // requires all keys to be present for a payload to round-trip.
@@ -324,7 +324,7 @@ namespace Talrara.Generated.Model {
                 writer.WriteNull("statementId");
 
             if (costExportJob.ReadyAt != null)
-                writer.WriteString("readyAt", costExportJob.ReadyAt.Value.ToString(ReadyAtFormat));
+                writer.WriteString("readyAt", costExportJob.ReadyAt.Value.ToString(ReadyAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("readyAt");
 
@@ -374,7 +374,7 @@ namespace Talrara.Generated.Model {
 
             // ExpiresOnFormat writes only the date part.
             if (costExportJob.ExpiresOn != null)
-                writer.WriteString("expiresOn", costExportJob.ExpiresOn.Value.ToString(ExpiresOnFormat));
+                writer.WriteString("expiresOn", costExportJob.ExpiresOn.Value.ToString(ExpiresOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("expiresOn");
 

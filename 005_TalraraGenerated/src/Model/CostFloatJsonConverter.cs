@@ -408,7 +408,7 @@ namespace Talrara.Generated.Model
             // The round-trip style format keeps seven fractional digits and the offset. Example:
             // 2024-05-01T09:30:00.0000000+02:00. The K specifier writes Z for UTC and nothing for
             // an unspecified kind.
-            writer.WriteString("asOf", costFloat.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", costFloat.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // daysLeft is always written, as null when it has no value, because reading requires
             // the property to be present.

@@ -389,7 +389,7 @@ namespace Talrara.Generated.Model
             // third month of a year is written with zero padding as the four-digit year, "-03",
             // then "-07".
             if (costLineDraft.OccurredOnOption.IsSet)
-                writer.WriteString("occurredOn", costLineDraft.OccurredOnOption.Value!.Value.ToString(OccurredOnFormat));
+                writer.WriteString("occurredOn", costLineDraft.OccurredOnOption.Value!.Value.ToString(OccurredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (costLineDraft.DescriptionOption.IsSet)
                 writer.WriteString("description", costLineDraft.Description);
@@ -477,7 +477,7 @@ namespace Talrara.Generated.Model
             // CapturedAtFormat writes seven fractional digits and the offset (K), so the exact
             // instant and its offset both come back on read.
             if (costLineDraft.CapturedAtOption.IsSet)
-                writer.WriteString("capturedAt", costLineDraft.CapturedAtOption.Value!.Value.ToString(CapturedAtFormat));
+                writer.WriteString("capturedAt", costLineDraft.CapturedAtOption.Value!.Value.ToString(CapturedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (costLineDraft.GpsOption.IsSet)
             {

@@ -693,7 +693,7 @@ namespace Talrara.Generated.Model
             // The date is written with the OccurredOnFormat pattern, for example 2024-03-05. The
             // quoted separators keep '-' and ':' literal whatever culture is in effect. Read, by
             // contrast, goes through JsonSerializer, not this format.
-            writer.WriteString("occurredOn", costLine.OccurredOn.ToString(OccurredOnFormat));
+            writer.WriteString("occurredOn", costLine.OccurredOn.ToString(OccurredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteString("supplier", costLine.Supplier);
 
@@ -725,7 +725,7 @@ namespace Talrara.Generated.Model
 
             // EnteredAtFormat writes seven fractional digits and the offset via 'K', for example
             // 2024-03-05T14:07:09.1234567+03:00.
-            writer.WriteString("enteredAt", costLine.EnteredAt.ToString(EnteredAtFormat));
+            writer.WriteString("enteredAt", costLine.EnteredAt.ToString(EnteredAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             var statusRawValue = CpLineStatusValueConverter.ToJsonValue(costLine.Status);
             writer.WriteString("status", statusRawValue);
@@ -828,7 +828,7 @@ namespace Talrara.Generated.Model
             }
 
             if (costLine.CapturedAt != null)
-                writer.WriteString("capturedAt", costLine.CapturedAt.Value.ToString(CapturedAtFormat));
+                writer.WriteString("capturedAt", costLine.CapturedAt.Value.ToString(CapturedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("capturedAt");
 
@@ -851,12 +851,12 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("statementNo");
 
             if (costLine.ApprovedAt != null)
-                writer.WriteString("approvedAt", costLine.ApprovedAt.Value.ToString(ApprovedAtFormat));
+                writer.WriteString("approvedAt", costLine.ApprovedAt.Value.ToString(ApprovedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("approvedAt");
 
             if (costLine.ArchivedAt != null)
-                writer.WriteString("archivedAt", costLine.ArchivedAt.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", costLine.ArchivedAt.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("archivedAt");
 
@@ -899,7 +899,7 @@ namespace Talrara.Generated.Model
 
             // waitingSince uses the date-only format, for example 2024-03-05.
             if (costLine.WaitingSinceOption.IsSet)
-                writer.WriteString("waitingSince", costLine.WaitingSinceOption.Value!.Value.ToString(WaitingSinceFormat));
+                writer.WriteString("waitingSince", costLine.WaitingSinceOption.Value!.Value.ToString(WaitingSinceFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (costLine.WaitingDaysOption.IsSet)
                 writer.WriteNumber("waitingDays", costLine.WaitingDaysOption.Value!.Value);

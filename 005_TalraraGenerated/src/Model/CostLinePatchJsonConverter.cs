@@ -243,7 +243,7 @@ namespace Talrara.Generated.Model
             // Written with the fixed year-month-day pattern rather than through the serializer
             // options; for example 2024-03-07 becomes "2024-03-07".
             if (costLinePatch.OccurredOnOption.IsSet)
-                writer.WriteString("occurredOn", costLinePatch.OccurredOnOption.Value!.Value.ToString(OccurredOnFormat));
+                writer.WriteString("occurredOn", costLinePatch.OccurredOnOption.Value!.Value.ToString(OccurredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (costLinePatch.SupplierOption.IsSet)
                 writer.WriteString("supplier", costLinePatch.Supplier);

@@ -194,7 +194,7 @@ namespace Talrara.Generated.Model
 
             // Written with seven fractional digits and the offset, so the stored time round-trips
             // at full tick precision.
-            writer.WriteString("attachedAt", costLineReceipt.AttachedAt.ToString(AttachedAtFormat));
+            writer.WriteString("attachedAt", costLineReceipt.AttachedAt.ToString(AttachedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteString("attachedBy", costLineReceipt.AttachedBy);
 

@@ -443,7 +443,7 @@ namespace Talrara.Generated.Model
                 // and the year four, for example the fifth day of the third month of a year is
                 // written as that year, "-03", "-05".
                 if (costPlusContractDraft.PeriodAnchorOption.Value != null)
-                    writer.WriteString("periodAnchor", costPlusContractDraft.PeriodAnchorOption.Value.Value.ToString(PeriodAnchorFormat));
+                    writer.WriteString("periodAnchor", costPlusContractDraft.PeriodAnchorOption.Value.Value.ToString(PeriodAnchorFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("periodAnchor");
             }

@@ -590,7 +590,7 @@ namespace Talrara.Generated.Model
             // Quoting the hyphens keeps them literal whatever the current culture's date separator
             // is. The value is still formatted with the current culture, so its calendar applies.
             if (costPlusContract.PeriodAnchor != null)
-                writer.WriteString("periodAnchor", costPlusContract.PeriodAnchor.Value.ToString(PeriodAnchorFormat));
+                writer.WriteString("periodAnchor", costPlusContract.PeriodAnchor.Value.ToString(PeriodAnchorFormat, System.Globalization.CultureInfo.InvariantCulture));
             else 
                 writer.WriteNull("periodAnchor");
     
@@ -622,7 +622,7 @@ namespace Talrara.Generated.Model
             // updatedAt is written only when its Option is set and is otherwise omitted. Read
             // accepts the omission because updatedAt is not in its required checks.
             if (costPlusContract.UpdatedAtOption.IsSet)
-                writer.WriteString("updatedAt", costPlusContract.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updatedAt", costPlusContract.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -452,7 +452,7 @@ namespace Talrara.Generated.Model
             // Written with AsOfFormat, not the serializer options. The format gives seven
             // fractional digits and K, which prints the offset, for example
             // 2024-01-05T10:30:00.0000000+02:00.
-            writer.WriteString("asOf", costPlusDashboard.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", costPlusDashboard.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // These fields are always written, as null when empty. This matches Read, which
             // requires them to be present even when their value is null.

@@ -172,7 +172,7 @@ namespace Talrara.Generated.Model
 
             // At is written with AtFormat in the current culture, not with the serializer's own
             // DateTimeOffset handling.
-            writer.WriteString("at", costReviewMessage.At.ToString(AtFormat));
+            writer.WriteString("at", costReviewMessage.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Decision is always emitted, as a JSON null when absent, because the reader requires
             // the property to be present.

@@ -393,9 +393,9 @@ namespace Talrara.Generated.Model
 
             // Dates are written in ISO form, for example 2024-03-01. The quoted separators keep
             // culture-specific separators out of the output.
-            writer.WriteString("periodFrom", costStatement.PeriodFrom.ToString(PeriodFromFormat));
+            writer.WriteString("periodFrom", costStatement.PeriodFrom.ToString(PeriodFromFormat, System.Globalization.CultureInfo.InvariantCulture));
 
-            writer.WriteString("periodTo", costStatement.PeriodTo.ToString(PeriodToFormat));
+            writer.WriteString("periodTo", costStatement.PeriodTo.ToString(PeriodToFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Status goes through its value converter so that the JSON holds the wire string
             // rather than the C# enum name.
@@ -441,7 +441,7 @@ namespace Talrara.Generated.Model
             // The round-trip pattern keeps seven fractional digits and the offset, for example
             // 2024-03-01T10:15:00.0000000+02:00.
             if (costStatement.SubmittedAt != null)
-                writer.WriteString("submittedAt", costStatement.SubmittedAt.Value.ToString(SubmittedAtFormat));
+                writer.WriteString("submittedAt", costStatement.SubmittedAt.Value.ToString(SubmittedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("submittedAt");
 
@@ -451,7 +451,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("submittedBy");
 
             if (costStatement.ApprovedAt != null)
-                writer.WriteString("approvedAt", costStatement.ApprovedAt.Value.ToString(ApprovedAtFormat));
+                writer.WriteString("approvedAt", costStatement.ApprovedAt.Value.ToString(ApprovedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("approvedAt");
 

@@ -179,10 +179,10 @@ namespace Talrara.Generated.Model
             // Only set dates are written. A date that is set but null would fail at Value!.Value,
             // so null should never be assigned to a date that will be serialized.
             if (costStatementDraftRequest.PeriodToOption.IsSet)
-                writer.WriteString("periodTo", costStatementDraftRequest.PeriodToOption.Value!.Value.ToString(PeriodToFormat));
+                writer.WriteString("periodTo", costStatementDraftRequest.PeriodToOption.Value!.Value.ToString(PeriodToFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (costStatementDraftRequest.PeriodFromOption.IsSet)
-                writer.WriteString("periodFrom", costStatementDraftRequest.PeriodFromOption.Value!.Value.ToString(PeriodFromFormat));
+                writer.WriteString("periodFrom", costStatementDraftRequest.PeriodFromOption.Value!.Value.ToString(PeriodFromFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

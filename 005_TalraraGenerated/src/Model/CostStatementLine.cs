@@ -593,7 +593,7 @@ namespace Talrara.Generated.Model
             // The date is written as year-month-day with the dashes quoted as literals, so a date
             // such as 5 March 2024 becomes "2024-03-05" whatever the current culture's date
             // separator.
-            writer.WriteString("occurredOn", costStatementLine.OccurredOn.ToString(OccurredOnFormat));
+            writer.WriteString("occurredOn", costStatementLine.OccurredOn.ToString(OccurredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("categoryCode", costStatementLine.CategoryCode);
             writer.WriteString("categoryLabel", costStatementLine.CategoryLabel);
             writer.WriteString("description", costStatementLine.Description);

@@ -459,8 +459,8 @@ namespace Talrara.Generated.Model
             writer.WriteNumber("no", costStatementSummary.No);
             // The quoted separators make the output independent of the current culture's date
             // separator.
-            writer.WriteString("periodFrom", costStatementSummary.PeriodFrom.ToString(PeriodFromFormat));
-            writer.WriteString("periodTo", costStatementSummary.PeriodTo.ToString(PeriodToFormat));
+            writer.WriteString("periodFrom", costStatementSummary.PeriodFrom.ToString(PeriodFromFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("periodTo", costStatementSummary.PeriodTo.ToString(PeriodToFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // The status is written as the string the value converter maps it to, not as the
             // enum's numeric value.
@@ -474,14 +474,14 @@ namespace Talrara.Generated.Model
             // An explicit null is written instead of leaving the property out, because Read
             // requires submittedAt to be present.
             if (costStatementSummary.SubmittedAt != null)
-                writer.WriteString("submittedAt", costStatementSummary.SubmittedAt.Value.ToString(SubmittedAtFormat));
+                writer.WriteString("submittedAt", costStatementSummary.SubmittedAt.Value.ToString(SubmittedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("submittedAt");
 
             // An explicit null is written for the same reason as submittedAt, because Read also
             // requires approvedAt to be present.
             if (costStatementSummary.ApprovedAt != null)
-                writer.WriteString("approvedAt", costStatementSummary.ApprovedAt.Value.ToString(ApprovedAtFormat));
+                writer.WriteString("approvedAt", costStatementSummary.ApprovedAt.Value.ToString(ApprovedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("approvedAt");
 

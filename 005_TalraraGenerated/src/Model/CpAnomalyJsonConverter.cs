@@ -297,7 +297,7 @@ namespace Talrara.Generated.Model
             global::System.Text.Json.JsonSerializer.Serialize(writer, cpAnomaly.Photos, jsonSerializerOptions);
             // The format keeps seven fraction digits and the offset, for example
             // 2024-01-02T03:04:05.0000000+00:00, so the fraction written survives a round trip.
-            writer.WriteString("detectedAt", cpAnomaly.DetectedAt.ToString(DetectedAtFormat));
+            writer.WriteString("detectedAt", cpAnomaly.DetectedAt.ToString(DetectedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("note", cpAnomaly.Note);
 
             // Nullable members are always written, as explicit null when unset, because Read
@@ -353,7 +353,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("varianceRatio");
 
             if (cpAnomaly.ResolvedAt != null)
-                writer.WriteString("resolvedAt", cpAnomaly.ResolvedAt.Value.ToString(ResolvedAtFormat));
+                writer.WriteString("resolvedAt", cpAnomaly.ResolvedAt.Value.ToString(ResolvedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("resolvedAt");
 

@@ -245,7 +245,7 @@ namespace Talrara.Generated.Model
             writer.WriteNumber("no", cpDraftUnreviewedLine.No);
             // With the format "yyyy'-'MM'-'dd", the 5th of March 2024 is written as "2024-03-05";
             // the quoted hyphens stay fixed whatever the culture's date separator is.
-            writer.WriteString("occurredOn", cpDraftUnreviewedLine.OccurredOn.ToString(OccurredOnFormat));
+            writer.WriteString("occurredOn", cpDraftUnreviewedLine.OccurredOn.ToString(OccurredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("description", cpDraftUnreviewedLine.Description);
             writer.WriteString("iqd", cpDraftUnreviewedLine.Iqd);
         }

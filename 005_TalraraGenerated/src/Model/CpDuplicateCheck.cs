@@ -279,7 +279,7 @@ namespace Talrara.Generated.Model
             // OccurredOn has no null check above, so if it was set to null, the second .Value
             // throws InvalidOperationException here.
             if (cpDuplicateCheck.OccurredOnOption.IsSet)
-                writer.WriteString("occurredOn", cpDuplicateCheck.OccurredOnOption.Value.Value.ToString(OccurredOnFormat));
+                writer.WriteString("occurredOn", cpDuplicateCheck.OccurredOnOption.Value.Value.ToString(OccurredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (cpDuplicateCheck.IqdOption.IsSet)
                 writer.WriteString("iqd", cpDuplicateCheck.Iqd);

@@ -314,7 +314,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNumber("lineNo", cpDuplicateProbe.LineNoOption.Value!.Value);
 
             if (cpDuplicateProbe.OccurredOnOption.IsSet)
-                writer.WriteString("occurredOn", cpDuplicateProbe.OccurredOnOption.Value!.Value.ToString(OccurredOnFormat));
+                writer.WriteString("occurredOn", cpDuplicateProbe.OccurredOnOption.Value!.Value.ToString(OccurredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (cpDuplicateProbe.IqdOption.IsSet)
                 writer.WriteString("iqd", cpDuplicateProbe.Iqd);

@@ -506,7 +506,7 @@ public class CpFinalAccountJsonConverter : JsonConverter<CpFinalAccount>
         // Writes seven fractional-second digits and the offset, using the format held on the
         // converter; for example 2024-03-05T14:07:09.1234567+01:00.
         if (cpFinalAccount.EngineerSignedAt.HasValue)
-            writer.WriteString("engineerSignedAt", cpFinalAccount.EngineerSignedAt.Value.ToString(EngineerSignedAtFormat));
+            writer.WriteString("engineerSignedAt", cpFinalAccount.EngineerSignedAt.Value.ToString(EngineerSignedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         else
             writer.WriteNull("engineerSignedAt");
 
@@ -516,7 +516,7 @@ public class CpFinalAccountJsonConverter : JsonConverter<CpFinalAccount>
             writer.WriteNull("engineerSignedBy");
 
         if (cpFinalAccount.OwnerSignedAt.HasValue)
-            writer.WriteString("ownerSignedAt", cpFinalAccount.OwnerSignedAt.Value.ToString(OwnerSignedAtFormat));
+            writer.WriteString("ownerSignedAt", cpFinalAccount.OwnerSignedAt.Value.ToString(OwnerSignedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         else
             writer.WriteNull("ownerSignedAt");
 

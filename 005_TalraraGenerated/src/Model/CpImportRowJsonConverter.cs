@@ -290,7 +290,7 @@ public class CpImportRowJsonConverter : JsonConverter<CpImportRow>
         if (cpImportRow.DateOption.IsSet)
         {
             if (cpImportRow.DateOption.Value != null)
-                writer.WriteString("date", cpImportRow.DateOption.Value.Value.ToString(DateFormat));
+                writer.WriteString("date", cpImportRow.DateOption.Value.Value.ToString(DateFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("date");
         }

@@ -267,7 +267,7 @@ public class CpMilestoneJsonConverter : JsonConverter<CpMilestone>
         {
             // The format gives seven fraction digits and the offset, e.g.
             // 2024-03-01T08:00:00.0000000+00:00.
-            writer.WriteString("reachedAt", cpMilestone.ReachedAt.Value.ToString(ReachedAtFormat));
+            writer.WriteString("reachedAt", cpMilestone.ReachedAt.Value.ToString(ReachedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
         else
         {

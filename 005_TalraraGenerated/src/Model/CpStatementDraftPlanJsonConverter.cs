@@ -282,7 +282,7 @@ public class CpStatementDraftPlanJsonConverter : JsonConverter<CpStatementDraftP
             writer.WriteNumber("no", cpStatementDraftPlan.No);
             // The fixed format writes year-month-day, for example 2024-03-31, no matter the
             // culture.
-            writer.WriteString("periodTo", cpStatementDraftPlan.PeriodTo.ToString(PeriodToFormat));
+            writer.WriteString("periodTo", cpStatementDraftPlan.PeriodTo.ToString(PeriodToFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteNumber("lineCount", cpStatementDraftPlan.LineCount);
             writer.WriteString("payableCost", cpStatementDraftPlan.PayableCost);
             writer.WriteNumber("late", cpStatementDraftPlan.Late);
@@ -292,7 +292,7 @@ public class CpStatementDraftPlanJsonConverter : JsonConverter<CpStatementDraftP
             // Always written, as null when absent, because the reader requires the key to be
             // present.
             if (cpStatementDraftPlan.PeriodFrom.HasValue)
-                writer.WriteString("periodFrom", cpStatementDraftPlan.PeriodFrom.Value.ToString(PeriodFromFormat));
+                writer.WriteString("periodFrom", cpStatementDraftPlan.PeriodFrom.Value.ToString(PeriodFromFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("periodFrom");
             if (cpStatementDraftPlan.UnreviewedOption.IsSet)

@@ -648,7 +648,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("raisedBy", cpVariation.RaisedBy);
             // Seven fractional digits and a K offset keep the full tick precision, e.g.
             // "2024-03-05T10:15:00.0000000+01:00".
-            writer.WriteString("raisedAt", cpVariation.RaisedAt.ToString(RaisedAtFormat));
+            writer.WriteString("raisedAt", cpVariation.RaisedAt.ToString(RaisedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("decisionNote", cpVariation.DecisionNote);
             writer.WriteString("actualCost", cpVariation.ActualCost);
             writer.WriteString("variance", cpVariation.Variance);
@@ -662,13 +662,13 @@ namespace Talrara.Generated.Model
             else
                 writer.WriteNull("decidedBy");
             if (cpVariation.DecidedAt != null)
-                writer.WriteString("decidedAt", cpVariation.DecidedAt.Value.ToString(DecidedAtFormat));
+                writer.WriteString("decidedAt", cpVariation.DecidedAt.Value.ToString(DecidedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("decidedAt");
             // An OrderedOn that is set to null makes .Value throw here. Only set a date or leave
             // it unset.
             if (cpVariation.OrderedOnOption.IsSet)
-                writer.WriteString("orderedOn", cpVariation.OrderedOnOption.Value!.Value.ToString(OrderedOnFormat));
+                writer.WriteString("orderedOn", cpVariation.OrderedOnOption.Value!.Value.ToString(OrderedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // groupRef is written only when set, so a record read without groupRef goes back out
             // without it.

@@ -364,7 +364,7 @@ public class CpVariationDraftJsonConverter : SystemTextJson.Serialization.JsonCo
       writer.WriteString("gmpDelta", cpVariationDraft.GmpDelta);
 
     if (cpVariationDraft.OrderedOnOption.IsSet)
-      writer.WriteString("orderedOn", cpVariationDraft.OrderedOnOption.Value!.Value.ToString(OrderedOnFormat));
+      writer.WriteString("orderedOn", cpVariationDraft.OrderedOnOption.Value!.Value.ToString(OrderedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
     if (cpVariationDraft.GroupRefOption.IsSet)
       writer.WriteString("groupRef", cpVariationDraft.GroupRef);

@@ -648,7 +648,7 @@ namespace Talrara.Generated.Model
 
             // DayFormat quotes its hyphens, so the separator is always "-" rather than the current
             // culture's date separator. The result is year, two-digit month and two-digit day.
-            writer.WriteString("day", dailyLog.Day.ToString(DayFormat));
+            writer.WriteString("day", dailyLog.Day.ToString(DayFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("manpower");
             JsonSerializer.Serialize(writer, dailyLog.Manpower, jsonSerializerOptions);
@@ -692,7 +692,7 @@ namespace Talrara.Generated.Model
                 writer.WriteString("preparedBy", dailyLog.PreparedBy);
 
             if (dailyLog.IssuedAtOption.IsSet)
-                writer.WriteString("issuedAt", dailyLog.IssuedAtOption.Value!.Value.ToString(IssuedAtFormat));
+                writer.WriteString("issuedAt", dailyLog.IssuedAtOption.Value!.Value.ToString(IssuedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // The lists go through JsonSerializer with the caller's options, so element formatting
             // follows whatever converters those options register.

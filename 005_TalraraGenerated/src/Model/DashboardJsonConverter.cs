@@ -347,7 +347,7 @@ namespace Talrara.Generated.Model
             // AsOf is written as text with seven fractional digits and the offset from K, for
             // example 2024-03-01T09:30:00.0000000+00:00, so the full tick precision and offset
             // round-trip through Read.
-            writer.WriteString("asOf", dashboard.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", dashboard.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteString("certifiedValue", dashboard.CertifiedValue);
 

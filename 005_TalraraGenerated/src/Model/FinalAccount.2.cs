@@ -592,7 +592,7 @@ namespace Talrara.Generated.Model
 
             // The round-trip format keeps seven fractional digits and the offset. For example, 2
             // hours 5 minutes past midnight UTC+1 is written as ...T02:05:00.0000000+01:00.
-            writer.WriteString("asOf", finalAccount.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", finalAccount.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("inputs");
             JsonSerializer.Serialize(writer, finalAccount.Inputs, jsonSerializerOptions);
@@ -627,7 +627,7 @@ namespace Talrara.Generated.Model
 
             // Only the date part is written, as yyyy-MM-dd, matching the DateOnly type used on
             // read.
-            writer.WriteString("dlpEndsOn", finalAccount.DlpEndsOn.ToString(DlpEndsOnFormat));
+            writer.WriteString("dlpEndsOn", finalAccount.DlpEndsOn.ToString(DlpEndsOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("lines");
             JsonSerializer.Serialize(writer, finalAccount.Lines, jsonSerializerOptions);
@@ -657,7 +657,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("preparedBy");
 
             if (finalAccount.PreparedAt != null)
-                writer.WriteString("preparedAt", finalAccount.PreparedAt.Value.ToString(PreparedAtFormat));
+                writer.WriteString("preparedAt", finalAccount.PreparedAt.Value.ToString(PreparedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("preparedAt");
 
@@ -667,7 +667,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("certifiedBy");
 
             if (finalAccount.CertifiedAt != null)
-                writer.WriteString("certifiedAt", finalAccount.CertifiedAt.Value.ToString(CertifiedAtFormat));
+                writer.WriteString("certifiedAt", finalAccount.CertifiedAt.Value.ToString(CertifiedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("certifiedAt");
 

@@ -167,7 +167,7 @@ namespace Talrara.Generated.Model
 
             // Written with the same fixed format used for reading, so the date survives a round
             // trip.
-            writer.WriteString("handoverOn", finalAccountDraft.HandoverOn.ToString(HandoverOnFormat));
+            writer.WriteString("handoverOn", finalAccountDraft.HandoverOn.ToString(HandoverOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteNumber("dlpDays", finalAccountDraft.DlpDays);
             writer.WriteNumber("handoverReleasePct", finalAccountDraft.HandoverReleasePct);
 

@@ -308,12 +308,12 @@ public class FinalExportJobJsonConverter : JsonConverter<FinalExportJob>
 		var stateRawValue = ExportJobStateValueConverter.ToJsonValue(finalExportJob.State);
 		if (stateRawValue != null)
 			writer.WriteString("state", stateRawValue);
-		writer.WriteString("requestedAt", finalExportJob.RequestedAt.ToString(RequestedAtFormat));
+		writer.WriteString("requestedAt", finalExportJob.RequestedAt.ToString(RequestedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
 		// Nullable properties are always written, as an explicit null when empty, so that the
 		// output satisfies Read's rule that every property is present.
 		if (finalExportJob.ReadyAt != null)
-			writer.WriteString("readyAt", finalExportJob.ReadyAt.Value.ToString(ReadyAtFormat));
+			writer.WriteString("readyAt", finalExportJob.ReadyAt.Value.ToString(ReadyAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 		else
 			writer.WriteNull("readyAt");
 
@@ -361,7 +361,7 @@ public class FinalExportJobJsonConverter : JsonConverter<FinalExportJob>
 		// A date only is written, for example 2024-03-05, to match the date-only formats this
 		// property accepts.
 		if (finalExportJob.ExpiresOn != null)
-			writer.WriteString("expiresOn", finalExportJob.ExpiresOn.Value.ToString(ExpiresOnFormat));
+			writer.WriteString("expiresOn", finalExportJob.ExpiresOn.Value.ToString(ExpiresOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 		else
 			writer.WriteNull("expiresOn");
 

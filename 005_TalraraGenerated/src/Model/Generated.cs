@@ -307,9 +307,9 @@ namespace Talrara.Generated.Model
             // Timestamps are written with a fixed pattern of seven fractional digits followed by
             // the offset from K. This pattern is independent of any DateTimeOffset converter
             // registered in the options, while Read goes through the options.
-            writer.WriteString("requestedAt", exportJob.RequestedAt.ToString(RequestedAtFormat));
+            writer.WriteString("requestedAt", exportJob.RequestedAt.ToString(RequestedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             if(exportJob.ReadyAt != null)
-                writer.WriteString("readyAt", exportJob.ReadyAt.Value.ToString(ReadyAtFormat));
+                writer.WriteString("readyAt", exportJob.ReadyAt.Value.ToString(ReadyAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("readyAt");
 
@@ -362,7 +362,7 @@ namespace Talrara.Generated.Model
 
             // expiresOn is written as a date only, in year-month-day form, with no time part.
             if(exportJob.ExpiresOn != null)
-                writer.WriteString("expiresOn", exportJob.ExpiresOn.Value.ToString(ExpiresOnFormat));
+                writer.WriteString("expiresOn", exportJob.ExpiresOn.Value.ToString(ExpiresOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("expiresOn");
 

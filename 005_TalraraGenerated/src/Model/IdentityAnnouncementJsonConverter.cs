@@ -146,7 +146,7 @@ namespace Talrara.Generated.Model
             // endsAt is always written, as null when it is missing, because the reader requires
             // the key to be present.
             if (identityAnnouncement.EndsAt != null)
-                writer.WriteString("endsAt", identityAnnouncement.EndsAt.Value.ToString(EndsAtFormat));
+                writer.WriteString("endsAt", identityAnnouncement.EndsAt.Value.ToString(EndsAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("endsAt");
         }

@@ -299,7 +299,7 @@ namespace Talrara.Generated.Model
             // The round-trip pattern keeps seven fractional digits and the offset; for example
             // 2024-01-02T03:04:05.0000000+00:00.
             if (identity.AccessUntilOption.IsSet)
-                writer.WriteString("accessUntil", identity.AccessUntilOption.Value!.Value!.ToString(AccessUntilFormat));
+                writer.WriteString("accessUntil", identity.AccessUntilOption.Value!.Value!.ToString(AccessUntilFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (identity.MfaOption.IsSet)
             {

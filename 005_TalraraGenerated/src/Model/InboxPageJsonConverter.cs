@@ -125,7 +125,7 @@ namespace Talrara.Generated.Model
             if (inboxPage.CpItemsOption.IsSet && inboxPage.CpItems == null)
                 throw new global::System.ArgumentNullException(nameof(inboxPage.CpItems), "Property is required for class InboxPage.");
 
-            writer.WriteString("asOf", inboxPage.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", inboxPage.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("items");
             global::System.Text.Json.JsonSerializer.Serialize(writer, inboxPage.Items, jsonSerializerOptions);

@@ -131,10 +131,10 @@ namespace Talrara.Generated.Model
                 throw new ArgumentNullException(nameof(ipcCreateDraft.Rules), "Property is required for class IpcCreateDraft.");
 
             if (ipcCreateDraft.ToOption.IsSet)
-                writer.WriteString("to", ipcCreateDraft.ToOption.Value!.Value.ToString(ToFormat));
+                writer.WriteString("to", ipcCreateDraft.ToOption.Value!.Value.ToString(ToFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (ipcCreateDraft.FromOption.IsSet)
-                writer.WriteString("from", ipcCreateDraft.FromOption.Value!.Value.ToString(FromFormat));
+                writer.WriteString("from", ipcCreateDraft.FromOption.Value!.Value.ToString(FromFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (ipcCreateDraft.RulesOption.IsSet)
             {

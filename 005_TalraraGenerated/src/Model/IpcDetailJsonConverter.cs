@@ -401,9 +401,9 @@ namespace Talrara.Generated.Model
 
             writer.WriteString("projectId", ipcDetail.ProjectId);
 
-            writer.WriteString("from", ipcDetail.From.ToString(FromFormat));
+            writer.WriteString("from", ipcDetail.From.ToString(FromFormat, System.Globalization.CultureInfo.InvariantCulture));
 
-            writer.WriteString("to", ipcDetail.To.ToString(ToFormat));
+            writer.WriteString("to", ipcDetail.To.ToString(ToFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Status is written through its value converter rather than the serializer, so the
             // JSON text comes from IpcStatusValueConverter.
@@ -411,7 +411,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("status", statusRawValue);
             // AsOf uses the round-trip format set in the constructor, not the serializer's default
             // DateTimeOffset handling.
-            writer.WriteString("asOf", ipcDetail.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", ipcDetail.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("chain");
             JsonSerializer.Serialize(writer, ipcDetail.Chain, jsonSerializerOptions);
@@ -460,10 +460,10 @@ namespace Talrara.Generated.Model
 
             // BeforeCommencement uses the date-only format, so any time of day is never written.
             if (ipcDetail.BeforeCommencementOption.IsSet)
-                writer.WriteString("beforeCommencement", ipcDetail.BeforeCommencementOption.Value!.Value.ToString(BeforeCommencementFormat));
+                writer.WriteString("beforeCommencement", ipcDetail.BeforeCommencementOption.Value!.Value.ToString(BeforeCommencementFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (ipcDetail.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", ipcDetail.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", ipcDetail.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (ipcDetail.AllowedOption.IsSet)
             {

@@ -397,12 +397,12 @@ namespace Talrara.Generated.Model {
             // A null date is still written as an explicit null, since the reader requires the key
             // to be present.
             if (ipcPaymentState.CertifiedOn != null)
-                writer.WriteString("certifiedOn", ipcPaymentState.CertifiedOn.Value.ToString(CertifiedOnFormat));
+                writer.WriteString("certifiedOn", ipcPaymentState.CertifiedOn.Value.ToString(CertifiedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             else 
                 writer.WriteNull("certifiedOn");
 
             if (ipcPaymentState.DueOn != null)
-                writer.WriteString("dueOn", ipcPaymentState.DueOn.Value.ToString(DueOnFormat));
+                writer.WriteString("dueOn", ipcPaymentState.DueOn.Value.ToString(DueOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             else 
                 writer.WriteNull("dueOn");
         }

@@ -382,7 +382,7 @@ namespace Talrara.Generated.Model {
 
             // The round-trip format keeps seven fractional digits and the offset, e.g.
             // 2024-03-05T10:15:00.0000000+02:00; quoted separators stay literal in any culture.
-            writer.WriteString("asOf", ipcReadiness.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", ipcReadiness.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteBoolean("ready", ipcReadiness.Ready);
 

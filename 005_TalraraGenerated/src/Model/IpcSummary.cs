@@ -388,8 +388,8 @@ namespace Talrara.Generated.Model
             writer.WriteNumber("no", ipcSummary.No);
             // Dates are written with the invariant-looking yyyy-MM-dd pattern, e.g. 2024-03-31,
             // matching the ISO form the reader expects.
-            writer.WriteString("from", ipcSummary.From.ToString(FromFormat));
-            writer.WriteString("to", ipcSummary.To.ToString(ToFormat));
+            writer.WriteString("from", ipcSummary.From.ToString(FromFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("to", ipcSummary.To.ToString(ToFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("value", ipcSummary.Value);
             var statusRawValue = IpcStatusValueConverter.ToJsonValue(ipcSummary.Status);
             writer.WriteString("status", statusRawValue);
@@ -400,10 +400,10 @@ namespace Talrara.Generated.Model
                 writer.WriteNumber("settles", ipcSummary.SettlesOption.Value!.Value);
 
             if (ipcSummary.BeforeCommencementOption.IsSet)
-                writer.WriteString("beforeCommencement", ipcSummary.BeforeCommencementOption.Value!.Value.ToString(BeforeCommencementFormat));
+                writer.WriteString("beforeCommencement", ipcSummary.BeforeCommencementOption.Value!.Value.ToString(BeforeCommencementFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (ipcSummary.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", ipcSummary.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", ipcSummary.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (ipcSummary.AllowedOption.IsSet)
             {

@@ -197,7 +197,7 @@ namespace Talrara.Generated.Model
             // full precision and offset.
             if (journalDraft.AtOption.IsSet)
                 if (journalDraft.AtOption.Value != null)
-                    writer.WriteString("at", journalDraft.AtOption.Value.Value.ToString(AtFormat));
+                    writer.WriteString("at", journalDraft.AtOption.Value.Value.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("at");
 

@@ -250,7 +250,7 @@ namespace Talrara.Generated.Model
             var kindRawValue = Talrara.Generated.Model.JournalKindValueConverter.ToJsonValue(journalEntry.Kind);
             writer.WriteString("kind", kindRawValue);
             writer.WriteString("label", journalEntry.Label);
-            writer.WriteString("at", journalEntry.At.ToString(AtFormat));
+            writer.WriteString("at", journalEntry.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("by", journalEntry.By);
             writer.WriteString("text", journalEntry.Text);
             writer.WriteNumber("photos", journalEntry.Photos);
@@ -290,10 +290,10 @@ namespace Talrara.Generated.Model
                 writer.WriteString("corrects", journalEntry.Corrects);
 
             if (journalEntry.EditedAtOption.IsSet)
-                writer.WriteString("editedAt", journalEntry.EditedAtOption.Value!.Value!.ToString(EditedAtFormat));
+                writer.WriteString("editedAt", journalEntry.EditedAtOption.Value!.Value!.ToString(EditedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (journalEntry.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", journalEntry.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", journalEntry.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (journalEntry.AllowedOption.IsSet)
             {

@@ -154,7 +154,7 @@ public class LockJsonConverter : global::System.Text.Json.Serialization.JsonConv
 
         // Writes the date as text with the fixed AtFormat rather than via the serializer, so
         // custom DateOnly options do not change this field.
-        writer.WriteString("at", varLock.At.ToString(AtFormat));
+        writer.WriteString("at", varLock.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         writer.WriteString("by", varLock.By);
 

@@ -139,7 +139,7 @@ namespace Talrara.Generated.Model
             // Written with the round-trip pattern, seven fractional digits and the offset, e.g.
             // 2020-01-02T03:04:05.0000000+00:00; the value is emitted as a string, not through the
             // serializer options.
-            writer.WriteString("asOf", materialReconciliation.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", materialReconciliation.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -134,7 +134,7 @@ namespace Talrara.Generated.Model
             // A null enrolledAt is written as an explicit JSON null, never left out, which matches
             // Read requiring the key.
             if (mfaStatus.EnrolledAt != null)
-                writer.WriteString("enrolledAt", mfaStatus.EnrolledAt.Value.ToString(EnrolledAtFormat));
+                writer.WriteString("enrolledAt", mfaStatus.EnrolledAt.Value.ToString(EnrolledAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("enrolledAt");
         }

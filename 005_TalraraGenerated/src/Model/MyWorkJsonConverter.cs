@@ -185,7 +185,7 @@ namespace Talrara.Generated.Model
 
             // asOf is formatted by AsOfFormat rather than the serializer options, so its text
             // stays fixed whatever options are passed.
-            writer.WriteString("asOf", myWork.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", myWork.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("counts");
             JsonSerializer.Serialize(writer, myWork.Counts, jsonSerializerOptions);

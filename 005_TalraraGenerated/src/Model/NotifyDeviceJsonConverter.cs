@@ -189,15 +189,15 @@ namespace Talrara.Generated.Model
             writer.WriteString("channel", channelRawValue);
             // The round-trip pattern keeps seven fractional digits and the offset, for example
             // 2024-01-02T03:04:05.0000000+00:00.
-            writer.WriteString("createdAt", notifyDevice.CreatedAt.ToString(CreatedAtFormat));
-            writer.WriteString("lastSeenAt", notifyDevice.LastSeenAt.ToString(LastSeenAtFormat));
+            writer.WriteString("createdAt", notifyDevice.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("lastSeenAt", notifyDevice.LastSeenAt.ToString(LastSeenAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // A null lastOkAt is written as JSON null and is never left out, because Read requires
             // the key.
             if (notifyDevice.LastOkAt == null)
                 writer.WriteNull("lastOkAt");
             else
-                writer.WriteString("lastOkAt", notifyDevice.LastOkAt.Value.ToString(LastOkAtFormat));
+                writer.WriteString("lastOkAt", notifyDevice.LastOkAt.Value.ToString(LastOkAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

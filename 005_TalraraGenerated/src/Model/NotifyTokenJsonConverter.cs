@@ -115,7 +115,7 @@ namespace Talrara.Generated.Model
             // The date is written with seven fractional digits and the offset, for example
             // "2024-01-02T03:04:05.0000000+00:00". The format uses the current culture because no
             // provider is passed.
-            writer.WriteString("expiresAt", notifyToken.ExpiresAt.ToString(ExpiresAtFormat));
+            writer.WriteString("expiresAt", notifyToken.ExpiresAt.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -159,7 +159,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("latestId");
 
             if (opsBackupState.CreatedAt != null)
-                writer.WriteString("createdAt", opsBackupState.CreatedAt.Value.ToString(CreatedAtFormat));
+                writer.WriteString("createdAt", opsBackupState.CreatedAt.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("createdAt");
 

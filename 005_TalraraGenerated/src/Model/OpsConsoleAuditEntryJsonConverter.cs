@@ -229,7 +229,7 @@ namespace Talrara.Generated.Model
 
             // The fixed format keeps seven fractional digits and the offset, for example
             // 2024-01-02T03:04:05.1234567+02:00.
-            writer.WriteString("at", opsConsoleAuditEntry.At.ToString(AtFormat));
+            writer.WriteString("at", opsConsoleAuditEntry.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteString("dbRole", opsConsoleAuditEntry.DbRole);
 

@@ -465,7 +465,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("name", opsEvent.Name);
             // The format writes seven fraction digits and the offset, so both full precision and
             // the offset survive the write.
-            writer.WriteString("at", opsEvent.At.ToString(AtFormat));
+            writer.WriteString("at", opsEvent.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (opsEvent.MessageOption.IsSet)
                 writer.WriteString("message", opsEvent.Message);

@@ -436,7 +436,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("status", OpsHealthStatusValueConverter.ToJsonValue(opsHealth.Status));
             // The format keeps seven fractional digits and the offset, e.g.
             // 2024-05-01T10:00:00.0000000+00:00, so ticks survive a round trip.
-            writer.WriteString("generatedAt", opsHealth.GeneratedAt.ToString(GeneratedAtFormat));
+            writer.WriteString("generatedAt", opsHealth.GeneratedAt.ToString(GeneratedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("version", opsHealth.VarVersion);
             writer.WriteNumber("migrationVersion", opsHealth.MigrationVersion);
             writer.WriteNumber("databaseBytes", opsHealth.DatabaseBytes);

@@ -216,7 +216,7 @@ namespace Talrara.Generated.Model
 
             // Written with AtFormat and the current culture's calendar rules; round trips with the
             // Read path above.
-            writer.WriteString("at", orgAuditRow.At.ToString(AtFormat));
+            writer.WriteString("at", orgAuditRow.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("actorKind", orgAuditRow.ActorKind);
             writer.WriteString("actorLabel", orgAuditRow.ActorLabel);
             writer.WriteString("action", orgAuditRow.Action);

@@ -184,19 +184,19 @@ namespace Talrara.Generated.Model
             writer.WriteString("state", stateRawValue);
             // requestedAt is written with seven fractional digits and an offset, for example
             // 2024-01-02T03:04:05.0000000+00:00.
-            writer.WriteString("requestedAt", orgExport.RequestedAt.ToString(RequestedAtFormat));
+            writer.WriteString("requestedAt", orgExport.RequestedAt.ToString(RequestedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // An optional field that is unset is left out entirely, while one set to null is
             // written as JSON null, mirroring what was read.
             if (orgExport.ReadyAtOption.IsSet)
                 if (orgExport.ReadyAtOption.Value != null)
-                    writer.WriteString("readyAt", orgExport.ReadyAtOption.Value.Value.ToString(ReadyAtFormat));
+                    writer.WriteString("readyAt", orgExport.ReadyAtOption.Value.Value.ToString(ReadyAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("readyAt");
 
             if (orgExport.ExpiresAtOption.IsSet)
                 if (orgExport.ExpiresAtOption.Value != null)
-                    writer.WriteString("expiresAt", orgExport.ExpiresAtOption.Value.Value.ToString(ExpiresAtFormat));
+                    writer.WriteString("expiresAt", orgExport.ExpiresAtOption.Value.Value.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("expiresAt");
 

@@ -165,7 +165,7 @@ namespace Talrara.Generated.Model
 
             writer.WriteString("amount", ownerFundingDraft.Amount);
             // receivedOn is written as a date only, e.g. 2024-03-05.
-            writer.WriteString("receivedOn", ownerFundingDraft.ReceivedOn.ToString(ReceivedOnFormat));
+            writer.WriteString("receivedOn", ownerFundingDraft.ReceivedOn.ToString(ReceivedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (ownerFundingDraft.CurrencyOption.IsSet)
             {

@@ -146,7 +146,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("amount", paymentDraft.Amount);
 
             if (paymentDraft.PaidOnOption.IsSet)
-                writer.WriteString("paidOn", paymentDraft.PaidOnOption.Value!.Value.ToString(PaidOnFormat));
+                writer.WriteString("paidOn", paymentDraft.PaidOnOption.Value!.Value.ToString(PaidOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (paymentDraft.ReferenceOption.IsSet)
                 writer.WriteString("reference", paymentDraft.Reference);

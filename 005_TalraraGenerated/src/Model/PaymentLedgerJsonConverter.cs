@@ -193,7 +193,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("projectId", paymentLedger.ProjectId);
             // asOf is written with seven fractional digits and its offset, for example
             // 2024-03-05T10:00:00.0000000+00:00.
-            writer.WriteString("asOf", paymentLedger.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", paymentLedger.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteNumber("termsDays", paymentLedger.TermsDays);
             writer.WritePropertyName("payments");
             System.Text.Json.JsonSerializer.Serialize(writer, paymentLedger.Payments, jsonSerializerOptions);
@@ -205,7 +205,7 @@ namespace Talrara.Generated.Model
             // nextDue is always written, and as JSON null when it is empty, so the key is present
             // on every ledger.
             if (paymentLedger.NextDue != null)
-                writer.WriteString("nextDue", paymentLedger.NextDue.Value.ToString(NextDueFormat));
+                writer.WriteString("nextDue", paymentLedger.NextDue.Value.ToString(NextDueFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("nextDue");
         }

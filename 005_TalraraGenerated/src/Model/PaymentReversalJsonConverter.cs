@@ -127,7 +127,7 @@ namespace Talrara.Generated.Model
             // Fields that were never set are left out of the output, so an empty reversal is
             // written as an empty object.
             if (paymentReversal.PaidOnOption.IsSet)
-                writer.WriteString("paidOn", paymentReversal.PaidOnOption.Value!.Value.ToString(PaidOnFormat));
+                writer.WriteString("paidOn", paymentReversal.PaidOnOption.Value!.Value.ToString(PaidOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (paymentReversal.ReferenceOption.IsSet)
                 writer.WriteString("reference", paymentReversal.Reference);

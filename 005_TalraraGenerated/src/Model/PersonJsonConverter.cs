@@ -229,7 +229,7 @@ namespace Talrara.Generated.Model
             // The format writes seven fractional digits and the offset, for example
             // 2024-03-05T08:00:00.0000000+02:00, so the value reads back with full tick precision.
             if (person.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", person.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", person.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (person.AllowedOption.IsSet)
             {

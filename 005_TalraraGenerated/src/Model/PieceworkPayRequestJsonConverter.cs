@@ -88,7 +88,7 @@ public class PieceworkPayRequestJsonConverter : JsonConverter<PieceworkPayReques
         if (pieceworkPayRequest.QtyOption.IsSet && pieceworkPayRequest.Qty == null)
             throw new ArgumentNullException(nameof(pieceworkPayRequest.Qty), "Property is required for class PieceworkPayRequest.");
 
-        writer.WriteString("paidOn", pieceworkPayRequest.PaidOn.ToString(PaidOnFormat));
+        writer.WriteString("paidOn", pieceworkPayRequest.PaidOn.ToString(PaidOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         // When qty was never set, the key is left out, which is not the same as writing null.
         if (pieceworkPayRequest.QtyOption.IsSet)

@@ -135,13 +135,13 @@ public class PlatformAnnouncementJsonConverter : JsonConverter<PlatformAnnouncem
         // A set date holding null is written as JSON null; an unset date is left out entirely.
         if (platformAnnouncement.StartsAtOption.IsSet)
             if (platformAnnouncement.StartsAtOption.Value != null)
-                writer.WriteString("startsAt", platformAnnouncement.StartsAtOption.Value.Value.ToString(StartsAtFormat));
+                writer.WriteString("startsAt", platformAnnouncement.StartsAtOption.Value.Value.ToString(StartsAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("startsAt");
 
         if (platformAnnouncement.EndsAtOption.IsSet)
             if (platformAnnouncement.EndsAtOption.Value != null)
-                writer.WriteString("endsAt", platformAnnouncement.EndsAtOption.Value.Value.ToString(EndsAtFormat));
+                writer.WriteString("endsAt", platformAnnouncement.EndsAtOption.Value.Value.ToString(EndsAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("endsAt");
 

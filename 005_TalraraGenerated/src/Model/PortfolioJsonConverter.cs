@@ -129,7 +129,7 @@ public class PortfolioJsonConverter : JsonConverter<Portfolio>
 
         // The round-trip format keeps seven fractional digits and the offset. For example, 2 PM at
         // +03:00 produces "T14:00:00.0000000+03:00".
-        writer.WriteString("asOf", portfolio.AsOf.ToString(AsOfFormat));
+        writer.WriteString("asOf", portfolio.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         writer.WritePropertyName("projects");
         JsonSerializer.Serialize(writer, portfolio.Projects, jsonSerializerOptions);

@@ -436,7 +436,7 @@ namespace Talrara.Generated.Model
             // nextPaymentDue follows the same rule as openIpc: it is always emitted, as null when
             // empty, so that Read's presence check passes.
             if (portfolioProject.NextPaymentDue.HasValue)
-                writer.WriteString("nextPaymentDue", portfolioProject.NextPaymentDue.Value.ToString(NextPaymentDueFormat));
+                writer.WriteString("nextPaymentDue", portfolioProject.NextPaymentDue.Value.ToString(NextPaymentDueFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("nextPaymentDue");
 

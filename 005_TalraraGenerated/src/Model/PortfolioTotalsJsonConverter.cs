@@ -330,7 +330,7 @@ public class PortfolioTotalsJsonConverter : JsonConverter<PortfolioTotals>
         // A missing date is written as an explicit null so the required nextPaymentDue key is
         // always present for Read. For example, 2024-03-05 is written as "2024-03-05".
         if (portfolioTotals.NextPaymentDue != null)
-            writer.WriteString("nextPaymentDue", portfolioTotals.NextPaymentDue.Value.ToString(NextPaymentDueFormat));
+            writer.WriteString("nextPaymentDue", portfolioTotals.NextPaymentDue.Value.ToString(NextPaymentDueFormat, System.Globalization.CultureInfo.InvariantCulture));
         else
             writer.WriteNull("nextPaymentDue");
         // Writes costKnown only when its option is set; a set option holding null would throw on

@@ -103,7 +103,7 @@ namespace Talrara.Generated.Model
             // example, 5 March 2024 becomes "2024-03-05".
             if (priceCopyDraft.EffectiveOnOption.IsSet)
                 if (priceCopyDraft.EffectiveOnOption.Value != null)
-                    writer.WriteString("effectiveOn", priceCopyDraft.EffectiveOnOption.Value.Value.ToString(EffectiveOnFormat));
+                    writer.WriteString("effectiveOn", priceCopyDraft.EffectiveOnOption.Value.Value.ToString(EffectiveOnFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("effectiveOn");
         }

@@ -230,7 +230,7 @@ namespace Talrara.Generated.Model
 
             // Uses EffectiveOnFormat, so the output has the same shape as the input.
             if (priceDraft.EffectiveOnOption.IsSet)
-                writer.WriteString("effectiveOn", ((DateOnly)priceDraft.EffectiveOnOption.Value!).ToString(EffectiveOnFormat));
+                writer.WriteString("effectiveOn", ((DateOnly)priceDraft.EffectiveOnOption.Value!).ToString(EffectiveOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (priceDraft.PriceUnitOption.IsSet)
                 writer.WriteString("priceUnit", priceDraft.PriceUnit);

@@ -588,7 +588,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("region", priceIndexRow.Region);
             writer.WriteString("price", priceIndexRow.Price);
             // This uses the fixed yyyy-MM-dd form, for example 2024-03-07, independent of culture.
-            writer.WriteString("asOf", priceIndexRow.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", priceIndexRow.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // This throws for a SourceKind outside the three defined values, for example the
             // default 0.

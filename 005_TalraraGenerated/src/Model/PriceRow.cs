@@ -768,7 +768,7 @@ namespace Talrara.Generated.Model {
             // fails with InvalidOperationException. The format keeps seven fractional digits and
             // the offset, for example "2024-03-05T14:30:00.0000000+01:00".
             if (priceRow.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", priceRow.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", priceRow.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Allowed is serialized with the caller's options, so its shape depends on whatever
             // converter those options hold for Allowed.

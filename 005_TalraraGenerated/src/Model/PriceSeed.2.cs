@@ -187,7 +187,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("source", priceSeed.Source);
             // AsOf is written as year-month-day with literal hyphens, for example 2024-03-07,
             // whatever the current culture's date separator is.
-            writer.WriteString("asOf", priceSeed.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", priceSeed.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -429,7 +429,7 @@ namespace Talrara.Generated.Model
 
             // Written with a fixed seven-digit fraction and offset, e.g.
             // 2024-03-05T14:07:09.1234567+02:00, so the text keeps full tick precision.
-            writer.WriteString("asOf", projectDetail.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", projectDetail.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteString("company", projectDetail.Company);
 
@@ -440,7 +440,7 @@ namespace Talrara.Generated.Model
             // Optional fields are written only when set; an unset field is left out of the JSON
             // entirely rather than written as null.
             if (projectDetail.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", projectDetail.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", projectDetail.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (projectDetail.AllowedOption.IsSet)
             {
@@ -466,7 +466,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNumber("feePct", projectDetail.FeePctOption.Value!.Value);
 
             if (projectDetail.ClosedAtOption.IsSet)
-                writer.WriteString("closedAt", projectDetail.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat));
+                writer.WriteString("closedAt", projectDetail.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (projectDetail.ClosedReasonOption.IsSet)
                 writer.WriteString("closedReason", projectDetail.ClosedReason);

@@ -364,10 +364,10 @@ namespace Talrara.Generated.Model
             // Dates are written with the round-trip pattern, seven fractional digits and offset,
             // e.g. 2024-05-01T09:30:00.0000000+00:00, so reading them back keeps the exact
             // instant.
-            writer.WriteString("asOf", projectSummary.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", projectSummary.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (projectSummary.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", projectSummary.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", projectSummary.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (projectSummary.AllowedOption.IsSet)
             {
@@ -393,7 +393,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNumber("feePct", projectSummary.FeePctOption.Value!.Value);
 
             if (projectSummary.ClosedAtOption.IsSet)
-                writer.WriteString("closedAt", projectSummary.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat));
+                writer.WriteString("closedAt", projectSummary.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (projectSummary.ClosedReasonOption.IsSet)
                 writer.WriteString("closedReason", projectSummary.ClosedReason);

@@ -348,13 +348,13 @@ namespace Talrara.Generated.Model
                 writer.WriteString("city", projectTerms.City);
 
             if (projectTerms.CommencementOnOption.IsSet)
-                writer.WriteString("commencementOn", projectTerms.CommencementOnOption.Value!.Value!.ToString(CommencementOnFormat));
+                writer.WriteString("commencementOn", projectTerms.CommencementOnOption.Value!.Value!.ToString(CommencementOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (projectTerms.DurationDaysOption.IsSet)
                 writer.WriteNumber("durationDays", projectTerms.DurationDaysOption.Value!.Value);
 
             if (projectTerms.CompletionOnOption.IsSet)
-                writer.WriteString("completionOn", projectTerms.CompletionOnOption.Value!.Value!.ToString(CompletionOnFormat));
+                writer.WriteString("completionOn", projectTerms.CompletionOnOption.Value!.Value!.ToString(CompletionOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (projectTerms.AdvancePaymentPctOption.IsSet)
                 writer.WriteNumber("advancePaymentPct", projectTerms.AdvancePaymentPctOption.Value!.Value);
@@ -378,7 +378,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNumber("advanceRecoveryStartPct", projectTerms.AdvanceRecoveryStartPctOption.Value!.Value);
 
             if (projectTerms.UpdatedAtOption.IsSet)
-                writer.WriteString("updatedAt", projectTerms.UpdatedAtOption.Value!.Value!.ToString(UpdatedAtFormat));
+                writer.WriteString("updatedAt", projectTerms.UpdatedAtOption.Value!.Value!.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

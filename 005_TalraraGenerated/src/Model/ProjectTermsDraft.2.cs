@@ -282,7 +282,7 @@ namespace Talrara.Generated.Model
             // Uses the fixed yyyy-MM-dd pattern, so a start of 5 March 2025 is written as
             // "2025-03-05".
             if (projectTermsDraft.CommencementOnOption.IsSet)
-                writer.WriteString("commencementOn", projectTermsDraft.CommencementOnOption.Value!.Value.ToString(CommencementOnFormat));
+                writer.WriteString("commencementOn", projectTermsDraft.CommencementOnOption.Value!.Value.ToString(CommencementOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Assumes a set Option carries a value; a set Option holding null fails here when
             // .Value is read.

@@ -178,7 +178,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("after", prorateTerms.After);
             // The fixed round-trip pattern keeps seven fractional digits and the offset, e.g.
             // 2025-03-31T00:00:00.0000000+00:00.
-            writer.WriteString("periodEnd", prorateTerms.PeriodEnd.ToString(PeriodEndFormat));
+            writer.WriteString("periodEnd", prorateTerms.PeriodEnd.ToString(PeriodEndFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -178,7 +178,7 @@ namespace Talrara.Generated.Model
             // others are left out when unset.
             if (proratedOffer.PeriodEndOption.IsSet)
                 if (proratedOffer.PeriodEnd != null)
-                    writer.WriteString("periodEnd", proratedOffer.PeriodEnd.Value.ToString(PeriodEndFormat));
+                    writer.WriteString("periodEnd", proratedOffer.PeriodEnd.Value.ToString(PeriodEndFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("periodEnd");
 

@@ -245,7 +245,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("detail", queueItem.Detail);
             // Writes seven fractional digits and the offset. For example, 2024-01-02 03:04:05.5 at
             // +02:00 is written as 2024-01-02T03:04:05.5000000+02:00, and a UTC value ends in Z.
-            writer.WriteString("at", queueItem.At.ToString(AtFormat));
+            writer.WriteString("at", queueItem.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
             string? stateRawValue = QueueStateValueConverter.ToJsonValue(queueItem.State);
             writer.WriteString("state", stateRawValue);
             writer.WriteNumber("attempts", queueItem.Attempts);

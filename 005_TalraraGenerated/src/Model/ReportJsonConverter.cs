@@ -201,7 +201,7 @@ public class ReportJsonConverter : JsonConverter<Report>
         writer.WriteString("projectId", report.ProjectId);
         // DayFormat writes the date as four-digit year, month and day, e.g. 2024-03-07; quoting
         // the dashes keeps them literal.
-        writer.WriteString("day", report.Day.ToString(DayFormat));
+        writer.WriteString("day", report.Day.ToString(DayFormat, System.Globalization.CultureInfo.InvariantCulture));
         writer.WriteString("preparedBy", report.PreparedBy);
 
         // Lists are written through the serializer so element converters from the options are

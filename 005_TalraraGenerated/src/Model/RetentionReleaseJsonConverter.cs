@@ -274,22 +274,22 @@ public class RetentionReleaseJsonConverter : JsonConverter<RetentionRelease>
 
         // DueOn and ReleasedOn are written as dates only, such as 2025-03-07, with literal dashes
         // so the culture cannot change the separator.
-        writer.WriteString("dueOn", retentionRelease.DueOn.ToString(DueOnFormat));
+        writer.WriteString("dueOn", retentionRelease.DueOn.ToString(DueOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
-        writer.WriteString("releasedOn", retentionRelease.ReleasedOn.ToString(ReleasedOnFormat));
+        writer.WriteString("releasedOn", retentionRelease.ReleasedOn.ToString(ReleasedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         writer.WriteString("certifiedBy", retentionRelease.CertifiedBy);
 
         // The round-trip form keeps seven fractional digits and the offset, for example
         // 2025-03-07T09:30:00.0000000+01:00.
-        writer.WriteString("certifiedAt", retentionRelease.CertifiedAt.ToString(CertifiedAtFormat));
+        writer.WriteString("certifiedAt", retentionRelease.CertifiedAt.ToString(CertifiedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         // Unset optional fields are left out entirely rather than written as null.
         if (retentionRelease.ReversesOption.IsSet)
             writer.WriteString("reverses", retentionRelease.Reverses);
 
         if (retentionRelease.ArchivedAtOption.IsSet)
-            writer.WriteString("archivedAt", retentionRelease.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+            writer.WriteString("archivedAt", retentionRelease.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (retentionRelease.AllowedOption.IsSet)
         {

@@ -137,6 +137,6 @@ public class RetentionReleaseRequestJsonConverter : JsonConverter<RetentionRelea
         writer.WriteString("kind", kindRawValue);
 
         // The fixed format writes, for example, 2025-03-07, whatever the current culture.
-        writer.WriteString("date", retentionReleaseRequest.Date.ToString(DateFormat));
+        writer.WriteString("date", retentionReleaseRequest.Date.ToString(DateFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

@@ -114,6 +114,6 @@ public class RetentionReversalRequestJsonConverter : JsonConverter<RetentionReve
         JsonSerializerOptions jsonSerializerOptions)
     {
         // Always written, as a value type with a fixed date-only format such as 2025-03-07.
-        writer.WriteString("date", retentionReversalRequest.Date.ToString(DateFormat));
+        writer.WriteString("date", retentionReversalRequest.Date.ToString(DateFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

@@ -147,7 +147,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("inviteLink");
 
             if (seatAssignment.InviteExpiresAt != null)
-                writer.WriteString("inviteExpiresAt", seatAssignment.InviteExpiresAt.Value.ToString(InviteExpiresAtFormat));
+                writer.WriteString("inviteExpiresAt", seatAssignment.InviteExpiresAt.Value.ToString(InviteExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("inviteExpiresAt");
 

@@ -169,12 +169,12 @@ namespace Talrara.Generated.Model
             }
 
             if (seat.InvitedAt != null)
-                writer.WriteString("invitedAt", seat.InvitedAt.Value.ToString(InvitedAtFormat));
+                writer.WriteString("invitedAt", seat.InvitedAt.Value.ToString(InvitedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("invitedAt");
 
             if (seat.AcceptedAt != null)
-                writer.WriteString("acceptedAt", seat.AcceptedAt.Value.ToString(AcceptedAtFormat));
+                writer.WriteString("acceptedAt", seat.AcceptedAt.Value.ToString(AcceptedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("acceptedAt");
         }

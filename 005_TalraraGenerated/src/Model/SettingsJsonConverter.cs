@@ -356,7 +356,7 @@ namespace Talrara.Generated.Model
             // 2024-05-01T13:45:00.0000000+02:00, so the seven-digit fraction and the offset
             // survive a later read.
             if (settings.PolicyChangedAtOption.IsSet)
-                writer.WriteString("policyChangedAt", settings.PolicyChangedAtOption.Value!.Value.ToString(PolicyChangedAtFormat));
+                writer.WriteString("policyChangedAt", settings.PolicyChangedAtOption.Value!.Value.ToString(PolicyChangedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

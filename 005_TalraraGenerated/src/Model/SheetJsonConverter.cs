@@ -523,7 +523,7 @@ namespace Talrara.Generated.Model
 
             // Fixed format keeps dates as calendar days; for example, 5 March 2024 is written as
             // 2024-03-05.
-            writer.WriteString("measuredOn", sheet.MeasuredOn.ToString(MeasuredOnFormat));
+            writer.WriteString("measuredOn", sheet.MeasuredOn.ToString(MeasuredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("lines");
             // The lines go through the serializer so that the converters in the options also
@@ -570,7 +570,7 @@ namespace Talrara.Generated.Model
             else
                 writer.WriteNull("returned");
             if (sheet.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", sheet.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", sheet.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (sheet.AllowedOption.IsSet)
             {
@@ -578,7 +578,7 @@ namespace Talrara.Generated.Model
                 JsonSerializer.Serialize(writer, sheet.Allowed, jsonSerializerOptions);
             }
             if (sheet.BeforeCommencementOption.IsSet)
-                writer.WriteString("beforeCommencement", sheet.BeforeCommencementOption.Value!.Value!.ToString(BeforeCommencementFormat));
+                writer.WriteString("beforeCommencement", sheet.BeforeCommencementOption.Value!.Value!.ToString(BeforeCommencementFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (sheet.EndorsementOption.IsSet)
             {

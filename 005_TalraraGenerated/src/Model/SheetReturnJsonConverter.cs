@@ -157,7 +157,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("by", sheetReturn.By);
             // The round-trip format keeps seven fractional digits and the offset, e.g.
             // 2024-05-01T08:30:00.0000000+02:00.
-            writer.WriteString("at", sheetReturn.At.ToString(AtFormat));
+            writer.WriteString("at", sheetReturn.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("fromStatus", SheetStatusValueConverter.ToJsonValue(sheetReturn.FromStatus));
         }
     }

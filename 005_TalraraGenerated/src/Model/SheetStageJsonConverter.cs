@@ -129,7 +129,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("by", sheetStage.By);
             // An unset at is omitted entirely; a set at holding null would throw on the unwrap.
             if (sheetStage.AtOption.IsSet)
-                writer.WriteString("at", sheetStage.AtOption.Value!.Value.ToString(AtFormat));
+                writer.WriteString("at", sheetStage.AtOption.Value!.Value.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -642,7 +642,7 @@ namespace Talrara.Generated.Model
       writer.WriteString("measuredBy", sheetSummary.MeasuredBy);
 
       // Writes year-month-day, the same shape Read expects for a DateOnly, for example 2024-03-07.
-      writer.WriteString("measuredOn", sheetSummary.MeasuredOn.ToString(MeasuredOnFormat));
+      writer.WriteString("measuredOn", sheetSummary.MeasuredOn.ToString(MeasuredOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
       // LineCount is written as a number and Over and Returned as booleans, matching the token
       // types Read expects.
@@ -664,7 +664,7 @@ namespace Talrara.Generated.Model
       // ArchivedAt has no null check above; when it is set to null, unwrapping Value here throws
       // before anything is written.
       if (sheetSummary.ArchivedAtOption.IsSet)
-        writer.WriteString("archivedAt", sheetSummary.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat));
+        writer.WriteString("archivedAt", sheetSummary.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
       // The nested value is written by the serializer with the same options, so any converter
       // registered for Allowed applies.

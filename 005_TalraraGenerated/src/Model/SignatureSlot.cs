@@ -203,7 +203,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNull("name");
 
             if (signatureSlot.Date != null)
-                writer.WriteString("date", signatureSlot.Date.Value.ToString(DateFormat));
+                writer.WriteString("date", signatureSlot.Date.Value.ToString(DateFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("date");
         }

@@ -283,7 +283,7 @@ namespace Talrara.Generated.Model
 
             writer.WriteString("ip", staffAuditEntry.Ip);
             // At is written with AtFormat rather than through the serializer options.
-            writer.WriteString("at", staffAuditEntry.At.ToString(AtFormat));
+            writer.WriteString("at", staffAuditEntry.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Nullable identifiers are always written, as null when empty, because the reader
             // requires their keys.

@@ -191,7 +191,7 @@ namespace Talrara.Generated.Model
             {
                 // The custom format keeps seven fractional-second digits and the offset, for
                 // example 2000-01-02T03:04:05.0000000+00:00.
-                writer.WriteString("updatedAt", staffPasskeyPolicy.UpdatedAt.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updatedAt", staffPasskeyPolicy.UpdatedAt.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {

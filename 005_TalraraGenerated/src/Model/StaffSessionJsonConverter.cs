@@ -156,8 +156,8 @@ namespace Talrara.Generated.Model
             writer.WriteString("token", staffSession.Token);
             // The format keeps seven fractional digits and the offset, for example
             // 2024-05-01T09:30:00.0000000+00:00.
-            writer.WriteString("expiresAt", staffSession.ExpiresAt.ToString(ExpiresAtFormat));
-            writer.WriteString("sessionExpiresAt", staffSession.SessionExpiresAt.ToString(SessionExpiresAtFormat));
+            writer.WriteString("expiresAt", staffSession.ExpiresAt.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("sessionExpiresAt", staffSession.SessionExpiresAt.ToString(SessionExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WritePropertyName("staff");
             JsonSerializer.Serialize(writer, staffSession.Staff, jsonSerializerOptions);
             if (staffSession.RecoveryCodes != null)

@@ -194,9 +194,9 @@ namespace Talrara.Generated.Model
             writer.WriteString("id", staffSessionRow.Id);
             // Each timestamp keeps seven fractional digits and the offset, e.g.
             // 2024-05-01T09:30:00.0000000+02:00.
-            writer.WriteString("createdAt", staffSessionRow.CreatedAt.ToString(CreatedAtFormat));
-            writer.WriteString("expiresAt", staffSessionRow.ExpiresAt.ToString(ExpiresAtFormat));
-            writer.WriteString("lastSeenAt", staffSessionRow.LastSeenAt.ToString(LastSeenAtFormat));
+            writer.WriteString("createdAt", staffSessionRow.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("expiresAt", staffSessionRow.ExpiresAt.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("lastSeenAt", staffSessionRow.LastSeenAt.ToString(LastSeenAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("ip", staffSessionRow.Ip);
             writer.WriteString("userAgent", staffSessionRow.UserAgent);
             writer.WriteBoolean("current", staffSessionRow.Current);
@@ -204,7 +204,7 @@ namespace Talrara.Generated.Model
             // property must be present.
             if (staffSessionRow.RevokedAt != null)
             {
-                writer.WriteString("revokedAt", staffSessionRow.RevokedAt.Value.ToString(RevokedAtFormat));
+                writer.WriteString("revokedAt", staffSessionRow.RevokedAt.Value.ToString(RevokedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {

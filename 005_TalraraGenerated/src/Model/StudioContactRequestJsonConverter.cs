@@ -312,7 +312,7 @@ namespace Talrara.Generated.Model
                 throw new ArgumentNullException(nameof(studioContactRequest.Kind), "Property is required for class StudioContactRequest.");
 
             writer.WriteString("id", studioContactRequest.Id);
-            writer.WriteString("createdAt", studioContactRequest.CreatedAt.ToString(CreatedAtFormat));
+            writer.WriteString("createdAt", studioContactRequest.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("name", studioContactRequest.Name);
             writer.WriteString("email", studioContactRequest.Email);
 
@@ -342,7 +342,7 @@ namespace Talrara.Generated.Model
 
             if (studioContactRequest.HandledAtOption.IsSet)
                 if (studioContactRequest.HandledAtOption.Value != null)
-                    writer.WriteString("handledAt", studioContactRequest.HandledAtOption.Value.Value.ToString(HandledAtFormat));
+                    writer.WriteString("handledAt", studioContactRequest.HandledAtOption.Value.Value.ToString(HandledAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("handledAt");
 
@@ -397,7 +397,7 @@ namespace Talrara.Generated.Model
             // The forced unwrap relies on lastActivityAt never being set to null, which the reader
             // enforces.
             if (studioContactRequest.LastActivityAtOption.IsSet)
-                writer.WriteString("lastActivityAt", studioContactRequest.LastActivityAtOption.Value!.Value.ToString(LastActivityAtFormat));
+                writer.WriteString("lastActivityAt", studioContactRequest.LastActivityAtOption.Value!.Value.ToString(LastActivityAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (studioContactRequest.KindOption.IsSet)
                 writer.WriteString("kind", studioContactRequest.Kind);

@@ -259,7 +259,7 @@ namespace Talrara.Generated.Model
             // "2025-01-31T12:00:00.0000000+00:00".
             if (studioCreateOrgRequest.PeriodEndOption.IsSet)
                 if (studioCreateOrgRequest.PeriodEndOption.Value != null)
-                    writer.WriteString("periodEnd", studioCreateOrgRequest.PeriodEndOption.Value.Value.ToString(PeriodEndFormat));
+                    writer.WriteString("periodEnd", studioCreateOrgRequest.PeriodEndOption.Value.Value.ToString(PeriodEndFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("periodEnd");
             if (studioCreateOrgRequest.MonthsOption.IsSet)

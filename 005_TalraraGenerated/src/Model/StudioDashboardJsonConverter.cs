@@ -214,7 +214,7 @@ public class StudioDashboardJsonConverter : JsonConverter<StudioDashboard>
 
         // The round-trip pattern keeps seven fractional digits and the offset, so a value such as
         // 2024-05-01T08:00:00.0000000+02:00 reads back as the same instant and offset.
-        writer.WriteString("asOf", studioDashboard.AsOf.ToString(AsOfFormat));
+        writer.WriteString("asOf", studioDashboard.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         writer.WritePropertyName("offices");
         JsonSerializer.Serialize(writer, studioDashboard.Offices, jsonSerializerOptions);

@@ -198,7 +198,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("id", studioDeletionRequest.Id);
             // The format keeps seven fraction digits and the offset, e.g.
             // 2024-05-01T10:00:00.0000000+00:00, so the value round-trips.
-            writer.WriteString("createdAt", studioDeletionRequest.CreatedAt.ToString(CreatedAtFormat));
+            writer.WriteString("createdAt", studioDeletionRequest.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("email", studioDeletionRequest.Email);
             writer.WriteString("message", studioDeletionRequest.Message);
 
@@ -209,7 +209,7 @@ namespace Talrara.Generated.Model
             // Unset options are omitted; set-but-null options are written as explicit nulls.
             if (studioDeletionRequest.HandledAtOption.IsSet)
                 if (studioDeletionRequest.HandledAtOption.Value != null)
-                    writer.WriteString("handledAt", studioDeletionRequest.HandledAtOption.Value.Value.ToString(HandledAtFormat));
+                    writer.WriteString("handledAt", studioDeletionRequest.HandledAtOption.Value.Value.ToString(HandledAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("handledAt");
             if (studioDeletionRequest.HandledByOption.IsSet)

@@ -135,7 +135,7 @@ namespace Talrara.Generated.Model
             // periodEnd is always written, as an explicit null when absent, since the reader
             // requires the field.
             if (studioGrantRequest.PeriodEnd != null)
-                writer.WriteString("periodEnd", studioGrantRequest.PeriodEnd.Value.ToString(PeriodEndFormat));
+                writer.WriteString("periodEnd", studioGrantRequest.PeriodEnd.Value.ToString(PeriodEndFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("periodEnd");
             // Projects is written only when set; the check above ensures it is not null.

@@ -302,7 +302,7 @@ namespace Talrara.Generated.Model
             // Written with AsOfFormat, seven fractional digits plus the offset, for example
             // 2024-05-01T10:00:00.0000000+00:00, so it round-trips through the DateTimeOffset read
             // above.
-            writer.WriteString("asOf", studioMetrics.AsOf.ToString(AsOfFormat));
+            writer.WriteString("asOf", studioMetrics.AsOf.ToString(AsOfFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteNumber("signups", studioMetrics.Signups);
             writer.WriteNumber("verified", studioMetrics.Verified);
             writer.WriteNumber("activated", studioMetrics.Activated);

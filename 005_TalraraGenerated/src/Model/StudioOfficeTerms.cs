@@ -309,7 +309,7 @@ namespace Talrara.Generated.Model
             // Written with UpdatedAtFormat, for example seven fraction digits followed by an
             // offset such as +02:00.
             if (studioOfficeTerms.UpdatedAt.HasValue)
-                writer.WriteString("updatedAt", studioOfficeTerms.UpdatedAt.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updatedAt", studioOfficeTerms.UpdatedAt.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("updatedAt");
         }

@@ -269,7 +269,7 @@ public class StudioOrderJsonConverter : JsonConverter<StudioOrder>
         writer.WriteString("providerRef", studioOrder.ProviderRef);
         // Dates are written in a fixed round-trip format with seven fractional digits and the
         // offset, for example 2024-01-02T03:04:05.0000000+00:00.
-        writer.WriteString("createdAt", studioOrder.CreatedAt.ToString(CreatedAtFormat));
+        writer.WriteString("createdAt", studioOrder.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         writer.WriteNumber("payments", studioOrder.Payments);
         // A null PaidAt is written as JSON null rather than left out, because Read requires the
         // key to be present.
@@ -279,7 +279,7 @@ public class StudioOrderJsonConverter : JsonConverter<StudioOrder>
         }
         else
         {
-            writer.WriteString("paidAt", studioOrder.PaidAt.Value.ToString(PaidAtFormat));
+            writer.WriteString("paidAt", studioOrder.PaidAt.Value.ToString(PaidAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 

@@ -288,7 +288,7 @@ namespace Talrara.Generated.Model
             writer.WriteBoolean("suspended", studioOrg.Suspended);
             // CreatedAtFormat keeps seven fractional digits and the K offset, so a value such as
             // 12:00:00.1234567+02:00 round-trips without losing ticks or its offset.
-            writer.WriteString("createdAt", studioOrg.CreatedAt.ToString(CreatedAtFormat));
+            writer.WriteString("createdAt", studioOrg.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // A null enum is written as an explicit JSON null rather than omitted, because Read
             // requires "planType" to be present.
@@ -317,7 +317,7 @@ namespace Talrara.Generated.Model
             // Written as null when empty rather than skipped, since Read treats a missing
             // "periodEnd" as an error.
             if (studioOrg.PeriodEnd is not null)
-                writer.WriteString("periodEnd", studioOrg.PeriodEnd.Value.ToString(PeriodEndFormat));
+                writer.WriteString("periodEnd", studioOrg.PeriodEnd.Value.ToString(PeriodEndFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("periodEnd");
 

@@ -486,8 +486,8 @@ namespace Talrara.Generated.Model
             writer.WriteString("status", statusRawValue);
             // The format "fffffffK" writes seven fractional digits plus the offset, for example
             // 2024-01-02T03:04:05.0000000+00:00.
-            writer.WriteString("requestedAt", studioOrgClosure.RequestedAt.ToString(RequestedAtFormat));
-            writer.WriteString("scheduledAt", studioOrgClosure.ScheduledAt.ToString(ScheduledAtFormat));
+            writer.WriteString("requestedAt", studioOrgClosure.RequestedAt.ToString(RequestedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("scheduledAt", studioOrgClosure.ScheduledAt.ToString(ScheduledAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("requestedBy", studioOrgClosure.RequestedBy);
             writer.WriteString("requestedByName", studioOrgClosure.RequestedByName);
             writer.WriteString("reason", studioOrgClosure.Reason);
@@ -496,7 +496,7 @@ namespace Talrara.Generated.Model
             // written.
             if (studioOrgClosure.DecidedAtOption.IsSet)
                 if (studioOrgClosure.DecidedAtOption.Value != null)
-                    writer.WriteString("decidedAt", studioOrgClosure.DecidedAtOption.Value.Value.ToString(DecidedAtFormat));
+                    writer.WriteString("decidedAt", studioOrgClosure.DecidedAtOption.Value.Value.ToString(DecidedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("decidedAt");
 
@@ -514,7 +514,7 @@ namespace Talrara.Generated.Model
 
             if (studioOrgClosure.DoneAtOption.IsSet)
                 if (studioOrgClosure.DoneAtOption.Value != null)
-                    writer.WriteString("doneAt", studioOrgClosure.DoneAtOption.Value.Value.ToString(DoneAtFormat));
+                    writer.WriteString("doneAt", studioOrgClosure.DoneAtOption.Value.Value.ToString(DoneAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("doneAt");
 

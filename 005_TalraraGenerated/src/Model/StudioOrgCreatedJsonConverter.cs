@@ -183,7 +183,7 @@ namespace Talrara.Generated.Model
             // The format writes seven fractional digits and the offset, for example
             // "…T10:15:30.1234567+02:00", so ticks and offset survive a round trip.
             if (studioOrgCreated.ExpiresAt != null)
-                writer.WriteString("expiresAt", studioOrgCreated.ExpiresAt.Value.ToString(ExpiresAtFormat));
+                writer.WriteString("expiresAt", studioOrgCreated.ExpiresAt.Value.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("expiresAt");
 

@@ -336,11 +336,11 @@ public class StudioPaymentJsonConverter : JsonConverter<StudioPayment>
         writer.WriteString("receivedByName", studioPayment.ReceivedByName);
         // A date of 2024-03-05 is written as "2024-03-05"; the quoted dashes stay literal whatever
         // the culture.
-        writer.WriteString("receivedOn", studioPayment.ReceivedOn.ToString(ReceivedOnFormat));
+        writer.WriteString("receivedOn", studioPayment.ReceivedOn.ToString(ReceivedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
         writer.WriteString("note", studioPayment.Note);
         // Seven fractional digits and K keep the offset, for example
         // "2024-03-05T14:07:09.1234567+02:00".
-        writer.WriteString("createdAt", studioPayment.CreatedAt.ToString(CreatedAtFormat));
+        writer.WriteString("createdAt", studioPayment.CreatedAt.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         writer.WriteString("offset", studioPayment.Offset);
         // Nullable fields are always written, as JSON null when empty, because Read requires all
         // four keys to be present.

@@ -170,13 +170,13 @@ namespace Talrara.Generated.Model
 
             if (studioReleasePlatform.PublishedAtOption.IsSet)
                 if (studioReleasePlatform.PublishedAtOption.Value != null)
-                    writer.WriteString("publishedAt", studioReleasePlatform.PublishedAtOption.Value.Value.ToString(PublishedAtFormat));
+                    writer.WriteString("publishedAt", studioReleasePlatform.PublishedAtOption.Value.Value.ToString(PublishedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("publishedAt");
 
             if (studioReleasePlatform.FetchedAtOption.IsSet)
                 if (studioReleasePlatform.FetchedAtOption.Value != null)
-                    writer.WriteString("fetchedAt", studioReleasePlatform.FetchedAtOption.Value.Value.ToString(FetchedAtFormat));
+                    writer.WriteString("fetchedAt", studioReleasePlatform.FetchedAtOption.Value.Value.ToString(FetchedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("fetchedAt");
 

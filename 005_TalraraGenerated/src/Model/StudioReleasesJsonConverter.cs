@@ -213,7 +213,7 @@ namespace Talrara.Generated.Model
 
             // Dates use seven fractional digits and the offset suffix; for example a UTC time
             // gives 2024-01-02T03:04:05.0000000Z.
-            writer.WriteString("generatedAt", studioReleases.GeneratedAt.ToString(GeneratedAtFormat));
+            writer.WriteString("generatedAt", studioReleases.GeneratedAt.ToString(GeneratedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("apiVersion", studioReleases.ApiVersion);
             writer.WriteNumber("migrationVersion", studioReleases.MigrationVersion);
             writer.WritePropertyName("platforms");
@@ -233,7 +233,7 @@ namespace Talrara.Generated.Model
 
             if (studioReleases.BootedAtOption.IsSet)
                 if (studioReleases.BootedAtOption.Value != null)
-                    writer.WriteString("bootedAt", studioReleases.BootedAtOption.Value.Value.ToString(BootedAtFormat));
+                    writer.WriteString("bootedAt", studioReleases.BootedAtOption.Value.Value.ToString(BootedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("bootedAt");
 

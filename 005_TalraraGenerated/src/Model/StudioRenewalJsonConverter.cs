@@ -274,8 +274,8 @@ namespace Talrara.Generated.Model
             // Round-trip format with seven fractional digits and the offset. A time of 09:05 at
             // +02:00 ends in "T09:05:00.0000000+02:00". Quoting the separators keeps them from
             // following culture settings.
-            writer.WriteString("periodEnd", studioRenewal.PeriodEnd.ToString(PeriodEndFormat));
-            writer.WriteString("graceEndsAt", studioRenewal.GraceEndsAt.ToString(GraceEndsAtFormat));
+            writer.WriteString("periodEnd", studioRenewal.PeriodEnd.ToString(PeriodEndFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("graceEndsAt", studioRenewal.GraceEndsAt.ToString(GraceEndsAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteNumber("daysLeft", studioRenewal.DaysLeft);
             
             // lastNotice is always written, as JSON null when empty, because the reader requires
@@ -288,7 +288,7 @@ namespace Talrara.Generated.Model
             // lastNoticeAt follows the same rule: the key is always present, and null is written
             // as JSON null.
             if (studioRenewal.LastNoticeAt != null)
-                writer.WriteString("lastNoticeAt", studioRenewal.LastNoticeAt.Value.ToString(LastNoticeAtFormat));
+                writer.WriteString("lastNoticeAt", studioRenewal.LastNoticeAt.Value.ToString(LastNoticeAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("lastNoticeAt");
 

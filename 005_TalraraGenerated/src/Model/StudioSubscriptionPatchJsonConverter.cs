@@ -210,7 +210,7 @@ namespace Talrara.Generated.Model
                 writer.WriteNumber("seatsPaid", studioSubscriptionPatch.SeatsPaidOption.Value!.Value);
 
             if (studioSubscriptionPatch.PeriodEndOption.IsSet)
-                writer.WriteString("periodEnd", studioSubscriptionPatch.PeriodEndOption.Value!.Value.ToString(PeriodEndFormat));
+                writer.WriteString("periodEnd", studioSubscriptionPatch.PeriodEndOption.Value!.Value.ToString(PeriodEndFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (studioSubscriptionPatch.GraceDaysOption.IsSet)
                 writer.WriteNumber("graceDays", studioSubscriptionPatch.GraceDaysOption.Value!.Value);

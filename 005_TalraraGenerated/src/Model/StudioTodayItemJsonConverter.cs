@@ -180,7 +180,7 @@ namespace Talrara.Generated.Model
 
             // Written with seven fractional digits and the offset, e.g.
             // 2024-01-02T03:04:05.0000000+00:00, not through the serializer options.
-            writer.WriteString("at", studioTodayItem.At.ToString(AtFormat));
+            writer.WriteString("at", studioTodayItem.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Nullable fields are always written, as null when empty, so the reader's presence
             // check is met on a round trip.

@@ -161,19 +161,19 @@ namespace Talrara.Generated.Model
             // uses the fixed seven-digit format with offset.
             if (studioWatch.GeneratedAtOption.IsSet)
                 if (studioWatch.GeneratedAtOption.Value != null)
-                    writer.WriteString("generatedAt", studioWatch.GeneratedAtOption.Value.Value.ToString(GeneratedAtFormat));
+                    writer.WriteString("generatedAt", studioWatch.GeneratedAtOption.Value.Value.ToString(GeneratedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("generatedAt");
 
             if (studioWatch.WatchedAtOption.IsSet)
                 if (studioWatch.WatchedAtOption.Value != null)
-                    writer.WriteString("watchedAt", studioWatch.WatchedAtOption.Value.Value.ToString(WatchedAtFormat));
+                    writer.WriteString("watchedAt", studioWatch.WatchedAtOption.Value.Value.ToString(WatchedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("watchedAt");
 
             if (studioWatch.FetchedAtOption.IsSet)
                 if (studioWatch.FetchedAtOption.Value != null)
-                    writer.WriteString("fetchedAt", studioWatch.FetchedAtOption.Value.Value.ToString(FetchedAtFormat));
+                    writer.WriteString("fetchedAt", studioWatch.FetchedAtOption.Value.Value.ToString(FetchedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
                 else
                     writer.WriteNull("fetchedAt");
         }

@@ -178,7 +178,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("grantedByName", subscriptionGrant.GrantedByName);
             // For example, an offset of +02:00 writes as "2024-05-01T09:30:00.0000000+02:00", with
             // seven fractional digits and the offset from K.
-            writer.WriteString("grantedAt", subscriptionGrant.GrantedAt.ToString(GrantedAtFormat));
+            writer.WriteString("grantedAt", subscriptionGrant.GrantedAt.ToString(GrantedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("reason", subscriptionGrant.Reason);
             writer.WriteBoolean("openEnded", subscriptionGrant.OpenEnded);
         }

@@ -198,7 +198,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("scope", scopeRawValue);
             // For example, 5 March 2025 is written as "2025-03-05"; the quoted separators keep
             // them literal whatever the culture.
-            writer.WriteString("validUntil", supplierQuote.ValidUntil.ToString(ValidUntilFormat));
+            writer.WriteString("validUntil", supplierQuote.ValidUntil.ToString(ValidUntilFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteString("terms", supplierQuote.Terms);
             // WriteNumber rejects NaN and infinity, so a MarkupPct of either throws here.
             writer.WriteNumber("markupPct", supplierQuote.MarkupPct);

@@ -263,7 +263,7 @@ public class SupportGrantJsonConverter : JsonConverter<SupportGrant>
         writer.WriteString("origin", supportGrant.Origin);
         writer.WriteBoolean("breakGlass", supportGrant.BreakGlass);
         writer.WriteString("reason", supportGrant.Reason);
-        writer.WriteString("requestedAt", supportGrant.RequestedAt.ToString(RequestedAtFormat));
+        writer.WriteString("requestedAt", supportGrant.RequestedAt.ToString(RequestedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         // Optional fields follow three states: unset writes nothing, set-null writes JSON null,
         // and set-value writes the value. This round-trips the distinction kept by Read.
@@ -281,26 +281,26 @@ public class SupportGrantJsonConverter : JsonConverter<SupportGrant>
 
         if (supportGrant.DecidedAtOption.IsSet)
             if (supportGrant.DecidedAtOption.Value != null)
-                writer.WriteString("decidedAt", supportGrant.DecidedAtOption.Value.Value.ToString(DecidedAtFormat));
+                writer.WriteString("decidedAt", supportGrant.DecidedAtOption.Value.Value.ToString(DecidedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else 
                 writer.WriteNull("decidedAt");
 
         if (supportGrant.StartsAtOption.IsSet)
             if (supportGrant.StartsAtOption.Value != null)
-                writer.WriteString("startsAt", supportGrant.StartsAtOption.Value.Value.ToString(StartsAtFormat));
+                writer.WriteString("startsAt", supportGrant.StartsAtOption.Value.Value.ToString(StartsAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else 
                 writer.WriteNull("startsAt");
 
         // ExpiresAt is always written, and as JSON null when it has no value. This keeps the
         // property present, as Read requires.
         if (supportGrant.ExpiresAt != null)
-            writer.WriteString("expiresAt", supportGrant.ExpiresAt.Value.ToString(ExpiresAtFormat));
+            writer.WriteString("expiresAt", supportGrant.ExpiresAt.Value.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         else
             writer.WriteNull("expiresAt");
 
         if (supportGrant.RevokedAtOption.IsSet)
             if (supportGrant.RevokedAtOption.Value != null)
-                writer.WriteString("revokedAt", supportGrant.RevokedAtOption.Value.Value.ToString(RevokedAtFormat));
+                writer.WriteString("revokedAt", supportGrant.RevokedAtOption.Value.Value.ToString(RevokedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else 
                 writer.WriteNull("revokedAt");
     }

@@ -280,7 +280,7 @@ namespace Talrara.Generated.Model
 
             // ExpiresAt is formatted with ExpiresAtFormat, not the serializer's options, so it
             // writes the same way whatever options are passed.
-            writer.WriteString("expiresAt", supportOfficeView.ExpiresAt.ToString(ExpiresAtFormat));
+            writer.WriteString("expiresAt", supportOfficeView.ExpiresAt.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("data");
             // Data's values are object, so each is written according to its runtime type under the

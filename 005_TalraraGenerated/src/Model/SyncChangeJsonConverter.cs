@@ -167,7 +167,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("id", syncChange.Id);
             // The fixed format is used rather than the options' date handling, so the precision of
             // At does not depend on serializer settings.
-            writer.WriteString("at", syncChange.At.ToString(AtFormat));
+            writer.WriteString("at", syncChange.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WritePropertyName("value");
             JsonSerializer.Serialize(writer, syncChange.Value, jsonSerializerOptions);
 
@@ -183,7 +183,7 @@ namespace Talrara.Generated.Model
             // archivedAt is always written, as null for active rows, because Read treats a missing
             // key as an error.
             if (syncChange.ArchivedAt != null)
-                writer.WriteString("archivedAt", syncChange.ArchivedAt.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", syncChange.ArchivedAt.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("archivedAt");
         }

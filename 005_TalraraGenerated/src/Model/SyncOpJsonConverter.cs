@@ -166,7 +166,7 @@ namespace Talrara.Generated.Model
 
             // The format keeps seven fractional digits and the offset, so an At such as
             // 2:05:09.1234567 +02:00 is written without losing ticks or zone.
-            writer.WriteString("at", syncOp.At.ToString(AtFormat));
+            writer.WriteString("at", syncOp.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WritePropertyName("payload");
             JsonSerializer.Serialize(writer, syncOp.Payload, jsonSerializerOptions);

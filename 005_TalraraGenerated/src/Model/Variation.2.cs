@@ -475,7 +475,7 @@ namespace Talrara.Generated.Model
             // The date is written as year-month-day only, for example 2024-03-05, to match the
             // DateOnly form that Read expects.
             if (variation.DecidedOn != null)
-                writer.WriteString("decidedOn", variation.DecidedOn.Value.ToString(DecidedOnFormat));
+                writer.WriteString("decidedOn", variation.DecidedOn.Value.ToString(DecidedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("decidedOn");
 
@@ -511,7 +511,7 @@ namespace Talrara.Generated.Model
             // Written with seven fractional digits and an offset, for example
             // 2024-03-05T14:07:09.1234567+00:00, so that no precision is lost on a round trip.
             if (variation.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", variation.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", variation.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (variation.AllowedOption.IsSet)
             {
@@ -523,7 +523,7 @@ namespace Talrara.Generated.Model
                 writer.WriteBoolean("selfApproved", variation.SelfApprovedOption.Value!.Value);
 
             if (variation.OrderedOnOption.IsSet)
-                writer.WriteString("orderedOn", variation.OrderedOnOption.Value!.Value.ToString(OrderedOnFormat));
+                writer.WriteString("orderedOn", variation.OrderedOnOption.Value!.Value.ToString(OrderedOnFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (variation.GroupRefOption.IsSet)
                 writer.WriteString("groupRef", variation.GroupRef);

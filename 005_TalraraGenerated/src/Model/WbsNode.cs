@@ -586,7 +586,7 @@ namespace Talrara.Generated.Model
             // Each optional property is written only when its Option was set, so a node read
             // without the key writes it back without the key as well.
             if (wbsNode.ArchivedAtOption.IsSet)
-                writer.WriteString("archivedAt", wbsNode.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat));
+                writer.WriteString("archivedAt", wbsNode.ArchivedAtOption.Value!.Value.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (wbsNode.AllowedOption.IsSet)
             {

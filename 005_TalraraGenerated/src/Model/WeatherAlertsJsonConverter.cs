@@ -222,7 +222,7 @@ namespace Talrara.Generated.Model
             // A missing timestamp is written as an explicit null, never omitted, so the key is
             // always present for the reader's required check.
             if (weatherAlerts.CheckedAt != null)
-              writer.WriteString("checkedAt", weatherAlerts.CheckedAt.Value.ToString(CheckedAtFormat));
+              writer.WriteString("checkedAt", weatherAlerts.CheckedAt.Value.ToString(CheckedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
               writer.WriteNull("checkedAt");
         }

@@ -192,8 +192,8 @@ namespace Talrara.Generated.Model
             // Dates are written with seven fractional digits and the offset, for example
             // 2024-05-01T06:00:00.0000000+02:00, so a read after a write keeps full tick
             // precision.
-            writer.WriteString("from", weatherOutlookPlace.From.ToString(FromFormat));
-            writer.WriteString("to", weatherOutlookPlace.To.ToString(ToFormat));
+            writer.WriteString("from", weatherOutlookPlace.From.ToString(FromFormat, System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteString("to", weatherOutlookPlace.To.ToString(ToFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteNumber("count", weatherOutlookPlace.Count);
             writer.WriteBoolean("thunder", weatherOutlookPlace.Thunder);
         }

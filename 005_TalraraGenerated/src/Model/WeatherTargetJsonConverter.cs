@@ -253,7 +253,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("source", sourceRawValue);
             // The round-trip format keeps seven fractional digits and the offset, for example
             // 2024-05-01T10:00:00.0000000+02:00.
-            writer.WriteString("validUntil", weatherTarget.ValidUntil.ToString(ValidUntilFormat));
+            writer.WriteString("validUntil", weatherTarget.ValidUntil.ToString(ValidUntilFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // Fields whose Option is not set are left out entirely rather than written as null.
             if (weatherTarget.PlaceOption.IsSet)
@@ -263,10 +263,10 @@ namespace Talrara.Generated.Model
                 writer.WriteBoolean("pin", weatherTarget.PinOption.Value!.Value);
 
             if (weatherTarget.OnsetAtOption.IsSet)
-                writer.WriteString("onsetAt", weatherTarget.OnsetAtOption.Value!.Value.ToString(OnsetAtFormat));
+                writer.WriteString("onsetAt", weatherTarget.OnsetAtOption.Value!.Value.ToString(OnsetAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (weatherTarget.PrevOnsetAtOption.IsSet)
-                writer.WriteString("prevOnsetAt", weatherTarget.PrevOnsetAtOption.Value!.Value.ToString(PrevOnsetAtFormat));
+                writer.WriteString("prevOnsetAt", weatherTarget.PrevOnsetAtOption.Value!.Value.ToString(PrevOnsetAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (weatherTarget.CountOption.IsSet)
                 writer.WriteNumber("count", weatherTarget.CountOption.Value!.Value);

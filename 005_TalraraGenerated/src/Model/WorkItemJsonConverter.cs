@@ -268,7 +268,7 @@ namespace Talrara.Generated.Model
             writer.WriteString("ref", workItem.Ref);
             // The format string is used instead of the serializer's default, so output always
             // carries the seven-digit fraction and the offset.
-            writer.WriteString("at", workItem.At.ToString(AtFormat));
+            writer.WriteString("at", workItem.At.ToString(AtFormat, System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteNumber("daysWaiting", workItem.DaysWaiting);
 
             writer.WriteBoolean("actionable", workItem.Actionable);

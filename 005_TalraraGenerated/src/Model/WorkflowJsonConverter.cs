@@ -145,7 +145,7 @@ namespace Talrara.Generated.Model
             // requires the key, accepts this output.
             if (workflow.UpdatedAt != null)
             {
-                writer.WriteString("updatedAt", workflow.UpdatedAt.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updatedAt", workflow.UpdatedAt.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
