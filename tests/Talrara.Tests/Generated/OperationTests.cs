@@ -301,4 +301,18 @@ public class AreaOperationTests
         Assert.Equal("bearer-abc", harness.Handler.Request.Headers.Authorization!.Parameter);
         Assert.NotNull(response.Ok().ReadEmpty);
     }
+
+    [Fact]
+    public async Task Search_reads_a_price_hit_that_carries_no_project()
+    {
+        var harness = new ApiHarness();
+        harness.Handler.Body = """{"kind":"ok","value":[{"kind":"price","id":"price:p-1","title":"أسمنت","target":{"screen":"price","priceId":"p-1"}}]}""";
+
+        var response = await harness.Api<IHomeApi>().SearchAllAsync("أسمنت");
+
+        var hit = Assert.Single(response!.Ok()!.ReadOkSearchHitList!.Value);
+        Assert.Equal("أسمنت", hit.Title);
+        Assert.Null(hit.ProjectId);
+        Assert.Equal("p-1", hit.Target.NavTargetPrice.PriceId);
+    }
 }
