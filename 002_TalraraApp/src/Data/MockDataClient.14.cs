@@ -86,7 +86,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         // ----------------------------- archiving a PROJECT, typed-confirm against ITS CONTRACT NUMBER (R13 · architecture-v51 §2)
         if (await ProjectAsync(projectId).ConfigureAwait(false) is not ReadOutcome<ProjectDetail>.Ok p) return Refused<ProjectDetail>();
         if (!p.Value.Allowed.Archive.Ok) return Refuse<ProjectDetail>(p.Value.Allowed.Archive, "project");
-        if (!string.Equals((confirmContractNo ?? string.Empty).Trim(), p.Value.ContractNo, StringComparison.Ordinal))
+        if (!string.Equals((confirmContractNo ?? string.Empty).Trim(), p.Value.ContractNo.Trim(), StringComparison.Ordinal))
             return new WriteOutcome<ProjectDetail>.Error(
                 new ReadError("اكتب رقم العقد كما هو مكتوب أعلاه", C6Fallback, Retryable: false));
         Archive(Key("project", projectId));
