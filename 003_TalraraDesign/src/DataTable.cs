@@ -5,10 +5,10 @@ using Microsoft.UI.Xaml.Media;
 
 namespace Talrara.Design;
 
-// The table organism (AD-C03). Columns decide how a cell renders (monospaced columns
-// via the number primitives, AD-G09). An optional totals row shows the supplied totals.
+// The table organism. Columns decide how a cell renders (monospaced columns
+// via the number primitives). An optional totals row shows the supplied totals.
 // Derived columns are a calculated run: tinted + calculator mark + explanation tooltip
-// in the header (AD-08/G07).
+// in the header.
 public sealed class DataTable : UserControl
 {
     public IReadOnlyList<TableColumn> Columns { get; set; } = Array.Empty<TableColumn>();
@@ -54,7 +54,7 @@ public sealed class DataTable : UserControl
         Define(_header);
         Define(_totals);
 
-        // Header cells: flat, semibold. No frames inside the table (AD-G04).
+        // Header cells: flat, semibold. No frames inside the table.
         for (var c = 0; c < Columns.Count; c++)
         {
             var col = Columns[c];
@@ -72,7 +72,7 @@ public sealed class DataTable : UserControl
         }
 
         if (IsLoading)
-            // Faint skeleton rows instead of shimmer (AD-H06/H07).
+            // Faint skeleton rows instead of shimmer.
             for (var i = 0; i < 5; i++) _body.Children.Add(SkeletonRow());
         else
             foreach (var row in Rows) _body.Children.Add(BuildRow(row));
@@ -104,7 +104,7 @@ public sealed class DataTable : UserControl
         _totals.Visibility = Totals is null ? Visibility.Collapsed : Visibility.Visible;
     }
 
-    // The faint skeleton row shown while a DataTable is loading (AD-H06/H07) — stroke-light,
+    // The faint skeleton row shown while a DataTable is loading — stroke-light,
     // no fill, no shimmer.
     private Border SkeletonRow()
     {
@@ -142,7 +142,7 @@ public sealed class DataTable : UserControl
             FrameworkElement? cell = Cell(col, row.Values);
             if (cell is not null)
             {
-                // Data is always LTR — numeric columns anchor to the physical left (AD-02),
+                // Data is always LTR — numeric columns anchor to the physical left,
                 // text columns to the physical right.
                 cell.Margin = new Thickness(8, 4, 8, 4);
                 cell.VerticalAlignment = VerticalAlignment.Center;
