@@ -154,10 +154,10 @@ public sealed class TalraraButton : Button
         // The button is dimmed while loading, in addition to being disabled.
         Opacity = IsLoading ? 0.7 : 1.0;
 
-        var dot = Kit.ControlHeight(this);
+        var controlHeight = Kit.ControlHeight(this);
         // Comfortable density never goes below 48. For example, a control height of 40 becomes 48
         // when Comfortable but stays 40 otherwise. Heights of 48 or more pass through unchanged.
-        MinHeight = dot < 48 && density == Density.Field ? 48 : dot;
+        MinHeight = controlHeight < 48 && density == Density.Field ? 48 : controlHeight;
         HorizontalAlignment = Block ? HorizontalAlignment.Stretch : HorizontalAlignment.Left;
 
         // A missing theme key leaves the previous brush in place rather than clearing it.
