@@ -161,8 +161,8 @@ public sealed class DataTable : UserControl
             Grid.SetColumn(cell, c);
             grid.Children.Add(cell);
         }
-        var row4 = new Border { Child = grid, BorderThickness = new Thickness(0, 0, 0, 1) };
-        Kit.Stroke(row4, "TalraraRuleSoftBrush");
+        var rowBorder = new Border { Child = grid, BorderThickness = new Thickness(0, 0, 0, 1) };
+        Kit.Stroke(rowBorder, "TalraraRuleSoftBrush");
         // Unknown or null states leave the row unfilled.
         var stateBrush = row.State switch
         {
@@ -172,11 +172,11 @@ public sealed class DataTable : UserControl
             "selected" => "TalraraSurfaceSelectedBrush",
             _ => null,
         };
-        if (stateBrush is not null) Kit.Fill(row4, stateBrush);
+        if (stateBrush is not null) Kit.Fill(rowBorder, stateBrush);
         // Each row captures its own TableRow, so the event reports the tapped row even after Rows
         // is replaced, until the next Render.
-        row4.Tapped += (_, _) => RowActivated?.Invoke(this, row);
-        return row4;
+        rowBorder.Tapped += (_, _) => RowActivated?.Invoke(this, row);
+        return rowBorder;
     }
 
     /// <summary>
