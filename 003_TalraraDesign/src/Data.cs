@@ -54,17 +54,17 @@ public sealed class ProgressBar : UserControl
         var fill = (double)Math.Min(100m, pct);
         // The overrun column is capped at 20 stars, so a 150% overrun draws the same width as 20%;
         // the warning row still prints the true figure.
-        var dead = (double)Math.Min(20m, over);
+        var overrun = (double)Math.Min(20m, over);
         // At or above 100% the remainder is zero; below 100% no overrun column has width, so the
         // columns always sum to 100 plus the capped overrun.
-        var sunk = Math.Max(0, 100 - fill);
+        var remainder = Math.Max(0, 100 - fill);
         _track.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(fill, GridUnitType.Star) });
-        _track.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(dead, GridUnitType.Star) });
-        _track.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(sunk, GridUnitType.Star) });
+        _track.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(overrun, GridUnitType.Star) });
+        _track.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(remainder, GridUnitType.Star) });
         var fillBar = Kit.Fill(new Border(), TalraraTheme.BrushKeyFor(tone));
         Grid.SetColumn(fillBar, 0);
         _track.Children.Add(fillBar);
-        if (dead > 0)
+        if (overrun > 0)
         {
             var d = Kit.Fill(new Border(), "TalraraSignalDangerBrush");
             d.Opacity = 0.55;
