@@ -46,7 +46,7 @@ public sealed class BottomBar : UserControl
             var current = it.Id == Current;
             var ink = current ? "TalraraAccentBrush" : "TalraraInkSecondaryBrush";
             var column = Kit.Stack(4,
-                TalraraIcon.Of(it.Glyph, 24, ink),
+                TalraraIcon.Of(it.Glyph, Tokens.IconLg, ink),
                 Kit.Text(it.Label, Tokens.Type.LabelSm, ink, current));
             column.HorizontalAlignment = HorizontalAlignment.Center;
             var b = new Button

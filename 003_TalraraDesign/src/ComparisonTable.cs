@@ -40,9 +40,9 @@ public sealed class ComparisonTable : UserControl
         };
         dt.Render();
         _stack.Children.Add(dt);
-        _stack.Children.Add(Kit.Row(8, TalraraIcon.Of("check", 20, "TalraraSignalOkBrush"),
+        _stack.Children.Add(Kit.Row(8, TalraraIcon.Of("check", Tokens.IconMd, "TalraraSignalOkBrush"),
             Kit.Prose(Verdict, Tokens.Type.Body, "TalraraInkPrimaryBrush")));
-        var be = Kit.Row(8, TalraraIcon.Of("trend", 16, "TalraraInkSecondaryBrush"), Kit.Text("نقطة التعادل:", Tokens.Type.Label, "TalraraInkSecondaryBrush"));
+        var be = Kit.Row(8, TalraraIcon.Of("trend", Tokens.IconSm, "TalraraInkSecondaryBrush"), Kit.Text("نقطة التعادل:", Tokens.Type.Label, "TalraraInkSecondaryBrush"));
         // A null BreakEven shows "لا توجد" instead of a figure, marking options that never cross;
         // a value is shown with no decimals.
         be.Children.Add(BreakEven is decimal v

@@ -79,7 +79,7 @@ public sealed class ProgressBar : UserControl
 
         if (over > 0)
             _stack.Children.Add(Kit.Row(4,
-                TalraraIcon.Of("alert", 16, "TalraraSignalDangerBrush"),
+                TalraraIcon.Of("alert", Tokens.IconSm, "TalraraSignalDangerBrush"),
                 Kit.Text("تجاوز", Tokens.Type.LabelSm, "TalraraSignalDangerBrush"),
                 new Num { Value = over, Decimals = 1, Tone = Tone.Danger, Size = NumSize.Sm },
                 Kit.Text("٪", Tokens.Type.LabelSm, "TalraraSignalDangerBrush")));

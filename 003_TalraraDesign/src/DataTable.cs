@@ -62,7 +62,7 @@ public sealed class DataTable : UserControl
                 Kit.Text(col.Header, Tokens.Type.LabelColumn, "TalraraInkSecondaryBrush"));
             if (col.Derived)
             {
-                content.Children.Add(TalraraIcon.Of("calculator", 16, "TalraraInkMutedBrush"));
+                content.Children.Add(TalraraIcon.Of("calculator", Tokens.IconSm, "TalraraInkMutedBrush"));
                 ToolTipService.SetToolTip(content, "محتسب — غير قابل للإدخال");
             }
             content.HorizontalAlignment = col.Numeric ? HorizontalAlignment.Left : HorizontalAlignment.Right; // header follows its values' edge

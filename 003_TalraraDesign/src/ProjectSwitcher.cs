@@ -16,9 +16,9 @@ public sealed class ProjectSwitcher : UserControl
         _name = Kit.Text(string.Empty, Tokens.Type.Action, "TalraraInkPrimaryBrush", true);
         _name.TextWrapping = TextWrapping.NoWrap;
         _trigger.Content = Kit.Row(8,
-            TalraraIcon.Of("building", 16, "TalraraInkSecondaryBrush"),
+            TalraraIcon.Of("building", Tokens.IconSm, "TalraraInkSecondaryBrush"),
             _name,
-            TalraraIcon.Of("chevron-down", 16, "TalraraInkMutedBrush"));
+            TalraraIcon.Of("chevron-down", Tokens.IconSm, "TalraraInkMutedBrush"));
         _trigger.BorderThickness = new Thickness(0);
         _trigger.CornerRadius = new CornerRadius(4);
         _trigger.MinHeight = 36;

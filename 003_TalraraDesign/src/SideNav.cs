@@ -67,7 +67,7 @@ public sealed class SideNav : UserControl
         var current = it.Id == Current;
         var ink = current ? "TalraraInkPrimaryBrush" : "TalraraInkSecondaryBrush";
         var row = Kit.Row(12,
-            TalraraIcon.Of(it.Glyph, 20, current ? "TalraraAccentBrush" : ink),
+            TalraraIcon.Of(it.Glyph, Tokens.IconMd, current ? "TalraraAccentBrush" : ink),
             Kit.Text(it.Label, Tokens.Type.Action, ink, current));
         // A badge appears only when Count has a value, zero included; the spacer pushes it to the
         // far edge.

@@ -46,7 +46,7 @@ public sealed class TalraraButton : Button
 
     public TalraraButton()
     {
-        _icon = new TalraraIcon { Size = 20 };
+        _icon = new TalraraIcon { Size = Tokens.IconMd };
         _spinner = new ProgressRing { Width = 16, Height = 16, IsActive = false, Visibility = Visibility.Collapsed };
         _row = Kit.Row(8);
         _label = Kit.Text(string.Empty, Tokens.Type.Action);
@@ -239,7 +239,7 @@ public sealed class IconButton : Button
     {
         _icon.Glyph = Glyph;
         _icon.BrushKey = TalraraIcon.BrushFor(Tone);
-        _icon.Size = 20;
+        _icon.Size = Tokens.IconMd;
         // Width and height share one minimum, so the button is at least square: 48 when
         // Comfortable, 36 otherwise.
         var size = TalraraTheme.GetEffectiveDensity(this) == Density.Field ? 48 : 36;
