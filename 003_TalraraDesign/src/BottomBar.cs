@@ -55,7 +55,7 @@ public sealed class BottomBar : UserControl
                 HorizontalAlignment = HorizontalAlignment.Stretch,
                 BorderThickness = new Thickness(0),
                 Background = null,
-                MinHeight = 48,
+                MinHeight = Tokens.TapMin,
                 Padding = new Thickness(0, 4, 0, 4),
             };
             var captured = it;

@@ -157,7 +157,7 @@ public sealed class TalraraButton : Button
         var controlHeight = Kit.ControlHeight(this);
         // Comfortable density never goes below 48. For example, a control height of 40 becomes 48
         // when Comfortable but stays 40 otherwise. Heights of 48 or more pass through unchanged.
-        MinHeight = controlHeight < 48 && density == Density.Field ? 48 : controlHeight;
+        MinHeight = controlHeight < Tokens.TapMin && density == Density.Field ? Tokens.TapMin : controlHeight;
         HorizontalAlignment = Block ? HorizontalAlignment.Stretch : HorizontalAlignment.Left;
 
         // A missing theme key leaves the previous brush in place rather than clearing it.
@@ -242,7 +242,7 @@ public sealed class IconButton : Button
         _icon.Size = Tokens.IconMd;
         // Width and height share one minimum, so the button is at least square: 48 when
         // Comfortable, 36 otherwise.
-        var size = TalraraTheme.GetEffectiveDensity(this) == Density.Field ? 48 : 36;
+        var size = TalraraTheme.GetEffectiveDensity(this) == Density.Field ? Tokens.TapMin : Tokens.ControlOffice;
         MinWidth = size;
         MinHeight = size;
         // The fill is reset to transparent on every render, so any background set from outside is
