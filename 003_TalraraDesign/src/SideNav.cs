@@ -30,7 +30,7 @@ public sealed class SideNav : UserControl
     public SideNav()
     {
         Content = _stack;
-        Width = 264;
+        Width = Tokens.RailW;
     }
 
     public event EventHandler<NavItem>? Navigated;
