@@ -58,8 +58,7 @@ public sealed class BottomBar : UserControl
                 MinHeight = Tokens.TapMin,
                 Padding = new Thickness(0, 4, 0, 4),
             };
-            var captured = it;
-            b.Click += (_, _) => Navigated?.Invoke(this, captured);
+            b.Click += (_, _) => Navigated?.Invoke(this, it);
             // The column index follows list order, so Items order is the on-screen order.
             Grid.SetColumn(b, i);
             _grid.Children.Add(b);

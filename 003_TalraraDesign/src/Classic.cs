@@ -200,8 +200,7 @@ public sealed class SegmentedControl : UserControl
                 CornerRadius = new CornerRadius(0),
             };
             AutomationProperties.SetName(button, label);
-            var captured = id;
-            button.Click += (_, _) => Select(captured, true);
+            button.Click += (_, _) => Select(id, true);
             _buttons.Add((id, button));
             _row.Children.Add(button);
         }
@@ -561,8 +560,7 @@ public sealed class ExportBar : UserControl
                 "whatsapp" => ("واتساب", Icons.Share),
                 _ => (format, Icons.Download),
             };
-            var captured = format;
-            row.Children.Add(TalraraButton.Of(label, ButtonVariant.Secondary, glyph, (_, _) => Export?.Invoke(this, captured)));
+            row.Children.Add(TalraraButton.Of(label, ButtonVariant.Secondary, glyph, (_, _) => Export?.Invoke(this, format)));
         }
         Content = row;
     }

@@ -97,8 +97,7 @@ public sealed class SideNav : UserControl
             }
         }
         // The click handler raises Navigated with this item, not the current one.
-        var captured = it;
-        b.Click += (_, _) => Navigated?.Invoke(this, captured);
+        b.Click += (_, _) => Navigated?.Invoke(this, it);
         return b;
     }
 }
