@@ -46,7 +46,7 @@ public sealed class BottomBar : UserControl
             var current = it.Id == Current;
             var ink = current ? "TalraraAccentBrush" : "TalraraInkSecondaryBrush";
             var column = Kit.Stack(4,
-                TalraraIcon.Of(it.Glyph, 24, ink),
+                TalraraIcon.Of(it.Glyph, Tokens.IconLg, ink),
                 Kit.Text(it.Label, Tokens.Type.LabelSm, ink, current));
             column.HorizontalAlignment = HorizontalAlignment.Center;
             var b = new Button
@@ -55,11 +55,10 @@ public sealed class BottomBar : UserControl
                 HorizontalAlignment = HorizontalAlignment.Stretch,
                 BorderThickness = new Thickness(0),
                 Background = null,
-                MinHeight = 48,
+                MinHeight = Tokens.TapMin,
                 Padding = new Thickness(0, 4, 0, 4),
             };
-            var captured = it;
-            b.Click += (_, _) => Navigated?.Invoke(this, captured);
+            b.Click += (_, _) => Navigated?.Invoke(this, it);
             // The column index follows list order, so Items order is the on-screen order.
             Grid.SetColumn(b, i);
             _grid.Children.Add(b);

@@ -46,7 +46,7 @@ public sealed class TalraraButton : Button
 
     public TalraraButton()
     {
-        _icon = new TalraraIcon { Size = 20 };
+        _icon = new TalraraIcon { Size = Tokens.IconMd };
         _spinner = new ProgressRing { Width = 16, Height = 16, IsActive = false, Visibility = Visibility.Collapsed };
         _row = Kit.Row(8);
         _label = Kit.Text(string.Empty, Tokens.Type.Action);
@@ -154,10 +154,10 @@ public sealed class TalraraButton : Button
         // The button is dimmed while loading, in addition to being disabled.
         Opacity = IsLoading ? 0.7 : 1.0;
 
-        var dot = Kit.ControlHeight(this);
+        var controlHeight = Kit.ControlHeight(this);
         // Comfortable density never goes below 48. For example, a control height of 40 becomes 48
         // when Comfortable but stays 40 otherwise. Heights of 48 or more pass through unchanged.
-        MinHeight = dot < 48 && density == Density.Field ? 48 : dot;
+        MinHeight = controlHeight < Tokens.TapMin && density == Density.Field ? Tokens.TapMin : controlHeight;
         HorizontalAlignment = Block ? HorizontalAlignment.Stretch : HorizontalAlignment.Left;
 
         // A missing theme key leaves the previous brush in place rather than clearing it.
@@ -239,10 +239,10 @@ public sealed class IconButton : Button
     {
         _icon.Glyph = Glyph;
         _icon.BrushKey = TalraraIcon.BrushFor(Tone);
-        _icon.Size = 20;
+        _icon.Size = Tokens.IconMd;
         // Width and height share one minimum, so the button is at least square: 48 when
         // Comfortable, 36 otherwise.
-        var size = TalraraTheme.GetEffectiveDensity(this) == Density.Field ? 48 : 36;
+        var size = TalraraTheme.GetEffectiveDensity(this) == Density.Field ? Tokens.TapMin : Tokens.ControlOffice;
         MinWidth = size;
         MinHeight = size;
         // The fill is reset to transparent on every render, so any background set from outside is
