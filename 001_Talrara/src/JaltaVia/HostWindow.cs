@@ -18,7 +18,7 @@ internal sealed partial class HostWindow : IDisposable
     private static HostWindow? _current;
 
     /// The menu's three item texts, read each time the menu is shown.
-    private readonly Func<(string title, string open, string info)> _menu;
+    private readonly Func<(string open, string info, string quit)> _menu;
     private readonly uint _taskbarCreated;
     private readonly nint _icon;
 
@@ -32,7 +32,7 @@ internal sealed partial class HostWindow : IDisposable
 
     /// A hidden top-level window rather than a message-only one: only top-level windows
     /// receive TaskbarCreated and power broadcasts. Without Enabled no icon is added.
-    public unsafe HostWindow(string tip, Func<(string title, string open, string info)> menu, bool Enabled)
+    public unsafe HostWindow(string tip, Func<(string open, string info, string quit)> menu, bool Enabled)
     {
         _tip = tip;
         _menu = menu;
@@ -173,12 +173,12 @@ internal sealed partial class HostWindow : IDisposable
 
     private unsafe void ShowMenu()
     {
-        (string title, string open, string info) = _menu();
+        (string open, string info, string quit) = _menu();
         nint h = CreatePopupMenu();
-        _ = AppendMenuW(h, 0, CmdOpen, title);
-        _ = AppendMenuW(h, 0x1, CmdInfo, open);
+        _ = AppendMenuW(h, 0, CmdOpen, open);
+        _ = AppendMenuW(h, 0x1, CmdInfo, info);
         _ = AppendMenuW(h, 0x800, 0, null);
-        _ = AppendMenuW(h, 0, CmdQuit, info);
+        _ = AppendMenuW(h, 0, CmdQuit, quit);
         POINT p;
         _ = GetCursorPos(&p);
         // Foreground plus the posted message afterwards make the menu close when the user clicks
