@@ -16,11 +16,11 @@ internal static class Program
         "notifier.json");
 
     [STAThread]
-    private static int Main(string[] d)
+    private static int Main(string[] args)
     {
         // The quit switch is handled before the catalogue and toast registration, so stopping a
         // running instance touches neither resources nor the registry.
-        if (d.Contains("--quit"))
+        if (args.Contains("--quit"))
         {
             return Quit();
         }
@@ -34,9 +34,9 @@ internal static class Program
         // Enabled) yet show an empty app name and a blank icon.
         Native.SetCurrentProcessExplicitAppUserModelID("Talrara.Windows");
         Toasts.EnsureAumid(t("shell:brand.name"), IconPath(baseDir));
-        if (d.Contains("--selftest-toast"))
+        if (args.Contains("--selftest-toast"))
         {
-            return SelfTest(t, d);
+            return SelfTest(t, args);
         }
         // The named mutex makes this a single-instance process within the session; a second launch
         // exits with code 0 without connecting or showing a tray icon.
@@ -63,16 +63,16 @@ internal static class Program
         using var host = new HostWindow(
             Label(),
             () => (t("shell:notifier.trayOpen"), LiveLabel(), t("shell:notifier.trayStop")),
-            Enabled: !d.Contains("--no-tray"));
+            Enabled: !args.Contains("--no-tray"));
         service.StateChanged += _ => host.SetTip(Label());
         host.Open += () => OpenApp(baseDir);
         // Stopping from the tray closes the host, which ends Run and so starts the same shutdown
         // as a quit signal.
         host.Stopping += host.Close;
         host.Resumed += service.Nudge;
-        NetworkChange.NetworkAvailabilityChanged += (_, args) =>
+        NetworkChange.NetworkAvailabilityChanged += (_, e) =>
         {
-            if (args.IsAvailable)
+            if (e.IsAvailable)
             {
                 service.Nudge();
             }
