@@ -29,11 +29,11 @@ public static class NotifierPolicy
 
     /// A notification's sequence: the payload's own when it has one, else the given
     /// event id, else zero.
-    public static long Seq(JsonElement d, string? e)
+    public static long Seq(JsonElement item, string? eventId)
     {
         // A payload sequence wins only when it is a positive 64-bit number; zero, negative,
         // fractional or string values fall through to the event id.
-        if (d.ValueKind == JsonValueKind.Object && d.TryGetProperty("seq", out JsonElement s)
+        if (item.ValueKind == JsonValueKind.Object && item.TryGetProperty("seq", out JsonElement s)
             && s.ValueKind == JsonValueKind.Number && s.TryGetInt64(out long n) && n > 0)
         {
             return n;
@@ -41,34 +41,34 @@ public static class NotifierPolicy
 
         // NumberStyles.None rejects signs, spaces and separators, so "-5" or " 7" give zero; a
         // null id also gives zero.
-        return long.TryParse(e, NumberStyles.None, CultureInfo.InvariantCulture, out long m) ? m : 0;
+        return long.TryParse(eventId, NumberStyles.None, CultureInfo.InvariantCulture, out long m) ? m : 0;
     }
 
     /// Whether an event is to be shown as a toast, and what it says.
-    public static ToastPlan? Plan(JsonElement d, DateTimeOffset now, Words t)
+    public static ToastPlan? Plan(JsonElement item, DateTimeOffset now, Words t)
     {
         ArgumentNullException.ThrowIfNull(t);
 
-        if (d.ValueKind != JsonValueKind.Object
-            || !d.TryGetProperty("alert", out JsonElement alert)
+        if (item.ValueKind != JsonValueKind.Object
+            || !item.TryGetProperty("alert", out JsonElement alert)
             || alert.ValueKind != JsonValueKind.True)
         {
             return null;
         }
 
-        string kind = WeatherText.Str(d, "kind") ?? string.Empty;
-        string id = WeatherText.Str(d, "id") ?? string.Empty;
-        string? projectId = WeatherText.Str(d, "projectId");
-        JsonElement target = d.TryGetProperty("target", out JsonElement tg) ? tg : default;
+        string kind = WeatherText.Str(item, "kind") ?? string.Empty;
+        string id = WeatherText.Str(item, "id") ?? string.Empty;
+        string? projectId = WeatherText.Str(item, "projectId");
+        JsonElement target = item.TryGetProperty("target", out JsonElement tg) ? tg : default;
         // A missing or unparsable "at" counts as now, so such an event is never stale; a time
         // without an offset is taken as UTC.
-        DateTimeOffset at = WeatherText.Str(d, "at") is { } ats
+        DateTimeOffset at = WeatherText.Str(item, "at") is { } ats
             && DateTimeOffset.TryParse(ats, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out DateTimeOffset o)
                 ? o
                 : now;
         // The tag is capped at 64 characters; an empty id falls back to the payload sequence, or
         // "0" when there is none.
-        string tag = id.Length > 64 ? id[..64] : id.Length == 0 ? Seq(d, null).ToString(CultureInfo.InvariantCulture) : id;
+        string tag = id.Length > 64 ? id[..64] : id.Length == 0 ? Seq(item, null).ToString(CultureInfo.InvariantCulture) : id;
 
         // Rain warnings skip the 24-hour staleness check and are dropped only once their target
         // has expired.
@@ -97,7 +97,7 @@ public static class NotifierPolicy
         }
 
         (string title, string body) = NotifyText.Known(kind, t)
-            ? NotifyText.Kind(kind, WeatherText.Str(d, "ref"), t)
+            ? NotifyText.Kind(kind, WeatherText.Str(item, "ref"), t)
             : (t("shell:brand.name"), string.Empty);
 
         ToastWords k = new(title, body, null);
