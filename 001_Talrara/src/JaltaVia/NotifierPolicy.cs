@@ -79,11 +79,10 @@ public static class NotifierPolicy
                 return null;
             }
 
-            ToastWords w = WeatherText.Of(target, t);
             return new ToastPlan(
                 tag,
                 "weather",
-                Marked(w),
+                Marked(WeatherText.Of(target, t)),
                 NotifyLink.ForWeather(target, projectId),
                 at,
                 WeatherText.ValidUntil(target));
@@ -100,8 +99,7 @@ public static class NotifierPolicy
             ? NotifyText.Kind(kind, WeatherText.Str(item, "ref"), t)
             : (t("shell:brand.name"), string.Empty);
 
-        ToastWords k = new(title, body, null);
-        return new ToastPlan(tag, "notify", Marked(k), NotifyLink.ForEvent(kind, target, projectId), at, null);
+        return new ToastPlan(tag, "notify", Marked(new ToastWords(title, body, null)), NotifyLink.ForEvent(kind, target, projectId), at, null);
     }
 
     /// Prefixes each non-empty line with a right-to-left mark (U+200F), so it takes
@@ -110,14 +108,13 @@ public static class NotifierPolicy
     {
         char m = '\u200F';
         // The mark is added even to an empty title, so the title always carries one.
-        ToastWords r = w with
+        return w with
         {
             Title = m + w.Title,
             // An empty body stays empty so Xml can leave out its text element.
             Body = w.Body.Length == 0 ? string.Empty : m + w.Body,
             Attribution = string.IsNullOrEmpty(w.Attribution) ? null : m + w.Attribution,
         };
-        return r;
     }
 
     /// The toast's XML.

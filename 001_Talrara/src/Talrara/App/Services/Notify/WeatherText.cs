@@ -49,7 +49,7 @@ public static class WeatherText
 
         // Onset and moved need a readable onsetAt; without one they drop through to the fallback
         // arm rather than show a blank time.
-        var words = type switch
+        return type switch
         {
             "onset" when onset is { } at => new ToastWords(t(thunder ? "shell:weather.onsetTitleThunder" : "shell:weather.onsetTitle"),
                 Projects(Int(e, "count"), t) is { Length: > 0 } n
@@ -75,8 +75,6 @@ public static class WeatherText
                 ? new ToastWords(t("shell:weather.fallback"), place, provider)
                 : new ToastWords(t("shell:weather.fallback"), string.Empty, provider),
         };
-
-        return words;
     }
 
     /// <summary>
