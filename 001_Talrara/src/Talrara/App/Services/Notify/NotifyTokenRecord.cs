@@ -31,9 +31,9 @@ public sealed record NotifyTokenRecord(string Token, DateTimeOffset ExpiresAt, s
             return Part(r, "token") is { Length: >= 16 } t
                 && DateTimeOffset.TryParse(Part(r, "expiresAt"), CultureInfo.InvariantCulture,
                     DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out var at)
-                && Part(r, "deviceId") is { Length: > 0 } d0
-                && Part(r, "api") is { Length: > 0 } a0
-                ? new NotifyTokenRecord(t, at, d0, a0)
+                && Part(r, "deviceId") is { Length: > 0 } deviceId
+                && Part(r, "api") is { Length: > 0 } api
+                ? new NotifyTokenRecord(t, at, deviceId, api)
                 : (NotifyTokenRecord?)null;
         }
         catch (JsonException) { return null; }
