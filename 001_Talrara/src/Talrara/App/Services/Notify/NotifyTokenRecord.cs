@@ -34,7 +34,7 @@ public sealed record NotifyTokenRecord(string Token, DateTimeOffset ExpiresAt, s
                 && Part(r, "deviceId") is { Length: > 0 } deviceId
                 && Part(r, "api") is { Length: > 0 } api
                 ? new NotifyTokenRecord(t, at, deviceId, api)
-                : (NotifyTokenRecord?)null;
+                : null;
         }
         catch (JsonException) { return null; }
     }
