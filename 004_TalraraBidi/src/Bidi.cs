@@ -306,10 +306,10 @@ public static class BidiText
     /// <summary>
     /// Wrap one token in LRE…PDF for a WinUI <c>TextBlock</c>, which honours no isolate control.
     /// </summary>
-    public static string WinUiLtr(string? token) => "\u202A" + StripIsolates(token) + "\u202C";
+    public static string WinUiLtr(string? token) => LRE + StripIsolates(token) + PDF;
 
     /// <summary>Wrap a token for WinUI inside right-to-left text: RLM, LRE, the token, PDF, RLM.</summary>
-    public static string WinUiEmbed(string? token) => "\u200F\u202A" + StripIsolates(token) + "\u202C\u200F";
+    public static string WinUiEmbed(string? token) => RLM + LRE + StripIsolates(token) + PDF + RLM;
 
     /// <summary>The runs of user-entered text dressed for WinUI; empty prose runs are dropped unless they are the only run.</summary>
     public static IReadOnlyList<WinUiRun> WinUiUserRuns(string? text)
@@ -350,7 +350,7 @@ public static class BidiText
         if (text is null) return string.Empty;
         if (!HasIsolateControl(text)) return text;
         // Chosen once: each embedding gets RLMs only when the text holds right-to-left characters.
-        var mark = HasStrongRtl(text) ? "\u200F" : string.Empty;
+        var mark = HasStrongRtl(text) ? RLM : string.Empty;
         var sb = new System.Text.StringBuilder(text.Length + 8);
         // Counts open embeddings, so each PDI closes one that was opened and none is left open.
         var depth = 0;
