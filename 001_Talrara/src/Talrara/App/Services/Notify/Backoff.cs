@@ -36,10 +36,10 @@ public sealed class Backoff
     {
         double ceiling = Ceiling.TotalMilliseconds;
         double half = ceiling / 2.0;
-        TimeSpan circuit = TimeSpan.FromMilliseconds(half + half * Math.Clamp(_random(), 0.0, 1.0));
+        TimeSpan jittered = TimeSpan.FromMilliseconds(half + half * Math.Clamp(_random(), 0.0, 1.0));
         Attempt++;
         TimeSpan floor = Floor < Max ? Floor : Max;
-        return circuit < floor ? floor : circuit;
+        return jittered < floor ? floor : jittered;
     }
 
     /// <summary>The ladder starts over.</summary>
