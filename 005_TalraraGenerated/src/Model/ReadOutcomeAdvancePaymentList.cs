@@ -77,8 +77,8 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // This is the strict counterpart of KindEnumFromStringOrDefault. Any text other than
-            // "denied" throws here instead of returning null.
+            // This is the strict counterpart of KindEnumFromStringOrDefault. Any other text throws
+            // here instead of returning null.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -98,7 +98,7 @@ namespace Talrara.Generated.Model
         /// <returns>The enum value or null</returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Only "denied" maps to an enum member. The converter turns the null returned for any
+            // Each kind maps to an enum member. The converter turns the null returned for any
             // other text into a JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
@@ -122,8 +122,7 @@ namespace Talrara.Generated.Model
         /// <returns>Json value of the enum</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has a single member, so the throw below is reached only for a value cast
-            // from an undefined integer, such as 0.
+            // Only a value cast from an undefined integer, such as 0, reaches the throw below.
             if (value == KindEnum.Denied)
                 return "denied";
 

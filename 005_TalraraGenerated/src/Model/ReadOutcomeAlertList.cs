@@ -96,7 +96,7 @@ namespace Talrara.Generated.Model
         /// <returns>The enum value or null</returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Only "denied" maps to an enum member. The converter turns the null returned for any
+            // Each kind maps to an enum member. The converter turns the null returned for any
             // other text into a JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
@@ -120,8 +120,7 @@ namespace Talrara.Generated.Model
         /// <returns>Json value of the enum</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has a single member, so the throw below is reached only for a value cast
-            // from an undefined integer, such as 0.
+            // Only a value cast from an undefined integer, such as 0, reaches the throw below.
             if (value == KindEnum.Denied)
                 return "denied";
 

@@ -47,7 +47,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Ordinal, case-sensitive match, and only "denied" is recognised. A null value throws
+            // Ordinal, case-sensitive match on each kind. A null value throws
             // NullReferenceException before the check.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
@@ -71,8 +71,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // The same single match as KindEnumFromString, but it returns null instead of
-            // throwing. A null argument still throws.
+            // The same match as KindEnumFromString, but it returns null instead of throwing. A
+            // null argument still throws.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -94,8 +94,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Converts back to the wire string. This is the inverse of KindEnumFromString for the
-            // one defined member.
+            // Converts back to the wire string. This is the inverse of KindEnumFromString.
             if (value == KindEnum.Denied)
                 return "denied";
 

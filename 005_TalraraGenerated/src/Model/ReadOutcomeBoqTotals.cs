@@ -47,7 +47,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Ordinal, case-sensitive match, and only "denied" is recognised. A null value throws
+            // Ordinal, case-sensitive match on each kind. A null value throws
             // NullReferenceException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
@@ -70,7 +70,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // The same single match, but it returns null on a miss. A null argument still throws.
+            // The same match, but it returns null on a miss. A null argument still throws.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -92,7 +92,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // The inverse of KindEnumFromString for the one defined member.
+            // The inverse of KindEnumFromString.
             if (value == KindEnum.Denied)
                 return "denied";
 

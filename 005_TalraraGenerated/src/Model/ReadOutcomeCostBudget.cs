@@ -45,8 +45,8 @@ namespace Talrara.Generated.Model
         /// <returns>The json value as a string.</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the only member, so this branch covers every declared value. A cast
-            // integer other than 1 reaches the throw.
+            // These branches cover every declared value. A cast integer outside the members
+            // reaches the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 

@@ -45,8 +45,7 @@ namespace Talrara.Generated.Model
         /// <returns>The json value as a string.</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the only member, so any declared value returns "denied". Undeclared casts
-            // reach the throw.
+            // Each declared value returns its JSON value. Undeclared casts reach the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 

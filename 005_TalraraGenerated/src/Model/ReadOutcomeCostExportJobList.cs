@@ -94,8 +94,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Only "denied" maps to a member. "ok", "empty" and "error" all return null, and Read
-            // turns that null into a JsonException.
+            // Each kind maps to a member. Any other text returns null, and Read turns that null
+            // into a JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -116,8 +116,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has a single member, so the throw below is reached only for a value cast
-            // from an undefined integer.
+            // The throw below is reached only for a value cast from an undefined integer.
             if (value == KindEnum.Denied)
                 return "denied";
 

@@ -93,7 +93,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Only "denied" is recognised. The other kinds return null, which Read turns into a
+            // Each kind is recognised. Any other text returns null, which Read turns into a
             // JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;

@@ -41,8 +41,8 @@ public partial class ReadOutcomeCostLine : global::System.ComponentModel.DataAnn
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.OpenApi.CSharpGenerator", "1.9.4.2025-11-24d")]
     public static ReadOutcomeCostLine.KindEnum? KindEnumFromStringOrDefault(string value)
     {
-        // Ordinal, case-sensitive match: only the exact text "denied" maps to a value, and any
-        // other text, including different casing, gives null instead of throwing.
+        // Ordinal, case-sensitive match: only the exact kind strings map to a value, and any other
+        // text, including different casing, gives null instead of throwing.
         if (value.Equals("denied"))
             return ReadOutcomeCostLine.KindEnum.Denied;
         if (value.Equals("ok"))

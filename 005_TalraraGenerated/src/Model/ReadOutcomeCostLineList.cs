@@ -41,7 +41,7 @@ public class ReadOutcomeCostLineList : global::System.ComponentModel.DataAnnotat
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.OpenApi.CSharpGenerator", "1.9.4.2025-11-24d")]
     public static ReadOutcomeCostLineList.KindEnum KindEnumFromString(string value)
     {
-        // Ordinal, case-sensitive match on "denied". Any other text throws instead of returning
+        // Ordinal, case-sensitive match on each kind. Any other text throws instead of returning
         // null.
         if (value.Equals("denied"))
             return ReadOutcomeCostLineList.KindEnum.Denied;
@@ -90,7 +90,7 @@ public class ReadOutcomeCostLineList : global::System.ComponentModel.DataAnnotat
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.OpenApi.CSharpGenerator", "1.9.4.2025-11-24d")]
     public static string KindEnumToJsonValue(ReadOutcomeCostLineList.KindEnum value)
     {
-        // Denied is the only member. Any other numeric value cast to KindEnum throws.
+        // Any numeric value cast to KindEnum that names no member throws.
         if (value == ReadOutcomeCostLineList.KindEnum.Denied)
             return "denied";
 

@@ -117,8 +117,7 @@ namespace Talrara.Generated.Model
         /// <returns>The json value as a string.</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has one member, so every defined value returns here; only an undefined cast
-            // value reaches the throw.
+            // Every defined value returns here; only an undefined cast value reaches the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 

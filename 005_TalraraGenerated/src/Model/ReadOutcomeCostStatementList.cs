@@ -41,9 +41,8 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Only "denied" is mapped here. Every other string, including "ok", "empty" and
-            // "error", throws NotImplementedException. The comparison is ordinal and
-            // case-sensitive.
+            // Every string other than "denied", "ok", "empty" and "error" throws
+            // NotImplementedException. The comparison is ordinal and case-sensitive.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -65,8 +64,8 @@ namespace Talrara.Generated.Model
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
             // This is the same mapping as KindEnumFromString, but it returns null instead of
-            // throwing. The converter relies on that null to raise a JsonException for any "kind"
-            // other than "denied".
+            // throwing. The converter relies on that null to raise a JsonException for an unknown
+            // "kind".
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -90,7 +89,7 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only Denied maps back to a string. Any other numeric value cast to KindEnum throws.
+            // Each member maps back to a string. Any other numeric value cast to KindEnum throws.
             if (value == KindEnum.Denied)
                 return "denied";
 

@@ -40,7 +40,7 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Only "denied" converts. Any other value, including "ok", "empty" and "error", throws
+            // Any value other than "denied", "ok", "empty" or "error" throws
             // NotImplementedException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
@@ -62,8 +62,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Returns null for anything except "denied". The converter turns that null into a
-            // JsonException.
+            // Returns null for any other text. The converter turns that null into a JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -87,7 +86,7 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only Denied has a JSON value. Any other value throws.
+            // Each member has a JSON value. Any other value throws.
             if (value == KindEnum.Denied)
                 return "denied";
 

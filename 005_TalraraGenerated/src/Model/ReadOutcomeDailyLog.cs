@@ -61,8 +61,8 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Any string other than "denied" throws. Use KindEnumFromStringOrDefault where a null
-            // result is wanted instead.
+            // Any other string throws. Use KindEnumFromStringOrDefault where a null result is
+            // wanted instead.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -82,8 +82,8 @@ namespace Talrara.Generated.Model
         /// <returns>A KindEnum?</returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Returns null for anything other than "denied". The JSON converter turns that null
-            // into a JsonException.
+            // Returns null for any other text. The JSON converter turns that null into a
+            // JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -106,7 +106,7 @@ namespace Talrara.Generated.Model
         /// <returns>The KindEnum json value</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only Denied has a wire value. A cast integer such as (KindEnum)0 throws.
+            // Each member has a wire value. A cast integer such as (KindEnum)0 throws.
             if (value == KindEnum.Denied)
                 return "denied";
 

@@ -80,8 +80,8 @@ namespace Talrara.Generated.Model
         /// <returns>A KindEnum?</returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // A non-throwing variant that returns null for anything other than "denied". The
-            // converter turns that null into a JsonException.
+            // A non-throwing variant that returns null for any other text. The converter turns
+            // that null into a JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -104,7 +104,7 @@ namespace Talrara.Generated.Model
         /// <returns>The KindEnum json value</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only Denied converts. Any other numeric value cast to KindEnum throws.
+            // Each member converts. Any other numeric value cast to KindEnum throws.
             if (value == KindEnum.Denied)
                 return "denied";
 

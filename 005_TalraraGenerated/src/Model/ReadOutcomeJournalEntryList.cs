@@ -18,7 +18,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // The match is ordinal and case sensitive, and "denied" is the only value accepted;
+            // The match is ordinal and case sensitive, and only the kind strings are accepted;
             // anything else throws.
             if (value.Equals("denied"))
                 return KindEnum.Denied;

@@ -18,8 +18,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // The comparison is ordinal and case sensitive, with "denied" as the only accepted
-            // value.
+            // The comparison is ordinal and case sensitive, with the kind strings as the accepted
+            // values.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 

@@ -128,8 +128,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only one member exists, so this branch covers every defined value. A cast integer
-            // outside the enum falls through to the throw.
+            // These branches cover every defined value. A cast integer outside the enum falls
+            // through to the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 

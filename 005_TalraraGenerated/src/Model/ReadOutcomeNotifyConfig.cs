@@ -51,7 +51,7 @@ public class ReadOutcomeNotifyConfig : IValidatableObject
         if (value.Equals("denied"))
             return KindEnum.Denied;
 
-        // Any text other than "denied" throws instead of giving a default.
+        // Any other text throws instead of giving a default.
         if (value.Equals("ok"))
             return KindEnum.Ok;
 
@@ -93,7 +93,7 @@ public class ReadOutcomeNotifyConfig : IValidatableObject
         if (value == KindEnum.Denied)
             return "denied";
 
-        // Reached only for a KindEnum cast from an integer other than 1.
+        // Reached only for a KindEnum cast from an integer that names no member.
         if (value == KindEnum.Ok)
             return "ok";
 

@@ -61,8 +61,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // "denied" is the only accepted text. Every other string, including "ok", "empty" and
-            // "error", ends here.
+            // Any string that names no kind ends here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -81,7 +80,7 @@ namespace Talrara.Generated.Model
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
             // This is the non-throwing twin of KindEnumFromString. It returns null rather than
-            // throwing for anything other than the exact string "denied".
+            // throwing for any other text.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 

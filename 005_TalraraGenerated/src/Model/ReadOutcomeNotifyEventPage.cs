@@ -59,8 +59,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Every string other than "denied" reaches this throw, including the other
-            // discriminator values.
+            // Every other string reaches this throw.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -78,8 +77,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // This returns null instead of throwing for any string other than "denied". The
-            // converter turns that null into JsonException.
+            // This returns null instead of throwing for any other string. The converter turns that
+            // null into JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 

@@ -60,7 +60,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // All strings except "denied" end here.
+            // All strings that name no kind end here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -78,7 +78,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // This returns null for anything other than the exact string "denied".
+            // This returns null for any other text.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 

@@ -56,7 +56,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Any string other than "denied" ends here.
+            // Any string that names no kind ends here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -96,7 +96,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the only member, so any other value is a cast integer outside the enum.
+            // Any value that reaches the throw is a cast integer outside the enum.
             if (value == KindEnum.Denied)
                 return "denied";
 

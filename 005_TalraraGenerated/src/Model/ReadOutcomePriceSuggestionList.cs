@@ -55,7 +55,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Every string except "denied" reaches this throw.
+            // Every other string reaches this throw.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -95,8 +95,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the only defined member, so only an integer cast outside the enum reaches
-            // the throw.
+            // Only an integer cast outside the enum reaches the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 

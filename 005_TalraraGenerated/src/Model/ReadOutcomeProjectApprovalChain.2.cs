@@ -102,8 +102,8 @@ namespace Talrara.Generated.Model
         /// <returns>The json value as a string.</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the only enum member, so any other value reaches the throw below. An
-            // example is a cast integer such as (KindEnum)0.
+            // Any value that is not a member reaches the throw below. An example is a cast integer
+            // such as (KindEnum)0.
             if (value == KindEnum.Denied)
                 return "denied";
 

@@ -79,8 +79,7 @@ namespace Talrara.Generated.Model
             // not match. A null value throws NullReferenceException before any comparison.
             if (value.Equals("denied"))
                 return ReadOutcomePushConfig.KindEnum.Denied;
-            // Any string other than "denied" lands here, including the other case names "ok",
-            // "empty" and "error".
+            // Any string other than "denied", "ok", "empty" or "error" lands here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -124,7 +123,7 @@ namespace Talrara.Generated.Model
         /// <returns><see cref="string"/></returns>
         public static string KindEnumToJsonValue(ReadOutcomePushConfig.KindEnum value)
         {
-            // Only Denied has a JSON spelling. Any other numeric value cast to KindEnum reaches
+            // Each member has a JSON spelling. Any other numeric value cast to KindEnum reaches
             // the throw.
             if (value == ReadOutcomePushConfig.KindEnum.Denied)
                 return "denied";

@@ -79,8 +79,7 @@ namespace Talrara.Generated.Model
             // not match. A null value throws NullReferenceException.
             if (value.Equals("denied"))
                 return ReadOutcomeQueueItemList.KindEnum.Denied;
-            // Any string other than "denied" lands here, including the other case names "ok",
-            // "empty" and "error".
+            // Any string other than "denied", "ok", "empty" or "error" lands here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -123,7 +122,7 @@ namespace Talrara.Generated.Model
         /// <returns><see cref="string"/></returns>
         public static string KindEnumToJsonValue(ReadOutcomeQueueItemList.KindEnum value)
         {
-            // Only Denied has a JSON spelling. Any other numeric value cast to KindEnum reaches
+            // Each member has a JSON spelling. Any other numeric value cast to KindEnum reaches
             // the throw.
             if (value == ReadOutcomeQueueItemList.KindEnum.Denied)
                 return "denied";

@@ -78,8 +78,7 @@ namespace Talrara.Generated.Model
             // The match is ordinal and case-sensitive. A null value throws NullReferenceException.
             if (value.Equals("denied"))
                 return ReadOutcomeRateAnalysis.KindEnum.Denied;
-            // Any string other than "denied" lands here, including the other case names "ok",
-            // "empty" and "error".
+            // Any string other than "denied", "ok", "empty" or "error" lands here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -122,7 +121,7 @@ namespace Talrara.Generated.Model
         /// <returns><see cref="string"/></returns>
         public static string KindEnumToJsonValue(ReadOutcomeRateAnalysis.KindEnum value)
         {
-            // Only Denied has a JSON spelling. Other numeric values cast to KindEnum reach the
+            // Each member has a JSON spelling. Other numeric values cast to KindEnum reach the
             // throw.
             if (value == ReadOutcomeRateAnalysis.KindEnum.Denied)
                 return "denied";

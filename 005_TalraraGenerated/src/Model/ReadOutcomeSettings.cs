@@ -102,8 +102,7 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the only value with a JSON string. Other numeric values, including 0,
-            // throw below.
+            // Each member has a JSON string. Other numeric values, including 0, throw below.
             if (value == KindEnum.Denied)
                 return "denied";
 

@@ -53,8 +53,8 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Any text other than "denied" ends here. Use KindEnumFromStringOrDefault to get null
-            // instead of an exception.
+            // Any other text ends here. Use KindEnumFromStringOrDefault to get null instead of an
+            // exception.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 

@@ -53,8 +53,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Any text other than "denied" ends here. Use KindEnumFromStringOrDefault to get null
-            // instead.
+            // Any other text ends here. Use KindEnumFromStringOrDefault to get null instead.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 

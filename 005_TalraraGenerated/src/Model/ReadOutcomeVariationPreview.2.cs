@@ -52,7 +52,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Any string other than "denied" ends here, as the enum holds no other member.
+            // Any string that names no kind ends here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 

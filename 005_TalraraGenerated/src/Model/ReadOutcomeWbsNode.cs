@@ -51,7 +51,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Every string except "denied" throws here, because KindEnum has no other member.
+            // Every other string throws here, because KindEnum has no other member.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -95,7 +95,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the sole member, so only an out-of-range cast value reaches the throw.
+            // Only an out-of-range cast value reaches the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 

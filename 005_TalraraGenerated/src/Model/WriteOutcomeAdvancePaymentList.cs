@@ -128,7 +128,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Error is the only member; any other numeric value cast to KindEnum is rejected.
+            // Any numeric value cast to KindEnum that names no member is rejected.
             if (value == KindEnum.Error)
                 return "error";
 

@@ -96,8 +96,8 @@ namespace Talrara.Generated.Model
         /// <returns><see cref="KindEnum" /></returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Any string other than "error" returns null here. The converter turns that null into
-            // a JsonException.
+            // Any other string returns null here. The converter turns that null into a
+            // JsonException.
             if (value.Equals("error"))
                 return KindEnum.Error;
     
@@ -125,8 +125,8 @@ namespace Talrara.Generated.Model
         public static string KindEnumToJsonValue(KindEnum value)
         {
     
-            // KindEnum has a single member, so any other value can only reach the throw through a
-            // cast from an out-of-range integer.
+            // Any value that names no member can only reach the throw through a cast from an out-
+            // of-range integer.
             if (value == KindEnum.Error)
                 return "error";
 

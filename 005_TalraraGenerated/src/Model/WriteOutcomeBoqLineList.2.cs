@@ -123,9 +123,8 @@ namespace Talrara.Generated.Model
         /// <returns>A <see cref="KindEnum"/></returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Returns null instead of throwing on any other string, including the discriminators
-            // "ok", "queued", "locked", "blocked" and "denied". The Read converter turns that null
-            // into a JsonException.
+            // Returns null instead of throwing on any other string. The Read converter turns that
+            // null into a JsonException.
             if (value.Equals("error"))
                 return KindEnum.Error;
             if (value.Equals("ok"))
@@ -153,8 +152,8 @@ namespace Talrara.Generated.Model
         /// <returns>A <see cref="string"/></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has only the Error member, so the throw below is reached only by a value
-            // cast from an integer other than 1.
+            // The throw below is reached only by a value cast from an integer that names no
+            // member.
             if (value == KindEnum.Error)
                 return "error";
 

@@ -152,8 +152,8 @@ namespace Talrara.Generated.Model
         /// <returns>A <see cref="string"/></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has only the Error member, so the throw below is reached only by a value
-            // cast from an integer other than 1.
+            // The throw below is reached only by a value cast from an integer that names no
+            // member.
             if (value == KindEnum.Error)
                 return "error";
 

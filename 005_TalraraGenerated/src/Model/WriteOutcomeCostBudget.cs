@@ -135,8 +135,8 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Error is the only enum member, so the throw below can only be reached with a value
-            // cast from an integer.
+            // The throw below can only be reached with a value cast from an integer that names no
+            // member.
             if (value == KindEnum.Error)
                 return "error";
 

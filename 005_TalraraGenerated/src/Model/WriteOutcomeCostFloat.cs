@@ -87,7 +87,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // This is an ordinal, case-sensitive match. Anything but "error" reaches the
+            // This is an ordinal, case-sensitive match. Anything that names no kind reaches the
             // exception.
             if (value.Equals("error"))
                 return KindEnum.Error;

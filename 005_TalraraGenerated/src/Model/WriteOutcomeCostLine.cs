@@ -126,8 +126,8 @@ namespace Talrara.Generated.Model
             if (value.Equals("error"))
                 return KindEnum.Error;
 
-            // Null here becomes a JsonException in the reader, so every kind except "error" is
-            // rejected at that step.
+            // Null here becomes a JsonException in the reader, so any unknown kind is rejected at
+            // that step.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -155,7 +155,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Reachable only with a cast integer, since Error is the sole defined member.
+            // Reachable only with a cast integer that names no member.
             if (value == KindEnum.Ok)
                 return "ok";
 

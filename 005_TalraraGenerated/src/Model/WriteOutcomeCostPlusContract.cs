@@ -91,7 +91,7 @@ namespace Talrara.Generated.Model
         /// <returns><see cref="KindEnum"/></returns>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Ordinal, case-sensitive comparison; only "error" converts.
+            // Ordinal, case-sensitive comparison; each kind converts.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -152,7 +152,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Only a cast integer can reach this, as Error is the only member.
+            // Only a cast integer that names no member can reach this.
             if (value == KindEnum.Ok)
                 return "ok";
 

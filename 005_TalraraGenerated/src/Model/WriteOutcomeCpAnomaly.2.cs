@@ -57,8 +57,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("error"))
                 return KindEnum.Error;
 
-            // Only "error" maps to a member, so every other kind, including "ok" or "queued", ends
-            // here.
+            // Each kind maps to a member, so only unknown text ends here.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -82,8 +81,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Same single ordinal match as KindEnumFromString, but an unknown value yields null
-            // instead of throwing; the converter relies on that null to raise JsonException.
+            // Same ordinal match as KindEnumFromString, but an unknown value yields null instead
+            // of throwing; the converter relies on that null to raise JsonException.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -110,8 +109,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Error is the only member, so any other numeric value cast to KindEnum reaches the
-            // throw below.
+            // Any numeric value cast to KindEnum that names no member reaches the throw below.
             if (value == KindEnum.Error)
                 return "error";
 

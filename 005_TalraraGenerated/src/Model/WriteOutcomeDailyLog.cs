@@ -59,7 +59,7 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static KindEnum KindEnumFromString(string value)
         {
-            // An ordinal, case-sensitive match on "error"; any other string throws, and a null
+            // An ordinal, case-sensitive match on each kind; any other string throws, and a null
             // value throws NullReferenceException.
             if (value.Equals("error"))
                 return KindEnum.Error;
@@ -119,7 +119,7 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // "error" is the only JSON value that KindEnum can produce.
+            // Each member maps back to its JSON value.
             if (value == KindEnum.Error)
                 return "error";
 

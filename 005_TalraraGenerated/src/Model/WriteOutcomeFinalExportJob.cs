@@ -121,8 +121,8 @@ namespace Talrara.Generated.Model
         /// <returns><see cref="KindEnum"/> in json format.</returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has a single member starting at 1. default(KindEnum) is therefore 0, which
-            // names no member and reaches the throw below.
+            // KindEnum members start at 1. default(KindEnum) is therefore 0, which names no member
+            // and reaches the throw below.
             if (value == KindEnum.Error)
                 return "error";
 

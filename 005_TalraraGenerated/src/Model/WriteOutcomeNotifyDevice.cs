@@ -57,7 +57,7 @@ namespace Talrara.Generated.Model
         /// <returns>The value.</returns>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Only "error" is known here, so an "ok" kind throws even though an ok variant exists.
+            // Each kind, "ok" included, has a member here; any other string throws.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -86,8 +86,7 @@ namespace Talrara.Generated.Model
         /// <returns>The value.</returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Returns null for every kind but "error", including "ok", "queued", "locked",
-            // "blocked" and "denied".
+            // Returns null for any text that names no kind.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -119,7 +118,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Reached only for a cast number that is not Error, for example (KindEnum)2.
+            // Reached only for a cast number that names no member, for example (KindEnum)0.
             if (value == KindEnum.Ok)
                 return "ok";
 

@@ -57,8 +57,7 @@ namespace Talrara.Generated.Model
         /// <returns>The value.</returns>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Only "error" is accepted; any other kind throws, even those matching the variant
-            // properties below.
+            // Any string that names no kind throws.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -87,7 +86,7 @@ namespace Talrara.Generated.Model
         /// <returns>The value.</returns>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Returns null for every kind except "error".
+            // Returns null for any text that names no kind.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -119,7 +118,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Reached only for a cast number that is not Error, for example (KindEnum)2.
+            // Reached only for a cast number that names no member, for example (KindEnum)0.
             if (value == KindEnum.Ok)
                 return "ok";
 

@@ -145,8 +145,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // "error" is the only value the enum holds, so anything else, for example a value cast
-            // from an int other than 1, throws.
+            // Each member is handled, so anything else, for example a value cast from an int that
+            // names no member, throws.
             if (value == KindEnum.Error)
                 return "error";
             

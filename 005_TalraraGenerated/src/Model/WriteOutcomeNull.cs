@@ -142,8 +142,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Error, with the value 1, is the only enum member mapped; any other value, for
-            // example one cast from another int, throws.
+            // Each member is mapped; any other value, for example one cast from another int,
+            // throws.
             if (value == KindEnum.Error)
                 return "error";
             

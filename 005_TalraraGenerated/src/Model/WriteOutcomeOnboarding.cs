@@ -56,7 +56,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // The match is ordinal and case-sensitive, and "error" is the only accepted value. Any
+            // The match is ordinal and case-sensitive, and only the kind strings are accepted. Any
             // other string throws NotImplementedException rather than ArgumentException.
             if (value.Equals("error"))
                 return KindEnum.Error;
@@ -84,8 +84,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // This is the non-throwing form the converter uses. It returns null for any string
-            // other than "error", and the caller turns that null into a JsonException.
+            // This is the non-throwing form the converter uses. It returns null for any other
+            // string, and the caller turns that null into a JsonException.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -113,8 +113,8 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // "error" is the only value handled. An undefined cast value such as (KindEnum)0 falls
-            // through to the throw.
+            // Each member is handled. An undefined cast value such as (KindEnum)0 falls through to
+            // the throw.
             if (value == KindEnum.Error)
                 return "error";
 

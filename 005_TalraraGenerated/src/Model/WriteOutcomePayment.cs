@@ -55,7 +55,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // The comparison is ordinal and case-sensitive. Any value other than "error" throws
+            // The comparison is ordinal and case-sensitive. Any value that names no kind throws
             // NotImplementedException.
             if (value.Equals("error"))
                 return KindEnum.Error;
@@ -83,7 +83,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // This returns null instead of throwing for anything other than "error".
+            // This returns null instead of throwing for any other text.
             if (value.Equals("error"))
                 return KindEnum.Error;
 

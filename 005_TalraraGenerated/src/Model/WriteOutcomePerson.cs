@@ -54,8 +54,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Only "error" has a KindEnum member. Every other string, including the other outcome
-            // kinds, throws here. The match is exact and case-sensitive.
+            // Each outcome kind has a KindEnum member. Every other string throws here. The match
+            // is exact and case-sensitive.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -110,7 +110,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // The only member, Error, maps back to "error". An undefined numeric value such as
+            // Each member maps back to its JSON value. An undefined numeric value such as
             // (KindEnum)0 throws.
             if (value == KindEnum.Error)
                 return "error";

@@ -122,7 +122,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Only reachable with a value cast from an integer outside the declared member.
+            // Only reachable with a value cast from an integer outside the declared members.
             if (value == KindEnum.Ok)
                 return "ok";
 

@@ -51,8 +51,8 @@ public class WriteOutcomeProjectSite : IValidatableObject
     /// <returns>A <see cref="WriteOutcomeProjectSite.KindEnum"/></returns>
     public static KindEnum KindEnumFromString(string value)
     {
-        // Only "error" is recognised. Every other string throws NotImplementedException rather
-        // than returning a default.
+        // Each kind is recognised. Every other string throws NotImplementedException rather than
+        // returning a default.
         if (value.Equals("error"))
             return KindEnum.Error;
 
@@ -110,7 +110,7 @@ public class WriteOutcomeProjectSite : IValidatableObject
     /// <returns>A <see cref="string"/> of the json value.</returns>
     public static string KindEnumToJsonValue(KindEnum value)
     {
-        // Error is the only member, so any other cast integer value throws.
+        // Any cast integer value that names no member throws.
         if (value == KindEnum.Error)
             return "error";
 

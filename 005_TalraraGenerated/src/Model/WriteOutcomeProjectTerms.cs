@@ -51,7 +51,7 @@ public class WriteOutcomeProjectTerms : IValidatableObject
     /// <returns>A <see cref="WriteOutcomeProjectTerms.KindEnum"/></returns>
     public static KindEnum KindEnumFromString(string value)
     {
-        // Only "error" maps. Anything else throws NotImplementedException.
+        // Each kind maps. Anything else throws NotImplementedException.
         if (value.Equals("error"))
             return KindEnum.Error;
 
@@ -109,7 +109,7 @@ public class WriteOutcomeProjectTerms : IValidatableObject
     /// <returns>A <see cref="string"/> of the json value.</returns>
     public static string KindEnumToJsonValue(KindEnum value)
     {
-        // Error is the only member. Any other integer cast to KindEnum throws.
+        // Any integer cast to KindEnum that names no member throws.
         if (value == KindEnum.Error)
             return "error";
 

@@ -98,8 +98,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("error"))
                 return KindEnum.Error;
 
-            // Any value other than "error" throws, including the other kinds the converter
-            // recognises such as "ok" or "queued".
+            // Any value that names no kind throws.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -156,8 +155,8 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Error is the only member, so the throw below is reachable only through a value cast
-            // from an integer other than 1.
+            // The throw below is reachable only through a value cast from an integer that names no
+            // member.
             if (value == KindEnum.Error)
                 return "error";
 

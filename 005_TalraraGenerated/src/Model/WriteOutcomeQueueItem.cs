@@ -94,8 +94,8 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static KindEnum KindEnumFromString(string value)
         {
-            // The comparison is case-sensitive and ordinal; only the exact string "error" maps to
-            // a member.
+            // The comparison is case-sensitive and ordinal; only the exact kind strings map to a
+            // member.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -155,8 +155,7 @@ namespace Talrara.Generated.Model
         /// <exception cref="NotImplementedException"></exception>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // With a single member, the throw below is reached only through an out-of-range cast
-            // value.
+            // The throw below is reached only through an out-of-range cast value.
             if (value == KindEnum.Error)
                 return "error";
 

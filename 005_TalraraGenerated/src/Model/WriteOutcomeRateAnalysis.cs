@@ -150,7 +150,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Reached only for a value cast from an integer other than 1.
+            // Reached only for a value cast from an integer that names no member.
             if (value == KindEnum.Ok)
                 return "ok";
 

@@ -148,7 +148,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Reached only for an integer value other than 1 cast to KindEnum.
+            // Reached only for an integer cast to KindEnum that names no member.
             if (value == KindEnum.Ok)
                 return "ok";
 

@@ -146,7 +146,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Only reachable with a value cast from an integer other than 1.
+            // Only reachable with a value cast from an integer that names no member.
             if (value == KindEnum.Ok)
                 return "ok";
 

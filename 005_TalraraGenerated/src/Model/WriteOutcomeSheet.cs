@@ -88,8 +88,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // KindEnum here has only Error, mapped to "error". The other kinds are still
-            // recognised by the converter's first pass, but this enum does not list them.
+            // KindEnum lists every kind the converter recognises, each mapped to its JSON value.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -116,9 +115,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Every kind except "error" returns null here. The converter's second pass then throws
-            // JsonException for "ok", "queued", "locked", "blocked" or "denied", even though the
-            // first pass built a variant for them.
+            // Any string that names no kind returns null here.
             if (value.Equals("error"))
                 return KindEnum.Error;
 

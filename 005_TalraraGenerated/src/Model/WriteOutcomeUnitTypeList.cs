@@ -89,8 +89,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {
-            // Only "error" is a known kind. The match is ordinal and case-sensitive, and any other
-            // string throws NotImplementedException.
+            // The match is ordinal and case-sensitive, and any string that names no kind throws
+            // NotImplementedException.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -117,7 +117,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Every string except "error", including the other outcome kinds, yields null.
+            // Every string that names no kind yields null.
             if (value.Equals("error"))
                 return KindEnum.Error;
 

@@ -55,8 +55,8 @@ public class WriteOutcomeVariation : IValidatableObject
     /// </summary>
     public static KindEnum KindEnumFromString(string value)
     {
-        // The comparison is ordinal. "error" is the only value with a KindEnum member, and every
-        // other string throws here.
+        // The comparison is ordinal. Each kind has a KindEnum member, and every other string
+        // throws here.
         if (value.Equals("error"))
             return KindEnum.Error;
 

@@ -85,7 +85,7 @@ namespace Talrara.Generated.Model
         public static KindEnum KindEnumFromString(string value)
         {
             // This is an ordinal, case-sensitive match, and a null value throws
-            // NullReferenceException. "error" is the only accepted kind.
+            // NullReferenceException. Only the kind strings are accepted.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -112,8 +112,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Null means any kind other than "error". The converter turns that into a
-            // JsonException.
+            // Null means text that names no kind. The converter turns that into a JsonException.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -140,7 +139,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Any cast value other than 1 falls through to the throw.
+            // Any cast value that names no member falls through to the throw.
             if (value == KindEnum.Error)
                 return "error";
 

@@ -85,7 +85,7 @@ namespace Talrara.Generated.Model
         public static KindEnum KindEnumFromString(string value)
         {
             // This is an ordinal, case-sensitive match, and a null value throws
-            // NullReferenceException. "error" is the only accepted kind.
+            // NullReferenceException. Only the kind strings are accepted.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -112,7 +112,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Null signals any kind other than "error".
+            // Null signals text that names no kind.
             if (value.Equals("error"))
                 return KindEnum.Error;
 
@@ -139,7 +139,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Any cast value other than 1 reaches the throw.
+            // Any cast value that names no member reaches the throw.
             if (value == KindEnum.Error)
                 return "error";
 
