@@ -15,7 +15,7 @@ namespace Talrara.Generated.Model
     public class ReadOutcomeBuildingFloorList : IValidatableObject
     {
         /// <summary>
-        /// Matching is exact and case-sensitive: only "denied" maps. Any other string throws
+        /// Matching is exact and case-sensitive: each kind maps. Any other string throws
         /// NotImplementedException, and a null value throws before any comparison.
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
@@ -37,7 +37,7 @@ namespace Talrara.Generated.Model
 
         /// <summary>
         /// This is the non-throwing form of KindEnumFromString. It returns null for any string
-        /// other than "denied", so callers must test the result for null.
+        /// that names no kind, so callers must test the result for null.
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {

@@ -15,7 +15,7 @@ namespace Talrara.Generated.Model
     public class ReadOutcomeCertificationTerms : IValidatableObject
     {
         /// <summary>
-        /// Matching is exact and case-sensitive: only "denied" maps. Any other string throws
+        /// Matching is exact and case-sensitive: each kind maps. Any other string throws
         /// NotImplementedException, and a null value throws before any comparison.
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
@@ -37,7 +37,7 @@ namespace Talrara.Generated.Model
 
         /// <summary>
         /// This is the non-throwing form of KindEnumFromString. It returns null for any string
-        /// other than "denied".
+        /// that names no kind.
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {

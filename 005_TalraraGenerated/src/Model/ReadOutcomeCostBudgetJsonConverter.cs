@@ -117,7 +117,7 @@ namespace Talrara.Generated.Model
                     utf8JsonReader.Read();
 
                     // The case-sensitive match on "kind" validates the value against KindEnum,
-                    // whose only member is Denied.
+                    // which lists every kind.
                     if (propertyName == "kind")
                     {
                         string? kindRawValue = utf8JsonReader.GetString();

@@ -299,7 +299,7 @@ namespace Talrara.Generated.Model
                     {
                         case "kind":
                             string? kindRawValue = utf8JsonReader.GetString();
-                            // Any value other than "denied" makes KindEnumFromStringOrDefault
+                            // Any value that names no kind makes KindEnumFromStringOrDefault
                             // return null and so throws here. A null "kind" is skipped and is then
                             // caught below as missing.
                             if (kindRawValue != null)

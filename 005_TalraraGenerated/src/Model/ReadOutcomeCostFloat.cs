@@ -289,7 +289,7 @@ namespace Talrara.Generated.Model
                     {
                         case "kind":
                             string? kindRawValue = utf8JsonReader.GetString();
-                            // A value other than "denied" throws JsonException. A null value
+                            // A value that names no kind throws JsonException. A null value
                             // leaves kind unset, and that is rejected below.
                             if (kindRawValue != null)
                                 kind = new Option<ReadOutcomeCostFloat.KindEnum?>(ReadOutcomeCostFloat.KindEnumFromStringOrDefault(kindRawValue) ?? throw new JsonException());

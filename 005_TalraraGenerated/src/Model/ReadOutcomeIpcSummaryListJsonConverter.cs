@@ -105,9 +105,8 @@ namespace Talrara.Generated.Model
                             // check below turns into an ArgumentException.
                             string? kindRawValue = utf8JsonReader.GetString();
 
-                            // Only "denied" maps to KindEnum here, so any other non-null kind
-                            // value, such as "ok", throws JsonException at this point even if the
-                            // first pass already built a variant.
+                            // Each kind maps to KindEnum here, so only a non-null value that
+                            // names no kind throws JsonException at this point.
                             kind = kindRawValue == null
                                 ? kind
                                 : new Option<Model.ReadOutcomeIpcSummaryList.KindEnum?>(Model.ReadOutcomeIpcSummaryList.KindEnumFromStringOrDefault(kindRawValue) ?? throw new JsonException());

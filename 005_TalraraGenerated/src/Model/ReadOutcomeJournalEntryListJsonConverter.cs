@@ -102,8 +102,8 @@ namespace Talrara.Generated.Model
                             // ArgumentException.
                             string? kindRawValue = utf8JsonReader.GetString();
 
-                            // KindEnumFromStringOrDefault knows only "denied", so any other
-                            // string, such as "ok" or "error", throws JsonException here.
+                            // KindEnumFromStringOrDefault knows every kind, so only a string
+                            // that names none throws JsonException here.
                             kind = kindRawValue == null
                                 ? kind
                                 : new Option<Model.ReadOutcomeJournalEntryList.KindEnum?>(Model.ReadOutcomeJournalEntryList.KindEnumFromStringOrDefault(kindRawValue) ?? throw new JsonException());

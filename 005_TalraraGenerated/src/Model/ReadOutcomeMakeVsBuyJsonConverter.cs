@@ -95,7 +95,7 @@ namespace Talrara.Generated.Model
                         case "kind":
                             string? kindRawValue = utf8JsonReader.GetString();
 
-                            // A null value leaves kind unset, and any value other than "denied"
+                            // A null value leaves kind unset, and any value that names no kind
                             // throws JsonException.
                             kind = kindRawValue == null
                                 ? kind

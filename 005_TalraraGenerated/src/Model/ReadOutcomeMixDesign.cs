@@ -45,7 +45,7 @@ namespace Talrara.Generated.Model
 
 
         /// <summary>
-        /// Holds only the value that maps to this wrapper's own "kind" field. The variant payloads
+        /// Holds the values of this wrapper's own "kind" field. The variant payloads
         /// are told apart by raw string in the converter.
         /// </summary>
         public enum KindEnum

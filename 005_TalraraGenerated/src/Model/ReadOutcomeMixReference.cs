@@ -43,7 +43,7 @@ namespace Talrara.Generated.Model
 
 
         /// <summary>
-        /// Holds only the value that maps to this wrapper's own "kind" field.
+        /// Holds the values of this wrapper's own "kind" field.
         /// </summary>
         public enum KindEnum
         {

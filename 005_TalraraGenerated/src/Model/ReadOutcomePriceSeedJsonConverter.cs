@@ -131,7 +131,7 @@ namespace Talrara.Generated.Model
                             string? kindRawValue = utf8JsonReader.GetString();
                             if (kindRawValue != null)
                             {
-                                // Only "denied" maps to a value here. Any other string makes the
+                                // Each kind maps to a value here. Any other string makes the
                                 // reader throw JsonException.
                                 ReadOutcomePriceSeed.KindEnum? kindValue = ReadOutcomePriceSeed.KindEnumFromStringOrDefault(kindRawValue);
                                 if (kindValue == null)

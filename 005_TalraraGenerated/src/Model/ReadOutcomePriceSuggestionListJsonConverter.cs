@@ -127,7 +127,7 @@ namespace Talrara.Generated.Model
                             string? kindRawValue = utf8JsonReader.GetString();
                             if (kindRawValue != null)
                             {
-                                // Only "denied" yields a value. Other strings cause JsonException.
+                                // Each kind yields a value. Other strings cause JsonException.
                                 ReadOutcomePriceSuggestionList.KindEnum? kindValue = ReadOutcomePriceSuggestionList.KindEnumFromStringOrDefault(kindRawValue);
                                 if (kindValue == null)
                                     throw new JsonException();

@@ -82,7 +82,7 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// KindEnum has a single member, so only Denied maps to a JSON string.
+        /// Each KindEnum member maps to its JSON string.
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {

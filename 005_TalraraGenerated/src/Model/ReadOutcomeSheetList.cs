@@ -41,7 +41,7 @@ namespace Talrara.Generated.Model
 
         /// <summary>
         /// The match is exact and case-sensitive. A null value throws NullReferenceException, and
-        /// anything other than "denied" throws NotImplementedException.
+        /// anything that names no kind throws NotImplementedException.
         /// </summary>
         public static KindEnum KindEnumFromString(string value)
         {

@@ -170,7 +170,7 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// Only "denied" is listed. The converter compares "ok", "empty" and "error" as plain
+        /// Every kind is listed. The converter also compares "ok", "empty" and "error" as plain
         /// strings.
         /// </summary>
         public enum KindEnum
@@ -308,7 +308,7 @@ namespace Talrara.Generated.Model
                             if (utf8JsonReader.TokenType != JsonTokenType.Null)
                             {
                                 string kindRawValue = utf8JsonReader.GetString();
-                                // Only "denied" converts here. Any other string throws
+                                // Each kind converts here. Any other string throws
                                 // JsonException on the next line.
                                 ReadOutcomeWbsNode.KindEnum? kindRawValueForAssignment = ReadOutcomeWbsNode.KindEnumFromStringOrDefault(kindRawValue);
                                 if (kindRawValueForAssignment == null) throw new JsonException();

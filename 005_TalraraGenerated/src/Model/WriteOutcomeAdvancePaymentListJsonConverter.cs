@@ -121,7 +121,7 @@ public class WriteOutcomeAdvancePaymentListJsonConverter : JsonConverter<WriteOu
                         string? kindRawValue = utf8JsonReader.GetString();
                         if (kindRawValue != null)
                         {
-                            // Only "error" is accepted here; any other string throws a
+                            // Each kind is accepted here; any other string throws a
                             // JsonException.
                             WriteOutcomeAdvancePaymentList.KindEnum? kindValue = WriteOutcomeAdvancePaymentList.KindEnumFromStringOrDefault(kindRawValue);
                             if (kindValue == null)

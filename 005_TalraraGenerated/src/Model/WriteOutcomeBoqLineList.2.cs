@@ -363,11 +363,8 @@ namespace Talrara.Generated.Model
                             if (kindRawValue != null)
                             {
                                 WriteOutcomeBoqLineList.KindEnum? kindValue = WriteOutcomeBoqLineList.KindEnumFromStringOrDefault(kindRawValue);
-                                // Any "kind" string other than "error" makes
+                                // Any "kind" string that names no kind makes
                                 // KindEnumFromStringOrDefault return null, so this throws.
-                                // Payloads with kind "ok", "queued", "locked", "blocked" or
-                                // "denied" therefore fail here even though the first pass
-                                // deserialized their variant.
                                 if (kindValue == null)
                                     throw new JsonException();
                                 kind = new Option<WriteOutcomeBoqLineList.KindEnum?>(kindValue);

@@ -116,9 +116,8 @@ namespace Talrara.Generated.Model
                         case "kind":
                             string? kind_json = utf8JsonReader.GetString();
                             // A JSON null "kind" leaves the option unset and falls to the
-                            // "required" error below; any string other than "error" throws
-                            // JsonException, even though the first pass may already have built a
-                            // variant for it such as "ok".
+                            // "required" error below; any string that names no kind throws
+                            // JsonException.
                             if (kind_json != null)
                                 kind = new Option<WriteOutcomeCostFloat.KindEnum?>(WriteOutcomeCostFloat.KindEnumFromStringOrDefault(kind_json) ?? throw new JsonException());
                             break;

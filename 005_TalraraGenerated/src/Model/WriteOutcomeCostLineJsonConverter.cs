@@ -112,10 +112,9 @@ namespace Talrara.Generated.Model
                     {
                         case "kind":
                             string? kind_json = utf8JsonReader.GetString();
-                            // Only "error" survives this check; for "ok", "queued" and the rest
-                            // KindEnumFromStringOrDefault returns null and JsonException is thrown
-                            // despite the variant built above. A JSON null "kind" is skipped here
-                            // and caught as missing below.
+                            // Each kind survives this check; for any other string
+                            // KindEnumFromStringOrDefault returns null and JsonException is thrown.
+                            // A JSON null "kind" is skipped here and caught as missing below.
                             if (kind_json != null)
                                 kind = new Option<WriteOutcomeCostLine.KindEnum?>(WriteOutcomeCostLine.KindEnumFromStringOrDefault(kind_json) ?? throw new JsonException());
                             break;

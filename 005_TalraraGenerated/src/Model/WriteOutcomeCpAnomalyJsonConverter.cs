@@ -137,9 +137,8 @@ namespace Talrara.Generated.Model
                         // not as null.
                         if (kindRawValue != null)
                         {
-                            // Only "error" maps to KindEnum, so "ok", "queued" and the other kinds
-                            // throw JsonException here even though the scan above already
-                            // deserialized a case for them.
+                            // Each kind maps to KindEnum, so only a string that names no kind
+                            // throws JsonException here.
                             WriteOutcomeCpAnomaly.KindEnum? kindValue = WriteOutcomeCpAnomaly.KindEnumFromStringOrDefault(kindRawValue);
                             if (kindValue == null)
                                 throw new JsonException();

@@ -363,9 +363,8 @@ namespace Talrara.Generated.Model
                         string? kindRawValue = utf8JsonReader.GetString();
                         if (kindRawValue != null)
                         {
-                            // Only "error" maps to KindEnum here; any other non-null string makes
-                            // this pass throw JsonException, even when the first pass already
-                            // built a variant.
+                            // Each kind maps to KindEnum here; any other non-null string makes
+                            // this pass throw JsonException.
                             WriteOutcomeCpImportResult.KindEnum? kindValue = WriteOutcomeCpImportResult.KindEnumFromStringOrDefault(kindRawValue);
                             if (kindValue == null)
                                 throw new JsonException();

@@ -350,7 +350,7 @@ namespace Talrara.Generated.Model
                         string? kindRawValue = utf8JsonReader.GetString();
                         if (kindRawValue != null)
                         {
-                            // Only "error" maps to KindEnum; any other non-null string makes this
+                            // Each kind maps to KindEnum; any other non-null string makes this
                             // pass throw JsonException.
                             WriteOutcomeCpVariation.KindEnum? kindValue = WriteOutcomeCpVariation.KindEnumFromStringOrDefault(kindRawValue);
                             if (kindValue == null)

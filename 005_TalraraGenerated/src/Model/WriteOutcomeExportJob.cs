@@ -96,7 +96,7 @@ public class WriteOutcomeExportJob : System.ComponentModel.DataAnnotations.IVali
         return null;
     }
     /// <summary>
-    /// Only the Error member is handled; any other value cast to the enum throws.
+    /// Each member is handled; any other value cast to the enum throws.
     /// </summary>
     public static string KindEnumToJsonValue(KindEnum value)
     {

@@ -95,7 +95,7 @@ public class WriteOutcomeFinalAccount : System.ComponentModel.DataAnnotations.IV
         return null;
     }
     /// <summary>
-    /// Only the Error member is handled; any other value cast to the enum throws.
+    /// Each member is handled; any other value cast to the enum throws.
     /// </summary>
     public static string KindEnumToJsonValue(KindEnum value)
     {

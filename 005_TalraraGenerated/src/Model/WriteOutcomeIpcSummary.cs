@@ -357,9 +357,8 @@ public class WriteOutcomeIpcSummaryJsonConverter : JsonConverter<WriteOutcomeIpc
                     // as a missing property.
                     if (kindRawValue != null)
                     {
-                        // Only "error" parses. Any other kind, for instance "blocked" or "ok",
-                        // returns null here and the read throws JsonException, even though the
-                        // first pass built a variant.
+                        // Each kind parses. Any other string returns null here and the read
+                        // throws JsonException.
                         WriteOutcomeIpcSummary.KindEnum? kindParsed = WriteOutcomeIpcSummary.KindEnumFromStringOrDefault(kindRawValue);
                         if (kindParsed == null)
                             throw new JsonException();

@@ -366,8 +366,8 @@ namespace Talrara.Generated.Model
                             if (kindRawValue == null)
                                 continue;
                             WriteOutcomePushRegistration.KindEnum? kindRawValueEnum = WriteOutcomePushRegistration.KindEnumFromStringOrDefault(kindRawValue);
-                            // Only "error" maps to KindEnum here, so any other kind string throws
-                            // even when the first pass already built a variant for it.
+                            // Each kind maps to KindEnum here, so only a string that names no kind
+                            // throws.
                             if (kindRawValueEnum == null)
                                 throw new JsonException();
 

@@ -46,8 +46,7 @@ namespace Talrara.Generated.Model
             WriteFailed = writeFailed;
         }
         /// <summary>
-        /// Only "error" is listed here even though the converter accepts six kinds, so any other
-        /// kind fails the kind check in the converter.
+        /// Lists the six kinds the converter accepts.
         /// </summary>
         public enum KindEnum
         {
@@ -342,8 +341,8 @@ namespace Talrara.Generated.Model
                     if (propertyName == "kind")
                     {
                         string? kindRawValue = utf8JsonReader.GetString();
-                        // Any kind other than "error" yields null from the lookup and so throws
-                        // here, even after a variant was parsed above.
+                        // Any string that names no kind yields null from the lookup and so throws
+                        // here.
                         if (kindRawValue != null)
                             kind = new Option<WriteOutcomeRateAnalysis.KindEnum?>(WriteOutcomeRateAnalysis.KindEnumFromStringOrDefault(kindRawValue) ?? throw new JsonException());
                     }

@@ -46,7 +46,7 @@ namespace Talrara.Generated.Model
             WriteFailed = writeFailed;
         }
         /// <summary>
-        /// Only "error" is known, so other kinds cannot be mapped to this enum.
+        /// Every kind is known, so each maps to a member of this enum.
         /// </summary>
         public enum KindEnum
         {

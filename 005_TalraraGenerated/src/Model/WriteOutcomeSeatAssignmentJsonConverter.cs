@@ -117,8 +117,8 @@ namespace Talrara.Generated.Model
                             string? kindRawValue = utf8JsonReader.GetString();
                             if (kindRawValue != null)
                             {
-                                // Only "error" parses here, so a payload whose kind is "ok",
-                                // "queued" or another variant throws JsonException.
+                                // Each kind parses here, so only a payload whose kind names no
+                                // variant throws JsonException.
                                 WriteOutcomeSeatAssignment.KindEnum? value = WriteOutcomeSeatAssignment.KindEnumFromStringOrDefault(kindRawValue);
                                 if (value == null)
                                     throw new JsonException();

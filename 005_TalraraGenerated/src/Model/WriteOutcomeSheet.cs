@@ -311,7 +311,7 @@ namespace Talrara.Generated.Model
             }
 
             // This pass moves the caller's reader to the matching end token and checks "kind"
-            // against this class's KindEnum, which accepts only "error".
+            // against this class's KindEnum, which accepts every kind.
             while (utf8JsonReader.Read())
             {
                 if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
@@ -335,7 +335,7 @@ namespace Talrara.Generated.Model
 
                         WriteOutcomeSheet.KindEnum? kindValue = WriteOutcomeSheet.KindEnumFromStringOrDefault(kindRawValue);
 
-                        // With KindEnum holding only Error, every kind other than "error" reaches
+                        // With KindEnum holding every kind, only a string that names none reaches
                         // this throw.
                         if (kindValue == null)
                             throw new JsonException();
