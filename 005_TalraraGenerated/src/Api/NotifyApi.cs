@@ -610,7 +610,7 @@ namespace Talrara.Generated.Api
         /// </remarks>
         /// <param name="after">Return events newer than this id</param>
         /// <param name="limit">Maximum events to return (optional)</param>
-        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;c&#x60; on the request (optional)</param>
+        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;caps&#x60; on the request (optional)</param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         public async Task<IListNotifyEventsApiResponse> ListNotifyEventsOrDefaultAsync(Option<long> after = default, Option<int> limit = default, Option<string> caps = default, CancellationToken cancellationToken = default)
         {
@@ -635,7 +635,7 @@ namespace Talrara.Generated.Api
         /// </remarks>
         /// <param name="after">Return events newer than this id</param>
         /// <param name="limit">Maximum events to return (optional)</param>
-        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;c&#x60; on the request (optional)</param>
+        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;caps&#x60; on the request (optional)</param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <exception cref="ArgumentNullException">Thrown when a required parameter is null</exception>
         public async Task<IListNotifyEventsApiResponse> ListNotifyEventsAsync(Option<long> after = default, Option<int> limit = default, Option<string> caps = default, CancellationToken cancellationToken = default)
@@ -1338,7 +1338,7 @@ namespace Talrara.Generated.Api
         /// <param name="lastEventID">Record id to resume from; events after it replay first. (optional)</param>
         /// <param name="after">Starting cursor: stream events newer than this id (optional)</param>
         /// <param name="once">If true, respond with one bounded all-backlog envelope and disconnect (optional)</param>
-        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;c&#x60; on the request (optional)</param>
+        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;caps&#x60; on the request (optional)</param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         public async Task<IStreamNotificationsApiResponse> StreamNotificationsOrDefaultAsync(Option<string> lastEventID = default, Option<long> after = default, Option<bool> once = default, Option<string> caps = default, CancellationToken cancellationToken = default)
         {
@@ -1364,7 +1364,7 @@ namespace Talrara.Generated.Api
         /// <param name="lastEventID">Record id to resume from; events after it replay first. (optional)</param>
         /// <param name="after">Starting cursor: stream events newer than this id (optional)</param>
         /// <param name="once">If true, respond with one bounded all-backlog envelope and disconnect (optional)</param>
-        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;c&#x60; on the request (optional)</param>
+        /// <param name="caps">Comma-separated client capability tokens sent as &#x60;caps&#x60; on the request (optional)</param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <exception cref="ArgumentNullException">Thrown when a required parameter is null</exception>
         public async Task<IStreamNotificationsApiResponse> StreamNotificationsAsync(Option<string> lastEventID = default, Option<long> after = default, Option<bool> once = default, Option<string> caps = default, CancellationToken cancellationToken = default)
