@@ -15,12 +15,12 @@ namespace Talrara.Generated.Model
         /// <param name="contractBasis">Which prime-compensation basis applies (default lump_sum).</param>
         /// <param name="ownerName">Counterparty name this draft is prepared for (hidden legal prefill basis). Partial name and bilingual variants accepted — first use requires the user&#39;s confirmation.</param>
         /// <param name="ownerPhone">Counterparty mobile number (hidden legal prefill basis). Accepted in any stored/spoken format; converted to the canonical +966 E.164 form at draft time.</param>
-        /// <param name="builtAreaM2">General-case fee base (decimal-string money channel — D#150 quarantine). Firm-2 rule: one building = the whole built area. Required for calculate in the general case. Taken whole from the user — never split or corrected by the app.</param>
-        /// <param name="areaRules">Firm-2 gating overlay: triggers (default/always/when) + mandatory-drawings rule. The built area itself is the feeBaseM2 field (D#162: no parallel channel).</param>
+        /// <param name="builtAreaM2">General-case fee base (decimal-string money channel). Firm-2 rule: one building = the whole built area. Required for calculate in the general case. Taken whole from the user — never split or corrected by the app.</param>
+        /// <param name="areaRules">Firm-2 gating overlay: triggers (default/always/when) + mandatory-drawings rule. The built area itself is the feeBaseM2 field (no parallel channel).</param>
         /// <param name="funding">Cost funding scheme (default gmaxBased).</param>
         /// <param name="receiptRequiredAbove">&gt; this amount (SAR) a client receipt confirmation is required before payment — not recorded (default \&quot;0\&quot; = all).</param>
         /// <param name="approvalMode">Who approves a material excess (default both).</param>
-        /// <param name="approvalThreshold">An excess amount above which approval is required (decimal-string;  default \&quot;0\&quot; = any excess). D#151: excess &lt; this → auto-approved, NOT awaiting.</param>
+        /// <param name="approvalThreshold">An excess amount above which approval is required (decimal-string;  default \&quot;0\&quot; = any excess). Excess &lt; this → auto-approved, NOT awaiting.</param>
         /// <param name="period">Monthly vs single billing period.</param>
         /// <param name="periodAnchor">First billing period anchor (ISO date).</param>
         /// <param name="feeTiming">When the profit fee is paid: upfront at contract start, at the MoP completion milestone, or spread per period (default atMoP).</param>
@@ -323,14 +323,14 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// General-case fee base (decimal-string money channel — D#150 quarantine). Firm-2 rule: one building = the whole built area. Required for calculate in the general case. Taken whole from the user — never split or corrected by the app.
+        /// General-case fee base (decimal-string money channel). Firm-2 rule: one building = the whole built area. Required for calculate in the general case. Taken whole from the user — never split or corrected by the app.
         /// </summary>
         [global::System.Text.Json.Serialization.JsonIgnore]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         public Talrara.Generated.Client.Option<string> BuiltAreaM2Option { get; private set; }
 
         /// <summary>
-        /// General-case fee base (decimal-string money channel — D#150 quarantine). Firm-2 rule: one building = the whole built area. Required for calculate in the general case. Taken whole from the user — never split or corrected by the app.
+        /// General-case fee base (decimal-string money channel). Firm-2 rule: one building = the whole built area. Required for calculate in the general case. Taken whole from the user — never split or corrected by the app.
         /// </summary>
         [global::System.Text.Json.Serialization.JsonPropertyName("builtAreaM2")]
         public string BuiltAreaM2 
@@ -348,14 +348,14 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// Firm-2 gating overlay: triggers (default/always/when) + mandatory-drawings rule. The built area itself is the feeBaseM2 field (D#162: no parallel channel)
+        /// Firm-2 gating overlay: triggers (default/always/when) + mandatory-drawings rule. The built area itself is the feeBaseM2 field (no parallel channel)
         /// </summary>
         [global::System.Text.Json.Serialization.JsonIgnore]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         public Talrara.Generated.Client.Option<List<CpAreaRule>> AreaRulesOption { get; private set; }
 
         /// <summary>
-        /// Firm-2 gating overlay: triggers (default/always/when) + mandatory-drawings rule. The built area itself is the feeBaseM2 field (D#162: no parallel channel)
+        /// Firm-2 gating overlay: triggers (default/always/when) + mandatory-drawings rule. The built area itself is the feeBaseM2 field (no parallel channel)
         /// </summary>
         [global::System.Text.Json.Serialization.JsonPropertyName("areaRules")]
         public List<CpAreaRule> AreaRules 
@@ -396,14 +396,14 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// An excess amount above which approval is required (decimal-string;  default \&quot;0\&quot; = any excess). D#151: excess &lt; this → auto-approved, NOT awaiting
+        /// An excess amount above which approval is required (decimal-string;  default \&quot;0\&quot; = any excess). Excess &lt; this → auto-approved, NOT awaiting
         /// </summary>
         [global::System.Text.Json.Serialization.JsonIgnore]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         public Talrara.Generated.Client.Option<string> ApprovalThresholdOption { get; private set; }
 
         /// <summary>
-        /// An excess amount above which approval is required (decimal-string;  default \&quot;0\&quot; = any excess). D#151: excess &lt; this → auto-approved, NOT awaiting
+        /// An excess amount above which approval is required (decimal-string;  default \&quot;0\&quot; = any excess). Excess &lt; this → auto-approved, NOT awaiting
         /// </summary>
         [global::System.Text.Json.Serialization.JsonPropertyName("approvalThreshold")]
         public string ApprovalThreshold 
