@@ -94,8 +94,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Only "denied" maps to a member. "ok", "empty" and "error" all return null, and Read
-            // turns that null into a JsonException.
+            // Each kind maps to a member. Any other text returns null, and Read turns that null
+            // into a JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
@@ -116,8 +116,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // KindEnum has a single member, so the throw below is reached only for a value cast
-            // from an undefined integer.
+            // The throw below is reached only for a value cast from an undefined integer.
             if (value == KindEnum.Denied)
                 return "denied";
 
@@ -300,7 +299,7 @@ namespace Talrara.Generated.Model
                     {
                         case "kind":
                             string? kindRawValue = utf8JsonReader.GetString();
-                            // Any value other than "denied" makes KindEnumFromStringOrDefault
+                            // Any value that names no kind makes KindEnumFromStringOrDefault
                             // return null and so throws here. A null "kind" is skipped and is then
                             // caught below as missing.
                             if (kindRawValue != null)

@@ -93,7 +93,7 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static KindEnum? KindEnumFromStringOrDefault(string value)
         {
-            // Only "denied" is recognised. The other kinds return null, which Read turns into a
+            // Each kind is recognised. Any other text returns null, which Read turns into a
             // JsonException.
             if (value.Equals("denied"))
                 return KindEnum.Denied;
@@ -289,7 +289,7 @@ namespace Talrara.Generated.Model
                     {
                         case "kind":
                             string? kindRawValue = utf8JsonReader.GetString();
-                            // A value other than "denied" throws JsonException. A null value
+                            // A value that names no kind throws JsonException. A null value
                             // leaves kind unset, and that is rejected below.
                             if (kindRawValue != null)
                                 kind = new Option<ReadOutcomeCostFloat.KindEnum?>(ReadOutcomeCostFloat.KindEnumFromStringOrDefault(kindRawValue) ?? throw new JsonException());

@@ -51,7 +51,7 @@ namespace Talrara.Generated.Model
 
 
         /// <summary>
-        /// Holds only the value that maps to this wrapper's own "kind" field. The variant payloads
+        /// Holds the values of this wrapper's own "kind" field. The variant payloads
         /// are told apart by raw string in the converter, not through this enum.
         /// </summary>
         public enum KindEnum
@@ -128,8 +128,8 @@ namespace Talrara.Generated.Model
         /// </summary>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Only one member exists, so this branch covers every defined value. A cast integer
-            // outside the enum falls through to the throw.
+            // These branches cover every defined value. A cast integer outside the enum falls
+            // through to the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 

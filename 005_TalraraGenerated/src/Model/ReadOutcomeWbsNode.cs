@@ -51,7 +51,7 @@ namespace Talrara.Generated.Model
             if (value.Equals("denied"))
                 return KindEnum.Denied;
 
-            // Every string except "denied" throws here, because KindEnum has no other member.
+            // Every other string throws here, because KindEnum has no other member.
             if (value.Equals("ok"))
                 return KindEnum.Ok;
 
@@ -95,7 +95,7 @@ namespace Talrara.Generated.Model
         /// <returns></returns>
         public static string KindEnumToJsonValue(KindEnum value)
         {
-            // Denied is the sole member, so only an out-of-range cast value reaches the throw.
+            // Only an out-of-range cast value reaches the throw.
             if (value == KindEnum.Denied)
                 return "denied";
 
@@ -170,7 +170,7 @@ namespace Talrara.Generated.Model
         }
 
         /// <summary>
-        /// Only "denied" is listed. The converter compares "ok", "empty" and "error" as plain
+        /// Every kind is listed. The converter also compares "ok", "empty" and "error" as plain
         /// strings.
         /// </summary>
         public enum KindEnum
@@ -308,7 +308,7 @@ namespace Talrara.Generated.Model
                             if (utf8JsonReader.TokenType != JsonTokenType.Null)
                             {
                                 string kindRawValue = utf8JsonReader.GetString();
-                                // Only "denied" converts here. Any other string throws
+                                // Each kind converts here. Any other string throws
                                 // JsonException on the next line.
                                 ReadOutcomeWbsNode.KindEnum? kindRawValueForAssignment = ReadOutcomeWbsNode.KindEnumFromStringOrDefault(kindRawValue);
                                 if (kindRawValueForAssignment == null) throw new JsonException();

@@ -46,7 +46,7 @@ namespace Talrara.Generated.Model
             WriteFailed = writeFailed;
         }
         /// <summary>
-        /// Only "error" is known, so other kinds cannot be mapped to this enum.
+        /// Every kind is known, so each maps to a member of this enum.
         /// </summary>
         public enum KindEnum
         {
@@ -148,7 +148,7 @@ namespace Talrara.Generated.Model
             if (value == KindEnum.Error)
                 return "error";
 
-            // Reached only for an integer value other than 1 cast to KindEnum.
+            // Reached only for an integer cast to KindEnum that names no member.
             if (value == KindEnum.Ok)
                 return "ok";
 
