@@ -1,8 +1,0 @@
-using System.Text.Json;
-using Talrara.Calc;
-
-namespace Talrara.App.Data;
-
-public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient
-{
-}
