@@ -116,9 +116,9 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
     private string NextRef() => "أت-2026-" + (5 + _raised.Count).ToString("000", CultureInfo.InvariantCulture);
 
-    // RaiseVariationAsync is built once, in MockDataClient.18.cs.
+    // RaiseVariationAsync is built once, in MockDataClient.Variations.cs.
 
-    // AmendVariationAsync is built once, in MockDataClient.17.cs.
+    // AmendVariationAsync is built once, in MockDataClient.SearchActivity.cs.
 
     public async Task<WriteOutcome<Variation>> WithdrawVariationAsync(string variationId)
     {
@@ -130,7 +130,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         return new WriteOutcome<Variation>.Ok(v with { Allowed = VariationGates(v), ArchivedAt = GoneAt(Key("var", variationId)) });
     }
 
-    // RestoreVariationAsync is built once, in MockDataClient.18.cs.
+    // RestoreVariationAsync is built once, in MockDataClient.Variations.cs.
 
     public async Task<WriteOutcome<Variation>> CounterVariationAsync(string variationId, string reason, string justification)
     {
