@@ -342,7 +342,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         var totals = new CostImportTotals(
             rows.Count, admitted.Count, rows.Count(V5.CostPlusImportModel.IsBlocked),
             rows.Count(r => r.NonReimbursable), rows.Count(r => r.FeeApplies is null),
-            amount, feeBase, feeBase, Rounding.RoundIqd(feeBase * 0.10m));
+            amount, feeBase, feeBase, Rounding.RoundIqd(feeBase * MockFeeRate));
         CostImportColumn[] columns =
         [
             new(0, "الشهر", "date"), new(1, "المرحلة", "phase"), new(2, "البند", "item"),

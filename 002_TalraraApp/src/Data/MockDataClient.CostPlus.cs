@@ -149,7 +149,7 @@ public sealed partial class MockDataClient : ICostImportClient, ICostPlusDataCli
             var item = new CpVariation(
                 "cv-" + projectId + "-" + (orders.Count + 1), orders.Count + 1,
                 draft.Title.Trim(), draft.Description ?? string.Empty,
-                draft.EstimatedCost, Rounding.RoundIqd(draft.EstimatedCost * 0.10m), draft.GmpDelta ?? 0m,
+                draft.EstimatedCost, Rounding.RoundIqd(draft.EstimatedCost * MockFeeRate), draft.GmpDelta ?? 0m,
                 "pending", "م. سامي", Now, null, null, string.Empty, decimal.Zero,
                 -draft.EstimatedCost, 0, OrderAllowed("pending"))
             { OrderedOn = draft.OrderedOn, GroupRef = draft.GroupRef?.Trim() is { Length: > 0 } groupRef ? groupRef : null };

@@ -36,7 +36,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             // approved statement's running base, and 10% of that running base, rounded to whole
             // dinars, is the fee earned so far.
             var cum = (prev?.Totals.BaseCumulative ?? 0m) + fee;
-            var accrued = Talrara.Calc.Rounding.RoundIqd(cum * 0.10m);
+            var accrued = Talrara.Calc.Rounding.RoundIqd(cum * MockFeeRate);
             var prevFee = prev?.Totals.FeeToDate ?? 0m;
             // Fee due is the earned fee minus what earlier statements already charged. For
             // example, a prior base of 20,000,000 plus 5,000,000 new gives 25,000,000. That

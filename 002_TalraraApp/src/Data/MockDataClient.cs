@@ -273,7 +273,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             Statements(projectId).Any(s => s.Status != "draft"),
             1000000m,
             "no",
-            new CpFeeRule("percentage", R6FeeOf(projectId) ?? 0.10m, null),
+            new CpFeeRule("percentage", R6FeeOf(projectId) ?? MockFeeRate, null),
             !Client)));
 
     public Task<ReadOutcome<IReadOnlyList<CostCategory>>> CostCategoriesAsync(string projectId) =>
