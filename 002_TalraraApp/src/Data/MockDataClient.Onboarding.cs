@@ -15,10 +15,10 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
         // The purchase price 130000 here must match the figures and the gap below; change all of
         // them together, or the displayed difference will disagree with the test.
-        MakeVsBuyResult r = _g.MakeVsBuy(volume, 130000m);
+        MakeVsBuyResult r = _g.MakeVsBuy(volume, MakeVsBuyOverQuote);
         // A variable make cost at or below the purchase price means making can win at some volume,
         // so no warning is raised; only a per-unit excess that no volume can absorb is reported.
-        if (r.InternalVariable <= 130000m)
+        if (r.InternalVariable <= MakeVsBuyOverQuote)
         {
             return null;
         }
@@ -31,7 +31,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             "الفرق متغيّر لا ثابت: كل متر مكعّب إضافي يوسّعه بدل أن يبتلعه. لا يوجد حجم يقلب المقارنة.",
             ["خفض الهدر إلى " + tie + "٪ أو أقل، عندها تتساوى الكلفتان، وتحته يصير التصنيع أرخص.", "التفاوض على سعر التجهيز، أو قبول الشراء وهو الأرخص عند كل حجم حالياً."],
             "فتح بنود الهدر",
-            [new BreachFigure("متغيّرة داخلياً", [FigurePart.Amount(r.InternalVariable, "د.ع", 0, true, "danger", "inherit")], true), new BreachFigure("سعر التجهيز", [FigurePart.Amount(130000m, "د.ع", 0, false, "default", "inherit")], false), new BreachFigure("الفرق للمتر", [FigurePart.Amount(r.InternalVariable - 130000m, "د.ع", 0, true, "danger", "inherit")], true), new BreachFigure("حجم التعادل", [FigurePart.Prose("لا يوجد")], false)]);
+            [new BreachFigure("متغيّرة داخلياً", [FigurePart.Amount(r.InternalVariable, "د.ع", 0, true, "danger", "inherit")], true), new BreachFigure("سعر التجهيز", [FigurePart.Amount(MakeVsBuyOverQuote, "د.ع", 0, false, "default", "inherit")], false), new BreachFigure("الفرق للمتر", [FigurePart.Amount(r.InternalVariable - MakeVsBuyOverQuote, "د.ع", 0, true, "danger", "inherit")], true), new BreachFigure("حجم التعادل", [FigurePart.Prose("لا يوجد")], false)]);
     }
 
     public Task<ReadOutcome<MixReference>> MixReferenceAsync() => Done(Read(() =>
