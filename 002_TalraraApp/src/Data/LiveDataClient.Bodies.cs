@@ -16,7 +16,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
 }
 
 /// <summary>
-/// R6 reads — wire text → <see cref="RateMixLines"/>.
+/// Wire text → <see cref="RateMixLines"/>.
 /// </summary>
 public static class R6Wire {
     /// <summary>Decode the server's <c>rateMix</c> line answer.</summary>
@@ -29,7 +29,7 @@ public static class R6Wire {
 }
 
 /// <summary>
-/// WireR6Money — R6's money-allocation wire values. Money amounts are encoded
+/// Money-allocation wire values. Money amounts are encoded
 /// as whole-unit invariant strings, never as floats.
 /// </summary>
 public static class WireR6Money {

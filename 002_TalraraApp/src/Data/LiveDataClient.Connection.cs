@@ -17,7 +17,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     public Task<WriteOutcome<ExportJob>> RetryExportAsync(string jobId) =>
         WriteAsync(HttpMethod.Post, $"export/jobs/{Esc(jobId)}/retry", "export", "retryExport", null, Wire.ExportJob, null);
 
-    // ——— Onboarding tail (v30-R4) ———
+    // ——— Onboarding tail ———
 
     public Task<ReadOutcome<WbsNode>> PreviewWbsAsync(string shape, IReadOnlyDictionary<string, int> dims)
     {
@@ -46,7 +46,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     {
         Queued = _outbox.Depth(),
         LastRoundTrip = _lastRoundTrip,
-        // MAJ-7, proof 5: when it last heard back, whatever the request was.
+        // When it last heard back, whatever the request was.
         LastContact = _lastContact,
         FlushOk = _flushOk,
     };
@@ -119,7 +119,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         _http.Dispose();
     }
 
-    // ——— MAJ-13: a sign-out takes the queue with it ——————————————————
+    // ——— A sign-out takes the queue with it ——————————————————
 
     /// Which account the queue belongs to.
     public Func<OutboxAccount>? Account { get; set; }
@@ -196,7 +196,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         return OnlineAsync(HttpMethod.Post, $"cp-variations/{Esc(variationId)}/decision", body, WireR12.CpVariation, OnlineOnly.Refusal);
     }
 
-    // ——— Cost plus, by agreement (v30-R4) ———
+    // ——— Cost plus, by agreement ———
 
     public Task<ReadOutcome<IReadOnlyList<PieceworkAgreement>>> PieceworkAsync(string projectId) =>
         ReadAsync<IReadOnlyList<PieceworkAgreement>>($"projects/{Esc(projectId)}/cost-plus/piecework",
@@ -217,10 +217,9 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     public Task<WriteOutcome<CpFinalAccount>> SignCpFinalAccountAsync(string finalId) =>
         OnlineAsync(HttpMethod.Post, $"cp-final/{Esc(finalId)}/sign", null, WireR12.CpFinalAccount, OnlineOnly.Refusal);
 
-    // ——— Live BOQ and variation preview (v30-R4) ———
+    // ——— Live BOQ and variation preview ———
 
-    /// Builds one BOQ route, in a FIXED order, OMITTING every clause with nothing to say
-    /// (v30-R4).
+    /// Builds one BOQ route, in a FIXED order, OMITTING every clause with nothing to say.
     public static string BoqPath(string projectId, string tail, BoqQuery? query)
     {
         // Clauses go in a fixed order of q, then filter, then node, and empty ones are dropped, so
@@ -277,7 +276,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         WriteAsync(HttpMethod.Put, $"projects/{Esc(projectId)}/wbs/nodes/{Esc(nodeId)}/area", "wbs_node", "setWbsNodeArea",
             new Dictionary<string, object?> { ["area"] = area?.ToString(CultureInfo.InvariantCulture) }, Wire.WbsNode, null);
 
-    // ——— Per-item mix (v30-R6, CT-C) ———
+    // ——— Per-item mix ———
     //
     // The method rides a query, never the body.
 
@@ -303,7 +302,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     private static string KeyOr(string? opId) =>
         opId is { Length: > 0 } ? opId : Guid.NewGuid().ToString("N");
 
-    // ——— Project terms (v30-R6, PT) ———
+    // ——— Project terms ———
 
     public Task<ReadOutcome<ProjectTerms>> ProjectTermsAsync(string projectId) =>
         ReadAsync($"projects/{Esc(projectId)}/terms", WireR6Money.Terms);
@@ -312,7 +311,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         WriteOnlineAsync(HttpMethod.Put, $"projects/{Esc(projectId)}/terms",
             WireR6Money.TermsBody(terms), WireR6Money.Terms, KeyOr(opId), default, NeedsConnection, false);
 
-    // ——— Onboarding tail (v30-R4) ———
+    // ——— Onboarding tail ———
 
     public Task<ReadOutcome<IReadOnlyList<Region>>> RegionsAsync() =>
         ReadAsync<IReadOnlyList<Region>>("onboarding/regions", v => [.. v.EnumerateArray().Select(WireR6Money.Region)]);

@@ -43,10 +43,10 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     /// </summary>
     public Task<ReadOutcome<IpcDetail>> IpcAsync(string id, int no) =>
         ReadAsync($"projects/{Esc(id)}/ipcs/{no.ToString(CultureInfo.InvariantCulture)}", Wire.IpcDetail);
-    /// <summary>IPC-7. The certification terms of one certificate.</summary>
+    /// <summary>The certification terms of one certificate.</summary>
     public Task<ReadOutcome<CertificationTerms>> CertificationTermsAsync(string id, int no) =>
         ReadAsync($"projects/{Esc(id)}/ipcs/{no.ToString(CultureInfo.InvariantCulture)}/certification-terms", Wire.CertificationTerms);
-    /// <summary>DEV-31: the detail re-shaped for one BOQ line. One request — server-side projection.</summary>
+    /// <summary>The detail re-shaped for one BOQ line. One request — server-side projection.</summary>
     public Task<ReadOutcome<IpcDetail>> SettlementForAsync(string id, int no, string code) =>
         ReadAsync($"projects/{Esc(id)}/ipcs/{no.ToString(CultureInfo.InvariantCulture)}/settlement?itemCode={Esc(code)}", Wire.IpcDetail);
     public Task<ReadOutcome<IReadOnlyList<PriceRow>>> PricesAsync(PriceQuery q) =>
@@ -80,23 +80,23 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     /// </summary>
     public Task<ReadOutcome<MakeVsBuy>> MakeVsBuyAsync(string id, string code, decimal volume) =>
         ReadAsync($"projects/{Esc(id)}/items/{Esc(code)}/make-vs-buy?volume={Esc(Num(volume))}", Wire.MakeVsBuy);
-    /// <summary>V5.1-5. The default grades / exposures / shrinkage the calculator opens with.</summary>
+    /// <summary>The default grades / exposures / shrinkage the calculator opens with.</summary>
     public Task<ReadOutcome<MixReference>> MixReferenceAsync() => ReadAsync("rates/mix/reference", Wire.MixReference);
 
-    /// <summary>V5.1-5. The mix design priced for one grade / exposure / volume.</summary>
+    /// <summary>The mix design priced for one grade / exposure / volume.</summary>
     public Task<ReadOutcome<MixDesign>> MixAsync(string grade, string exposure, decimal volume) =>
         ReadAsync($"rates/mix?grade={Esc(grade)}&exposure={Esc(exposure)}&volume={Esc(Num(volume))}", Wire.MixDesign);
     public Task<ReadOutcome<IReadOnlyList<JournalEntryDto>>> JournalAsync(string id) =>
         ReadAsync($"projects/{Esc(id)}/journal", v => (IReadOnlyList<JournalEntryDto>)[.. v.EnumerateArray().Select(Wire.JournalEntry)]);
     public Task<ReadOutcome<Report>> ReportAsync(string id, DateTimeOffset day) =>
         ReadAsync($"projects/{Esc(id)}/reports/{Day(day)}", Wire.Report);
-    /// <summary>V5.1-4. The org under the signed-in identity.</summary>
+    /// <summary>The org under the signed-in identity.</summary>
     public Task<ReadOutcome<Org>> OrgAsync() => ReadAsync("org", Wire.Org);
 
-    /// <summary>V5.1-4. The org's settings.</summary>
+    /// <summary>The org's settings.</summary>
     public Task<ReadOutcome<Settings>> SettingsAsync() => ReadAsync("org/settings", Wire.Settings);
 
-    /// <summary>V5.1-4. The onboarding checklist and the first-run next step.</summary>
+    /// <summary>The onboarding checklist and the first-run next step.</summary>
     public Task<ReadOutcome<Onboarding>> OnboardingAsync() => ReadAsync("onboarding", Wire.Onboarding);
 
     /// <summary>The seeded starter templates the create-project form offers.</summary>
@@ -147,7 +147,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         ReadAsync($"projects/{Esc(id)}/variations", v => (IReadOnlyList<Variation>)[.. v.EnumerateArray().Select(Wire.Variation)]);
     public Task<ReadOutcome<VariationDraft>> DraftVariationAsync(string sheetId) =>
         ReadAsync($"sheets/{Esc(sheetId)}/variation-draft", Wire.VariationDraft);
-    /// <summary>DEV-27. The project's export jobs.</summary>
+    /// <summary>The project's export jobs.</summary>
     public Task<ReadOutcome<IReadOnlyList<ExportJob>>> ExportJobsAsync(string id) =>
         ReadAsync($"export/jobs?projectId={Esc(id)}", v => (IReadOnlyList<ExportJob>)[.. v.EnumerateArray().Select(Wire.ExportJob)]);
     /// <summary>PUT /sheets/{id} — one write, keyed by <paramref name="draft"/>'s ClientOpId so a
@@ -200,7 +200,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     public Task<WriteOutcome<IpcDetail>> SubmitIpcAsync(string id, int no) =>
         WriteAsync(HttpMethod.Post, $"projects/{Esc(id)}/ipcs/{no.ToString(CultureInfo.InvariantCulture)}/submit",
             "ipc", "submitIpc", body: null, Wire.IpcDetail);
-    /// <summary>IPC-7. Certifies the certificate, server-side, in one round trip.</summary>
+    /// <summary>Certifies the certificate, server-side, in one round trip.</summary>
     public Task<WriteOutcome<IpcDetail>> CertifyIpcAsync(string id, int no) =>
         WriteAsync(HttpMethod.Post, $"projects/{Esc(id)}/ipcs/{no.ToString(CultureInfo.InvariantCulture)}/certify",
             "ipc", "certifyIpc", body: null, Wire.IpcDetail);
@@ -213,7 +213,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     public Task<WriteOutcome<Onboarding>> SaveOnboardingAsync(string step, bool done) =>
         WriteAsync(HttpMethod.Put, "onboarding", "onboarding", "saveOnboarding", new { step, done }, Wire.Onboarding);
 
-    /// <summary>V5.1-4. Creates the project and returns it, so the picker's list can be replaced
+    /// <summary>Creates the project and returns it, so the picker's list can be replaced
     /// without a second read.</summary>
     public Task<WriteOutcome<ProjectDetail>> CreateProjectAsync(ProjectDraft draft) =>
         WriteAsync(HttpMethod.Post, "projects", "project", "createProject",
@@ -233,7 +233,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
                 v => (IReadOnlyList<BoqLine>)[.. v.EnumerateArray().Select(Wire.BoqLine)]);
     }
 
-    /// <summary>V5.1-4. The region's current costs, applied to the project's rate table.</summary>
+    /// <summary>The region's current costs, applied to the project's rate table.</summary>
     public Task<WriteOutcome<IReadOnlyList<PriceRow>>> ApplyPriceSeedAsync(string region) =>
         WriteAsync(HttpMethod.Post, "prices/seed/apply", "prices", "applyPriceSeed", new { region },
             v => (IReadOnlyList<PriceRow>)[.. v.EnumerateArray().Select(Wire.PriceRow)]);

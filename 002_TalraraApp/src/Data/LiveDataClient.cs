@@ -195,7 +195,7 @@ public sealed partial class LiveDataClient
     private bool _flushOk = true;
     private IReadOnlyList<QueueItem> _serverQueue = [];
 
-    /// <summary>Exactly one bulk replay runs at a time, whoever asked .</summary>
+    /// <summary>Exactly one bulk replay runs at a time, whoever asked.</summary>
     private readonly SemaphoreSlim _replaying = new(1, 1);
 
     private readonly ConcurrentDictionary<string, string> _sheetRefs = new(StringComparer.Ordinal);

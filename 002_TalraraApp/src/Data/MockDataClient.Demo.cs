@@ -61,7 +61,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             new ReadError("تعذّر حسم التعارض", "أعد المحاولة.", Retryable: true));
     }
 
-    // ── Variations (MQT-004) ────────────────────────────────────────────
+    // ── Variations ────────────────────────────────────────────
 
     private Task<ReadOutcome<IReadOnlyList<Variation>>> VariationsBase(string id) =>
         DemoRead(At("variations", id), ListOf(Wire.Variation)) ?? Done(Read<IReadOnlyList<Variation>>(() =>
@@ -116,7 +116,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             : new WriteOutcome<Variation>.Error(new ReadError("تعذّر تقديم أمر التغيير", "أعد المحاولة.", Retryable: true));
     }
 
-    // ── Exports + push (MQT-005) ────────────────────────────────────────
+    // ── Exports + push ────────────────────────────────────────
 
     public Task<WriteOutcome<ExportJob>> RequestExportAsync(ExportSpec spec)
     {

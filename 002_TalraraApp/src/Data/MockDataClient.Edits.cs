@@ -60,12 +60,12 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     {
         ArgumentNullException.ThrowIfNull(patch);
         if (Offline<ProjectDetail>() is { } off) return off;
-        // ----------------------------- editing a PROJECT'S DETAILS (R13 · north/architecture-v51 §2)
+        // ----------------------------- editing a PROJECT'S DETAILS (north/architecture-v51 §2)
         var gates = ProjectGates(projectId);
         if (!gates.Edit.Ok) return Refuse<ProjectDetail>(gates.Edit, "project", gates.Correct);
         // A project past the directive boundary keeps the rest editable but the value frozen - the
         // WBS feasibility tie is computed against this baseline, and Owner authority does not move
-        // it under built work (M3.3); only AddendumApproved may. (Reviewer caught this; the UI
+        // it under built work; only AddendumApproved may. (The UI
         // disables the field, but a direct caller must not be able to move the baseline.)
         if (gates.Edit.Partial && patch.ContractValue is not null)
             return Refuse<ProjectDetail>(No("baseline", "project"), "project", gates.Correct);
@@ -83,7 +83,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     public async Task<WriteOutcome<ProjectDetail>> ArchiveProjectAsync(string projectId, string confirmContractNo)
     {
         if (Offline<ProjectDetail>() is { } off) return off;
-        // ----------------------------- archiving a PROJECT, typed-confirm against ITS CONTRACT NUMBER (R13 · architecture-v51 §2)
+        // ----------------------------- archiving a PROJECT, typed-confirm against ITS CONTRACT NUMBER (architecture-v51 §2)
         if (await ProjectAsync(projectId).ConfigureAwait(false) is not ReadOutcome<ProjectDetail>.Ok p) return Refused<ProjectDetail>();
         if (!p.Value.Allowed.Archive.Ok) return Refuse<ProjectDetail>(p.Value.Allowed.Archive, "project");
         if (!string.Equals((confirmContractNo ?? string.Empty).Trim(), p.Value.ContractNo, StringComparison.Ordinal))
@@ -160,8 +160,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         return new WriteOutcome<Variation>.Ok(pending with { Allowed = VariationGates(pending) });
     }
 
-    // ----------------------------------------------------------------- Management (R16 · v51 §2/§8.1/§9.2)
-    // ---- JOURNAL ENTRIES (M-F2 [M-H16, R65]) - owner's record of a site event (architecture-v521 §7.6).
+    // ----------------------------------------------------------------- Management (v51 §2/§8.1/§9.2)
+    // ---- JOURNAL ENTRIES - owner's record of a site event (architecture-v521 §7.6).
     //      Read-half readiness in this slice; edit/archive/restore/correct in the same code.
 
     private async Task<JournalEntryDto?> EntryOf(string entryId)
@@ -181,7 +181,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         if (entry is null) return Refused<JournalEntryDto>();
         if (!entry.Allowed.Edit.Ok) return Refuse<JournalEntryDto>(entry.Allowed.Edit, "journal", entry.Allowed.Correct);
         if (patch.Text is { } t && t.Trim().Length < 3) return Refused<JournalEntryDto>();
-        // u3 (M-H6+M-I3): the wire's own nulls-mean-no-change contract on a nullable numeric and a
+        // The wire's own nulls-mean-no-change contract on a nullable numeric and a
         // nullable string - a null FIELD carries the prior value, never blanks it.
         var prev = _journalPatch.GetValueOrDefault(entryId)
                    ?? new JournalPatch(null, null, null, null, null, null, null);
@@ -260,7 +260,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     {
         ArgumentNullException.ThrowIfNull(draft);
         if (Offline<WbsNode>() is { } off) return off;
-        // M2.2 (M-H2, north/architecture-v52 §2.1): estimator-person staging. A field leader
+        // Estimator-person staging (north/architecture-v52 §2.1). A field leader
         // cannot stage the tree - NO in the Owner's permission language; the gates above already handled
         // offline; this is the CONTRACTOR-ROLE tile test.
         if (!MayContract) return Refuse<WbsNode>(No("role", "wbs"), "wbs");
@@ -281,7 +281,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         if (Offline<WbsNode>() is { } off) return off;
         if (!MayContract) return Refuse<WbsNode>(No("role", "wbs"), "wbs");
         // Type is NOT patchable (VCA v1 - the type-change rule waits for CPT v2). Real validation:
-        // the node exists, the new parent exists AND is not the node or its descendant (east/v31 #15), repeat is positive.
+        // the node exists, the new parent exists AND is not the node or its descendant, repeat is positive.
         if (await WbsAsync(projectId, false).ConfigureAwait(false) is not ReadOutcome<WbsNode>.Ok tree
             || Find(tree.Value, nodeId) is not { } node
             || patch.Name is { } nn && nn.Trim().Length == 0 || patch.Repeat is < 1)

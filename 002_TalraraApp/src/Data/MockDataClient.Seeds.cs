@@ -60,7 +60,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         return new WriteOutcome<RateAnalysis>.Ok(analysis);
     }
 
-    // IV6-4b — archive/restore one library price. Reads its own gates.
+    // Archive/restore one library price. Reads its own gates.
 
     private async Task<PriceRow?> PriceOf(string priceId, bool archived)
     {
@@ -98,7 +98,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         return back is null ? Refused<PriceRow>() : new WriteOutcome<PriceRow>.Ok(back);
     }
 
-    // IV6-4c — archive/restore one member. Reads Org.People.
+    // Archive/restore one member. Reads Org.People.
 
     private async Task<Person?> PersonOf(string personId, bool archived)
     {

@@ -9,7 +9,7 @@ public sealed partial class MockDataClient
     : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IR6MoneyClient,
       ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient {
 
-    // ---- V5.1 · team (H36 teamInvitationAndAssignment) ------------------
+    // ---- V5.1 · team ------------------
 
     private ProjectMembers TeamView(string projectId, IReadOnlyList<Person> people)
     {
@@ -25,7 +25,7 @@ public sealed partial class MockDataClient
             var org = RoleOfPerson(p);
             if (TeamModel.TenantWide.Contains(org))
             {
-                // E25.3: a tenant-wide role already sees every project, so it is shown, not added.
+                // A tenant-wide role already sees every project, so it is shown, not added.
                 assigned.Add(new ProjectMember(p.Id, p.Name, org, org, "tenantWide"));
                 continue;
             }
@@ -59,7 +59,7 @@ public sealed partial class MockDataClient
     {
         ArgumentNullException.ThrowIfNull(members);
 
-        // H6: refuses before any request on the wire.
+        // Refuses before any request on the wire.
         if (!TeamModel.Managers.Contains(Role))
             return new WriteOutcome<ProjectMembers>.Denied(new Denial(
                 "أعضاء المشروع", "المالك والمدير ومدير المشروع", "لمدير المشروع", string.Empty));
@@ -109,9 +109,9 @@ public sealed partial class MockDataClient
         }
     }
 
-    // ---- post-execution V5 (H20 / H22) ----------------------------------
+    // ---- post-execution V5 ----------------------------------
 
-    /// <summary>H24.4 · the cost blind's negative is a total absence, not a zero.</summary>
+    /// <summary>The cost blind's negative is a total absence, not a zero.</summary>
     private static bool SeesCost(string role) => !CostBlind.Contains(role, StringComparer.Ordinal);
 
     /// <summary>
@@ -134,7 +134,7 @@ public sealed partial class MockDataClient
     private static WriteOutcome<T>.Error Refused<T>() => new(new ReadError(
         "لم يكتمل الإجراء", "الخادم لم يقبل الطلب بصيغته. راجع المدخلات ثم أعد المحاولة.", false));
 
-    /// <summary>H10: offline means queued, not a network error.</summary>
+    /// <summary>Offline means queued, not a network error.</summary>
     private WriteOutcome<T>? Offline<T>() =>
         _scenario.Connection?.State == "offline" ? new WriteOutcome<T>.Queued(NextId("op")) : null;
 
@@ -149,7 +149,7 @@ public sealed partial class MockDataClient
     private IpcLayerResult LayerOf(decimal value) => Compute.IpcLayer(value, _g.IpcRules());
     private decimal NetOf(decimal value) => Rounding.RoundIqd(LayerOf(value).Net);
 
-    /// <summary>H21: a paid IPC nets to zero, so the settlement counts back toward collected.</summary>
+    /// <summary>A paid IPC nets to zero, so the settlement counts back toward collected.</summary>
     private decimal CollectedOf(int no, decimal value) =>
         (GoldenStatus(_g, no) == "paid" ? NetOf(value) : 0m)
         + _payments.Where(p => p.No == no).Sum(p => p.Amount);
@@ -166,7 +166,7 @@ public sealed partial class MockDataClient
     /// </summary>
     private int Terms() => _settingsPatch.PaymentTermsDays ?? 30;
 
-    // ---- V6 (H9): the remainder ------------------------------------------
+    // ---- V6: the remainder ------------------------------------------
 
     private static string GoldenStatus(GoldenData g, int no) =>
         GoldenData.Str(g.Node("IPC_HISTORY").EnumerateArray().First(h => GoldenData.Int(h, "no", 0) == no), "status");
@@ -239,7 +239,7 @@ public sealed partial class MockDataClient
                 {
                     // When the collected amount reaches the net, left is zero or less and no
                     // payment item is raised.
-                    var left = NetOf(value) - CollectedOf(no, value); // H21
+                    var left = NetOf(value) - CollectedOf(no, value);
                     if (left > 0)
                         Add("ipc-payment", "ipc-" + no, no.ToString(CultureInfo.InvariantCulture),
                             CertifiedOn(to, status) ?? Now, true, target, null, left, null);
@@ -264,8 +264,8 @@ public sealed partial class MockDataClient
                     projection ? Rounding.RoundIqd(overValue) : null, over, unit);
         }
 
-        // ---- V5.2 · R18 export loop -------------------------------------
-        // H56. "Your export is ready" is what a site engineer asks for.
+        // ---- V5.2 · export loop -------------------------------------
+        // "Your export is ready" is what a site engineer asks for.
         foreach (var j in _g.Node("EXPORT_JOBS").EnumerateArray())
         {
             var state = GoldenData.Str(j, "state");
@@ -277,8 +277,8 @@ public sealed partial class MockDataClient
                 Add("export-failed", GoldenData.Str(j, "id"), GoldenData.Str(j, "ref"), GoldenData.Date(j, "requestedAt"), true, target, GoldenData.Str(j, "docRef"));
         }
 
-        // ---- V5.2 · R13b refused sync -----------------------------------
-        // D-12. Local-wins is not honoured by the server: the record left on disk stays.
+        // ---- V5.2 · refused sync -----------------------------------
+        // Local-wins is not honoured by the server: the record left on disk stays.
         foreach (var ev in _g.Node("QUEUE").EnumerateArray())
         {
             // Only conflicting or failed queue entries are surfaced. Pending and sent ones are
@@ -291,7 +291,7 @@ public sealed partial class MockDataClient
         }
         return items;
 
-        // One work item, in selection syntax (H31, R16 · R26).
+        // One work item, in selection syntax.
         void Add(string kind, string? subject, string? subjectLabel, DateTimeOffset at, bool actionable,
             NavTarget target, string? contextValue, decimal? value = null, decimal? quantity = null, string? unit = null)
             => items.Add(new WorkItem(kind + ":" + subjectLabel, kind, DefaultProjectId, pname, subjectLabel, contextValue, at,
@@ -353,7 +353,7 @@ public sealed partial class MockDataClient
             return Done(DeniedRead<Portfolio>());
         return this.DemoRead("portfolio", WireV5.Portfolio) ?? Done(Read(() =>
         {
-            // H20: one current-project cash summary reused by each portfolio row.
+            // One current-project cash summary reused by each portfolio row.
             decimal certified = 0m, retention = 0m, advance = 0m, cumNet = 0m, collected = 0m, overdue = 0m;
             DateTimeOffset? nextDue = null;
             int? openIpc = null;
