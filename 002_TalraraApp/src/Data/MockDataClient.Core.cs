@@ -35,11 +35,11 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     private readonly Dictionary<string, List<PieceworkAgreement>> _piecework = new(StringComparer.Ordinal);
     private readonly Dictionary<string, CpFinalAccount> _cpFinals = new(StringComparer.Ordinal);
     private readonly Dictionary<string, RateAnalysis> _rateSaved = new(StringComparer.Ordinal);
-    private readonly object _r6Gate = new();
-    private readonly Dictionary<string, ProjectTerms> _r6Terms = new(StringComparer.Ordinal);
-    private readonly Dictionary<string, List<AdvancePayment>> _r6Advances = new(StringComparer.Ordinal);
-    private readonly Dictionary<string, string> _r6Basis = new(StringComparer.Ordinal);
-    private readonly Dictionary<string, decimal> _r6Fee = new(StringComparer.Ordinal);
+    private readonly object _termsGate = new();
+    private readonly Dictionary<string, ProjectTerms> _terms = new(StringComparer.Ordinal);
+    private readonly Dictionary<string, List<AdvancePayment>> _advances = new(StringComparer.Ordinal);
+    private readonly Dictionary<string, string> _basis = new(StringComparer.Ordinal);
+    private readonly Dictionary<string, decimal> _fee = new(StringComparer.Ordinal);
     private readonly Dictionary<string, Dictionary<int, int>> _cpImported = new(StringComparer.Ordinal);
     private readonly object _teamGate = new();
     private readonly Dictionary<string, Dictionary<string, string>> _teams = new(StringComparer.Ordinal);

@@ -19,9 +19,9 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             return Task.FromResult<WriteOutcome<ProjectTerms>>(
                 new WriteOutcome<ProjectTerms>.Error(LiveDataClient.NeedsConnection));
         }
-        lock (_r6Gate)
+        lock (_termsGate)
         {
-            var t = R6Terms(projectId);
+            var t = TermsOf(projectId);
             // The retention cap is either a percentage or an amount. Sending both is refused
             // before any lock check.
             if (terms.RetentionLimitPct is not null && terms.RetentionLimitAmount is not null)
@@ -72,22 +72,22 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                 CompletionOn = derivedCompletion,
                 PaymentTermsLocked = t.PaymentTermsLocked
             };
-            _r6Terms[projectId] = stored;
+            _terms[projectId] = stored;
             return Task.FromResult<WriteOutcome<ProjectTerms>>(
                 new WriteOutcome<ProjectTerms>.Ok(stored));
         }
     }
 
     public Task<ReadOutcome<IReadOnlyList<Region>>> RegionsAsync()
-        => Done(Read<IReadOnlyList<Region>>(() => R6Regions));
+        => Done(Read<IReadOnlyList<Region>>(() => Regions));
 
     // ---------- advance payments ----------
 
-    private List<AdvancePayment> R6Advances(string projectId)
+    private List<AdvancePayment> AdvancesOf(string projectId)
     {
-        if (!_r6Advances.TryGetValue(projectId, out var list))
+        if (!_advances.TryGetValue(projectId, out var list))
         {
-            _r6Advances[projectId] = list = [];
+            _advances[projectId] = list = [];
         }
         return list;
     }
@@ -95,10 +95,10 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     public Task<ReadOutcome<IReadOnlyList<AdvancePayment>>> AdvancePaymentsAsync(
         string projectId)
     {
-        lock (_r6Gate)
+        lock (_termsGate)
         {
             // Returned as a copy so callers never hold the live list outside the lock.
-            IReadOnlyList<AdvancePayment> items = new List<AdvancePayment>(R6Advances(projectId));
+            IReadOnlyList<AdvancePayment> items = new List<AdvancePayment>(AdvancesOf(projectId));
             // A project with no advances reads as Empty only in the ok scenario. Other scenarios
             // go through Read so their simulated outcome shows.
             return Done(items.Count == 0 && _scenario.Outcome == "ok"
@@ -129,9 +129,9 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                         false) { Message = "مبلغ السلفة أكبر من صفر وتاريخها لا يتجاوز اليوم",
                         Field = "amount", Kind = ErrorKind.Field }));
         }
-        lock (_r6Gate)
+        lock (_termsGate)
         {
-            var list = R6Advances(projectId);
+            var list = AdvancesOf(projectId);
             // The id comes from the list length after earlier entries. An id still held by a
             // listed advance is skipped, so no two listed advances share one.
             var next = list.Count + 1;
@@ -156,14 +156,14 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     public Task<WriteOutcome<IReadOnlyList<AdvancePayment>>> ArchiveAdvancePaymentAsync(
         string projectId, string advanceId)
     {
-        lock (_r6Gate)
+        lock (_termsGate)
         {
-            var list = R6Advances(projectId);
+            var list = AdvancesOf(projectId);
             // An advance cannot be archived if what remains would fall below what has already been
             // recovered through certificates. An unknown id falls through to the remove, which
             // changes nothing.
             if (list.FirstOrDefault(a => a.Id == advanceId) is { } a
-                && list.Sum(x => x.Amount) - a.Amount < R6CertifiedRecovery)
+                && list.Sum(x => x.Amount) - a.Amount < CertifiedRecovery)
             {
                 return Task.FromResult<WriteOutcome<IReadOnlyList<AdvancePayment>>>(
                     new WriteOutcome<IReadOnlyList<AdvancePayment>>.Error(
@@ -195,11 +195,11 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                 { Message = "اكتب نسبة من صفر حتى مئة بالمئة", Field = "feePct",
                   Kind = ErrorKind.Field });
         }
-        lock (_r6Gate)
+        lock (_termsGate)
         {
             // Only a project still on another basis can be converted, so a second conversion is
             // refused.
-            if (V5.CostPlus.Is(R6Terms(projectId).ContractBasis))
+            if (V5.CostPlus.Is(TermsOf(projectId).ContractBasis))
             {
                 return new WriteOutcome<CostPlusContract>.Error(
                     new ReadError("طلب غير مقبول", "المشروع ليس بجدول كميات: لا شيء للتحويل",
@@ -207,8 +207,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                         Field = "contractBasis", Kind = ErrorKind.Field });
             }
             // Only the basis and the fee change; rates and state are untouched.
-            _r6Basis[projectId] = "cost-plus-pct";
-            _r6Fee[projectId] = conversion.FeePct;
+            _basis[projectId] = "cost-plus-pct";
+            _fee[projectId] = conversion.FeePct;
         }
         // The contract is read back outside the lock. The fee rule returned is the percentage just
         // sent, whatever the read carries.
@@ -246,13 +246,13 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         if (outcome is WriteOutcome<ProjectDetail>.Ok ok
             && V5.CostPlus.Is(basis))
         {
-            lock (_r6Gate)
+            lock (_termsGate)
             {
-                _r6Basis[ok.Value.Id] = basis;
+                _basis[ok.Value.Id] = basis;
                 // The percentage is recorded only when it was sent.
                 if (costPlus is not null)
                 {
-                    _r6Fee[ok.Value.Id] = costPlus.FeePct;
+                    _fee[ok.Value.Id] = costPlus.FeePct;
                 }
             }
             return new WriteOutcome<ProjectDetail>.Ok(ok.Value with { ContractBasis = basis });
@@ -260,11 +260,11 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         return outcome;
     }
 
-    internal decimal? R6FeeOf(string projectId)
+    internal decimal? FeeOf(string projectId)
     {
-        lock (_r6Gate)
+        lock (_termsGate)
         {
-            return _r6Fee.TryGetValue(projectId, out var fee) ? fee : null;
+            return _fee.TryGetValue(projectId, out var fee) ? fee : null;
         }
     }
 

@@ -409,24 +409,24 @@ public sealed partial class MockDataClient : ICostImportClient, ICostPlusDataCli
 
     #region v6: условия проекта
 
-    internal decimal R6CertifiedRecovery { get; set; }
+    internal decimal CertifiedRecovery { get; set; }
 
     /// <summary>Основание договора, заданное для проекта, или <c>null</c>.</summary>
-    internal string? R6BasisOf(string projectId) { lock (_r6Gate) return _r6Basis.TryGetValue(projectId, out var b) ? b : null; }
+    internal string? BasisOf(string projectId) { lock (_termsGate) return _basis.TryGetValue(projectId, out var b) ? b : null; }
 
     /// <summary>Условия проекта с заданным основанием договора и блокировкой условий оплаты по сценарию.</summary>
-    private ProjectTerms R6Terms(string projectId)
+    private ProjectTerms TermsOf(string projectId)
     {
         // A project with no stored terms starts with every term unset.
-        var t = _r6Terms.TryGetValue(projectId, out var x) ? x : new ProjectTerms(null, null, null, null, null, null, null, null, null, null, null, null, null, null, false);
+        var t = _terms.TryGetValue(projectId, out var x) ? x : new ProjectTerms(null, null, null, null, null, null, null, null, null, null, null, null, null, null, false);
         // A contract basis set for the project overrides the stored one, and the payment-terms
         // lock always follows the current scenario.
-        return t with { ContractBasis = R6BasisOf(projectId) ?? t.ContractBasis, PaymentTermsLocked = _scenario.Lock };
+        return t with { ContractBasis = BasisOf(projectId) ?? t.ContractBasis, PaymentTermsLocked = _scenario.Lock };
     }
     /// <summary>
     /// The terms are built inside the lock, and the lambda only returns that snapshot.
     /// </summary>
-    public Task<ReadOutcome<ProjectTerms>> ProjectTermsAsync(string projectId) { lock (_r6Gate) { var t = R6Terms(projectId); return Done(Read(() => t)); } }
+    public Task<ReadOutcome<ProjectTerms>> ProjectTermsAsync(string projectId) { lock (_termsGate) { var t = TermsOf(projectId); return Done(Read(() => t)); } }
 
     #endregion
 }

@@ -128,7 +128,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             var approvedBusine = costLines.Where(l => l.Payable).Sum(l => l.Iqd ?? 0);
             var open = Statements(projectId).Any(s => s.Status is "draft" or "submitted" or "questioned");
             var unstated = costLines.Where(l => l.StatementId is null && !l.OpenQuestion).ToList();
-            var unreviewed = R7Unreviewed(unstated);
+            var unreviewed = UnreviewedOf(unstated);
             // The client view gets no draft plan. A draft is offered only when no statement is
             // open and unstated lines exist.
             var plan = Client ? null : new CpStatementDraftPlan(!open && unstated.Count > 0, Statements(projectId).Count + 1, null,

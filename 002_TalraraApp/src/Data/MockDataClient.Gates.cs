@@ -187,7 +187,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     // project, and only before a baseline or any settlement exists.
     private Gate ConvertGate(string projectId, bool baseline)
         => Role is "owner" or "admin" or "manager"
-            ? CostPlus.Is(R6BasisOf(projectId)) ? No("not-applicable", "convert")
+            ? CostPlus.Is(BasisOf(projectId)) ? No("not-applicable", "convert")
             : baseline ? No("baseline", "convert")
             : LiveIpcs().Any() ? No("open-ipc", "convert")
             : Gate.Yes
@@ -372,7 +372,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             {
                 Allowed = ProjectGates(p.Id),
                 ArchivedAt = GoneAt(Key("project", p.Id)),
-                ContractBasis = R6BasisOf(p.Id) ?? p.ContractBasis,
+                ContractBasis = BasisOf(p.Id) ?? p.ContractBasis,
             })
             .ToList());
     }

@@ -214,7 +214,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
 
     public const decimal MakeVsBuyOverQuote = 130000m;
 
-    private static readonly Region[] R6Regions =
+    private static readonly Region[] Regions =
     [
         new Region("baghdad", "بغداد"),
         new Region("basra", "البصرة"),

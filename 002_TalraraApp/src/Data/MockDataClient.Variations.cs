@@ -44,7 +44,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         }
         // The contract basis is laid over only when one exists for this project; otherwise the
         // served basis stays.
-        var basis = R6BasisOf(id);
+        var basis = BasisOf(id);
         if (basis is not null)
         {
             project = project with { ContractBasis = basis };

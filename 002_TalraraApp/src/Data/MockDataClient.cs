@@ -167,7 +167,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         line = line with { Allowed = LineAllowed(line) };
         // The duplicate check runs before the insert, so the new line is never matched against
         // itself.
-        line = R7Booked(line, d, lines);
+        line = Booked(line, d, lines);
         lines.Insert(0, line);
         return line;
     }
@@ -181,7 +181,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     /// Resolves the budget label, normalises the invoice number and flags a repeated
     /// invoice from the same supplier.
     /// </summary>
-    private static CostLine R7Booked(CostLine line, CostLineDraft d, List<CostLine> lines)
+    private static CostLine Booked(CostLine line, CostLineDraft d, List<CostLine> lines)
     {
         var budgetId = d.BudgetId;
         // A budget id that matches no budget row yields a null label, and the id is then dropped
@@ -228,7 +228,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         };
     }
 
-    private static List<CpDraftUnreviewedLine> R7Unreviewed(IEnumerable<CostLine> waiting) =>
+    private static List<CpDraftUnreviewedLine> UnreviewedOf(IEnumerable<CostLine> waiting) =>
         waiting
             .Where(l => l.Status == "submitted")
             .OrderBy(l => l.No)
@@ -273,7 +273,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             Statements(projectId).Any(s => s.Status != "draft"),
             1000000m,
             "no",
-            new CpFeeRule("percentage", R6FeeOf(projectId) ?? MockFeeRate, null),
+            new CpFeeRule("percentage", FeeOf(projectId) ?? MockFeeRate, null),
             !Client)));
 
     public Task<ReadOutcome<IReadOnlyList<CostCategory>>> CostCategoriesAsync(string projectId) =>
@@ -328,7 +328,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         {
             var inv = check.InvoiceNo.Trim();
             // ExcludeLineId keeps a line being edited from matching itself; the rules otherwise
-            // mirror R7Booked.
+            // mirror Booked.
             var duplicate = inv.Length > 0 && check.Supplier.Trim().Length > 0
                 ? Lines(projectId).FirstOrDefault(x => !x.Struck && x.Id != check.ExcludeLineId && x.InvoiceNo == inv &&
                     string.Equals(x.Supplier.Trim(), check.Supplier.Trim(), StringComparison.OrdinalIgnoreCase))
