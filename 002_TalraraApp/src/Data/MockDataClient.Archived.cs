@@ -181,7 +181,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         if (Offline<Sheet>() is { } offline) return offline;
         if (DemoSheetSnapshot(sheetId) is { } demo) return await demo.ConfigureAwait(false);
         if (await SheetAsync(sheetId).ConfigureAwait(false) is not ReadOutcome<Sheet>.Ok(var cur))
-            return new WriteOutcome<Sheet>.Error(new ReadError("لا توجد هذه الذرعة", C6Fallback, false));
+            return new WriteOutcome<Sheet>.Error(new ReadError("لا توجد هذه الذرعة", NothingChanged, false));
         var decision = gate(cur);
         if (!decision.Ok)
             return Refuse<Sheet>(decision, entity, cur.Allowed?.Correct); apply();

@@ -88,7 +88,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         if (!p.Value.Allowed.Archive.Ok) return Refuse<ProjectDetail>(p.Value.Allowed.Archive, "project");
         if (!string.Equals((confirmContractNo ?? string.Empty).Trim(), p.Value.ContractNo, StringComparison.Ordinal))
             return new WriteOutcome<ProjectDetail>.Error(
-                new ReadError("اكتب رقم العقد كما هو مكتوب أعلاه", C6Fallback, Retryable: false));
+                new ReadError("اكتب رقم العقد كما هو مكتوب أعلاه", NothingChanged, Retryable: false));
         Archive(Key("project", projectId));
         return await ProjectAsync(projectId).ConfigureAwait(false) is ReadOutcome<ProjectDetail>.Ok gone
             ? new WriteOutcome<ProjectDetail>.Ok(gone.Value) : Refused<ProjectDetail>();

@@ -150,7 +150,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         }
 
         return new WriteOutcome<T>.Error(new ReadError(
-            g.Text ?? GateText(g.Reason ?? "status", entity), C6Fallback, false));
+            g.Text ?? GateText(g.Reason ?? "status", entity), NothingChanged, false));
     }
 
     // ── Rules: the same logic the server holds, used only to know what to say ─────────

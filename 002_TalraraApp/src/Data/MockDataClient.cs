@@ -54,7 +54,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     private List<SheetLine> _sheetLines;
 
     /// <summary>The message shown when nothing changed.</summary>
-    private const string C6Fallback = "لم يتغيّر شيء. السجل كما كان.";
+    private const string NothingChanged = "لم يتغيّر شيء. السجل كما كان.";
 
     /// <summary>True when the cost-plus workspace is viewed by the client (the owner).</summary>
     private bool Client => CostPlusParty == "client";
