@@ -19,7 +19,7 @@ public sealed partial class MockDataClient
     /// today; a negative count is a month the reader could not read), its phase, item and
     /// category, whether the fee applies, and who billed it under which invoice.
     /// </summary>
-    private static CostImportRow MockMQ(int row, string kind, decimal iqd, int daysAgo, string phase, string item,
+    private static CostImportRow MockLedgerRow(int row, string kind, decimal iqd, int daysAgo, string phase, string item,
         string categoryId, bool feeApplies, string supplier, string invoiceNo, DateTime today) =>
         new(row, kind, iqd)
         {

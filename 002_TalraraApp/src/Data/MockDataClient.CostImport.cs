@@ -290,28 +290,28 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         var today = Now.Date;
         CostImportRow[] fileRows =
         [
-            MockMQ(2, "material", 9196000m, 20, "الأسس", "حفر الأسس مع التدعيم", "cat-1",
+            MockLedgerRow(2, "material", 9196000m, 20, "الأسس", "حفر الأسس مع التدعيم", "cat-1",
                 true, "مكتب الرافدين", "INV-101", today),
-            MockMQ(3, "labour", 4250000m, 18, "الهيكل", "أجور نجارين وحدادين", "cat-3",
+            MockLedgerRow(3, "labour", 4250000m, 18, "الهيكل", "أجور نجارين وحدادين", "cat-3",
                 true, "أبو علي", "W-12", today),
-            MockMQ(4, "material", 9196000m, 17, "الأسس", "حفر الأسس مع التدعيم", "cat-1",
+            MockLedgerRow(4, "material", 9196000m, 17, "الأسس", "حفر الأسس مع التدعيم", "cat-1",
                 true, "مكتب الرافدين", "INV-101", today) with
                 { DuplicateOfRow = 2, Issues =
                     [new CostImportIssue("duplicateInFile", false,
                         "مكرر؟ نفس المورد ورقم الفاتورة في السطر 2", "invoiceNo")] },
-            MockMQ(5, "subcontract", 12400000m, 15, "الإنهاء", "لياسة بالمتر — مقاول ثانوي",
+            MockLedgerRow(5, "subcontract", 12400000m, 15, "الإنهاء", "لياسة بالمتر — مقاول ثانوي",
                 "cat-4", false, "شركة دجلة", "S-7", today) with
                 { Issues =
                     [new CostImportIssue("feeFlag", true,
                         "الأتعاب «لا» والصنف «أعمال بالمقطوعية» يدخل في قاعدة الأتعاب: "
                         + "صحّح العمود أو الصنف", "feeApplies")] },
-            MockMQ(6, "credit", -1250000m, 12, "الأسس", "إشعار دائن — إرجاع حديد", "cat-1",
+            MockLedgerRow(6, "credit", -1250000m, 12, "الأسس", "إشعار دائن — إرجاع حديد", "cat-1",
                 true, "معمل الكوفة", "CN-3", today),
-            MockMQ(7, "reversal", -9196000m, 10, "الأسس", "قيد عكسي — المكرر", "cat-1",
+            MockLedgerRow(7, "reversal", -9196000m, 10, "الأسس", "قيد عكسي — المكرر", "cat-1",
                 true, "مكتب الرافدين", "INV-101", today) with { CorrectsRow = 4 },
-            MockMQ(8, "non-reimbursable", 600000m, 8, "الهيكل", "غرامة تأخير بلدية",
+            MockLedgerRow(8, "non-reimbursable", 600000m, 8, "الهيكل", "غرامة تأخير بلدية",
                 "cat-8", false, "البلدية", "F-1", today) with { NonReimbursable = true },
-            MockMQ(9, "material", 2100000m, -1, "الإنهاء", "بلاط أرضيات", "cat-2",
+            MockLedgerRow(9, "material", 2100000m, -1, "الإنهاء", "بلاط أرضيات", "cat-2",
                 true, "معرض بغداد", "INV-220", today) with
                 { Issues = [new CostImportIssue("date", true,
                     "الشهر «الثالث عشر» لا يُقرأ تاريخاً", "date")] }
