@@ -147,14 +147,14 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
 
     public Task<WriteOutcome<CostStatement>> ReplyCostStatementAsync(string statementId, string comment) =>
         OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/reply",
-            new Dictionary<string, object>(StringComparer.Ordinal) { ["comment"] = comment.Trim() }, WireR4.CostStatement, null);
+            new Dictionary<string, object>(StringComparer.Ordinal) { ["comment"] = comment.Trim() }, WireCostPlus.CostStatement, null);
 
     public Task<WriteOutcome<CostStatement>> ResubmitCostStatementAsync(string statementId) =>
-        OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/resubmit", null, WireR4.CostStatement, null);
+        OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/resubmit", null, WireCostPlus.CostStatement, null);
 
     public Task<ReadOutcome<CostPlusDashboard>> CostDashboardToAsync(string projectId, DateTimeOffset planTo) =>
         ReadAsync($"projects/{Esc(projectId)}/cost-plus/dashboard?planTo={planTo.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)}",
-            WireR4.CostPlusDashboard);
+            WireCostPlus.CostPlusDashboard);
 
     public async Task<ReadOutcome<IReadOnlyList<CpLedgerColumn>>> LedgerColumnsAsync()
     {
@@ -261,7 +261,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     }
 
     public Task<ReadOutcome<IReadOnlyList<UnitEntry>>> UnitsAsync() =>
-        ReadAsync("reference/units", WireR4.Units);
+        ReadAsync("reference/units", WireCostPlus.Units);
 
     public Task<ReadOutcome<IReadOnlyList<BoqLine>>> BoqAsync(string projectId, BoqQuery query) =>
         ReadAsync<IReadOnlyList<BoqLine>>(BoqPath(projectId, "boq", query), static v => [.. v.EnumerateArray().Select(Wire.BoqLine)]);
@@ -270,7 +270,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         ReadAsync(BoqPath(projectId, "boq/totals", query), Wire.BoqTotals);
 
     public Task<ReadOutcome<VariationPreview>> PreviewVariationAsync(string projectId, VariationPreviewQuery query) =>
-        ReadAsync(PreviewPath(projectId, query), WireR4.Preview);
+        ReadAsync(PreviewPath(projectId, query), WireCostPlus.Preview);
 
     public Task<WriteOutcome<WbsNode>> SetWbsNodeAreaAsync(string projectId, string nodeId, decimal? area) =>
         WriteAsync(HttpMethod.Put, $"projects/{Esc(projectId)}/wbs/nodes/{Esc(nodeId)}/area", "wbs_node", "setWbsNodeArea",
@@ -332,5 +332,5 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     /// Answers online rather than queueing.
     public Task<WriteOutcome<CostPlusContract>> ConvertToCostPlusAsync(string projectId, CostPlusConversion conversion, string? opId = null) =>
         WriteOnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/convert",
-            WireR6Money.ConversionBody(conversion), WireR4.CostPlusContract, KeyOr(opId), default, NeedsConnection, false);
+            WireR6Money.ConversionBody(conversion), WireCostPlus.CostPlusContract, KeyOr(opId), default, NeedsConnection, false);
 }

@@ -15,10 +15,10 @@ public sealed partial class LiveDataClient
     : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IR4ContractClient, IR6FieldClient, IR6MoneyClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     public Task<ReadOutcome<CostPlusContract>> CostPlusContractAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/contract", WireR4.CostPlusContract);
+        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/contract", WireCostPlus.CostPlusContract);
 
     public Task<ReadOutcome<IReadOnlyList<CostCategory>>> CostCategoriesAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/categories", v => (IReadOnlyList<CostCategory>)[.. v.EnumerateArray().Select(WireR4.CostCategory)]);
+        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/categories", v => (IReadOnlyList<CostCategory>)[.. v.EnumerateArray().Select(WireCostPlus.CostCategory)]);
 
     public Task<ReadOutcome<IReadOnlyList<CostLine>>> CostLinesAsync(string projectId, CostLineQuery? query = null, bool archived = false)
     {
@@ -31,7 +31,7 @@ public sealed partial class LiveDataClient
         if (query?.CategoryId is { Length: > 0 } category) parts.Add($"categoryId={Esc(category)}");
         // When no filter applies, the path has no "?" at all.
         var path = $"projects/{Esc(projectId)}/cost-plus/lines" + (parts.Count > 0 ? "?" + string.Join("&", parts) : string.Empty);
-        return ReadAsync(Archived(path, archived), v => (IReadOnlyList<CostLine>)[.. v.EnumerateArray().Select(WireR4.CostLine)]);
+        return ReadAsync(Archived(path, archived), v => (IReadOnlyList<CostLine>)[.. v.EnumerateArray().Select(WireCostPlus.CostLine)]);
     }
 
     public Task<WriteOutcome<CostLine>> SaveCostLineAsync(string projectId, CostLineDraft draft)
@@ -42,14 +42,14 @@ public sealed partial class LiveDataClient
         // the draft has none.
         var op = draft.ClientOpId ?? Guid.NewGuid().ToString("N");
         return WriteAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/lines", "cost_line", "saveCostLine",
-            WireR4.LineBody(draft, op), WireR4.CostLine, op);
+            WireCostPlus.LineBody(draft, op), WireCostPlus.CostLine, op);
     }
 
     public Task<ReadOutcome<CpDuplicateProbe>> CheckCostLineDuplicateAsync(string projectId, CpDuplicateCheck check) => ReadAsync(
-        HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/lines/check", WireR4.DuplicateCheckBody(check), WireR4.DuplicateProbe);
+        HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/lines/check", WireCostPlus.DuplicateCheckBody(check), WireCostPlus.DuplicateProbe);
     public Task<WriteOutcome<CostLine>> ArchiveCostLineAsync(string lineId, string reason) => WriteAsync(
         HttpMethod.Post, $"cost-lines/{Esc(lineId)}/archive", "cost_line", "archiveCostLine",
-        new { reason }, WireR4.CostLine);
+        new { reason }, WireCostPlus.CostLine);
 
     public Task<WriteOutcome<CostLine>> ReviewCostLineAsync(string lineId, string decision, string? comment = null)
     {
@@ -57,42 +57,42 @@ public sealed partial class LiveDataClient
         IReadOnlyDictionary<string, object?> body = comment is { Length: > 0 } note
             ? new Dictionary<string, object?>(StringComparer.Ordinal) { ["decision"] = decision, ["comment"] = note }
             : new Dictionary<string, object?>(StringComparer.Ordinal) { ["decision"] = decision };
-        return WriteAsync(HttpMethod.Post, $"cost-lines/{Esc(lineId)}/review", "cost_line", "reviewCostLine", body, WireR4.CostLine);
+        return WriteAsync(HttpMethod.Post, $"cost-lines/{Esc(lineId)}/review", "cost_line", "reviewCostLine", body, WireCostPlus.CostLine);
     }
 
     public Task<ReadOutcome<CostFloat>> CostFloatAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/float", WireR4.CostFloat);
+        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/float", WireCostPlus.CostFloat);
     public Task<WriteOutcome<CostFloat>> RecordFundingAsync(string projectId, OwnerFundingDraft draft)
-        => OnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/funding", WireR4.FundingBody(draft), WireR4.CostFloat);
+        => OnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/funding", WireCostPlus.FundingBody(draft), WireCostPlus.CostFloat);
 
     public Task<ReadOutcome<IReadOnlyList<CostStatementSummary>>> CostStatementsAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/statements", v => (IReadOnlyList<CostStatementSummary>)[.. v.EnumerateArray().Select(WireR4.CostStatementSummary)]);
+        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/statements", v => (IReadOnlyList<CostStatementSummary>)[.. v.EnumerateArray().Select(WireCostPlus.CostStatementSummary)]);
     public Task<ReadOutcome<CostStatement>> CostStatementAsync(string statementId)
-        => ReadAsync($"cost-statements/{Esc(statementId)}", WireR4.CostStatement);
+        => ReadAsync($"cost-statements/{Esc(statementId)}", WireCostPlus.CostStatement);
     public Task<WriteOutcome<CostStatement>> DraftCostStatementAsync(string projectId, DateTimeOffset periodTo, DateTimeOffset? periodFrom = null)
     {
         var body = new Dictionary<string, object?>(StringComparer.Ordinal) { ["periodTo"] = IsoDay(periodTo) };
         // periodFrom is omitted when null, so the server picks the start of the period.
         if (periodFrom is { } from) body["periodFrom"] = IsoDay(from);
-        return OnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/statements", body, WireR4.CostStatement);
+        return OnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/statements", body, WireCostPlus.CostStatement);
     }
 
     public Task<WriteOutcome<CostStatement>> SubmitCostStatementAsync(string statementId)
-        => OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/submit", null, WireR4.CostStatement);
+        => OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/submit", null, WireCostPlus.CostStatement);
     public Task<WriteOutcome<CostStatement>> ApproveCostStatementAsync(string statementId)
-        => OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/approve", null, WireR4.CostStatement, OnlineOnly.Refusal);
+        => OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/approve", null, WireCostPlus.CostStatement, OnlineOnly.Refusal);
     public Task<WriteOutcome<CostStatement>> QuestionCostStatementAsync(string statementId, string comment)
-        => OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/question", new { comment }, WireR4.CostStatement);
+        => OnlineAsync(HttpMethod.Post, $"cost-statements/{Esc(statementId)}/question", new { comment }, WireCostPlus.CostStatement);
 
     public Task<ReadOutcome<CostBudget>> CostBudgetAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/budget", WireR4.CostBudget);
+        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/budget", WireCostPlus.CostBudget);
     public Task<ReadOutcome<CostPlusDashboard>> CostDashboardAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/dashboard", WireR4.CostPlusDashboard);
+        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/dashboard", WireCostPlus.CostPlusDashboard);
 
     public Task<ReadOutcome<IReadOnlyList<CostExportJob>>> CostExportsAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/exports", v => (IReadOnlyList<CostExportJob>)[.. v.EnumerateArray().Select(WireR4.CostExportJob)]);
+        => ReadAsync($"projects/{Esc(projectId)}/cost-plus/exports", v => (IReadOnlyList<CostExportJob>)[.. v.EnumerateArray().Select(WireCostPlus.CostExportJob)]);
     public Task<WriteOutcome<CostExportJob>> RequestCostExportAsync(string projectId, CostExportRequest request)
-        => OnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/exports", WireR4.ExportBody(request), WireR4.CostExportJob);
+        => OnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/exports", WireCostPlus.ExportBody(request), WireCostPlus.CostExportJob);
 
     public async Task<WriteOutcome<AttachmentDto>> UploadAttachmentAsync(string projectId, byte[] data, string fileName, string contentType, string kind = "photo")
     {
@@ -126,7 +126,7 @@ public sealed partial class LiveDataClient
             // NeedsConnection rather than thrown.
             return Wire.Str(root, "kind") switch
             {
-                "ok" => new WriteOutcome<AttachmentDto>.Ok(WireR4.Attachment(Wire.Prop(root, "value").GetValueOrDefault())),
+                "ok" => new WriteOutcome<AttachmentDto>.Ok(WireCostPlus.Attachment(Wire.Prop(root, "value").GetValueOrDefault())),
                 "denied" => new WriteOutcome<AttachmentDto>.Denied(Wire.Denial(Wire.Prop(root, "denial").GetValueOrDefault())),
                 "blocked" => new WriteOutcome<AttachmentDto>.Blocked(Wire.Breach(Wire.Prop(root, "breach").GetValueOrDefault())),
                 "error" => new WriteOutcome<AttachmentDto>.Error(Wire.Error(Wire.Prop(root, "error").GetValueOrDefault())),
@@ -142,31 +142,31 @@ public sealed partial class LiveDataClient
     }
 
     public Task<ReadOutcome<DailyLog>> DailyLogAsync(string projectId, DateTimeOffset day)
-        => ReadAsync($"projects/{Esc(projectId)}/daily-log/{IsoDay(day)}", WireR4.DailyLog);
+        => ReadAsync($"projects/{Esc(projectId)}/daily-log/{IsoDay(day)}", WireCostPlus.DailyLog);
 
     public Task<WriteOutcome<DailyLog>> SaveDailyLogAsync(string projectId, DateTimeOffset day, DailyLogDraft draft)
         => WriteAsync(HttpMethod.Put, $"projects/{Esc(projectId)}/daily-log/{IsoDay(day)}",
-            "daily_log", "saveDailyLog", WireR4.DailyBody(draft), WireR4.DailyLog);
+            "daily_log", "saveDailyLog", WireCostPlus.DailyBody(draft), WireCostPlus.DailyLog);
 
     public Task<WriteOutcome<DailyLog>> IssueDailyLogAsync(string projectId, DateTimeOffset day)
         => OnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/daily-log/{IsoDay(day)}/issue",
-            null, WireR4.DailyLog);
+            null, WireCostPlus.DailyLog);
 
     public Task<ReadOutcome<DailyLogVocabulary>> DailyLogVocabularyAsync()
-        => ReadAsync("daily-log/vocabulary", WireR4.DailyLogVocabulary);
+        => ReadAsync("daily-log/vocabulary", WireCostPlus.DailyLogVocabulary);
 
     public Task<ReadOutcome<ProjectApprovalChain>> ProjectApprovalChainAsync(string projectId)
-        => ReadAsync($"projects/{Esc(projectId)}/approval-chain", WireR4.ProjectApprovalChain);
+        => ReadAsync($"projects/{Esc(projectId)}/approval-chain", WireCostPlus.ProjectApprovalChain);
 
     public Task<WriteOutcome<ProjectApprovalChain>> SetProjectApprovalChainAsync(
         string projectId, IReadOnlyList<ProjectChainStep> steps)
         => OnlineAsync(HttpMethod.Put, $"projects/{Esc(projectId)}/approval-chain",
-            WireR4.ChainBody(steps), WireR4.ProjectApprovalChain);
+            WireCostPlus.ChainBody(steps), WireCostPlus.ProjectApprovalChain);
 
-    public Task<ReadOutcome<DutySetting>> DutyAsync() => ReadAsync("org/settings", WireR4.Duty);
+    public Task<ReadOutcome<DutySetting>> DutyAsync() => ReadAsync("org/settings", WireCostPlus.Duty);
 
     public Task<WriteOutcome<DutySetting>> SetDutyRuleAsync(string rule) => OnlineAsync(
-        HttpMethod.Put, "org/settings", new Dictionary<string, object?>(StringComparer.Ordinal) { ["dutySeparation"] = rule }, WireR4.Duty);
+        HttpMethod.Put, "org/settings", new Dictionary<string, object?>(StringComparer.Ordinal) { ["dutySeparation"] = rule }, WireCostPlus.Duty);
 
     /// <summary>
     /// Every online-only write gets a new idempotency key per call, so these writes are not

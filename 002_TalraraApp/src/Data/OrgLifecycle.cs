@@ -67,7 +67,7 @@ public sealed record LifecycleResult<T>(
 }
 
 /// <summary>Offline parsers + request-body shaping for the Org Lifecycle surfaces
-/// (§5 #17/#3/#20). Pure functions over the wire shapes, like <see cref="WireR4"/>
+/// (§5 #17/#3/#20). Pure functions over the wire shapes, like <see cref="WireCostPlus"/>
 /// — so a server that grows a field never breaks an older parse.</summary>
 public static class WireR10
 {

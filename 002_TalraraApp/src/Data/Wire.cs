@@ -327,7 +327,7 @@ public static class Wire
   public static WbsNode WbsNode(JsonElement e) => new WbsNode(
     Str(e, "id"), Str(e, "type"), Str(e, "name"), Int(e, "repeat", 1), Dec(e, "rolled"), Flag(e, "active"),
     List(e, "children", WbsNode), DecOrNull(e, "unitValue"), BreachOf(e)) with
-  { Allowed = WireV6.AllowedOf(e), ArchivedAt = StampOrNull(e, "archivedAt"), Area = DecOrNull(e, "area"), AreaRolled = DecOrNull(e, "areaRolled"), Allocation = Prop(e, "allocation") is { ValueKind: JsonValueKind.Object } a ? WireR4.Allocation(a) : null };
+  { Allowed = WireV6.AllowedOf(e), ArchivedAt = StampOrNull(e, "archivedAt"), Area = DecOrNull(e, "area"), AreaRolled = DecOrNull(e, "areaRolled"), Allocation = Prop(e, "allocation") is { ValueKind: JsonValueKind.Object } a ? WireCostPlus.Allocation(a) : null };
 
   public static Dashboard Dashboard(JsonElement e) => new(
     Str(e, "projectId"), Stamp(e, "asOf"), Dec(e, "certifiedValue"), Dec(e, "actualCost"), Dec(e, "marginValue"),
@@ -354,7 +354,7 @@ public static class Wire
     new(Dec(e, "contractValue"), Dec(e, "variationValue"), Dec(e, "effectiveValue"), Dec(e, "executedValue"), Stamp(e, "asOf"))
     {
       EnteredValue = DecOrNull(e, "enteredValue"), ValueGap = DecOrNull(e, "valueGap"),
-      Filtered = Prop(e, "filtered") is { ValueKind: JsonValueKind.Object } f ? WireR4.Filtered(f) : null,
+      Filtered = Prop(e, "filtered") is { ValueKind: JsonValueKind.Object } f ? WireCostPlus.Filtered(f) : null,
     };
 
   public static SheetLine SheetLine(JsonElement e) => new(

@@ -6,7 +6,7 @@ namespace Talrara.App.Data;
 // The one place that decodes the cost-plus wire and encodes a cost-plus body.
 // Reads go through Wire: every list, flag and amount is decoded with the same
 // helpers the rest of the app uses.
-public static class WireR4
+public static class WireCostPlus
 {
     // ===================================================================
     // Closed vocabularies
