@@ -79,7 +79,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
             // any other kind falls to the generic unreadable message.
             return Wire.Str(root, "kind") switch
             {
-                "ok" => new PreviewOutcome<CostImportPreview>.Ok(WireR8Import.Preview(Wire.Prop(root, "value").GetValueOrDefault())),
+                "ok" => new PreviewOutcome<CostImportPreview>.Ok(WireCostImport.Preview(Wire.Prop(root, "value").GetValueOrDefault())),
                 "failed" => Unreadable(Wire.Str(root, "failure")),
                 _ => Unreadable(string.Empty),
             };
@@ -120,7 +120,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
         ArgumentNullException.ThrowIfNull(rows);
         // The body is serialised once, up front, so the idempotency key is derived from the exact
         // bytes that are sent.
-        var body = JsonSerializer.Serialize(WireR8Import.CommitBody(fileSha, fileName, rows, paperReceipts), WireJson);
+        var body = JsonSerializer.Serialize(WireCostImport.CommitBody(fileSha, fileName, rows, paperReceipts), WireJson);
         // The key depends on both the file hash and the serialised body. Committing the same file
         // with the same rows and flags twice therefore reuses one key, while any change to the
         // rows produces a new key.
@@ -148,7 +148,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
             if (await ParseAsync(response).ConfigureAwait(false) is not { } root) return new WriteOutcome<CostImportResult>.Error(ImportNeedsConnection);
             return Wire.Str(root, "kind") switch
             {
-                "ok" => new WriteOutcome<CostImportResult>.Ok(WireR8Import.Result(Wire.Prop(root, "value").GetValueOrDefault())),
+                "ok" => new WriteOutcome<CostImportResult>.Ok(WireCostImport.Result(Wire.Prop(root, "value").GetValueOrDefault())),
                 "locked" => new WriteOutcome<CostImportResult>.Locked(Wire.Lock(Wire.Prop(root, "lock").GetValueOrDefault())),
                 "blocked" => new WriteOutcome<CostImportResult>.Blocked(Wire.Breach(Wire.Prop(root, "breach").GetValueOrDefault())),
                 "denied" => new WriteOutcome<CostImportResult>.Denied(Wire.Denial(Wire.Prop(root, "denial").GetValueOrDefault())),

@@ -4,7 +4,7 @@ using System.Linq;
 namespace Talrara.App.Data;
 
 /// <summary>Accounting Import codecs.</summary>
-public static class WireR8Import
+public static class WireCostImport
 {
     private static int? IntOrNull(System.Text.Json.JsonElement e, string name)
     {

@@ -210,7 +210,7 @@ public sealed class LiveDataClientTests : IDisposable
     [Fact]
     public void CommittedImportRowKeepsItsNonReimbursableDecision()
     {
-        var body = WireR8Import.RowBody(new CostImportRow(8, "material", 600000m) { NonReimbursable = true });
+        var body = WireCostImport.RowBody(new CostImportRow(8, "material", 600000m) { NonReimbursable = true });
         Assert.Equal(true, body["nonReimbursable"]);
     }
 
