@@ -18,7 +18,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
 /// <summary>
 /// Wire text → <see cref="RateMixLines"/>.
 /// </summary>
-public static class R6Wire {
+public static class WireRateMix {
     /// <summary>Decode the server's <c>rateMix</c> line answer.</summary>
     public static RateMixLines RateMixLines(System.Text.Json.JsonElement e)
         => new(Wire.Str(e, "grade"), Wire.Str(e, "exposure"), Wire.Str(e, "strengthClass"),

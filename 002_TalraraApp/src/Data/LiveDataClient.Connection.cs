@@ -286,7 +286,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
 
     public Task<ReadOutcome<RateMixLines>> RateMixLinesAsync(string projectId, string itemCode, string grade, string exposure, string? method) =>
         ReadAsync($"projects/{Esc(projectId)}/items/{Esc(itemCode)}/rate-analysis/mix?grade={Esc(grade)}&exposure={Esc(exposure)}{MethodQuery(method)}",
-            R6Wire.RateMixLines);
+            WireRateMix.RateMixLines);
 
     /// <summary>
     /// Method is added only when MixMethods.Parse accepts it. Unknown or empty methods are silently
