@@ -32,7 +32,7 @@ public static class WireRateMix {
 /// Money-allocation wire values. Money amounts are encoded
 /// as whole-unit invariant strings, never as floats.
 /// </summary>
-public static class WireR6Money {
+public static class WireMoneyTerms {
     /// <summary>The wire form of a percent field.</summary>
     public static decimal Ratio(decimal r) => r / 1.0000000000000000000000000000m;
 

@@ -305,32 +305,32 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
     // ——— Project terms ———
 
     public Task<ReadOutcome<ProjectTerms>> ProjectTermsAsync(string projectId) =>
-        ReadAsync($"projects/{Esc(projectId)}/terms", WireR6Money.Terms);
+        ReadAsync($"projects/{Esc(projectId)}/terms", WireMoneyTerms.Terms);
 
     public Task<WriteOutcome<ProjectTerms>> PutProjectTermsAsync(string projectId, ProjectTerms terms, string? opId = null) =>
         WriteOnlineAsync(HttpMethod.Put, $"projects/{Esc(projectId)}/terms",
-            WireR6Money.TermsBody(terms), WireR6Money.Terms, KeyOr(opId), default, NeedsConnection, false);
+            WireMoneyTerms.TermsBody(terms), WireMoneyTerms.Terms, KeyOr(opId), default, NeedsConnection, false);
 
     // ——— Onboarding tail ———
 
     public Task<ReadOutcome<IReadOnlyList<Region>>> RegionsAsync() =>
-        ReadAsync<IReadOnlyList<Region>>("onboarding/regions", v => [.. v.EnumerateArray().Select(WireR6Money.Region)]);
+        ReadAsync<IReadOnlyList<Region>>("onboarding/regions", v => [.. v.EnumerateArray().Select(WireMoneyTerms.Region)]);
 
     // ——— Advance payments ———
 
     public Task<ReadOutcome<IReadOnlyList<AdvancePayment>>> AdvancePaymentsAsync(string projectId) =>
-        ReadAsync($"projects/{Esc(projectId)}/advance-payments", WireR6Money.Advances);
+        ReadAsync($"projects/{Esc(projectId)}/advance-payments", WireMoneyTerms.Advances);
 
     public Task<WriteOutcome<IReadOnlyList<AdvancePayment>>> RecordAdvancePaymentAsync(string projectId, AdvancePaymentDraft draft, string? opId = null) =>
         WriteOnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/advance-payments",
-            WireR6Money.AdvanceBody(draft), WireR6Money.Advances, KeyOr(opId), default, NeedsConnection, false);
+            WireMoneyTerms.AdvanceBody(draft), WireMoneyTerms.Advances, KeyOr(opId), default, NeedsConnection, false);
 
     public Task<WriteOutcome<IReadOnlyList<AdvancePayment>>> ArchiveAdvancePaymentAsync(string projectId, string advanceId) =>
         WriteOnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/advance-payments/{Esc(advanceId)}/archive",
-            null, WireR6Money.Advances, Guid.NewGuid().ToString("N"), default, NeedsConnection, false);
+            null, WireMoneyTerms.Advances, Guid.NewGuid().ToString("N"), default, NeedsConnection, false);
 
     /// Answers online rather than queueing.
     public Task<WriteOutcome<CostPlusContract>> ConvertToCostPlusAsync(string projectId, CostPlusConversion conversion, string? opId = null) =>
         WriteOnlineAsync(HttpMethod.Post, $"projects/{Esc(projectId)}/cost-plus/convert",
-            WireR6Money.ConversionBody(conversion), WireCostPlus.CostPlusContract, KeyOr(opId), default, NeedsConnection, false);
+            WireMoneyTerms.ConversionBody(conversion), WireCostPlus.CostPlusContract, KeyOr(opId), default, NeedsConnection, false);
 }

@@ -24,7 +24,7 @@ public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClien
 
     public Task<WriteOutcome<ProjectDetail>> CreateProjectOnBasisAsync(ProjectDraft draft, string basis, CostPlusConversion? costPlus = null) =>
         WriteAsync(HttpMethod.Post, "projects", "project", "createProject",
-            WireR6Money.CreateOnBasisBody(draft, basis, costPlus), Wire.ProjectDetail);
+            WireMoneyTerms.CreateOnBasisBody(draft, basis, costPlus), Wire.ProjectDetail);
 
     /// <summary>
     /// Multipart upload of the picked file as <c>file</c> plus its name as <c>fileName</c> (the server reads the latter — never the multipart part's own name); the response is unwrapped by kind.

@@ -147,9 +147,9 @@ public static class WireR12
         if (d.Scope?.Trim() is { Length: > 0 } s) m["scope"] = s;
         // Unlike scope, the item code is not trimmed, so "  " is sent as is.
         if (d.ItemCode is { Length: > 0 } code) m["itemCode"] = code;
-        // The percentage is formatted by WireR6Money.Ratio, not by D, so its wire shape follows
+        // The percentage is formatted by WireMoneyTerms.Ratio, not by D, so its wire shape follows
         // that helper.
-        if (d.RetentionPct is { } rp) m["retentionPct"] = WireR6Money.Ratio(rp);
+        if (d.RetentionPct is { } rp) m["retentionPct"] = WireMoneyTerms.Ratio(rp);
         return m;
     }
     public static Dictionary<string, object> PayBody(DateTimeOffset paidOn, decimal? qty)

@@ -15,7 +15,7 @@ public static class R6MoneyModel
 {
     /// <summary>A snapshot ratio → display percent (0.10 → "10"); null → null.</summary>
     public static decimal? PercentOf(decimal? ratio)
-        => ratio is { } r ? WireR6Money.Ratio(r * 100m) : null;
+        => ratio is { } r ? WireMoneyTerms.Ratio(r * 100m) : null;
 
     /// <summary>A snapshot ratio → percent INPUT text ("" for none). Trailing zeros trim, so
     /// 4.99% reads "4.99" and the user's own text survives its round trip ("5.0" → 5%
@@ -26,7 +26,7 @@ public static class R6MoneyModel
     /// <summary>A typed percent → the wire [0,1] ratio (· persisted figures invariant); null
     /// when unparseable.</summary>
     public static decimal? RatioOf(string typed)
-        => EntryNumbers.Parse(typed) is { } n ? WireR6Money.Ratio(n / 100m) : null;
+        => EntryNumbers.Parse(typed) is { } n ? WireMoneyTerms.Ratio(n / 100m) : null;
 
     /// <summary>A stable wire key for a client message id.</summary>
     public static string Key(Problem p) => p switch
@@ -130,9 +130,9 @@ public static class R6MoneyModel
     /// the save is disabled until then (the hold shape, no empty round trips). Compared as
     /// the wire body so amount/field-noise equivalence cannot count as a change.</summary>
     public static bool Changed(TermsInput v, ProjectTerms current) =>
-        !WireR6Money.TermsBody(Draft(v, current)).OrderBy(k => k.Key, StringComparer.Ordinal)
+        !WireMoneyTerms.TermsBody(Draft(v, current)).OrderBy(k => k.Key, StringComparer.Ordinal)
             .Select(k => k.Key + "=" + k.Value).SequenceEqual(
-        WireR6Money.TermsBody(current).OrderBy(k => k.Key, StringComparer.Ordinal)
+        WireMoneyTerms.TermsBody(current).OrderBy(k => k.Key, StringComparer.Ordinal)
             .Select(k => k.Key + "=" + k.Value));
 
     /// <summary>The three rule ratios every contract has, zero means nobody ever set them —
@@ -215,7 +215,7 @@ public static class R6MoneyModel
         if (EntryNumbers.Parse(pct) is not decimal p || p is < 0m or > 100m)
             return null;
         // 12.5 typed becomes a ratio of 0.125.
-        return WireR6Money.Ratio(p / 100m);
+        return WireMoneyTerms.Ratio(p / 100m);
     }
 
     /// <summary>A phase row counts as STARTED the instant it has any content — the §5.2
