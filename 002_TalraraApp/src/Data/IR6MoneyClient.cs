@@ -3,7 +3,7 @@ namespace Talrara.App.Data;
 
 // ─────────────────────────── R-6 clients (v6.5) ───────────────────────────
 
-public interface IR6MoneyClient
+public interface IMoneyTermsClient
 {
   // ———— Project terms (contract retention + billing windows + factory drying) ————
 

@@ -4,7 +4,7 @@ using Talrara.Calc;
 namespace Talrara.App.Data;
 
 public sealed partial class MockDataClient : ICostImportClient, ICostPlusDataClient, IR12DataClient, IR6FieldClient,
-    IR6MoneyClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient, ISiteDataClient, IDataClient
+    IMoneyTermsClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient, ISiteDataClient, IDataClient
 {
     /// <summary>
     /// Дата в часовом поясе, в котором ведётся журнал. Будущее не принимается (§113).

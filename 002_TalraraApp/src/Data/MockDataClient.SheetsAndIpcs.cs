@@ -8,7 +8,7 @@ using Talrara.Calc;
 namespace Talrara.App.Data;
 
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient,
-    IR6MoneyClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+    IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// <summary>
     /// Reads the demo override for this project's BOQ first; only when DemoRead yields null does it

@@ -143,7 +143,7 @@ public sealed class IpcDetailPage : V5Page
 
         // The terms opener exists only for the R6 client. Without it TermsLink returns nothing,
         // and readiness gets no terms action.
-        System.Action? goTerms = Ctx.Client is IR6MoneyClient ? () => _ = OpenTermsAsync() : null;
+        System.Action? goTerms = Ctx.Client is IMoneyTermsClient ? () => _ = OpenTermsAsync() : null;
         string badgeKey = _tab;
         FrameworkElement body;
         // Any tab key other than lines, chain or docs, including an unknown one from the route,

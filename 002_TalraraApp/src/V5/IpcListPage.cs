@@ -101,10 +101,10 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
         if (days.From is null && ipcs.Count == 0)
         {
             DateTimeOffset? start = null;
-            // Each condition must hold for the prefill: the client is an IR6MoneyClient, the terms
+            // Each condition must hold for the prefill: the client is an IMoneyTermsClient, the terms
             // read succeeds, a non-empty commencement date exists, and it parses. If any one
             // fails, the picker opens empty.
-            if (Ctx.Client is IR6MoneyClient v6
+            if (Ctx.Client is IMoneyTermsClient v6
                 && await v6.ProjectTermsAsync(P).ConfigureAwait(true) is ReadOutcome<ProjectTerms>.Ok terms
                 && terms.Value is { CommencementOn: { Length: > 0 } on }
                 && DateTimeOffset.TryParse(on, System.Globalization.CultureInfo.InvariantCulture,

@@ -43,7 +43,7 @@ public sealed partial class ProjectsPage
         // Not required: an empty library has no pick to make.
         shape.Description = C.T("shell:entry.project.shapeOptional");
         // Cost-plus creation. Only a client that speaks it offers the basis.
-        bool convert = Ctx.Client is IR6MoneyClient;
+        bool convert = Ctx.Client is IMoneyTermsClient;
         ComboBox basis = FieldErrors.Bind(Crud.Choice(C.T("home:onboarding.basics.basis"),
             R6MoneyModel.CreateBases.Select(b =>
                 ((string)b, (string)C.T("home:onboarding.basics.basisOptions." + b + ".label"))).ToList(), "boq"),
@@ -86,7 +86,7 @@ public sealed partial class ProjectsPage
                 string pickedBasis = costPlus ? Crud.Key(basis)! : "boq";
                 // An allowance refusal is shown in the panel beside its own action, and the
                 // allowance is re-read so the page names the same truth.
-                WriteOutcome<ProjectDetail> outcome = conversion is not null && Ctx.Client is IR6MoneyClient r6
+                WriteOutcome<ProjectDetail> outcome = conversion is not null && Ctx.Client is IMoneyTermsClient r6
                     ? await r6.CreateProjectOnBasisAsync(typed, pickedBasis, conversion).ConfigureAwait(true)
                     : await Ctx.Client.CreateProjectAsync(typed).ConfigureAwait(true);
                 if (outcome is WriteOutcome<ProjectDetail>.Error { Value: var failed } && BillingModel.IsRefusal(failed))

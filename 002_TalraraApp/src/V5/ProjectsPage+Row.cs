@@ -57,7 +57,7 @@ public partial class ProjectsPage
     /// </summary>
     System.Collections.Generic.IEnumerable<CrudAction> R6Actions(ProjectSummary p)
     {
-        if (Ctx.Client is not IR6MoneyClient) yield break;
+        if (Ctx.Client is not IMoneyTermsClient) yield break;
         yield return new CrudAction(C.T("contract:terms.action"),
             () => _ = OpenTermsAsync(p.Id, p.Name));
         // A null gate means conversion does not apply to this project and role, so the item is

@@ -52,7 +52,7 @@ internal static class R6MoneyEntry
         ArgumentNullException.ThrowIfNull(ctx);
         // A client that lacks the money calls gives no panel at all, rather than a panel that
         // cannot load or save.
-        if (ctx.Client is not IR6MoneyClient api) return null;
+        if (ctx.Client is not IMoneyTermsClient api) return null;
 
         var read = await api.ProjectTermsAsync(projectId).ConfigureAwait(true);
         if (read is not ReadOutcome<ProjectTerms>.Ok ok)
@@ -253,7 +253,7 @@ internal static class R6MoneyEntry
     public static async Task<EditPanel?> ConvertPanelAsync(V5Context ctx, string projectId, string? projectName)
     {
         ArgumentNullException.ThrowIfNull(ctx);
-        if (ctx.Client is not IR6MoneyClient api) return null;
+        if (ctx.Client is not IMoneyTermsClient api) return null;
 
         // A failed terms read counts as not yet converted; the server still refuses a project that
         // already is cost-plus.
@@ -329,7 +329,7 @@ internal static class R6MoneyEntry
     public static async Task<FrameworkElement?> AdvanceSectionAsync(V5Context ctx, string projectId)
     {
         ArgumentNullException.ThrowIfNull(ctx);
-        if (ctx.Client is not IR6MoneyClient api) return null;
+        if (ctx.Client is not IMoneyTermsClient api) return null;
 
         var outcome = await api.AdvancePaymentsAsync(projectId).ConfigureAwait(true);
         var body = new StackPanel { Spacing = 10 };
@@ -397,7 +397,7 @@ internal static class R6MoneyEntry
     public static async Task RecordAdvanceAsync(V5Context ctx, string projectId)
     {
         ArgumentNullException.ThrowIfNull(ctx);
-        if (ctx.Client is not IR6MoneyClient api) return;
+        if (ctx.Client is not IMoneyTermsClient api) return;
 
         // The suggested amount is the terms' advance percentage of the contract value the loaded project
         // summaries show.
@@ -500,7 +500,7 @@ internal static class R6MoneyEntry
         }
     }
 
-    private static async Task RemoveAdvanceAsync(V5Context ctx, IR6MoneyClient api, string projectId, AdvancePayment a)
+    private static async Task RemoveAdvanceAsync(V5Context ctx, IMoneyTermsClient api, string projectId, AdvancePayment a)
     {
         var status = new StackPanel { Spacing = 6 };
         var d = V5Dialogs.Make(ctx, C.T("money:advance.removeTitle"), Ui.Stack(12,
