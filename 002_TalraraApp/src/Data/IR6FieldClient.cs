@@ -3,7 +3,7 @@ namespace Talrara.App.Data;
 /// <summary>
 /// Field reads keyed by concrete mix parameters.
 /// </summary>
-public interface IR6FieldClient
+public interface IMixClient
 {
   /// <summary>
   /// Like MixAsync, but with an explicit method instead of the first one the reference offers.

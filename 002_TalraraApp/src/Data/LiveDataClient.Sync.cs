@@ -12,7 +12,7 @@ namespace Talrara.App.Data;
 
 public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient,
     IDataClient, ISyncSource, IDisposable, IR12DataClient, IR4ContractClient,
-    IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient,
+    IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient,
     IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// <summary>A timer does not yield the first beat; the first pass does, so the

@@ -6,7 +6,7 @@ using Talrara.Calc;
 using Compute = Talrara.Calc.Compute;
 namespace Talrara.App.Data;
 
-public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     // ------------------------------------------------------------------ sheets
     private Sheet BuildSheet(string projectId)

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace Talrara.App.Data;
 
-public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     private readonly object _cpGate = new();
     private readonly Dictionary<string, List<CostLine>> _cpLines = new(StringComparer.Ordinal);

@@ -7,7 +7,7 @@ using Talrara.Calc;
 namespace Talrara.App.Data;
 
 
-public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient
+public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient
     , IV51DataClient, IV6DataClient
 {
     public Task<WriteOutcome<ProjectTerms>> PutProjectTermsAsync(

@@ -3,7 +3,7 @@ using Talrara.Calc;
 
 namespace Talrara.App.Data;
 
-public sealed partial class MockDataClient : ICostImportClient, ICostPlusDataClient, IR12DataClient, IR6FieldClient,
+public sealed partial class MockDataClient : ICostImportClient, ICostPlusDataClient, IR12DataClient, IMixClient,
     IMoneyTermsClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient, ISiteDataClient, IDataClient
 {
     /// <summary>

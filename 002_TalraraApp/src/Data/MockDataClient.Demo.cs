@@ -7,7 +7,7 @@ namespace Talrara.App.Data;
 /// the golden shapes.
 /// </summary>
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient,
-                                             IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient,
+                                             IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient,
                                              ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     public Task<ReadOutcome<IReadOnlyList<QueueItem>>> QueueAsync() => Done(Read<IReadOnlyList<QueueItem>>(() =>

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 namespace Talrara.App.Data;
 
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient,
-        IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+        IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// Owner knowledge, no call: the code's row in the CURRENT tree (archived ones included deliberately, so RESTORING is a gated act).
     private async Task<BoqLine?> BoqLineOf(string projectId, string code, bool archived)

@@ -8,7 +8,7 @@ namespace Talrara.App.Data;
 /// عميل البيانات الكامل فوق البيانات الذهبية والآلة الحاسبة.
 /// </summary>
 public sealed partial class MockDataClient :
-    ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient,
+    ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient,
     ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// <summary>

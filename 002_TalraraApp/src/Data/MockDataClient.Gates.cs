@@ -12,7 +12,7 @@ namespace Talrara.App.Data;
 /// locally, and mirrors the server's gates so every screen knows what to offer.
 /// </summary>
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient,
-    IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+    IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     public Task<ReadOutcome<NotifyConfig>> NotifyConfigAsync()
         => Done(Read(() => new NotifyConfig(Sse: true, WebPush: false, Apns: false, Wns: false,

@@ -13,7 +13,7 @@ namespace Talrara.App.Data;
 /// writes (payments, prices, journal, settings, sheet workflow) are held here.
 /// </summary>
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient,
-    IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+    IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     // ─── Search / activity ──────────────────────────────────────────────────
 

@@ -7,7 +7,7 @@ namespace Talrara.App.Data;
 /// Projects the golden scenarios (<see cref="GoldenData" />) through the frozen
 /// contract <c>ui-states.json</c> for the preview app. Views never see this class.
 /// </summary>
-public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     private static readonly IReadOnlyDictionary<string, string> MethodWords = new Dictionary<string, string>(StringComparer.Ordinal)
     {

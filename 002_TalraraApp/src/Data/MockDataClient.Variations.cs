@@ -4,7 +4,7 @@ using Talrara.Calc;
 
 namespace Talrara.App.Data;
 
-public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// <summary>The payment ledger of a project, each payment carrying what the caller may do with it.</summary>
     public async Task<ReadOutcome<PaymentLedger>> PaymentsAsync(string projectId)

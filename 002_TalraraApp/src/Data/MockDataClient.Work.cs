@@ -6,7 +6,7 @@ namespace Talrara.App.Data;
 
 /// <summary>Spec §15.1: a clearly labelled preview client fed from the committed golden oracle.</summary>
 public sealed partial class MockDataClient
-    : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IR6FieldClient, IMoneyTermsClient,
+    : ICostPlusDataClient, ISiteDataClient, IDataClient, IR12DataClient, IMixClient, IMoneyTermsClient,
       ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient {
 
     // ---- V5.1 · team ------------------

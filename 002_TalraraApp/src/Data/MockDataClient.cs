@@ -10,7 +10,7 @@ namespace Talrara.App.Data;
 /// project and never touches a live database.
 /// </summary>
 public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient,
-    IR12DataClient, IR6FieldClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient,
+    IR12DataClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient,
     IV5DataClient, IV51DataClient, IV6DataClient
 {
     private readonly GoldenData _g;

@@ -51,7 +51,7 @@ public sealed class MixPage(V5Context ctx) : V5Page(ctx)
         // volume and no refresh happens.
         volume.ValueChanged += (_, _) => { if (!double.IsNaN(volume.Value) && volume.Value > 0) { _volume = (decimal)volume.Value; Ctx.Refresh(); } };
 
-        var via = Ctx.Client as IR6FieldClient;
+        var via = Ctx.Client as IMixClient;
         // An unparseable stored method falls back to the reference default, then to
         // "aci211-plain", so _method is never null here.
         _method = MixMethods.Parse(_method) ?? r.Method ?? "aci211-plain";
@@ -154,7 +154,7 @@ public sealed class MixPage(V5Context ctx) : V5Page(ctx)
     {
         // Without the field client or a V6 client there is no item dialog; the rates page opens
         // without a handoff.
-        if (Ctx.Client is not IR6FieldClient via || Ctx.V6Client is null)
+        if (Ctx.Client is not IMixClient via || Ctx.V6Client is null)
         {
             Ctx.Navigate(new V5Route(Dest.Rates, P));
             return;
