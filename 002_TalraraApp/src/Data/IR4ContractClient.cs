@@ -2,7 +2,7 @@ namespace Talrara.App.Data;
 
 /// <summary>v4.3.3 §5 — the contract register surface carved out of
 /// [IDataClient] (same sibling-interface rationale as [ISiteDataClient]).</summary>
-public interface IR4ContractClient
+public interface IContractClient
 {
   /// <summary>The unit master the BOQ's unit cell resolves against — the
   /// resolver must never be seeded with a list only the web page knew.</summary>

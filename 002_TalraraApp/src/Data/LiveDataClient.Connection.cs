@@ -7,7 +7,7 @@ using System.Text.Json.Nodes;
 namespace Talrara.App.Data;
 
 /// <summary>The API-backed <see cref="IDataClient"/>.</summary>
-public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IR4ContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     public Task<WriteOutcome<ExportJob>> RequestExportAsync(ExportSpec spec) =>
         WriteAsync(HttpMethod.Post, "export/jobs", "export", "requestExport", Wire.ExportSpecBody(spec), Wire.ExportJob, null);

@@ -16,7 +16,7 @@ namespace Talrara.App.Data;
 /// Every endpoint below is a documented API route; the field names on the wire are
 /// the contract's own.
 /// </remarks>
-public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IR4ContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     // ---------------------------------------------------------------------
     // Import commit.

@@ -11,7 +11,7 @@ namespace Talrara.App.Data;
 
 /// <summary>مصدر الحقيقة — خادم المؤسسة عبر HTTPS صادر. لا خادم داخل العميل.</summary>
 public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource,
-    IDisposable, IR12DataClient, IR4ContractClient, IMixClient, IMoneyTermsClient, ICostImportClient,
+    IDisposable, IR12DataClient, IContractClient, IMixClient, IMoneyTermsClient, ICostImportClient,
     ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// <summary>يسحب الأمر اعتماداً على معرّفه. لا يرمز للحالة المحلية: السحب صار

@@ -21,7 +21,7 @@ namespace Talrara.App.Data;
 ///   export/jobs, queue
 /// </summary>
 public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable,
-    IR12DataClient, IR4ContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient,
+    IR12DataClient, IContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient,
     IV5DataClient, IV51DataClient, IV6DataClient
 {
     // Conversion between the wire JSON and the App's view-models lives in Wire.

@@ -12,7 +12,7 @@ namespace Talrara.App.Data;
 /// The Worker-backed client. Reads go straight to the Worker. Writes are sent online or kept in
 /// the device outbox, which replay drains in enqueue order.
 /// </summary>
-public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IR4ContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     /// <summary>
     /// Maps a replay answer to its fate. 401 asks for sign-in, timeouts, too-early,

@@ -11,7 +11,7 @@ using Talrara.App.Services.Notify;
 namespace Talrara.App.Data;
 
 public sealed partial class LiveDataClient : ICostPlusDataClient, ISiteDataClient,
-    IDataClient, ISyncSource, IDisposable, IR12DataClient, IR4ContractClient,
+    IDataClient, ISyncSource, IDisposable, IR12DataClient, IContractClient,
     IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient,
     IV5DataClient, IV51DataClient, IV6DataClient
 {

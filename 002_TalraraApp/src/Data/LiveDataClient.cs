@@ -12,7 +12,7 @@ using Talrara.App.Services;
 namespace Talrara.App.Data;
 
 public sealed partial class LiveDataClient
-    : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IR4ContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
+    : ICostPlusDataClient, ISiteDataClient, IDataClient, ISyncSource, IDisposable, IR12DataClient, IContractClient, IMixClient, IMoneyTermsClient, ICostImportClient, ITeamDataClient, IV5DataClient, IV51DataClient, IV6DataClient
 {
     public Task<ReadOutcome<CostPlusContract>> CostPlusContractAsync(string projectId)
         => ReadAsync($"projects/{Esc(projectId)}/cost-plus/contract", WireCostPlus.CostPlusContract);

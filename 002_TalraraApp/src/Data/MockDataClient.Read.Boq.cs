@@ -3,7 +3,7 @@ using Talrara.Calc;
 
 namespace Talrara.App.Data;
 
-public sealed partial class MockDataClient : IR4ContractClient
+public sealed partial class MockDataClient : IContractClient
 {
     /// <summary>The area typed on a WBS node; a node without one keeps what the tree carries.</summary>
     private readonly Dictionary<string, decimal?> _wbsArea = new(StringComparer.Ordinal);

@@ -174,7 +174,7 @@ public sealed partial class BoqPage : V5Page
 		var body = new Grid();
 		// Server filtering happens only when the client implements this interface; otherwise every
 		// query is filtered locally.
-		IR4ContractClient? r4 = Ctx.Client as IR4ContractClient;
+		IContractClient? r4 = Ctx.Client as IContractClient;
 		string? shownKey = null;
 		IReadOnlyList<BoqLine>? serverRows = null;
 		BoqFilteredTotals? filtered = null;

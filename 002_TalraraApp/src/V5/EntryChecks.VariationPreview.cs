@@ -63,7 +63,7 @@ public sealed class VariationPreviewBox
         var client = _ctx.Client;
         // Without a client that can preview, the panel states it is offline instead of waiting for
         // a read that cannot happen.
-        if (client is not IR4ContractClient r4)
+        if (client is not IContractClient r4)
         {
             Say(C.T("shell:entry.variation.previewOffline"));
             return;
@@ -98,7 +98,7 @@ public sealed class VariationPreviewBox
                 : newItem ? EntryBounds.Rate(input.NewItemRate, true, true).Value : null);
     }
 
-    private async Task AskAsync(IR4ContractClient r4, VariationPreviewQuery q, int mine)
+    private async Task AskAsync(IContractClient r4, VariationPreviewQuery q, int mine)
     {
         ReadOutcome<VariationPreview?> got = await r4.PreviewVariationAsync(_project, q).ConfigureAwait(true);
         // Runs after the await on the UI thread (ConfigureAwait(true)), so a newer Update may

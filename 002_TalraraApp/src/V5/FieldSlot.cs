@@ -217,7 +217,7 @@ public static class UnitPicker
         // A cached list is reused only when non-empty; the fallback is never cached, so each call
         // offline asks the service again.
         if (_units is { Count: > 0 }) return _units;
-        if (ctx.Client is Talrara.App.Data.IR4ContractClient c
+        if (ctx.Client is Talrara.App.Data.IContractClient c
             && await c.UnitsAsync() is Talrara.App.Data.ReadOutcome<IReadOnlyList<Talrara.App.Data.UnitEntry>>.Ok o
             && o.Value is { Count: > 0 })
         {

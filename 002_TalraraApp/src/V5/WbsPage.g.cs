@@ -231,7 +231,7 @@ public sealed class WbsPage : V5Page
     }
 
     /// The optional area field — offered only when the live client can write an area.
-    private TextBox? AreaField(decimal? value) => Ctx.Client is not IR4ContractClient
+    private TextBox? AreaField(decimal? value) => Ctx.Client is not IContractClient
         ? null : Crud.Number(C.T("shell:entry.wbs.area"), value, C.T("shell:entry.wbs.areaHint"));
 
     /// The problem one of this flow's fields carries, from the shared checks.
@@ -261,7 +261,7 @@ public sealed class WbsPage : V5Page
             // The area is the node's own endpoint, set right after the write confirms.
             if (outcome is WriteOutcome<WbsNode>.Ok wrote
                 && area is not null && EntryBounds.Qty(area.Text).Value is decimal a
-                && Ctx.Client is IR4ContractClient seam
+                && Ctx.Client is IContractClient seam
                 && WbsPage.NewNode(wrote.Value, key, Crud.Key(under)) is { } made)
             {
                 Crud.Saved(Ctx, await seam.SetWbsNodeAreaAsync(P, made.Id, a).ConfigureAwait(true), C.T("contract:"+"crud.wbs.added"));
@@ -316,7 +316,7 @@ public sealed class WbsPage : V5Page
                 n.Id, new WbsNodePatch(EntryChecks.WbsName(name.Text), EntryChecks.WbsRepeat(repeat.Text),
                     EntryBounds.Amount(unit.Text).Value)).ConfigureAwait(true);
             if (AreaMoved() && entered is decimal a && outcome is WriteOutcome<WbsNode>.Ok
-                && Ctx.Client is IR4ContractClient seam)
+                && Ctx.Client is IContractClient seam)
                 return form.Saved(Ctx, await seam.SetWbsNodeAreaAsync(P, n.Id, a).ConfigureAwait(true), C.T("contract:"+"crud.wbs.edited"));
             return form.Saved(Ctx, outcome, C.T("contract:"+"crud.wbs.edited"));
         }

@@ -229,7 +229,7 @@ public class MockDataClientTests
     [InlineData("خرسانة", null, new[] { "3.1", "3.2" })]
     public async Task ServerBoqFilterNarrowsLinesAndTotals(string? text, string? chip, string[] codes)
     {
-        IR4ContractClient r4 = Mock();
+        IContractClient r4 = Mock();
         var query = new BoqQuery(text, chip is null ? [] : [chip]);
         var lines = Ok(await r4.BoqAsync("nahrain", query));
         Assert.Equal(codes, lines.Select(l => l.Code));
@@ -242,12 +242,12 @@ public class MockDataClientTests
     public async Task VariationPreviewPricesWithoutRecording()
     {
         var mock = Mock();
-        var preview = Ok(await ((IR4ContractClient)mock).PreviewVariationAsync("nahrain",
+        var preview = Ok(await ((IContractClient)mock).PreviewVariationAsync("nahrain",
             new VariationPreviewQuery("omission", "3.1", 4m)));
         Assert.Equal(-740000m, preview.Value);
         Assert.Equal(96m, preview.EffectiveAfter);
         Assert.Null(preview.Problem);
-        var refused = Ok(await ((IR4ContractClient)mock).PreviewVariationAsync("nahrain",
+        var refused = Ok(await ((IContractClient)mock).PreviewVariationAsync("nahrain",
             new VariationPreviewQuery("omission", "3.1", 101m)));
         Assert.Equal("qty", refused.ProblemField);
         Assert.Single(Ok(await mock.VariationsAsync("nahrain")));
