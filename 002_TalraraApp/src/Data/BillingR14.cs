@@ -19,7 +19,7 @@ public sealed record BillingSummary(PlanStatus Plan, SeatCountsInfo Seats,
     public bool HasAddons => ProjectPack > 0 || ProjectSingles > 0;
 }
 
-public static class WireBilling
+public static class WireR14
 {
     /// <summary>
     /// "allowed" stays null unless it is a JSON number, so a missing or string value reads as no

@@ -50,13 +50,13 @@ public sealed class LifecycleClient : ILifecycleClient
     // account holds — manage, cancel, plans — so the bill reads it from here
     // rather than deciding on its own whether payment is possible.
     public Task<LifecycleResult<BillingSummary>> BillingAsync(CancellationToken token = default)
-        => SendAsync(HttpMethod.Get, "billing/subscription", null, WireBilling.Billing, token);
+        => SendAsync(HttpMethod.Get, "billing/subscription", null, WireR14.Billing, token);
 
     public Task<LifecycleResult<IReadOnlyList<BillingOrderInfo>>> OrdersAsync(CancellationToken token = default)
-        => SendAsync(HttpMethod.Get, "billing/orders", null, WireBilling.Orders, token);
+        => SendAsync(HttpMethod.Get, "billing/orders", null, WireR14.Orders, token);
 
     public Task<LifecycleResult<IReadOnlyList<BillingReceiptInfo>>> ReceiptsAsync(CancellationToken token = default)
-        => SendAsync(HttpMethod.Get, "billing/receipts", null, WireBilling.Receipts, token);
+        => SendAsync(HttpMethod.Get, "billing/receipts", null, WireR14.Receipts, token);
 
     public Task<LifecycleResult<bool>> TwoFactorOnAsync(CancellationToken token = default)
         => SendAsync(HttpMethod.Get, "account/mfa", null, WireR10.MfaEnabled, token);

@@ -104,7 +104,7 @@ public static class WireR10
             ? new MaintenanceInfo(Wire.Flag(mn, "on"), Wire.Str(mn, "message")) : null };
         identity = identity with { MustChangePassword = Wire.Flag(e, "mustChangePassword") };
         identity = identity with { SupportAccess = Wire.Prop(e, "supportAccess") is { ValueKind: JsonValueKind.Object } s ? SupportAccess(s) : null };
-        identity = identity with { ProjectAllowance = Wire.Prop(e, "projectAllowance") is { ValueKind: JsonValueKind.Object } p ? WireBilling.Allowance(p) : null };
+        identity = identity with { ProjectAllowance = Wire.Prop(e, "projectAllowance") is { ValueKind: JsonValueKind.Object } p ? WireR14.Allowance(p) : null };
 
         return identity;
     }
