@@ -61,7 +61,7 @@ public sealed record BuildupLine(string Name, string Unit, decimal Qty, decimal 
     public bool NoWaste { get; init; }
 }
 
-/// <summary>R2: the (grade, exposure) pair behind a concrete line's quantity,
+/// <summary>The (grade, exposure) pair behind a concrete line's quantity,
 /// for the concrete method panel.</summary>
 public sealed record RateMixRef(string Grade, string Exposure)
 {

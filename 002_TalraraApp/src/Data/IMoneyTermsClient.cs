@@ -1,7 +1,7 @@
 // Money and workday terms, regions, advances and cost-plus activation.
 namespace Talrara.App.Data;
 
-// ─────────────────────────── R-6 clients (v6.5) ───────────────────────────
+// ─────────────────────────── clients (v6.5) ───────────────────────────
 
 public interface IMoneyTermsClient
 {

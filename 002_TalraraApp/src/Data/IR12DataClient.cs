@@ -49,7 +49,7 @@ public interface IR12DataClient
   /// <summary>Approve/reject a pending CP variation — approving flips the live book for both sides.</summary>
   Task<WriteOutcome<CpVariation>> DecideCpVariationAsync(string variationId, string decision, string note = null);
 
-  /// <summary>Worker-linked pieceworks with progress and payment status (ladder #9 list leg).</summary>
+  /// <summary>Worker-linked pieceworks with progress and payment status.</summary>
   Task<ReadOutcome<IReadOnlyList<PieceworkAgreement>>> PieceworkAsync(string projectId);
 
   /// <summary>Create a worker-linked agreement (staff.manage when workerId set, else cost.edit).</summary>
@@ -58,7 +58,7 @@ public interface IR12DataClient
   /// <summary>Record what was actually paid — the consultant's check, nobody else's.</summary>
   Task<WriteOutcome<PieceworkAgreement>> PayPieceworkAsync(string agreementId, DateTimeOffset paidOn, decimal? qty = null);
 
-  /// <summary>The current draft/open contract (ladder #9 .cpf read leg).</summary>
+  /// <summary>The current draft/open contract.</summary>
   Task<ReadOutcome<CpFinalAccount>> CpFinalAccountAsync(string projectId);
 
   /// <summary>Draft-or-refresh the .cpf from the handover ledger (same pipeline as PrepareFinalAccountAsync).</summary>

@@ -1,7 +1,7 @@
 namespace Talrara.App.Data;
 
 /// <summary>
-/// One project's rollup row for the cross-project portfolio (#3398).
+/// One project's rollup row for the cross-project portfolio.
 /// All money is SAR.
 /// </summary>
 public sealed record PortfolioProject(

@@ -7,7 +7,7 @@ using System.Text.Json;
 namespace Talrara.App.Data;
 
 /// <summary>
-/// The wire contract for R12 — contractor's portal: project-console works (queries, ledger,
+/// The wire contract for the contractor's portal: project-console works (queries, ledger,
 /// variations), piecework, the final account and the closure documents — and engineer-link entry.
 /// Reads the server's JSON into records and builds the request bodies sent back.
 /// </summary>
