@@ -28,7 +28,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                 : [];
             list.Add(new QueueItem(id, kind, label, detail, at, state, attempts, discardLoses));
         }
-        return (IReadOnlyList<QueueItem>)list;
+        return list;
     }));
 
     public async Task<WriteOutcome<QueueItem>> RetryQueuedAsync(string id)
@@ -67,7 +67,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         DemoRead(At("variations", id), ListOf(Wire.Variation)) ?? Done(Read<IReadOnlyList<Variation>>(() =>
         {
             Variation row = V5Variation(id);
-            return (IReadOnlyList<Variation>)[row];
+            return [row];
         }));
 
     private Variation ClassicVariation(string id)
@@ -150,7 +150,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             DateTimeOffset? expiresOn = GoldenData.Str(j, "expiresOn").Length > 0 ? GoldenData.Date(j, "expiresOn") : null;
             jobs.Add(new ExportJob(jobId, jobRef, spec, state, requestedAt, readyAt, progress, pages, bytes, null, expiresOn));
         }
-        return (IReadOnlyList<ExportJob>)jobs;
+        return jobs;
     }));
 
     public async Task<WriteOutcome<ExportJob>> RetryExportAsync(string jobId)

@@ -203,7 +203,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             },
             new List<SignatureSlotDto>(_g.Node("SIGNATURES").EnumerateArray().Select(i => new SignatureSlotDto(
                 GoldenData.Str(i, "role"), GoldenData.Flag(i, "signed"), GoldenData.Str(i, "name"),
-                GoldenData.Str(i, "date").Length > 0 ? GoldenData.Date(i, "date") : (DateTimeOffset?)null))),
+                GoldenData.Str(i, "date").Length > 0 ? GoldenData.Date(i, "date") : null))),
             MaybeLock("المستخلص رقم 2 معتمد وموقَّع: نسخة نهائية",
                 "التصحيح يكون بمستخلص لاحق يحمل فرق التسوية بإشارته، لا بتعديل المعتمد — فيبقى الأصل والتسوية مقروءين معاً."),
             _scenario.Breach ? MaybeBreach("المستخلص يتضمن كمية بلا غطاء تعاقدي",

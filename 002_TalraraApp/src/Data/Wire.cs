@@ -115,7 +115,7 @@ public static class Wire
   public static ReadError Error(JsonElement e)
   {
     // A whitespace-only message counts as no message.
-    var message = StrOrNull(e, "message")?.Trim() is { Length: > 0 } m ? m : (string?)null;
+    var message = StrOrNull(e, "message")?.Trim() is { Length: > 0 } m ? m : null;
     var what = Str(e, "what");
     // With no message, only unreachable or timeout borrow the offline wording. Every other case
     // leaves the text empty.
