@@ -424,8 +424,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             return hit;
         }
 
-        List<SearchHit> shown = new(all.Where(Keep));
-        return shown;
+        return new List<SearchHit>(all.Where(Keep));
     }
 
     private Task<ReadOutcome<ActivityPage>>? DemoActivity(string entity, string id)
