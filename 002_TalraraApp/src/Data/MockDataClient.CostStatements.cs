@@ -27,7 +27,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             // Statement numbers follow the count of existing statements, so the first statement is
             // 1 and the id becomes "cs-{project}-{no}".
             var no = all.Count + 1;
-            var busine = base_.Sum(l => l.Iqd ?? 0);
+            var payableCost = base_.Sum(l => l.Iqd ?? 0);
             var paid = base_.Where(l => l.Payable).Sum(l => l.Iqd ?? 0);
             var credits = base_.Where(l => l.Kind == "credit").Sum(l => l.Iqd ?? 0);
             var direct = base_.Where(l => l.PaymentMethod == "owner-direct").Sum(l => l.Iqd ?? 0);
@@ -44,7 +44,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             var feeDue = accrued - prevFee;
             var fl = FloatOf(projectId);
             var totals = new CostStatementTotals(
-                busine, paid, credits, direct, fee, cum, accrued, prevFee, feeDue, paid + feeDue,
+                payableCost, paid, credits, direct, fee, cum, accrued, prevFee, feeDue, paid + feeDue,
                 0,
                 fl.Advances, fl.Float, fl.Liability + paid + feeDue, fl.Funding, fl.Liability + paid + feeDue - fl.Funding)
             { DueToEngineer = fl.Float < 0, DueToEngineerText = fl.Float < 0 ? "بعد هذا الكشف تصبح العهدة سالبة: صرف المهندس " + Math.Abs(fl.Float).ToString("#,0", CultureInfo.InvariantCulture) + " دينار من ماله، مستحق للمهندس" : null };
