@@ -125,7 +125,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
             var all = Lines(projectId).Where(l => !l.Struck).ToList();
             var costLines = all.Where(Counts).ToList();
             var fl = FloatOf(projectId);
-            var approvedBusine = costLines.Where(l => l.Payable).Sum(l => l.Iqd ?? 0);
+            var approvedSpend = costLines.Where(l => l.Payable).Sum(l => l.Iqd ?? 0);
             var open = Statements(projectId).Any(s => s.Status is "draft" or "submitted" or "questioned");
             var unstated = costLines.Where(l => l.StatementId is null && !l.OpenQuestion).ToList();
             var unreviewed = UnreviewedOf(unstated);
@@ -137,8 +137,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                 open ? "يوجد كشف مفتوح: أكمله أولاً" : "كشف حتى اليوم يجمع المصاريف غير المكشوفة")
             { Unreviewed = unreviewed.Count, UnreviewedLines = unreviewed, UnreviewedText = unreviewed.Count > 0 ? CostPlusR7Model.UnreviewedWords(unreviewed.Count) : null };
             var nonReimb = all.Where(l => l.NonReimbursable).ToList();
-            var result = new CostPlusDashboard(projectId, CostPlusParty, true, approvedBusine, fl.FeeToDate, fl.Float, fl.DueToEngineer,
-                3_300_000m, Math.Round(approvedBusine / 3_300_000m, 4),
+            var result = new CostPlusDashboard(projectId, CostPlusParty, true, approvedSpend, fl.FeeToDate, fl.Float, fl.DueToEngineer,
+                3_300_000m, Math.Round(approvedSpend / 3_300_000m, 4),
                 costLines.Count(l => l.Status == "submitted"), all.Count(l => l.OpenQuestion), 0, fl.LowFloat, fl.LowFloatText,
                 plan, all.Take(10).Select(l => l with { Allowed = LineAllowed(l) }).ToArray(), null, Now)
             { NonReimbursableTotal = nonReimb.Sum(l => l.Iqd ?? 0), NonReimbursableLines = nonReimb.Count };
