@@ -9,7 +9,7 @@ public sealed record PriceRow(
     string Id, string Item, string Unit, decimal Price, DateTimeOffset EffectiveOn,
     string Supplier, string Tier, string Region, string Origin, int AgeDays, bool Stale)
 {
-    /// <summary>LB-4: the sidecar price_unit (the unit the Price is quoted per).
+    /// <summary>The sidecar price_unit (the unit the Price is quoted per).
     /// Null for the live/built-in sources, where Unit is the quoted unit.</summary>
     public string? PriceUnit { get; init; }
 

@@ -37,7 +37,7 @@ public interface IDataClient
   /// </summary>
   Task<ReadOutcome<IReadOnlyList<Alert>>> AttentionAsync(string id);
 
-  // ─────── R-10 boq.list & prices.list (v4.12) ───────
+  // ─────── boq.list & prices.list (v4.12) ───────
 
   /// <summary>
   /// BOQ lines of one project.
@@ -72,7 +72,7 @@ public interface IDataClient
   Task<WriteOutcome<Sheet>> SaveSheetAsync(SheetDraft draft);
 
 
-  // ─────── R-11 ipcs.list & variations.list (v4.13) ───────
+  // ─────── ipcs.list & variations.list (v4.13) ───────
 
   /// <summary>
   /// The payment certificates of one project — every row the server holds,
@@ -120,7 +120,7 @@ public interface IDataClient
   Task<ReadOutcome<IpcDetail>> SettlementForAsync(string id, int no, string code);
 
 
-  // ─────── R-12 prices.calc & boq rate analysis (v4.14a) ───────
+  // ─────── prices.calc & boq rate analysis (v4.14a) ───────
 
   /// <summary>One measure's built-up rate, container by container, against what
   /// this project pays for it — the screen's drill-in, numbers ordered as stored
@@ -133,7 +133,7 @@ public interface IDataClient
   /// it writes nothing and frees no factory.</summary>
   Task<ReadOutcome<MakeVsBuy>> MakeVsBuyAsync(string id, string code, decimal volume);
 
-  // ─────── R-12b mix.lab (v4.14b) ───────
+  // ─────── mix.lab (v4.14b) ───────
 
   /// <summary>The catalogue a mix candidate is built over — the CEMENT grades and
   /// materials with their prices written beside them, the admixture product

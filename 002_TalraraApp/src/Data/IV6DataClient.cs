@@ -254,7 +254,7 @@ Task<ReadOutcome<IReadOnlyList<ProjectSummary>>> ProjectsAsync(bool archived);
   /// the record of what happened while they were away.</summary>
   Task<WriteOutcome<Person>> RestoreMemberAsync(string personId);
 
-  // ───────── R-15 (v6.11) — refunds and registers ─────────
+  // ───────── (v6.11) — refunds and registers ─────────
 
   /// <summary>DEDICATED kind — never a MessagePack over the whole payment row
   /// (the offline-write record's remark: silent stomps the ledger/BOQ must never see,

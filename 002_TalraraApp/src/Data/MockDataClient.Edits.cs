@@ -232,7 +232,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
         if (!entry.Allowed.Correct.Ok) return Refuse<JournalEntryDto>(entry.Allowed.Correct.AsGate, "journal");
         if (draft.Text.Trim().Length < 3) return Refused<JournalEntryDto>();
         // COMPENSATING, not a pair wire-field mutation here - a sibling entry backs the original;
-        // COMPENSATING, a fresh id. The reviewer's identity-map overwrite was against the drift-stance
+        // COMPENSATING, a fresh id. An identity-map overwrite would go against the drift-stance
         // coupling; the real backend mints a new row with `corrects` pointing at the original and
         // never overwrites the original's id/text.
         var correction = new JournalEntryDto(

@@ -20,7 +20,7 @@ public sealed record PortfolioProject(
     decimal MarginValue,
     decimal MarginPct,      // 0–1
     decimal ProgressPct,    // 0–1 (executed ÷ effective)
-    int     OverLimitLines, // ALSS-17 count
+    int     OverLimitLines,
     int?    OpenIpc,        // certified-not-paid; null when unknown
     DateTimeOffset? NextPaymentDue)
 {

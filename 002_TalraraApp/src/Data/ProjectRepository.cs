@@ -37,7 +37,7 @@ public sealed record ProjectSummary(
     /// <summary>The Cost-plus fee rate; null unless cost_plus.</summary>
     public decimal? FeePct { get; init; }
 
-    /// <summary>The closed note's timestamp; null unless closed (SP-310).</summary>
+    /// <summary>The closed note's timestamp; null unless closed.</summary>
     public DateTimeOffset? ClosedAt { get; init; }
 
     /// <summary>The closed note's reason code; null unless closed.</summary>

@@ -6,13 +6,13 @@ namespace Talrara.App.Data;
 
 /// <summary>
 /// §58 consumer (V51.3) — decoders for the Contract-V51 projection wire. Tolerant: every field has a
-/// safe default, so an older or partial backend never throws; the lock-surface invariants (M137/X31)
+/// safe default, so an older or partial backend never throws; the lock-surface invariants
 /// are decoded exactly, never inferred. The slice-5 surfaces (final account / retention queue /
 /// notifications) build on these.
 /// </summary>
 public static class WireV51
 {
-    /// <summary>§8 one certified-value layer (M128 — units on every line).</summary>
+    /// <summary>§8 one certified-value layer (units on every line).</summary>
     public static IpcLayer Layer(JsonElement? e) => Wire.IpcLayer(e);
 
     /// <summary>The disclosed <c>asOf</c> draft (the ONLY mutable inputs); null when the field is absent.</summary>
@@ -28,7 +28,7 @@ public static class WireV51
             Wire.StrOrNull(o, "note"));
     }
 
-    /// <summary>A retention-queue row with its §31 required-evidence set (M133 — never a bare Certify).</summary>
+    /// <summary>A retention-queue row with its §31 required-evidence set (never a bare Certify).</summary>
     public static RetentionRelease Release(JsonElement e) => new(
         Wire.Str(e, "id"), Wire.Str(e, "kind"), Wire.Dec(e, "amount"), Wire.Stamp(e, "dueOn"),
         Wire.Stamp(e, "releasedOn"), Wire.Str(e, "certifiedBy"), Wire.Stamp(e, "certifiedAt"))
@@ -124,12 +124,12 @@ public static class WireV51
         Wire.Flag(e, "sse"), Wire.Flag(e, "webPush"), Wire.Flag(e, "apns"), Wire.Flag(e, "wns"),
         Wire.Int(e, "heartbeatSec", 20), Wire.Int(e, "maxStreamSec", 900), Wire.Int(e, "replayLimit", 200));
 
-    /// <summary>§32.3 preferences (M124 — nothing is silently dropped).</summary>
+    /// <summary>§32.3 preferences (nothing is silently dropped).</summary>
     public static System.Collections.Generic.IReadOnlyList<NotifyPref> Prefs(JsonElement e) =>
         Wire.List(e, "kinds", k => new NotifyPref(Wire.Str(k, "kind"), Wire.Flag(k, "alert")));
 
     /// <summary>
-    /// DateOnly wire form = invariant <c>yyyy-MM-dd</c> (M127) — never locale-formatted before
+    /// DateOnly wire form = invariant <c>yyyy-MM-dd</c> — never locale-formatted before
     /// sending.
     /// </summary>
     public static string Day(System.DateTimeOffset d) => d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
