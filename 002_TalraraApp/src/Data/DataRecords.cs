@@ -9,7 +9,7 @@ public sealed record PriceRow(
     string Id, string Item, string Unit, decimal Price, DateTimeOffset EffectiveOn,
     string Supplier, string Tier, string Region, string Origin, int AgeDays, bool Stale)
 {
-    /// <summary>LB-4: the sidecar price_unit (the unit the Price is quoted per).
+    /// <summary>The sidecar price_unit (the unit the Price is quoted per).
     /// Null for the live/built-in sources, where Unit is the quoted unit.</summary>
     public string? PriceUnit { get; init; }
 
@@ -61,7 +61,7 @@ public sealed record BuildupLine(string Name, string Unit, decimal Qty, decimal 
     public bool NoWaste { get; init; }
 }
 
-/// <summary>R2: the (grade, exposure) pair behind a concrete line's quantity,
+/// <summary>The (grade, exposure) pair behind a concrete line's quantity,
 /// for the concrete method panel.</summary>
 public sealed record RateMixRef(string Grade, string Exposure)
 {
