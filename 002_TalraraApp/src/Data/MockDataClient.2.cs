@@ -135,7 +135,7 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
                 Now.Date,
                 unstated.Count, unstated.Where(l => l.Payable).Sum(l => l.Iqd ?? 0), 0, costLines.Count(l => l.OpenQuestion), 0,
                 open ? "يوجد كشف مفتوح: أكمله أولاً" : "كشف حتى اليوم يجمع المصاريف غير المكشوفة")
-            { Unreviewed = unreviewed.Count, UnreviewedLines = unreviewed, UnreviewedText = unreviewed.Count > 0 ? CostPlusR7Model.UnreviewedWords(unreviewed.Count) : null };
+            { Unreviewed = unreviewed.Count, UnreviewedLines = unreviewed, UnreviewedText = unreviewed.Count > 0 ? CostPlusRowModel.UnreviewedWords(unreviewed.Count) : null };
             var nonReimb = all.Where(l => l.NonReimbursable).ToList();
             var result = new CostPlusDashboard(projectId, CostPlusParty, true, approvedBusine, fl.FeeToDate, fl.Float, fl.DueToEngineer,
                 3_300_000m, Math.Round(approvedBusine / 3_300_000m, 4),

@@ -37,7 +37,7 @@ public sealed partial class CostPlusArea
         var note   = Crud.Text(T("capture.note"), null, false, null);
         var invoice = Crud.Text(T("capture.invoice"), null, false, null);
         var budget = V5Page.Ok(await _cp.CostBudgetAsync(_p).ConfigureAwait(true));
-        var phase  = Crud.Choice(T("capture.phase"), [("", "—"), .. CostPlusR7Model.Phases(budget)]);
+        var phase  = Crud.Choice(T("capture.phase"), [("", "—"), .. CostPlusRowModel.Phases(budget)]);
         var fee = new CheckBox { Content = T("capture.fee") };
         ToolTipService.SetToolTip(fee, T("capture.feeTip"));
         var payment = Crud.Choice(T("capture.payment"), [.. new[] { "cash", "transfer" }.Select(k => (k, T("capture.payments." + k)))], "cash");
@@ -115,7 +115,7 @@ public sealed partial class CostPlusArea
             // null category and a missing or non-positive amount.
             var draft = CostPlusModel.Capture(Kind(), c!, day.Date ?? _ctx.Today,
                 EntryDefaults.Or(description.Text, c!.Label), amt!.Value, supplier.Text, invoice.Text,
-                CostPlusR7Model.NodeOf(budget, engagement), fee.IsChecked == true, contract,
+                CostPlusRowModel.NodeOf(budget, engagement), fee.IsChecked == true, contract,
                 Crud.Key(payment), refs, Crud.Key(creditReason), engagement);
             // Free text travels on the row's note.
             if (note.Text.Trim() is { Length: > 0 } extra)
@@ -137,7 +137,7 @@ public sealed partial class CostPlusArea
             // writes.
             var msg = w is WriteOutcome<CostLine>.Ok sv ? T("capture.saved").Replace("{n}", No(sv.Value.No), StringComparison.Ordinal) : T("capture.queued");
             // A duplicate is saved and warned, never blocked. The toast itself is the notice.
-            if (w is WriteOutcome<CostLine>.Ok kept && CostPlusR7Model.DuplicateWarning(kept.Value) is { } dup)
+            if (w is WriteOutcome<CostLine>.Ok kept && CostPlusRowModel.DuplicateWarning(kept.Value) is { } dup)
             {
                 _ctx.Toast(msg + " — " + dup, V5Tone.Warning, null, null);
                 _ctx.Refresh();

@@ -173,23 +173,23 @@ public sealed partial class CostPlusArea
                 ? null
                 : Slot(R("corrects"), "n", Ui.Figure((decimal)corrected.No, 0, V5Style.BodySm, null, false, false, true));
             cells[2] = Ui.Stack(2, new UIElement[] {
-                Ui.Prose(l.Description, V5Style.Body, CostPlusR7Model.Struck(l) ? "TalraraV5Ink3Brush" : "TalraraV5InkBrush", false),
-                Meta(new object?[] { l.CategoryLabel, l.Supplier, corrects, CostPlusR7Model.Struck(l) ? l.ArchivedReason : null }),
-                CostPlusR7Model.IsDuplicate(l) ? DuplicateBadge() : null,
-                CostPlusR7Model.DuplicateWarning(l) is { } warning ? Ui.Why(V5Tone.Warn, warning) : null,
+                Ui.Prose(l.Description, V5Style.Body, CostPlusRowModel.Struck(l) ? "TalraraV5Ink3Brush" : "TalraraV5InkBrush", false),
+                Meta(new object?[] { l.CategoryLabel, l.Supplier, corrects, CostPlusRowModel.Struck(l) ? l.ArchivedReason : null }),
+                CostPlusRowModel.IsDuplicate(l) ? DuplicateBadge() : null,
+                CostPlusRowModel.DuplicateWarning(l) is { } warning ? Ui.Why(V5Tone.Warn, warning) : null,
                 Waiting(l),
             });
-            cells[3] = Ui.Prose(CostPlusR7Model.PhaseOf(l) ?? R("phaseNone"), V5Style.Body, "TalraraV5Ink2Brush", false);
+            cells[3] = Ui.Prose(CostPlusRowModel.PhaseOf(l) ?? R("phaseNone"), V5Style.Body, "TalraraV5Ink2Brush", false);
             // Negative amounts, such as credits, show in the positive tone unless the line is
             // struck or non-reimbursable. Those lines are greyed out, and struck lines also lose
             // their emphasis.
             cells[4] = Ui.Money(l.Iqd, V5Style.Amount,
-                CostPlusR7Model.Struck(l) || l.NonReimbursable ? "TalraraV5Ink3Brush" : (l.Iqd < 0 ? "TalraraV5OkBrush" : null),
-                !CostPlusR7Model.Struck(l), 0, "د.ع", false);
-            cells[5] = Ui.Text(CostPlusR7Model.FeeMark(l), V5Style.Body, CostPlusR7Model.FeeMark(l) == "✓" ? "TalraraV5InkBrush" : "TalraraV5Ink3Brush", false, true);
+                CostPlusRowModel.Struck(l) || l.NonReimbursable ? "TalraraV5Ink3Brush" : (l.Iqd < 0 ? "TalraraV5OkBrush" : null),
+                !CostPlusRowModel.Struck(l), 0, "د.ع", false);
+            cells[5] = Ui.Text(CostPlusRowModel.FeeMark(l), V5Style.Body, CostPlusRowModel.FeeMark(l) == "✓" ? "TalraraV5InkBrush" : "TalraraV5Ink3Brush", false, true);
             cells[6] = LineStatus(l);
             // Row tones other than warn and info give a plain row.
-            V5Tone? tone = CostPlusR7Model.RowTone(l) switch
+            V5Tone? tone = CostPlusRowModel.RowTone(l) switch
             {
                 "warn" => V5Tone.Warn,
                 "info" => V5Tone.Info,

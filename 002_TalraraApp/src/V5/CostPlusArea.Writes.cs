@@ -20,7 +20,7 @@ public sealed partial class CostPlusArea
         // With no period end given, today is the starting choice and the user picks the real end
         // in the dialog.
         var to = periodTo ?? _ctx.Today;
-        var unreviewed = CostPlusR7Model.Unreviewed(_dash?.StatementDraft);
+        var unreviewed = CostPlusRowModel.Unreviewed(_dash?.StatementDraft);
         var floatNote = _dash is { DueToEngineer: true, Float: not null };
         // The dialog is skipped only when a period end was passed in, the draft has no unreviewed
         // part and nothing is owed to the engineer; any one of these forces a confirmation.

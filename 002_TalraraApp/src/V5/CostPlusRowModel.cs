@@ -7,7 +7,7 @@ namespace Talrara.App.V5;
 /// The cost surface's per-row facts. Everything the cost-plus view colours, glyphs or
 /// tones a ROW by lives here — the view only renders.
 /// </summary>
-public static class CostPlusR7Model
+public static class CostPlusRowModel
 {
     /// <summary>The flag kind that marks a line as a duplicate receipt.</summary>
     public const string DuplicateFlag = "duplicate-receipt";
