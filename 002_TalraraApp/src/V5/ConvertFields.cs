@@ -37,7 +37,7 @@ internal sealed class ConvertFields
         _fee.Description = Cv("feeHint");
         _fee.MaxWidth = 260;
         _fee.HorizontalAlignment = HorizontalAlignment.Left;
-        _feeSlot = new FieldSlot(_fee, "feePct", () => R6MoneyModel.FeeRatio(_fee.Text) is null
+        _feeSlot = new FieldSlot(_fee, "feePct", () => ProjectMoneyModel.FeeRatio(_fee.Text) is null
             ? new FieldProblem("feePct", "contract:r4convert.feeRule")
             : null);
         _note = new TextBox
@@ -138,8 +138,8 @@ internal sealed class ConvertFields
         _rows.Children.Add(view);
     }
 
-    private List<R6MoneyModel.PhaseInput> Inputs() =>
-        [.. _list.Select(r => new R6MoneyModel.PhaseInput(
+    private List<ProjectMoneyModel.PhaseInput> Inputs() =>
+        [.. _list.Select(r => new ProjectMoneyModel.PhaseInput(
             r.Label.Text, r.Amount.Text, Crud.Key(r.Node) is { Length: > 0 } k ? k : null))];
 
     /// <summary>يتحقّق من الحقول كلّها ويعلّم أخطاءها، ثمّ يعيد التحويل أو null.</summary>
@@ -151,7 +151,7 @@ internal sealed class ConvertFields
         foreach (Row r in _list) { r.LabelSlot.Clear(); r.AmountSlot.Clear(); }
         if (Typed)
         {
-            (IReadOnlyList<ConversionPhase> rows, (int at, string field)? bad) = R6MoneyModel.PhasesOf(Inputs());
+            (IReadOnlyList<ConversionPhase> rows, (int at, string field)? bad) = ProjectMoneyModel.PhasesOf(Inputs());
             if (bad is { } b)
             {
                 // The row index reported by PhasesOf is clamped into the list, so an index at or
@@ -166,7 +166,7 @@ internal sealed class ConvertFields
         }
         // The fee is parsed again here because Validate only reports whether it is valid; it does
         // not return the ratio.
-        if (!ok || R6MoneyModel.FeeRatio(_fee.Text) is not { } fee) return null;
+        if (!ok || ProjectMoneyModel.FeeRatio(_fee.Text) is not { } fee) return null;
         return new CostPlusConversion(fee, revenues, _note.Text);
     }
 
@@ -175,7 +175,7 @@ internal sealed class ConvertFields
         // Only errors that name a field can be placed; anything else returns false so the caller
         // shows it elsewhere.
         if (o is not WriteOutcome<T>.Error { Value.Field: { Length: > 0 } f } e) return false;
-        (string slot, int at, string kind) = R6MoneyModel.TargetOf(f);
+        (string slot, int at, string kind) = ProjectMoneyModel.TargetOf(f);
         if (slot == "fee")
         {
             _feeSlot.Show(e.Value.Words);
@@ -186,7 +186,7 @@ internal sealed class ConvertFields
             // The server's row number refers to the rows that were sent, so SentRowIndex maps it
             // back through the same Inputs() list onto a visible row; a result outside the list
             // falls through to return false.
-            int i = R6MoneyModel.SentRowIndex(Inputs(), at);
+            int i = ProjectMoneyModel.SentRowIndex(Inputs(), at);
             if (i >= 0 && i < _list.Count)
             {
                 (kind == "label" ? _list[i].LabelSlot : _list[i].AmountSlot).Show(e.Value.Words);

@@ -164,7 +164,7 @@ public sealed class IpcDetailPage : V5Page
             // advisories already point at the terms.
             bool serverSaidTerms = false;
             FrameworkElement readiness = await MoneyParts.ReadinessAsync(Ctx, P, ipc, false, goTerms,
-                rd => serverSaidTerms = rd.Advisories.Any(a => R6MoneyModel.AdvisoryFix(a.Target) == R6MoneyModel.AdvisoryTarget.Terms)).ConfigureAwait(true);
+                rd => serverSaidTerms = rd.Advisories.Any(a => ProjectMoneyModel.AdvisoryFix(a.Target) == ProjectMoneyModel.AdvisoryTarget.Terms)).ConfigureAwait(true);
             FrameworkElement terms = Ui.Stack(8,
                 Ledger(ipc),
                 AdvanceBasis(ipc),
@@ -311,7 +311,7 @@ public sealed class IpcDetailPage : V5Page
     {
         // Both conditions must hold: a terms opener has to be supplied, and the model must say the
         // hint applies to this certificate's number, status and rules.
-        if (openTerms is null || !R6MoneyModel.TermsHintShown(ipc.No, ipc.Status, ipc.Rules))
+        if (openTerms is null || !ProjectMoneyModel.TermsHintShown(ipc.No, ipc.Status, ipc.Rules))
         {
             return null;
         }

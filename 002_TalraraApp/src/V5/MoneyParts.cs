@@ -103,13 +103,13 @@ internal static class MoneyParts
                 "warn" => "clock",
                 _ => "warnCircle",
             }, 18, tone),
-                Ui.Text(R6MoneyModel.ReadinessWords(c.Key, V5Copy.Current), V5Style.BodySm,
+                Ui.Text(ProjectMoneyModel.ReadinessWords(c.Key, V5Copy.Current), V5Style.BodySm,
                     c.State == "pass" ? "TalraraV5Ink2Brush" : "TalraraV5InkBrush",
                     strong: c.State != "pass")));
             // A failing terms check offers the terms action instead of record links, but only when
             // the caller supplied openTerms; without it the check falls through to the record
             // links below.
-            if (c.State != "pass" && R6MoneyModel.IsTermsCheck(c.Key) && openTerms is not null)
+            if (c.State != "pass" && ProjectMoneyModel.IsTermsCheck(c.Key) && openTerms is not null)
             {
                 // The 18-wide spacer matches the glyph size so the action lines up under the check
                 // text.
@@ -135,18 +135,18 @@ internal static class MoneyParts
         }
         foreach (var a in snap.Advisories)
         {
-            var fix = R6MoneyModel.AdvisoryFix(a.Target);
+            var fix = ProjectMoneyModel.AdvisoryFix(a.Target);
             var act = fix switch
             {
-                R6MoneyModel.AdvisoryTarget.Terms => openTerms,
-                R6MoneyModel.AdvisoryTarget.Payments => () =>
+                ProjectMoneyModel.AdvisoryTarget.Terms => openTerms,
+                ProjectMoneyModel.AdvisoryTarget.Payments => () =>
                     ctx.Navigate(new V5Route(Dest.Payments, projectCode)),
                 _ => null,
             };
             var actTitle = fix switch
             {
-                R6MoneyModel.AdvisoryTarget.Terms => C.T("contract:terms.action"),
-                R6MoneyModel.AdvisoryTarget.Payments => C.T("money:advance.title"),
+                ProjectMoneyModel.AdvisoryTarget.Terms => C.T("contract:terms.action"),
+                ProjectMoneyModel.AdvisoryTarget.Payments => C.T("money:advance.title"),
                 _ => null,
             };
             var line = new StackPanel { Spacing = 6 };

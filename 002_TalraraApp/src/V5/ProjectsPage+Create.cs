@@ -45,7 +45,7 @@ public sealed partial class ProjectsPage
         // Cost-plus creation. Only a client that speaks it offers the basis.
         bool convert = Ctx.Client is IR6MoneyClient;
         ComboBox basis = FieldErrors.Bind(Crud.Choice(C.T("home:onboarding.basics.basis"),
-            R6MoneyModel.CreateBases.Select(b =>
+            ProjectMoneyModel.CreateBases.Select(b =>
                 ((string)b, (string)C.T("home:onboarding.basics.basisOptions." + b + ".label"))).ToList(), "boq"),
             "contractBasis");
         // The explanation lives at the choice it describes.

@@ -62,7 +62,7 @@ public partial class ProjectsPage
             () => _ = OpenTermsAsync(p.Id, p.Name));
         // A null gate means conversion does not apply to this project and role, so the item is
         // left out.
-        Gate? convert = R6MoneyModel.ConvertGate(p.Allowed, Ctx.Role);
+        Gate? convert = ProjectMoneyModel.ConvertGate(p.Allowed, Ctx.Role);
         if (convert is not null)
             yield return new CrudAction(C.T("contract:r4convert.action"), () => _ = OpenConvertAsync(p), convert);
     }

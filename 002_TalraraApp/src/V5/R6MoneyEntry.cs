@@ -76,16 +76,16 @@ internal static class R6MoneyEntry
         var advanceSuggested = await ResolvedAdvanceAsync(ctx, projectId).ConfigureAwait(true);
 
         var terms = ok.Value;
-        var model = R6MoneyModel.InputOf(terms);
+        var model = ProjectMoneyModel.InputOf(terms);
         bool locked = terms.PaymentTermsLocked;
         var form = new FormSlots();
-        var formKey = R6MoneyModel.FormKey();
+        var formKey = ProjectMoneyModel.FormKey();
 
         var employer = TermBox(T("employer"), "employerName", model.Employer);
         var consultant = TermBox(T("consultant"), "consultantName", model.Consultant);
         var resident = TermBox(T("residentEngineer"), "residentEngineerName", model.Resident);
         var contractor = TermBox(C.T("shell:r12.terms.contractor"), "contractorName", terms.ContractorName ?? string.Empty);
-        var (locChoices, locSelect) = R6MoneyModel.GovernorateChoices(regions, model.Governorate, T("governoratePick"));
+        var (locChoices, locSelect) = ProjectMoneyModel.GovernorateChoices(regions, model.Governorate, T("governoratePick"));
         var governorate = FieldErrors.Bind(Crud.Choice(T("governorate"), locChoices, locSelect), "governorate");
         var city = TermBox(T("city"), "city", model.City);
         // The form's date is the site's calendar day, at the site's offset.
@@ -103,7 +103,7 @@ internal static class R6MoneyEntry
         TextBox Ratio(string label, string field, string? value)
         {
             // A stored value that is not a ratio leaves the box empty.
-            var box = FieldErrors.Bind(Crud.Number(label, R6MoneyModel.RatioOf(value) is null ? null : EntryNumbers.Parse(value)), field);
+            var box = FieldErrors.Bind(Crud.Number(label, ProjectMoneyModel.RatioOf(value) is null ? null : EntryNumbers.Parse(value)), field);
             // A locked contract keeps its payment fields read-only; the parties and dates stay
             // editable and are still sent, with the server making the final decision.
             box.IsEnabled = !locked;
@@ -149,7 +149,7 @@ internal static class R6MoneyEntry
                 : null,
             Group(T("parties"), employer, consultant, resident, contractor, governorate, city),
             Group(T("dates"), commencementBox, form.Add(new FieldSlot(duration, "durationDays",
-                () => R6MoneyModel.DurationProblem(duration.Text) is R6MoneyModel.Problem.None ? null : new FieldProblem("durationDays", R6MoneyModel.Key(R6MoneyModel.Problem.DurationRange))))),
+                () => ProjectMoneyModel.DurationProblem(duration.Text) is ProjectMoneyModel.Problem.None ? null : new FieldProblem("durationDays", ProjectMoneyModel.Key(ProjectMoneyModel.Problem.DurationRange))))),
             // A problem lands beside the box it is about ([FormSlots] / [FieldErrors]), not as a message above the form.
             Group(T("payment"),
                 locked ? Crud.Note(V5Tone.Info, T("locked")) : null,
@@ -182,7 +182,7 @@ internal static class R6MoneyEntry
             }
             // The draft is built from the boxes and the loaded terms; the contractor is then set
             // apart because the draft keeps an empty name apart from one never set.
-            var draft = R6MoneyModel.Draft(ReadInput(), terms) with
+            var draft = ProjectMoneyModel.Draft(ReadInput(), terms) with
             {
                 // A blanked contractor is cleared; one never set stays unset.
                 ContractorName = contractor.Text.Trim() is { Length: > 0 } cn ? cn
@@ -208,7 +208,7 @@ internal static class R6MoneyEntry
             return Crud.Saved(ctx, outcome, T("saved"));
         }
 
-        R6MoneyModel.TermsInput ReadInput() => new(
+        ProjectMoneyModel.TermsInput ReadInput() => new(
             employer.Text, consultant.Text, resident.Text, Crud.Key(governorate), city.Text,
             commencementBox.Date is { } d ? SiteClock.Day(SiteClock.Picked(d)) : null,
             duration.Text, advancePct.Text, recovery.Text, retention.Text, tax.Text,
@@ -217,9 +217,9 @@ internal static class R6MoneyEntry
         {
             // Both limit boxes are checked together because the limit is one or the other; the
             // problem lands only on the box the model names, so one rule never marks both.
-            var (p, which) = R6MoneyModel.LimitProblem(limitPct.Text, limitAmount.Text);
-            return p is not R6MoneyModel.Problem.None && which == field
-                ? new FieldProblem(field, R6MoneyModel.Key(p))
+            var (p, which) = ProjectMoneyModel.LimitProblem(limitPct.Text, limitAmount.Text);
+            return p is not ProjectMoneyModel.Problem.None && which == field
+                ? new FieldProblem(field, ProjectMoneyModel.Key(p))
                 : null;
         }
 
@@ -227,7 +227,7 @@ internal static class R6MoneyEntry
             T("title"), view, SaveAsync,
             projectName is { Length: > 0 } ? T("row").Replace("{name}", projectName, StringComparison.Ordinal) : T("desc"),
             Crud.W("edit.save"),
-            () => R6MoneyModel.Changed(ReadInput(), terms));
+            () => ProjectMoneyModel.Changed(ReadInput(), terms));
     }
 
     /// <summary>
@@ -264,7 +264,7 @@ internal static class R6MoneyEntry
         var wbs = await ctx.Client.WbsAsync(projectId).ConfigureAwait(true) is ReadOutcome<WbsNode>.Ok w ? w.Value : null;
         ConvertFields fields = new(wbs, false);
         var notes = new StackPanel { Spacing = 6 };
-        var formKey = R6MoneyModel.FormKey();
+        var formKey = ProjectMoneyModel.FormKey();
 
         var view = Ui.Stack(16,
             already ? V5Parts.Banner(V5Tone.Info, Cv("already"), icon: "info") : null,
@@ -322,7 +322,7 @@ internal static class R6MoneyEntry
 
     /// <summary>A percentage's slot: a value out of range, or not a number, is named beside its box.</summary>
     internal static FieldSlot PctSlot(TextBox t, string field) => new(t, field,
-        () => R6MoneyModel.PctProblem(t.Text) is R6MoneyModel.Problem.None ? null : new FieldProblem(field, R6MoneyModel.Key(R6MoneyModel.Problem.PctRange)));
+        () => ProjectMoneyModel.PctProblem(t.Text) is ProjectMoneyModel.Problem.None ? null : new FieldProblem(field, ProjectMoneyModel.Key(ProjectMoneyModel.Problem.PctRange)));
 
     /// <summary>The advance payments of the project — the record action comes after the list;
     /// null for any but the project bank.</summary>
@@ -464,7 +464,7 @@ internal static class R6MoneyEntry
         Revalidate();
 
         WriteOutcome<IReadOnlyList<AdvancePayment>>? result = null;
-        var formKey = R6MoneyModel.FormKey();
+        var formKey = ProjectMoneyModel.FormKey();
         async void OnPrimary(ContentDialog _, ContentDialogButtonClickEventArgs e)
         {
             // The deferral holds the dialog open across the await; without it the dialog would

@@ -83,15 +83,15 @@ public class CostPlusModelTests
     }
 }
 
-public class R6MoneyModelTests
+public class ProjectMoneyModelTests
 {
     [Theory]
-    [InlineData("5", "", R6MoneyModel.Problem.None, "")]
-    [InlineData("5", "1000", R6MoneyModel.Problem.LimitOneOf, "retentionLimitAmount")]
-    [InlineData("150", "", R6MoneyModel.Problem.PctRange, "retentionLimitPct")]
-    public void RetentionLimitTakesOneFieldWithinItsBar(string pct, string amount, R6MoneyModel.Problem problem, string field)
+    [InlineData("5", "", ProjectMoneyModel.Problem.None, "")]
+    [InlineData("5", "1000", ProjectMoneyModel.Problem.LimitOneOf, "retentionLimitAmount")]
+    [InlineData("150", "", ProjectMoneyModel.Problem.PctRange, "retentionLimitPct")]
+    public void RetentionLimitTakesOneFieldWithinItsBar(string pct, string amount, ProjectMoneyModel.Problem problem, string field)
     {
-        var (p, f) = R6MoneyModel.LimitProblem(pct, amount);
+        var (p, f) = ProjectMoneyModel.LimitProblem(pct, amount);
         Assert.Equal(problem, p);
         if (field.Length > 0) Assert.Equal(field, f);
     }
@@ -99,10 +99,10 @@ public class R6MoneyModelTests
     [Fact]
     public void ADurationPastADayCountIsARangeProblemNotACrash()
     {
-        var typed = new R6MoneyModel.TermsInput("", "", "", "", "", "", "99999999999", "", "", "", "", "", "", "", false);
-        Assert.Null(R6MoneyModel.Draft(typed, new ProjectTerms()).DurationDays);
-        Assert.False(R6MoneyModel.Changed(typed, new ProjectTerms()));
-        Assert.Equal(R6MoneyModel.Problem.DurationRange, R6MoneyModel.DurationProblem(typed.Duration));
+        var typed = new ProjectMoneyModel.TermsInput("", "", "", "", "", "", "99999999999", "", "", "", "", "", "", "", false);
+        Assert.Null(ProjectMoneyModel.Draft(typed, new ProjectTerms()).DurationDays);
+        Assert.False(ProjectMoneyModel.Changed(typed, new ProjectTerms()));
+        Assert.Equal(ProjectMoneyModel.Problem.DurationRange, ProjectMoneyModel.DurationProblem(typed.Duration));
     }
 }
 

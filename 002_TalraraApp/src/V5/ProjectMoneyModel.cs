@@ -11,7 +11,7 @@ namespace Talrara.App.V5;
 /// the two money screens share; one read verdict, two surfaces (the contract finding
 /// ADR-46:187 + the payment issue).
 /// </summary>
-public static class R6MoneyModel
+public static class ProjectMoneyModel
 {
     /// <summary>A snapshot ratio → display percent (0.10 → "10"); null → null.</summary>
     public static decimal? PercentOf(decimal? ratio)
