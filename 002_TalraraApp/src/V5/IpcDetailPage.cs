@@ -322,7 +322,7 @@ public sealed class IpcDetailPage : V5Page
 
     private async Task OpenTermsAsync()
     {
-        EditPanel p = await R6MoneyEntry.TermsPanelAsync(Ctx, P, Ctx.ProjectName(P)).ConfigureAwait(true);
+        EditPanel p = await ProjectMoneyEntry.TermsPanelAsync(Ctx, P, Ctx.ProjectName(P)).ConfigureAwait(true);
         // A null panel means there is nothing to open, so the call returns without showing
         // anything.
         if (p is not null) { OpenPanel(p); }

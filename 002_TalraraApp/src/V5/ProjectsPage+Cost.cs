@@ -17,7 +17,7 @@ public sealed partial class ProjectsPage
     /// <summary>Terms: the project's cost-plus terms panel, opened when it can be built.</summary>
     async Task OpenTermsAsync(string projectId, string name)
     {
-        EditPanel? panel = await R6MoneyEntry.TermsPanelAsync(Ctx, projectId, name).ConfigureAwait(true);
+        EditPanel? panel = await ProjectMoneyEntry.TermsPanelAsync(Ctx, projectId, name).ConfigureAwait(true);
         // A null panel means it could not be built, so nothing opens.
         if (panel is not null) OpenPanel(panel);
     }
@@ -26,7 +26,7 @@ public sealed partial class ProjectsPage
     /// be built.</summary>
     async Task OpenConvertAsync(ProjectSummary p)
     {
-        EditPanel? panel = await R6MoneyEntry.ConvertPanelAsync(Ctx, p.Id, p.Name).ConfigureAwait(true);
+        EditPanel? panel = await ProjectMoneyEntry.ConvertPanelAsync(Ctx, p.Id, p.Name).ConfigureAwait(true);
         if (panel is not null) OpenPanel(panel);
     }
 }

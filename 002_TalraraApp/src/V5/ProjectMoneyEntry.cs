@@ -24,7 +24,7 @@ namespace Talrara.App.V5;
 /// A terms of payment that is locked is drawn with its payment fields read-only beside the locked note; a refusal
 /// for a lock lands as a banner with the server's reason.
 /// </summary>
-internal static class R6MoneyEntry
+internal static class ProjectMoneyEntry
 {
     private static string W(string key) => C.T("shell:r6.money." + key);
     private static string T(string key) => C.T("contract:terms." + key);
