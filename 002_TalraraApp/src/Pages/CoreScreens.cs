@@ -121,7 +121,7 @@ public sealed class ProjectsScreen : TalraraPage
         var wbs = await Client.WbsAsync(ProjectId).ConfigureAwait(true);
         Render(wbs, _ => null, x => x.Breach, root =>
         {
-            // A14-6: شجرة البنود لا بلاطات. الأب يُطوى فيه الأبناء.
+            // شجرة البنود لا بلاطات. الأب يُطوى فيه الأبناء.
             var tree = new TalraraTreeView
             {
                 Nodes = root.Children.Select(Node).ToList(),

@@ -17,10 +17,10 @@ namespace Talrara.App.V5;
 
 /// <summary>Cost-plus & worker statements — the formal variation orders
 /// raised against a cost-plus contract, and piecework agreements with
-/// their worked statements (C17).</summary>
+/// their worked statements.</summary>
 public sealed partial class CostPlusArea
 {
-    // ── Variation orders (Vs2.2.2 #12) ──────────
+    // ── Variation orders ──────────
 
     private async Task<FrameworkElement> OrdersAsync()
     {
@@ -91,7 +91,7 @@ public sealed partial class CostPlusArea
         var ordered = FieldErrors.Bind(Crud.Date(C.T("shell:r12.vo.orderedOn"), _ctx.Today), "orderedOn");
         ordered.Description = C.T("shell:r12.vo.orderedOnHint");
         var groupRef = Crud.Text(C.T("shell:r12.vo.groupRef"), hint: C.T("shell:r12.vo.groupRefHint"));
-        // Several order lines in one form (M3.42 #91): each further line
+        // Several order lines in one form: each further line
         // becomes its own order on save, under the group reference above;
         // the PM-set values carry to them all.
         var extra = new List<(TextBox Title, TextBox Estimate)>();
@@ -181,7 +181,7 @@ public sealed partial class CostPlusArea
         Done(await R12!.DecideCpVariationAsync(v.Id, decision, reason).ConfigureAwait(true), T("variations.decided"));
     }
 
-    // ── Piecework & worker statements (Vs2.2.2 #17) ──────────
+    // ── Piecework & worker statements ──────────
 
     private async Task<FrameworkElement> CrewsAsync()
     {

@@ -19,10 +19,10 @@ namespace Talrara.App.V5;
 public sealed partial class SettingsPage : V5Page
 {
     /// <summary>
-    /// The active project's people (Act 34, A34): the tenant-wide people by name only (no email;
-    /// A34), the assigned people with each person's role and project role, and, when the session
+    /// The active project's people: the tenant-wide people by name only (no email),
+    /// the assigned people with each person's role and project role, and, when the session
     /// can manage THIS project, the quick actions to add and remove. A save error paints its line
-    /// inline beneath the block, never a modal (A08/A36); without a team-capable session the
+    /// inline beneath the block, never a modal; without a team-capable session the
     /// block says there is nothing to show.
     /// </summary>
     private async Task<FrameworkElement> ProjectMembersAsync()
@@ -147,7 +147,7 @@ public sealed partial class SettingsPage : V5Page
         // Null entries, such as missing actions or the read-only line for a manager, leave no gap
         // in the stack.
         return Ui.Stack(16, head,
-            // Continuation copy wears the body ink (Act 42, A36); only the secondary rows stay ink 2.
+            // Continuation copy wears the body ink; only the secondary rows stay ink 2.
             Ui.Text(Ctx.ProjectName() ?? Ctx.ProjectId, V5Style.Body, null, true)!,
             Ui.Text(Team("wide"), V5Style.Mono, foregroundKey: "TalraraV5Ink2Brush")!,
             wide,
@@ -194,7 +194,7 @@ public sealed partial class SettingsPage : V5Page
     }
 
     /// <summary>
-    /// The notification groups (A32): the Act 30 kinds gathered under the office's own measure /
+    /// The notification groups: the notification kinds gathered under the office's own measure /
     /// money / closeout vocabulary, so the panel reads as the work rather than as an event list.
     /// </summary>
     private static readonly (string Key, string[] Kinds)[] NotifyGroups =

@@ -20,8 +20,8 @@ public sealed partial class SettingsPage : V5Page
 {
     static string B14(string key) { return C.T("shell:r14.billing." + key); }
 
-    // Members opens behind "Removed members" (A15/R52). The chip lets an empty register show what it is; a removed
-    // person's own row restores them (A42R25).
+    // Members opens behind "Removed members". The chip lets an empty register show what it is; a removed
+    // person's own row restores them.
     bool _binMembers;
     bool _archivePolling;
     string _section;
