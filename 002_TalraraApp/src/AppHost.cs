@@ -107,12 +107,12 @@ public static class AppHost
             theme, role, height, project, headlessLive);
     }
 
-    /// <summary>Launch-only rail override set by --rail; last parse in this process wins (R4).</summary>
+    /// <summary>Launch-only rail override set by --rail; last parse in this process wins.</summary>
     public static bool? RailOverride { get; private set; }
 
     /// <summary>
-    /// Deploy is operator-triggered, not agent-run: production stays the default until
-    /// the R3/D62 review decision is made. Staging is one env var away for an operator.
+    /// Deploy is operator-triggered, not agent-run: production stays the default.
+    /// Staging is one env var away for an operator.
     /// </summary>
     public static Uri ApiBaseAddress
         => Uri.TryCreate(
@@ -193,8 +193,8 @@ public static class AppHost
     }
 
     /// <summary>
-    /// One place ScreenId becomes a Type. Every surface is searchable (R10) — nav
-    /// placement is input #5, an explicit open decision, not a parity constraint.
+    /// One place ScreenId becomes a Type. Every surface is searchable — nav
+    /// placement is an explicit open decision, not a parity constraint.
     /// </summary>
     public static Type PageFor(string screenId) => screenId switch
     {

@@ -21,14 +21,14 @@ public sealed record OutboxEntry(
     string? Path = null,
     bool Held = false,
     string? HeldKind = null,
-    // #1920 — the signed-in user this row was queued by. A write is replayed
-    // under THAT user's token at drain time (#1922), so a pending row can never
+    // The signed-in user this row was queued by. A write is replayed
+    // under THAT user's token at drain time, so a pending row can never
     // be replayed against a different account than the one that queued it.
-    // Nullable because rows queued before #1920, or while no user was signed in,
+    // Nullable because rows queued before this field existed, or while no user was signed in,
     // carry none; the drain refuses to replay those (it holds them instead).
     string? UserId = null,
-    // #1920 — the customer-portal tenant the row was queued under, null on the
+    // The customer-portal tenant the row was queued under, null on the
     // main deployment (DEPLOYMENT.md §3.1). Kept on the entry for audit; the
     // replay itself is routed by the owning user's account, which always carries
-    // its own tenant (#1913), rather than by this stored value.
+    // its own tenant, rather than by this stored value.
     string? TenantId = null);

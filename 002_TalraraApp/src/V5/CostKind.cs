@@ -2,7 +2,7 @@ namespace Talrara.App.V5;
 
 using Talrara.Design;
 
-/// <summary>One canonical cost kind (docs/schema.md §29.1; round 7, J.22 defect 16).</summary>
+/// <summary>One canonical cost kind (docs/schema.md §29.1).</summary>
 /// <param name="Key">Stored English; the Arabic label is read from the catalog.</param>
 /// <param name="CategoryCode">The seeded category row, so a committed line arrives classified.</param>
 /// <param name="LineKind">"cost" or "credit".</param>

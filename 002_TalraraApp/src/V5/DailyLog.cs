@@ -6,7 +6,7 @@ namespace Talrara.App.V5;
 /// <summary>
 /// The daily log's pure interpretation — doc 74 SEAM U's journal keeps its first tenant
 /// inside the bound edition. Lives in the V5 project for the same reason SheetModel does:
-/// no platform surface, so ../tests/V5DailyTests (doc 44 #2176) pin it offline.
+/// no platform surface, so ../tests/V5DailyTests pin it offline.
 /// </summary>
 public static class DailyLogModel
 {
