@@ -5,11 +5,11 @@ using Talrara.App.Data;
 namespace Talrara.App.V5;
 
 /// <summary>
-/// ADR 45 · ADR 46 §4.1 — the v5 "money truth". Two pure leaves every v5 slice reuses: the
-/// terms conversion every entry leaf shares (display percent ↔ wire [0,1] ratio — the slice-4
-/// consolidation, so no entry leaf keeps its own copy) and the ADR-46 payment-readiness checks
+/// The v5 "money truth". Two pure leaves every v5 screen reuses: the
+/// terms conversion every entry leaf shares (display percent ↔ wire [0,1] ratio, so no
+/// entry leaf keeps its own copy) and the payment-readiness checks
 /// the two money screens share; one read verdict, two surfaces (the contract finding
-/// ADR-46:187 + the payment issue).
+/// + the payment issue).
 /// </summary>
 public static class ProjectMoneyModel
 {
@@ -103,7 +103,7 @@ public static class ProjectMoneyModel
             t.RequiresEndorsement);
     }
 
-    /// <summary>The new whole-record terms from the user's edits; the ADR-46 payment
+    /// <summary>The new whole-record terms from the user's edits; the payment
     /// fields are sent ONLY once the gate is set — never a guessed default.</summary>
     public static ProjectTerms Draft(TermsInput v, ProjectTerms current)
     {
@@ -136,7 +136,7 @@ public static class ProjectMoneyModel
             .Select(k => k.Key + "=" + k.Value));
 
     /// <summary>The three rule ratios every contract has, zero means nobody ever set them —
-    /// the moment to OFFER the existing system's contract look-up (the D-039
+    /// the moment to OFFER the existing system's contract look-up (the
     /// settings-prefill pattern), as the displayed never-written defaults, never silently
     /// (tax 0% is a legitimate value, so that alone does not count as unset).</summary>
     public static bool TermsLookUnset(IpcRules r)
@@ -146,7 +146,7 @@ public static class ProjectMoneyModel
         return r.RetentionPct == 0m && r.AdvanceRecoveryPct == 0m && r.TaxPct == 0m;
     }
 
-    /// <summary>L14 · slice 8 (D-098) — show the terms hint on the first IPC only, while it
+    /// <summary>Show the terms hint on the first IPC only, while it
     /// is OPEN and its terms are unset. Paid and locked IPCs never hint (nothing left to
     /// set). Pure, so the rule is pinned without a UI.</summary>
     public static bool TermsHintShown(int ipcNo, string status, IpcRules rules)
@@ -158,7 +158,7 @@ public static class ProjectMoneyModel
     /// (key, shape), and refuses a changed shape under a used key (WireMoney).</summary>
     public static string FormKey() => Guid.NewGuid().ToString("N");
 
-    /// <summary>The project region CHOICES + the current pick (slice 6a · L3.1 Governorate).
+    /// <summary>The project region CHOICES + the current pick.
     /// <c>""</c> is the no-restriction pick — the WIRE OWNER's spelling (Region contract:
     /// "null = no restriction applies"), sent as an empty dropdown value; the server stores
     /// NULL (canonicalizes blank → none). The list carries the server's stable KEYS; the
@@ -188,8 +188,8 @@ public static class ProjectMoneyModel
         return (choices, saved);
     }
 
-    /// <summary>D-105 A.3 — who may MAKE contract money true (convert + terms; ADR-45
-    /// ship 3). The server owns this gate (PM/admin) and reports its own verdict at read
+    /// <summary>Who may MAKE contract money true (convert + terms).
+    /// The server owns this gate (PM/admin) and reports its own verdict at read
     /// (<see cref="Allowed.Convert"/>); this twin is the fallback for a server row
     /// without the flag (an older row, or a read that omitted it). UI only — the server
     /// re-enforces on every write.</summary>
@@ -283,7 +283,7 @@ public static class ProjectMoneyModel
         return sent; // sent > the started count → an out-of-range invalid slot (≠ -1, no highlight)
     }
 
-    // ADR 50 — the 4.4 banner→field target map. A "costPlus." prefix is dropped first;
+    // The banner→field target map. A "costPlus." prefix is dropped first;
     // "feePct" → (fee, -1, string.Empty); "phases.<n>.label|amount" → (row, n, label|amount);
     // anything else → (panel, -1, string.Empty). Matching is ORDINAL, case-sensitive.
     public static (string Kind, int Index, string Field) TargetOf(string? field)
@@ -306,8 +306,8 @@ public static class ProjectMoneyModel
         return ("panel", -1, string.Empty);
     }
 
-    /// <summary>B.5 — the readiness checklist's RENDERED words from the SERVER key
-    /// (display-only; slice 5): the money catalog's check text when it has the key, else
+    /// <summary>The readiness checklist's RENDERED words from the SERVER key
+    /// (display-only): the money catalog's check text when it has the key, else
     /// the shell's readiness key, else the money catalog's own lookup for the key.</summary>
     public static string ReadinessWords(string key, V5Copy copy)
     {
@@ -321,7 +321,7 @@ public static class ProjectMoneyModel
             : copy.T("money:readiness.checks." + key);
     }
 
-    /// <summary>One simulator observation's footing target (L18 — the analogous-precedent
+    /// <summary>One simulator observation's footing target (the analogous-precedent
     /// jump; ALWAYS a jump, a verification source never patches money).</summary>
     public enum AdvisoryTarget
     {
@@ -339,7 +339,7 @@ public static class ProjectMoneyModel
         _ => AdvisoryTarget.Unknown,
     };
 
-    /// <summary>L3.5 — a readiness CHECK that answers about the contract terms (the
+    /// <summary>A readiness CHECK that answers about the contract terms (the
     /// <c>terms…</c> keys) — the screen draws the I-IPC postfix line and unlocks the gate
     /// button for exactly these.</summary>
     public static bool IsTermsCheck(string? key)
@@ -357,11 +357,11 @@ public static class ProjectMoneyModel
         string Recovery, string Retention, string Tax, string LimitPct, string LimitAmount,
         string RecoveryStart, bool Endorse);
 
-    // B.1 — the v5 create form's PHASE ROW (stage 5 reuses it verbatim, so it lives here):
+    // The v5 create form's PHASE ROW (reused verbatim elsewhere, so it lives here):
     // label/amount text + node ("" = unlinked) → the total card's phase-node select.
     public sealed record PhaseInput(string Label, string Amount, string Node);
 
-    /// <summary>ADR 46 §4.1 — the problems the money-truth formatters name (each one the
+    /// <summary>The problems the money-truth formatters name (each one the
     /// server's own committed bar).</summary>
     public enum Problem
     {
