@@ -4,7 +4,7 @@ using Talrara.App.Data;
 
 /// <summary>What the owner is about to commit: the preview's rows, each one kept or not (docs/costplus.md §8).</summary>
 /// <remarks>Exists because a confident reader on seven hundred lines is still not what stands
-/// between the owner and the ledger (testing-checklist round 7, J.22 defect 17).
+/// between the owner and the ledger.
 ///
 /// Already-imported lines are shown and dropped by default — they are committed already, so
 /// offering them again would read as a second charge.</remarks>

@@ -2,7 +2,7 @@ namespace Talrara.App.V5;
 
 using Talrara.App.Data;
 
-/// <summary>One page of an import preview (round 8 J.23 defect 23).</summary>
+/// <summary>One page of an import preview.</summary>
 /// <param name="Rows">The visible lines' rows of the selection's preview.</param>
 /// <param name="Page">The page actually shown — clamped to a real one, so a stale number (an
 /// import held across several visits) never names an empty page.</param>
@@ -25,7 +25,7 @@ public sealed record CostImportPageView(
     public bool HasNext => Page < Pages - 1;
 }
 
-/// <summary>Pages the preview's visible lines, 200 to a page (round 8 J.23).</summary>
+/// <summary>Pages the preview's visible lines, 200 to a page.</summary>
 /// <remarks>Problem lines come first — blocked, then warned — and each group keeps the sheet's
 /// order; the filter decides *which* lines are offered.</remarks>
 public static class CostImportPaging
@@ -109,11 +109,11 @@ public sealed class CostImportSession
     public byte[]? File { get; init; }
 
     /// <summary>Whether this preview stands on a file that said nothing, so the page stops
-    /// behaving as if it had rows it does not (round 8 J.23 defect 27). A fresh reading of the
+    /// behaving as if it had rows it does not. A fresh reading of the
     /// file starts without it.</summary>
     public bool Forgotten { get; set; }
 
-    /// <summary>The 200-line page being shown, so a revisit does not reset it (round 8 J.23 defect 23).</summary>
+    /// <summary>The 200-line page being shown, so a revisit does not reset it.</summary>
     public int Page { get; set; }
 
     /// <summary>The problems-only filter, held here so it is not lost on a revisit.</summary>
@@ -123,18 +123,17 @@ public sealed class CostImportSession
     public int? FocusRow { get; set; }
 
     /// <summary>The refusal a commit met, so the page can say why rather than offering a way out
-    /// it does not have (round 8 J.23 defects 27, 31).</summary>
+    /// it does not have.</summary>
     /// <remarks>Per session: a fresh reading starts without one.</remarks>
     public string? Refusal { get; set; }
 
     /// <summary>Taken while a commit is out, so the visit cannot end the session under a commit
-    /// that might land — which would let a second click double-write it (round 8 J.24 defect 33).</summary>
+    /// that might land — which would let a second click double-write it.</summary>
     public bool Committing { get; set; }
 }
 
 /// <summary>Imports held per project until the host takes them (rules.md §2.4): a draft lives for
-/// the session, not on the page, so a revisit does not lose the preview or the owner's decisions
-/// (round 8 J.23 defect 26).</summary>
+/// the session, not on the page, so a revisit does not lose the preview or the owner's decisions.</summary>
 /// <remarks>A committed import is not in here — the host keeps that, and the page asks it.</remarks>
 public static class CostImportSessions
 {
@@ -171,7 +170,7 @@ public static class CostImportSessions
         return s;
     }
 
-    /// <summary>A fresh reading of the same file (round 8 J.23 defect 27): the file, the filter,
+    /// <summary>A fresh reading of the same file: the file, the filter,
     /// the page and the owner's keep/drop decisions carry over onto the new preview.</summary>
     public static CostImportSession Reread(string projectId, CostImportSession earlier, CostImportPreview preview)
     {

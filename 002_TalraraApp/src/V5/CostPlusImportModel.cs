@@ -34,7 +34,7 @@ public static partial class CostPlusImportModel
     }
 
     /// <summary>Issue codes that drive behaviour elsewhere rather than blocking. Kept off the
-    /// warnings so they are not a double report (round 8 J.23 defect 24).</summary>
+    /// warnings so they are not a double report.</summary>
     private static readonly HashSet<string> Structured = new(StringComparer.Ordinal)
     {
         "duplicateInFile", "duplicateInLedger", "imported",
@@ -46,7 +46,7 @@ public static partial class CostPlusImportModel
         return t is CostImportTone.Warn or CostImportTone.Blocked;
     }
 
-    /// <summary>The blocking reasons and the warnings, in that order (round 8 J.23 defect 25).
+    /// <summary>The blocking reasons and the warnings, in that order.
     ///
     /// Blocking comes first so what stops a commit is read first. The structured codes above are
     /// left out of the warnings: a repeated line is shown once, as a repeat, not twice.</summary>
@@ -63,7 +63,7 @@ public static partial class CostPlusImportModel
     }
 
     /// <summary>Whether a refusal was the file itself coming up empty rather than a file that
-    /// could not be read (round 8 J.23 defect 27).</summary>
+    /// could not be read.</summary>
     /// <remarks>Recognised by the field the error names, never by the words of its message, so
     /// re-wording the message cannot unwire the banner the page owes the empty workbook.</remarks>
     public static bool PreviewForgotten(WriteOutcome<CostImportResult> outcome) =>
