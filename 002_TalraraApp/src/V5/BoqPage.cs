@@ -13,7 +13,7 @@ namespace Talrara.App.V5;
 /// Toolbar, search and the filter chips live here, next to the columns that define what the query
 /// means: while a filter is active the request carries the settled query and the server answers;
 /// the client filter stays beneath it for the instant before that arrives and for sessions without
-/// the server filter. Each change settles for 250 ms (plan §8.4); a later response for an older
+/// the server filter. Each change settles for 250 ms; a later response for an older
 /// query never overwrites the current one. The footer shows the unfiltered total, or the filtered
 /// pair while a filter is active.
 /// </remarks>
@@ -111,7 +111,7 @@ public sealed partial class BoqPage : V5Page
 					new[] { new V5Column(Loc.T("contract:boq.col.code"), 84), new V5Column(Loc.T("contract:boq.col.desc"), 0, Star: 2.2), new V5Column(Loc.T("contract:boq.col.unit"), 60), new V5Column(Loc.T("contract:boq.col.contract"), 120, Numeric: true), new V5Column(Loc.T("contract:boq.col.rate") + " د.ع", 120, Numeric: true) },
 					lines.Select(l => WithEntry(new V5Row(new FrameworkElement[] { Ui.Token(l.Code), Ui.Prose(l.Desc, V5Style.S13, "TalraraV5Ink2Brush", false), Ui.Text(l.UnitText, V5Style.S12, "TalraraV5Ink2Brush"), Ui.Figure(l.Contract), Ui.Figure(l.Rate, decimals: 2) }), l)).ToArray(),
 					null, Loc.T("contract:crud.boq.archivedLabel"));
-			// The toggle leaves from here: the register is the active surface (plan §12.2).
+			// The toggle leaves from here: the register is the active surface.
 			return Ui.Stack(28, header,
 				Crud.BinNote(Loc.T("contract:crud.boq.archivedEmptyText"), () => { _bin = false; Ctx.Navigate(new V5Route(Dest.Boq, P)); }),
 				Ui.Row(8, Crud.BinChip(true, b => { _bin = false; Ctx.Navigate(new V5Route(Dest.Boq, P)); })),
@@ -363,7 +363,7 @@ public sealed partial class BoqPage : V5Page
 			legend.Flyout = new Flyout { Content = Ui.Stack(6, Ui.Text(Loc.T("contract:boq.legendTitle"), V5Style.S14, bold: true), Ui.Prose(Loc.T("contract:boq.legend"), V5Style.S13, "TalraraV5Ink2Brush", false)) };
 			ToolTipService.SetToolTip(legend, Loc.T("contract:boq.legendTitle"));
 			chipRow.Children.Add(legend);
-			// The trash, still last in the row, off by default (plan §12.2).
+			// The trash, still last in the row, off by default.
 			if (Ctx.V6Client != null) chipRow.Children.Add(Crud.BinChip(false, on => Ctx.Navigate(new V5Route(Dest.Boq, P, Filter: "archived"))));
 		}
 		// Opening a row toggles the inspector and redraws.

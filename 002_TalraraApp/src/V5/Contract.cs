@@ -126,8 +126,8 @@ public static class ProjectBasis
 
     /// <summary>The chip's key, or null for unbased projects (no chip). The closed basis
     /// set prefixes the resources: target-cost ships under cost-plus-AE's resource family.
-    /// The FEE basis keeps its word from r7w1: it carries a value (a percentage next to
-    /// the chip, #6114) and the generic member is provider jargon, not the user's name —
+    /// The FEE basis keeps its word: it carries a value (a percentage next to
+    /// the chip) and the generic member is provider jargon, not the user's name —
     /// "percentage", the ספורט="%" doctrine (doc 37), not "fee credits back".</summary>
     public static string? ChipKey(ProjectSummary p)
     {
@@ -152,8 +152,8 @@ public static class ProjectBasis
         => p is not null && IsCostPlus(p.ContractBasis) ? FeePercent(p) : null;
 
     /// <summary>Unity feeDecimals: a tidy percentage shows none — 7 (per mille), never
-    /// 704‰ (#6182 v3). Four places first: the 15060-class value's noise lands under that
-    /// poise (worktree tw/wiring-match-report v5), a real 2.5% has nothing that rounds away.</summary>
+    /// 704‰. Four places first: the 15060-class value's noise lands under that
+    /// poise, a real 2.5% has nothing that rounds away.</summary>
     public static int FeeDecimals(decimal percent)
         => Math.Round(percent, 4, MidpointRounding.AwayFromZero) == Math.Truncate(Math.Round(percent, 4, MidpointRounding.AwayFromZero)) ? 0 : 2;
 }
@@ -210,7 +210,7 @@ public static class ReasonDialog
     /// (WEB_CONTRACT §11.2/P1-4): the ribbon's Entry button opens a reasoned return REQUEST
     /// in substance (the server's own answer says so), and only the wording differs. The
     /// reason is OPTIONAL for entry — an empty reason takes the clause's own alternative
-    /// sentence. Kind is part of the request body from r7w2/chunk-002; until that ships
+    /// sentence. Kind is part of the request body in a later backend; until that ships
     /// the backend records the entry-request presentation in capture/breach.json (doc 20).</summary>
     public static bool ActionIsDefault(ReasonKind kind) => kind == ReasonKind.Entry;
 }
@@ -258,8 +258,7 @@ public static class CostDuplicate
 
 /// <summary>One panel's debounce-and-ask memory — the settle, in the form a test can HAPPEN
 /// (Unity §65 ruling's premise: its settle told a reader the code was right while several
-/// assertions contradicted it, the r7w2#13 trap — so the settle itself is now under test,
-/// worktree tw/v5-port-fixes cleanup2). Every method is dispatcher
+/// assertions contradicted it — so the settle itself is now under test). Every method is dispatcher
 /// work; the parent instance lives in the panel, so its seed state (Asked = null for every
 /// mounted panel) IS CostDuplicate.ShouldProbe's design-intent test vector.</summary>
 public sealed class DuplicateProbeState

@@ -50,7 +50,7 @@ public sealed class IpcListPage(V5Context ctx) : V5Page(ctx)
     }
 
     /// <summary>
-    /// designs/web/08-certification.html uses the row's own menu for draft maintenance; round 25's
+    /// designs/web/08-certification.html uses the row's own menu for draft maintenance; the
     /// row-click-opens rule stays what a left click does — the corrections move onto the typed
     /// menu instead of floating beside the row.
     /// </summary>
