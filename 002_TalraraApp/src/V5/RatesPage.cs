@@ -15,7 +15,7 @@ using ColumnsFit = Talrara.Design.V5.V5Parts.Columns;
 
 namespace Talrara.App.V5;
 
-/// <summary>remaining.md §2.21 — <c>/projects/:id/rates</c> and
+/// <summary><c>/projects/:id/rates</c> and
 /// <c>/projects/:id/rates/:code</c>, the rate-analysis waterfall, comparison
 /// tab (Materials/Transport/Labour/Plant/Subcontract) and the make-versus-buy
 /// worksheet with its tornado chart.</summary>
@@ -32,13 +32,13 @@ public sealed class RatesPage : V5Page
     /// </summary>
     private decimal _volume = 185m;
 
-    /// <summary>r4.md §12.10 (W4-07) — the one building-block page
+    /// <summary>The one building-block page
     /// (اللبنة الواحدة): a rate analysis is built where there is nothing
     /// to read back, on the same route the indirect cost's pool uses.</summary>
     private const string EditorKey = "rate-analysis";
     public const string EditorAddKey = EditorKey;
 
-    /// <summary>r5.md §2.4 / DEC-W5-10 — the rate analysis's hand-off. The
+    /// <summary>The rate analysis's hand-off. The
     /// quotations workspace carries the rate behind a priced line: it opens this
     /// page with the code, and the saved rate resolves through the same
     /// read the single-session hand-off reads. One-shot, code-keyed.</summary>
@@ -119,7 +119,7 @@ public sealed class RatesPage : V5Page
         // The line can be null for a code not in the bill. The header then omits the description
         // and the editor uses an empty unit.
         var line = lines.FirstOrDefault(l => l.Code == code);
-        // r4.md §12.10 (W4-07) — `/rates/:code` with no saved analysis. This
+        // `/rates/:code` with no saved analysis. This
         // is not the unresolvable-code case: the line exists, the analysis
         // for it is what is missing, so the sheet is the builder's (building
         // block) and returning to the rates reads as the way out.
@@ -140,7 +140,7 @@ public sealed class RatesPage : V5Page
                 Text("·", V5Style.Label, "TalraraV5Ink3Brush"),
                 Slotted(C.T("pricing:rate.tenderRate"), "rate",
                     Money(line.Rate, V5Style.Label, null, false, 2), "TalraraV5Ink2Brush", V5Style.Label)),
-            // r5.md §6.21 / DEC-W5-08 — DEC-W4-04: a restating save
+            // A restating save
             // corrects the same rate; creation is omitted past any save.
             canEdit && analysis is { }
                 ? new FrameworkElement[] { Button(C.T("pricing:rate.edit.enter"), Talrara.Design.V5.V5ButtonKind.Secondary, icon: "edit",
@@ -191,7 +191,7 @@ public sealed class RatesPage : V5Page
                     ("lump", C.T("pricing:rate.modes.lump")) },
             _mode, v => { _mode = v; Ctx.Refresh(); });
         // The tab strip sits beside its paragraph rather than stretching to the
-        // column's full width (r1.md §4.2.9).
+        // column's full width.
         modes.MaxWidth = 420; modes.HorizontalAlignment = HorizontalAlignment.Left;
 
         // Make-versus-buy is fetched whatever the mode, because the quotes tab and the side panel
@@ -210,7 +210,7 @@ public sealed class RatesPage : V5Page
             columnContent);
 
         // The breakdown sits beside the analysis it read, not after the whole
-        // column (r4.md §12.10 / W4-08 / L1.6; remaining.md §2.4 affordance #8).
+        // column.
         // `made` is null exactly when the source says nothing back.
         var right = made is null ? (FrameworkElement)new Border() : MakeBuy(made, code);
         return Stack(28,
@@ -229,7 +229,7 @@ public sealed class RatesPage : V5Page
         return e;
     }
 
-    // ---- the waterfall table — remaining.md §2.21 ---------------------------
+    // ---- the waterfall table ---------------------------
 
     private static FrameworkElement Waterfall(RateAnalysis r)
     {
@@ -250,7 +250,7 @@ public sealed class RatesPage : V5Page
 
         // The bars are part of the column — attached beside the label and the
         // figure — rather than stacked above them, which is what pushed the
-        // upper rows off r1.md §4.2.8's 1080 px view.
+        // upper rows off a 1080 px view.
         var table = new List<V5Row>();
         foreach (var row in rows)
         {
@@ -322,7 +322,7 @@ public sealed class RatesPage : V5Page
                 ]));
     }
 
-    // ---- lump sum — remaining.md §2.21 --------------------------------------
+    // ---- lump sum --------------------------------------
 
     private FrameworkElement Lump(RateAnalysis r)
     {
@@ -358,7 +358,7 @@ public sealed class RatesPage : V5Page
             field, verdict);
     }
 
-    // ---- make versus buy — remaining.md §2.21, round-4.txt N4-09 ------------
+    // ---- make versus buy ------------
 
     private FrameworkElement MakeBuy(MakeVsBuy m, string code)
     {
@@ -439,7 +439,7 @@ public sealed class RatesPage : V5Page
             "TalraraV5PanelBrush", "TalraraV5LineRaisedBrush", TokensV5.Radius.Card, new Thickness(18), 1);
     }
 
-    /// <summary>r1.md §4.2.9 — the tornado chart: two bars sharing one scale,
+    /// <summary>The tornado chart: two bars sharing one scale,
     /// each a labelled proportional rule beside its value.</summary>
     private static FrameworkElement Bars(decimal inside, decimal outside)
     {
@@ -465,7 +465,7 @@ public sealed class RatesPage : V5Page
             Bar(C.T("pricing:makebuy.external"), outside, "TalraraV5Chart2Brush"));
     }
 
-    // ---- Building the analysis — r4.md §12.10 (W4-07) ----------------------
+    // ---- Building the analysis ----------------------
 
     /// <summary>The rate analysis does not exist — there is nothing to read
     /// back, so the sheet is the builder's, and returning to <c>/rates</c>
@@ -487,8 +487,7 @@ public sealed class RatesPage : V5Page
             back);
     }
 
-    /// <summary>r4.md §12.10 (W4-07) — the structured editor (P1246,
-    /// model-patch.md §12.10). Three sections over the same five-field shape
+    /// <summary>The structured editor. Three sections over the same five-field shape
     /// the designed table uses, derived totals recomputing live (derived, not
     /// typed), the mix as the designed concrete-mix form drew it, and the
     /// percentages making the common pool (common-pools §7). The unresolved
@@ -497,8 +496,8 @@ public sealed class RatesPage : V5Page
     private void OpenEditor(string code, BoqLine? line, RateAnalysis? saved)
     {
         var v6 = Ctx.V6Client; if (v6 is null) return;
-        // r5.md §2.4 / DEC-W5-10 — the priced line's rate arrives
-        // DEC-W5-14: saved rows reopen their saved cost shape; a
+        // The priced line's rate arrives:
+        // saved rows reopen their saved cost shape; a
         // line-search hand-off still opens available pieces in working
         // inputs, missing inputs typed.
         var start = saved is null ? RateDraftModel.Empty() : RateDraftModel.Of(saved);
@@ -579,7 +578,7 @@ public sealed class RatesPage : V5Page
             Rebuild(section);
         }
 
-        // The percentages make the common pool (common-pools §7; ADR-R4-05):
+        // The percentages make the common pool (common-pools §7):
         // "Waste" "Overheads" "Profit", a percent sign after the number.
         var waste = Crud.Number(C.T("pricing:rate.edit.waste") + " ٪", RateDraftModel.Read(start.Waste));
         var overhead = Crud.Number(C.T("pricing:rate.edit.overhead") + " ٪", RateDraftModel.Read(start.Overhead));
@@ -606,7 +605,7 @@ public sealed class RatesPage : V5Page
             if (outcome is WriteOutcome<RateAnalysis>.Ok)
             {
                 Ctx.Toast(C.T("pricing:rate.edit.saved"), Talrara.Design.V5.V5Tone.Good, null, null);
-                // Back where the analysis is read (W4-07 acceptance).
+                // Back where the analysis is read.
                 Ctx.Navigate(new V5Route(Dest.Rates, P, Code: code));
                 Ctx.ReloadProjectsAsync(true);
                 return true;
@@ -643,7 +642,7 @@ public sealed class RatesPage : V5Page
         }
     }
 
-    /// <summary>One row of the form (R4P1246). The derived cells in each
+    /// <summary>One row of the form. The derived cells in each
     /// section's own parameters are a separate spoken box each so the screen
     /// reader lists them rather than the arithmetic. The variable boxes follow
     /// the section's way of being stated — for plant they say
@@ -678,7 +677,7 @@ public sealed class RatesPage : V5Page
             var namePlace = Section switch { "labour" => "pricing:rate.edit.trade", "plant" => "pricing:rate.edit.equipment", _ => "pricing:rate.edit.name" };
             _name = Crud.Text(C.T(namePlace), row.Name);
 
-            // r4.md §8.3 — a rate analysis's own unit, where a price-book
+            // A rate analysis's own unit, where a price-book
             // row's unit was closed and read-only. Resting selection L.
             _unit = Crud.Choice(C.T("pricing:rate.edit.unit"),
                 RateDraftModel.Units.Select(u => (u, u)).ToList(),
@@ -740,7 +739,7 @@ public sealed class RatesPage : V5Page
                 {
                     IsChecked = row.NoWaste,
                     Content = Text(C.T("pricing:r4rate.noWaste"), V5Style.Label, "TalraraV5InkBrush"),
-                    MinWidth = 0,   // one formula row (model-patch24 C1)
+                    MinWidth = 0,   // one formula row
                 };
             if (_noWaste is not null)
             {
@@ -794,7 +793,7 @@ public sealed class RatesPage : V5Page
 
         /// <summary>A price-book figure's unit is its own and the cell reads it
         /// off; the rest are the row's unit, typed only for a part-day install
-        /// or a machine percentage (model-patch24 C2 — for people, not code).</summary>
+        /// or a machine percentage (for people, not code).</summary>
         private string? _priceId;
         private void Relabel()
         {
@@ -825,7 +824,7 @@ public sealed class RatesPage : V5Page
                 _ => string.Empty,
             };
             // The plant row on a basis states its rate per basis (designed
-            // "per day / per hour", catalog-and-rates §2.1; C13 R13).
+            // "per day / per hour", catalog-and-rates §2.1).
             _rate.Header = (Section, byLine) switch
             {
                 ("labour", true) => C.T("pricing:rate.edit.rateLabour"),
