@@ -95,7 +95,7 @@ public sealed partial class BoqPage
 		var qty = Crud.Number(Loc.T("contract:boq.col.contract"));
 		var rate = Crud.Number(Loc.T("contract:boq.col.rate") + " د.ع", hint: Loc.T("shell:entry.auto.noRate"));
 		var notes = new StackPanel { Spacing = 6 };
-		// One field model, one problem list (R2B.11): what the panel withholds is what Save still asks for.
+		// One field model, one problem list: what the panel withholds is what Save still asks for.
 		var form = new FormSlots();
 		// Made once so repeated locked saves reuse the same action.
 		Action? offer = null; // made once, on the first lock
@@ -146,7 +146,7 @@ public sealed partial class BoqPage
 		foreach (TextBox t in new[] { qty, rate }) ((Control)t).IsEnabled = !descOnly;
 		// The variation path, for when the amount really changes.
 		var correct = descOnly && a.Correct.Kind != null ? Ui.Button(Loc.T("contract:crud.boq.correction"), V5ButtonKind.Secondary, "variations", () => AsVariation(l.Code)) : null;
-		// One field model, one problem list (R2B.11): what the panel withholds is what Save still asks for.
+		// One field model, one problem list: what the panel withholds is what Save still asks for.
 		var form = new FormSlots();
 		var body = Ui.Stack(6, descOnly ? Crud.Note(V5Tone.Info, Loc.T("contract:crud.boq.descOnly")) : null, form.Add(new FieldSlot(desc, "desc", () => EntryChecks.Boq(new(l.Code, desc.Text, unit.Text, qty.Text, rate.Text), units, descOnly).FirstOrDefault(p => p.Field == "desc"))),
 			Ui.Columns(12, [1, 1], form.Add(new FieldSlot(unit, "unitLabel", () => EntryChecks.Boq(new(l.Code, desc.Text, unit.Text, qty.Text, rate.Text), units, descOnly).FirstOrDefault(p => p.Field == "unitLabel"))), form.Add(new FieldSlot(qty, "contract", () => EntryChecks.Boq(new(l.Code, desc.Text, unit.Text, qty.Text, rate.Text), units, descOnly).FirstOrDefault(p => p.Field == "contract")))),

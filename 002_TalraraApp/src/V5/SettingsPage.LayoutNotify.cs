@@ -131,7 +131,7 @@ public sealed partial class SettingsPage : V5Page
         return row;
     }
 
-    /// <summary>本机账号设置（登录修改 13.1）：只改当前登录账号。演示才显示停用说明。</summary>
+    /// <summary>本机账号设置：只改当前登录账号。演示才显示停用说明。</summary>
     FrameworkElement? PasswordSetting()
     {
         var change = Ctx.ChangePassword;

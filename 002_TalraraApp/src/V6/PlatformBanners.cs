@@ -323,7 +323,7 @@ public static class PlatformBanners
         });
         mark.VerticalAlignment = VerticalAlignment.Top;
         row.Children.Add(mark);
-        // an explicit column; a long name grows the row, never pushes the action
+        // an explicit column; a long name grows the row, never pushes the action
         words.VerticalAlignment = VerticalAlignment.Top;
         Grid.SetColumn(words, 1);
         row.Children.Add(words);
