@@ -261,7 +261,7 @@ public static class LifecycleModel
         // Exactly 6 ASCII digits is a TOTP code; 7 digits fails both arms, since the recovery arm
         // starts at 8 characters.
         return (c.Length == 6 && c.All(char.IsAsciiDigit))
-            || (c.Length is >= 8 and <= 40
+            || (c.Length is >= 8 and <= OtpLength
                 && c.All(ch => char.IsAsciiLetterOrDigit(ch) || ch == '-'));
     }
 

@@ -103,7 +103,7 @@ public sealed partial class SettingsPage : V5Page
         var code = new TextBox
         {
             Header = C.T("lifecycle:reauth.code"), Description = C.T("lifecycle:reauth.codeHint"),
-            FlowDirection = FlowDirection.LeftToRight, MaxLength = 40, IsSpellCheckEnabled = false,
+            FlowDirection = FlowDirection.LeftToRight, MaxLength = LifecycleModel.OtpLength, IsSpellCheckEnabled = false,
             Visibility = needsCode != false ? Visibility.Visible : Visibility.Collapsed
         };
         var error = new StackPanel();
