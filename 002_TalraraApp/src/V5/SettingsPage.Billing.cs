@@ -25,9 +25,9 @@ public sealed partial class SettingsPage
         var head = SectionHead(C.T("shell:r14.settings.billing"), C.T("shell:r14.settings.billingText"));
 
         // The exact plan and invoice history stays available on the web.
-        var manage = PlatformBanners.WebButton(B14("manage"), BillingModel.ManagePage, B14("manageHint"));
+        var manage = PlatformBanners.WebButton(Billing("manage"), BillingModel.ManagePage, Billing("manageHint"));
         manage.HorizontalAlignment = HorizontalAlignment.Left;
-        var foot = DesignUi.Stack(6, manage, DesignUi.Text(B14("manageHint"), V5Style.Caption, "TalraraV5Ink2Brush"));
+        var foot = DesignUi.Stack(6, manage, DesignUi.Text(Billing("manageHint"), V5Style.Caption, "TalraraV5Ink2Brush"));
 
         // Without a lifecycle API there is nothing to read, so only the demo text is shown, with
         // no rows and no web footer.
@@ -49,7 +49,7 @@ public sealed partial class SettingsPage
         if (read is { Kind: LifecycleKind.Refused, Status: 403 })
         {
             return DesignUi.Stack(20, head,
-                DesignUi.Prose(B14("notBilling"), V5Style.Label, "TalraraV5Ink2Brush"),
+                DesignUi.Prose(Billing("notBilling"), V5Style.Label, "TalraraV5Ink2Brush"),
                 Crud.Note(V5Tone.Neutral, C.T("notices:banners.askOwner")));
         }
 
@@ -82,7 +82,7 @@ public sealed partial class SettingsPage
                     AddBillingRow(C.T("shell:r10.plan.trialEnds"), PlatformBanners.Plural("days", days), rows: ref rows);
             }
 
-            AddBillingRow(B14("renewal"), DesignUi.Day(plan.PeriodEnd), rows: ref rows);
+            AddBillingRow(Billing("renewal"), DesignUi.Day(plan.PeriodEnd), rows: ref rows);
             // The grace end is shown only while the status is exactly "grace" and a date is
             // present.
             if (plan.Status == "grace" && plan.GraceEndsAt is { } grace)
@@ -91,47 +91,47 @@ public sealed partial class SettingsPage
         else rows.Children.Add(DesignUi.Prose(C.T("shell:r10.plan.none"), V5Style.Label, "TalraraV5Ink2Brush"));
 
         // Seats allocated vs billable read as two figures, never one: the label below says which.
-        AddBillingRow(B14("seats"), DesignUi.Row(8,
+        AddBillingRow(Billing("seats"), DesignUi.Row(8,
             DesignUi.Figure(plan.SeatsPaid, 0, V5Style.Stat),
             seats is null ? null : DesignUi.Text("·", V5Style.Label, "TalraraV5Ink3Brush"),
             seats is null ? null : DesignUi.Figure(seats.Assigned, 0, V5Style.Stat, "TalraraV5Ink2Brush", false),
-            seats is null ? null : DesignUi.Text(B14("seatsUsed"), V5Style.Label, "TalraraV5Ink2Brush")), rows: ref rows);
+            seats is null ? null : DesignUi.Text(Billing("seatsUsed"), V5Style.Label, "TalraraV5Ink2Brush")), rows: ref rows);
         // Without an allowance the projects row is left out entirely; with one it shows either the
         // limited line or an unlimited or none label.
         if (projects is not null)
         {
-            AddBillingRow(B14("projects"),
+            AddBillingRow(Billing("projects"),
                 projects.Limited ? AllowanceView.Line(projects) :
-                DesignUi.Text(projects.Unlimited ? B14("projectsUnlimited") : B14("projectsNone"), V5Style.Label, "TalraraV5Ink2Brush"),
+                DesignUi.Text(projects.Unlimited ? Billing("projectsUnlimited") : Billing("projectsNone"), V5Style.Label, "TalraraV5Ink2Brush"),
                 rows: ref rows);
         }
 
         // Add-ons with their own unit price priced separately from the seat line.
         var addons = new StackPanel { Spacing = 8 };
         if (bill.ProjectPack > 0) addons.Children.Add(DesignUi.Row(8,
-            DesignUi.Text(B14("pack").Replace("{n}", WinUiBidi.Ltr((bill.Projects?.PackSize ?? 3).ToString(System.Globalization.CultureInfo.InvariantCulture))), V5Style.Label),
+            DesignUi.Text(Billing("pack").Replace("{n}", WinUiBidi.Ltr((bill.Projects?.PackSize ?? 3).ToString(System.Globalization.CultureInfo.InvariantCulture))), V5Style.Label),
             DesignUi.Text("×", V5Style.Label, "TalraraV5Ink3Brush"),
             DesignUi.Figure(bill.ProjectPack, 0, V5Style.Stat)));
         if (bill.ProjectSingles > 0) addons.Children.Add(DesignUi.Row(8,
-            DesignUi.Text(B14("single"), V5Style.Label),
+            DesignUi.Text(Billing("single"), V5Style.Label),
             DesignUi.Text("×", V5Style.Label, "TalraraV5Ink3Brush"),
             DesignUi.Figure(bill.ProjectSingles, 0, V5Style.Stat)));
         // The addons panel is shown only when HasAddons says so; if HasAddons is true but both
         // counts are zero, the panel stays empty.
-        AddBillingRow(B14("addons"), bill.HasAddons ? addons : DesignUi.Text(B14("addonsNone"), V5Style.Label, "TalraraV5Ink2Brush"), rows: ref rows);
+        AddBillingRow(Billing("addons"), bill.HasAddons ? addons : DesignUi.Text(Billing("addonsNone"), V5Style.Label, "TalraraV5Ink2Brush"), rows: ref rows);
 
         // Prices only when the server judged the viewer rightful; otherwise an empty disclosure, never zero.
         if (bill.PricesShown && bill.Prices is { } prices)
         {
             // The heading switches to the quoted label when the server marks the prices as a
             // quote.
-            AddBillingRow(bill.Prices.Quoted ? B14("quoted") : B14("prices"), DesignUi.Stack(8,
-                DesignUi.Row(8, DesignUi.Text(B14("priceSeat"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Seat, V5Style.Stat), DesignUi.Text(B14("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush")),
-                DesignUi.Row(8, DesignUi.Text(B14("pricePack"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Pack, V5Style.Stat), DesignUi.Text(B14("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush")),
-                DesignUi.Row(8, DesignUi.Text(B14("priceSingle"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Single, V5Style.Stat), DesignUi.Text(B14("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush"))
+            AddBillingRow(bill.Prices.Quoted ? Billing("quoted") : Billing("prices"), DesignUi.Stack(8,
+                DesignUi.Row(8, DesignUi.Text(Billing("priceSeat"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Seat, V5Style.Stat), DesignUi.Text(Billing("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush")),
+                DesignUi.Row(8, DesignUi.Text(Billing("pricePack"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Pack, V5Style.Stat), DesignUi.Text(Billing("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush")),
+                DesignUi.Row(8, DesignUi.Text(Billing("priceSingle"), V5Style.Label, "TalraraV5Ink2Brush"), DesignUi.Money(prices.Single, V5Style.Stat), DesignUi.Text(Billing("perMonth"), V5Style.Caption, "TalraraV5Ink3Brush"))
             ), rows: ref rows);
         }
-        else AddBillingRow(B14("prices"), DesignUi.Prose(B14("pricesHidden"), V5Style.Label, "TalraraV5Ink2Brush"), rows: ref rows);
+        else AddBillingRow(Billing("prices"), DesignUi.Prose(Billing("pricesHidden"), V5Style.Label, "TalraraV5Ink2Brush"), rows: ref rows);
 
         // Orders and receipts are read one after the other; a failed read yields no Value and
         // falls back to the empty text, not an error.
@@ -144,10 +144,10 @@ public sealed partial class SettingsPage
         // Only the three newest entries as returned are shown; the full history stays on the web.
         foreach (var order in (orders.Value ?? []).Take(3))
         {
-            // B14 returns the prefixed key itself when no translation exists, so a result equal to
+            // Billing returns the prefixed key itself when no translation exists, so a result equal to
             // "shell:r14.billing.orderStatus." plus the status means an unknown status, and the
             // raw wire value is shown instead of the bare key.
-            var status = B14("orderStatus." + order.Status) is var translatedStatus && translatedStatus != "shell:r14.billing.orderStatus." + order.Status
+            var status = Billing("orderStatus." + order.Status) is var translatedStatus && translatedStatus != "shell:r14.billing.orderStatus." + order.Status
                 ? translatedStatus : order.Status;
             orderRows.Children.Add(DesignUi.Stack(8,
                 DesignUi.Row(10,
@@ -177,11 +177,11 @@ public sealed partial class SettingsPage
             DesignUi.Hairline(),
             DesignUi.Stack(20,
                 DesignUi.Stack(10,
-                    DesignUi.Text(B14("orders"), V5Style.Body, bold: true),
-                    orderRows.Children.Count > 0 ? orderRows : DesignUi.Text(B14("noOrders"), V5Style.Label, "TalraraV5Ink2Brush")),
+                    DesignUi.Text(Billing("orders"), V5Style.Body, bold: true),
+                    orderRows.Children.Count > 0 ? orderRows : DesignUi.Text(Billing("noOrders"), V5Style.Label, "TalraraV5Ink2Brush")),
                 DesignUi.Stack(10,
-                    DesignUi.Text(B14("receipts"), V5Style.Body, bold: true),
-                    statements.Children.Count > 0 ? statements : DesignUi.Text(B14("noReceipts"), V5Style.Label, "TalraraV5Ink2Brush"))));
+                    DesignUi.Text(Billing("receipts"), V5Style.Body, bold: true),
+                    statements.Children.Count > 0 ? statements : DesignUi.Text(Billing("noReceipts"), V5Style.Label, "TalraraV5Ink2Brush"))));
     }
 
     private async Task<FrameworkElement> SecurityAsync()

@@ -245,7 +245,7 @@ public sealed partial class SettingsPage : V5Page
                 line.Kind == "discount" ? null
                     : Ui.Figure(line.Quantity, 0, V5Style.Caption, "TalraraV5Ink2Brush"),
                 line.Months > 0 ? Ui.Text("·", V5Style.Caption, foregroundKey: "TalraraV5Ink3Brush")! : null,
-                line.Months > 0 ? Ui.Text(B14("months"), V5Style.Caption, foregroundKey: "TalraraV5Ink2Brush")! : null,
+                line.Months > 0 ? Ui.Text(Billing("months"), V5Style.Caption, foregroundKey: "TalraraV5Ink2Brush")! : null,
                 line.Months > 0 ? Ui.Figure(line.Months, 0, V5Style.Caption, "TalraraV5Ink2Brush") : null,
                 a.unitPrices && line.UnitPrice is { } f
                     ? Ui.Text("·", V5Style.Caption, foregroundKey: "TalraraV5Ink3Brush")! : null,

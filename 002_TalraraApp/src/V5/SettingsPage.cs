@@ -18,7 +18,7 @@ namespace Talrara.App.V5;
 /// <summary>Self, members, theme, organization, and project approval chains.</summary>
 public sealed partial class SettingsPage : V5Page
 {
-    static string B14(string key) { return C.T("shell:r14.billing." + key); }
+    static string Billing(string key) { return C.T("shell:r14.billing." + key); }
 
     // Members opens behind "Removed members". The chip lets an empty register show what it is; a removed
     // person's own row restores them.
