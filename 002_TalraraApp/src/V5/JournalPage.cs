@@ -24,7 +24,7 @@ public sealed class JournalPage : V5Page
     private DateTimeOffset LogDay => _logDay ?? Ctx.Today;
 
     private static string D(string key) => C.T("field:daily." + key);
-    private static string W4(string key) => C.T("shell:r4.daily." + key);
+    private static string Daily(string key) => C.T("shell:r4.daily." + key);
 
     /// <summary>اليومية على صفحة السجل — يوم واحد لكل موقع. غير المتاحة مع سيرفر قديم.</summary>
     private async Task<FrameworkElement?> DailyAsync()
@@ -60,14 +60,14 @@ public sealed class JournalPage : V5Page
             views.Add(Ui.Row(20,
                 Slotted(C.T("field:dailyEntry.people"), "count", Ui.Figure(log.TotalHeadcount, 0, V5Style.FigureSmall, null, true), "TalraraV5Ink2Brush", V5Style.FigureSmall),
                 Ui.Row(6, Ui.Text(D("equipment"), V5Style.FigureSmall), Ui.Figure(log.Equipment.Count, 0, V5Style.FigureSmall, null, true)),
-                Ui.Row(6, Ui.Text(W4("deliveries"), V5Style.FigureSmall), Ui.Figure(log.Deliveries.Count, 0, V5Style.FigureSmall, null, true)),
-                Ui.Row(6, Ui.Text(W4("pours"), V5Style.FigureSmall), Ui.Figure(log.Pours.Count, 0, V5Style.FigureSmall, null, true))));
+                Ui.Row(6, Ui.Text(Daily("deliveries"), V5Style.FigureSmall), Ui.Figure(log.Deliveries.Count, 0, V5Style.FigureSmall, null, true)),
+                Ui.Row(6, Ui.Text(Daily("pours"), V5Style.FigureSmall), Ui.Figure(log.Pours.Count, 0, V5Style.FigureSmall, null, true))));
             foreach (var pour in log.Pours)
                 views.Add(Meta(pour.Element, Ui.Token(pour.Grade),
                     Ui.Qty(pour.Volume, "م³"),
-                    pour.SlumpMm is { } slump ? Ui.Row(4, Ui.Text(W4("slump"), V5Style.Small), Ui.Figure(slump, 0, V5Style.Small)) : null,
-                    pour.Cubes is { } cubes ? Ui.Row(4, Ui.Text(W4("cubes"), V5Style.Small), Ui.Figure(cubes, 0, V5Style.Small)) : null,
-                    pour.CoverMm is { } cover ? Ui.Row(4, Ui.Text(W4("cover"), V5Style.Small), Ui.Qty(cover, C.T("pricing:mix.mm"), V5Style.Small, "TalraraV5Ink2Brush", false, false, 0)) : null));
+                    pour.SlumpMm is { } slump ? Ui.Row(4, Ui.Text(Daily("slump"), V5Style.Small), Ui.Figure(slump, 0, V5Style.Small)) : null,
+                    pour.Cubes is { } cubes ? Ui.Row(4, Ui.Text(Daily("cubes"), V5Style.Small), Ui.Figure(cubes, 0, V5Style.Small)) : null,
+                    pour.CoverMm is { } cover ? Ui.Row(4, Ui.Text(Daily("cover"), V5Style.Small), Ui.Qty(cover, C.T("pricing:mix.mm"), V5Style.Small, "TalraraV5Ink2Brush", false, false, 0)) : null));
             foreach (var d in log.Deliveries)
                 views.Add(Meta(d.Material, Ui.Qty(d.Qty, d.Unit), d.Supplier));
         }
@@ -90,7 +90,7 @@ public sealed class JournalPage : V5Page
                 log is { Issued: true } ? Ui.Why(V5Tone.Neutral, D("issuedText")) : null,
                 Ui.Stack(6, views.ToArray()),
                 Ui.Row(10, fill, issue),
-                Ui.Text(W4("feedsReport"), V5Style.Small, "TalraraV5Ink3Brush", wrap: true)));
+                Ui.Text(Daily("feedsReport"), V5Style.Small, "TalraraV5Ink3Brush", wrap: true)));
     }
 
     /// <summary>إصدار اليومية — قفل مرة واحدة؛ بعده لا تعديل.</summary>
@@ -202,23 +202,23 @@ public sealed class JournalPage : V5Page
         });
         var deliveries = new Rows<DailyDelivery>((x, i) =>
         {
-            var material = FieldErrors.Bind(Crud.Text(W4("material"), x?.Material,
+            var material = FieldErrors.Bind(Crud.Text(Daily("material"), x?.Material,
                 hint: C.T("shell:entry.auto.optional")), $"deliveries.{i}.material");
-            var qty = FieldErrors.Bind(Crud.Number(W4("qty"), x?.Qty), $"deliveries.{i}.qty");
-            var unit = FieldErrors.Bind(Crud.Text(W4("unit"), x?.Unit), $"deliveries.{i}.unit");
-            var supplier = FieldErrors.Bind(Crud.Text(W4("supplier"), x?.Supplier), $"deliveries.{i}.supplier");
+            var qty = FieldErrors.Bind(Crud.Number(Daily("qty"), x?.Qty), $"deliveries.{i}.qty");
+            var unit = FieldErrors.Bind(Crud.Text(Daily("unit"), x?.Unit), $"deliveries.{i}.unit");
+            var supplier = FieldErrors.Bind(Crud.Text(Daily("supplier"), x?.Supplier), $"deliveries.{i}.supplier");
             return (Ui.Stack(8, Ui.Columns(10, [2, 1, 1], material, qty, unit), supplier),
                 () => material.Text.Trim().Length + qty.Text.Trim().Length == 0 ? null
                     : DailyLogModel.Delivery(material.Text, Crud.Dec(qty) ?? 0, unit.Text, supplier.Text, x?.Note));
         });
         var pours = new Rows<DailyPour>((x, i) =>
         {
-            var element = FieldErrors.Bind(Crud.Text(W4("element"), x?.Element, hint: W4("elementHint")), $"pours.{i}.element");
-            var grade = FieldErrors.Bind(Crud.Text(W4("grade"), x?.Grade, hint: "C25"), $"pours.{i}.grade");
-            var volume = FieldErrors.Bind(Crud.Number(W4("volume"), x?.Volume), $"pours.{i}.volume");
-            var slump = FieldErrors.Bind(Small(W4("slump"), x?.SlumpMm?.ToString(CultureInfo.InvariantCulture), number: true), $"pours.{i}.slumpMm");
-            var cubes = FieldErrors.Bind(Small(W4("cubes"), x?.Cubes?.ToString(CultureInfo.InvariantCulture), number: true), $"pours.{i}.cubes");
-            var cover = FieldErrors.Bind(Small(W4("cover"), x?.CoverMm?.ToString(CultureInfo.InvariantCulture), number: true), $"pours.{i}.coverMm");
+            var element = FieldErrors.Bind(Crud.Text(Daily("element"), x?.Element, hint: Daily("elementHint")), $"pours.{i}.element");
+            var grade = FieldErrors.Bind(Crud.Text(Daily("grade"), x?.Grade, hint: "C25"), $"pours.{i}.grade");
+            var volume = FieldErrors.Bind(Crud.Number(Daily("volume"), x?.Volume), $"pours.{i}.volume");
+            var slump = FieldErrors.Bind(Small(Daily("slump"), x?.SlumpMm?.ToString(CultureInfo.InvariantCulture), number: true), $"pours.{i}.slumpMm");
+            var cubes = FieldErrors.Bind(Small(Daily("cubes"), x?.Cubes?.ToString(CultureInfo.InvariantCulture), number: true), $"pours.{i}.cubes");
+            var cover = FieldErrors.Bind(Small(Daily("cover"), x?.CoverMm?.ToString(CultureInfo.InvariantCulture), number: true), $"pours.{i}.coverMm");
             return (Ui.Stack(8, Ui.Columns(10, [2, 1, 1], element, grade, volume),
                     Ui.Columns(10, [1, 1, 1], slump, cubes, cover)),
                 () => element.Text.Trim().Length + volume.Text.Trim().Length == 0 ? null
@@ -261,12 +261,12 @@ public sealed class JournalPage : V5Page
             Ui.Columns(10, [1, 1], weather, temp), wind,
             Section(D("manpower"), manpower.Host, D("addTrade"), () => manpower.Add(null), copy),
             Section(D("equipment"), equipment.Host, D("addEquipment"), () => equipment.Add(null)),
-            Section(W4("deliveries"), deliveries.Host, W4("addDelivery"), () => deliveries.Add(null)),
-            Section(W4("pours"), pours.Host, W4("addPour"), () => pours.Add(null)),
+            Section(Daily("deliveries"), deliveries.Host, Daily("addDelivery"), () => deliveries.Add(null)),
+            Section(Daily("pours"), pours.Host, Daily("addPour"), () => pours.Add(null)),
             draft.Work.Count > 0 ? Ui.Row(6, Ui.Text(D("work"), V5Style.FigureSmall, "TalraraV5Ink2Brush"),
                 Ui.Figure(draft.Work.Count, 0, V5Style.FigureSmall)) : null,
             notes,
-            Ui.Text(W4("feedsReport"), V5Style.Small, "TalraraV5Ink3Brush", wrap: true),
+            Ui.Text(Daily("feedsReport"), V5Style.Small, "TalraraV5Ink3Brush", wrap: true),
             problems);
 
         OpenPanel(new EditPanel(D("title"), body, async () =>
@@ -617,7 +617,7 @@ public sealed class JournalPage : V5Page
             // index 2 again, and two rows can share one error path.
             var (view, read) = _make(value, _rows.Count);
             var box = Ui.Box(null, background: "TalraraV5SunkenBrush");
-            var remove = Ui.Button(W4("remove"), V5ButtonKind.Danger, "close");
+            var remove = Ui.Button(Daily("remove"), V5ButtonKind.Danger, "close");
             box.Child = Ui.Stack(8, view, remove);
             var entry = (box, read);
             remove.Click += (_, _) =>
