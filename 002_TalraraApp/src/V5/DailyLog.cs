@@ -90,11 +90,11 @@ public static class DailyLogModel
 /// V5Daily where mixed-kind BoQ edits resubmitted the 0 default silently).</summary>
 public static class DutyModel
 {
-    /// <summary>Rule word: Title Case when rendered beside the chosen rate (Unity r53f).</summary>
+    /// <summary>Rule word: Title Case when rendered beside the chosen rate.</summary>
     public static string Word(string rule)
         => C.T("shell:r4.duty.rules." + (rule is "warn" or "block" ? rule : "auto"));
 
-    /// <summary>What a hard rule changes, in one sentence next to the choice (Unity r53f).</summary>
+    /// <summary>What a hard rule changes, in one sentence next to the choice.</summary>
     public static string Hint(string rule)
         => C.T("shell:r4.duty.hints." + (rule is "warn" or "block" ? rule : "auto"));
 
