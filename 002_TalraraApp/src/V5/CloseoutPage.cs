@@ -63,9 +63,9 @@ public sealed class CloseoutPage : V5Page
         var banners = new List<UIElement>();
 
         if (f.Lock is { } appLock)
-            banners.Add((UIElement)Locked(appLock, T("status.certified")));
+            banners.Add(Locked(appLock, T("status.certified")));
         if (f.NeedsConsultant && !string.IsNullOrEmpty(f.NeedsConsultantText))
-            banners.Add((UIElement)V5Parts.Banner(V5Tone.Warn,
+            banners.Add(V5Parts.Banner(V5Tone.Warn,
                 C.T("shell:r12.final.needsConsultantTitle"), f.NeedsConsultantText,
                 null, new FrameworkElement[]
                 {

@@ -46,7 +46,7 @@ public sealed partial class ProjectsPage
         bool convert = Ctx.Client is IR6MoneyClient;
         ComboBox basis = FieldErrors.Bind(Crud.Choice(C.T("home:onboarding.basics.basis"),
             ProjectMoneyModel.CreateBases.Select(b =>
-                ((string)b, (string)C.T("home:onboarding.basics.basisOptions." + b + ".label"))).ToList(), "boq"),
+                (b, C.T("home:onboarding.basics.basisOptions." + b + ".label"))).ToList(), "boq"),
             "contractBasis");
         // The explanation lives at the choice it describes.
         basis.Description = C.T("home:onboarding.basics.basisOptions.boq.hint");

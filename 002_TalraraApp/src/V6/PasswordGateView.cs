@@ -70,7 +70,7 @@ public sealed class PasswordGateView : Grid
         // caption-button extent, which can differ per monitor.
         Loaded += (_, _) => _captionStart.Width =
             new GridLength(_window.AppWindow.TitleBar.RightInset /
-                ((((UIElement)this).XamlRoot?.RasterizationScale ?? 1.0) * WindowHost.Zoom(((UIElement)this).XamlRoot)));
+                ((XamlRoot?.RasterizationScale ?? 1.0) * WindowHost.Zoom(XamlRoot)));
         var card = new Border
         {
             Child = panel,
