@@ -373,14 +373,13 @@ public static class SheetStart
     public const string NewId = "new"; // the page's sentinel id — frozen, scripts/measure.js
     public const string DraftPrefix = "s-new-"; // offline-v2 §4: identity minted at surface save
 
-    /// <summary>The draft route shape (options G4): a SheetId of "new" is page navigation
+    /// <summary>The draft route shape: a SheetId of "new" is page navigation
     /// ONLY — the surface enters creation mode for exactly that value (the unsaved
     /// sentinel). "new" is reserved: a shell draft persisted under it — including a legacy
     /// v1 store's page-id "build" entry MigrateV1 stamped onto the new value — is REJECTED
-    /// by the settings load as corrupt (since the t-1777267 wave: t-1777424 ef1e2aae and
-    /// t-1777451 11db5912 fixed the holes the reviews handed back — an adopted
+    /// by the settings load as corrupt (an adopted
     /// blob and a Remove-re-fill no longer display a draft neither store keeps), so generated
-    /// drafts mint the role-prefixed identity at surface save (116f8f5), never the sentinel.
+    /// drafts mint the role-prefixed identity at surface save, never the sentinel.
     /// One vocabulary, pinned below (§15.1).
     /// </summary>
     public static bool IsNew(string sheetId) => sheetId == NewId;

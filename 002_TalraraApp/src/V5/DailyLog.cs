@@ -67,8 +67,7 @@ public static class DailyLogModel
     /// optionally negative, with at most one decimal place.</summary>
     public static bool TempOk(string t) => Regex.IsMatch(t, @"^-?\d+(\.\d)?$", RegexOptions.None, TimeSpan.FromSeconds(1));
 
-    /// <summary>Backend boundary, keyed like the worker's reason paths (backend G4
-    /// 2026-09-04): documentation contract INTEGERS that round-trip — fractional or
+    /// <summary>Backend boundary, keyed like the worker's reason paths: documentation contract INTEGERS that round-trip — fractional or
     /// out-of-range text must leave the draft intact so the ValidationAlert modal
     /// can point at it, never clamp silently into a submittable value.</summary>
     public static int? Whole(string text)
