@@ -86,7 +86,7 @@ public class CopyBundleTests
                      "return \"([^\"]+)\";"))
             built.AddRange(["contract:variations.status." + st.Groups[1].Value, "shell:kit.status." + st.Groups[1].Value]);
         // The WBS page's types and the journal page's kinds, and the ones the demo data holds.
-        built.AddRange(Quoted(ListIn("WbsPage.g.cs", "Types")).Select(t => "contract:wbs.types." + t));
+        built.AddRange(Quoted(ListIn("WbsPage.cs", "Types")).Select(t => "contract:wbs.types." + t));
         built.AddRange(Quoted(ListIn("JournalPage.cs", "Kinds")).Select(k => "field:journal.kinds." + k));
         using JsonDocument golden = JsonDocument.Parse(File.ReadAllText(Path.Combine(root, "002_TalraraApp", "Assets", "golden.json")));
         static IEnumerable<JsonElement> Nodes(JsonElement n)
