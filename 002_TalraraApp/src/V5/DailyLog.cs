@@ -6,7 +6,7 @@ namespace Talrara.App.V5;
 /// <summary>
 /// The daily log's pure interpretation — doc 74 SEAM U's journal keeps its first tenant
 /// inside the bound edition. Lives in the V5 project for the same reason SheetModel does:
-/// no platform surface, so ../tests/V5DailyTests (doc 44 #2176) pin it offline.
+/// no platform surface, so ../tests/V5DailyTests pin it offline.
 /// </summary>
 public static class DailyLogModel
 {
@@ -67,8 +67,7 @@ public static class DailyLogModel
     /// optionally negative, with at most one decimal place.</summary>
     public static bool TempOk(string t) => Regex.IsMatch(t, @"^-?\d+(\.\d)?$", RegexOptions.None, TimeSpan.FromSeconds(1));
 
-    /// <summary>Backend boundary, keyed like the worker's reason paths (backend G4
-    /// 2026-09-04): documentation contract INTEGERS that round-trip — fractional or
+    /// <summary>Backend boundary, keyed like the worker's reason paths: documentation contract INTEGERS that round-trip — fractional or
     /// out-of-range text must leave the draft intact so the ValidationAlert modal
     /// can point at it, never clamp silently into a submittable value.</summary>
     public static int? Whole(string text)
@@ -90,11 +89,11 @@ public static class DailyLogModel
 /// V5Daily where mixed-kind BoQ edits resubmitted the 0 default silently).</summary>
 public static class DutyModel
 {
-    /// <summary>Rule word: Title Case when rendered beside the chosen rate (Unity r53f).</summary>
+    /// <summary>Rule word: Title Case when rendered beside the chosen rate.</summary>
     public static string Word(string rule)
         => C.T("shell:r4.duty.rules." + (rule is "warn" or "block" ? rule : "auto"));
 
-    /// <summary>What a hard rule changes, in one sentence next to the choice (Unity r53f).</summary>
+    /// <summary>What a hard rule changes, in one sentence next to the choice.</summary>
     public static string Hint(string rule)
         => C.T("shell:r4.duty.hints." + (rule is "warn" or "block" ? rule : "auto"));
 
