@@ -52,7 +52,7 @@ public interface IMoneyTermsClient
   // sent; this is the one endpoint BOTH the account server and the architecture
   // server run, so the terms and shape scoping cross here too. A donor that
   // fills his rules and types a contract rate must LEAVE with that rate, unless
-  // the screen says the fill is for him (fork r5 §2).
+  // the screen says the fill is for him.
   Task<WriteOutcome<ProjectDetail>> CreateProjectOnBasisAsync(ProjectDraft draft,
     string basis, CostPlusConversion costPlus = null);
 }

@@ -159,7 +159,7 @@ public static class ProjectBasis
 }
 
 /// <summary>The staleness alert's effective text — WEB §5.2's own sentence, backend-given:
-/// the item carries metaText (r82) and meta is the number. No provider fallback, no
+/// the item carries metaText and meta is the number. No provider fallback, no
 /// client-composed sentence; the number is localized by the shared Arabic-plural table
 /// (compounds.json arabicPlurals.days).</summary>
 public static class StaleMeta
@@ -243,8 +243,8 @@ public static class CostDuplicate
         => online && check is not null && check != last;
 
     /// <summary>The warning text of an answered, found probe — null otherwise. Holds
-    /// regardless of whose row it found (a confirm PUT can be SENT offline; the r7 locator's
-    /// design choice) — the caller decides fetch-vs-queue so a FedByAnother refusal names
+    /// regardless of whose row it found (a confirm PUT can be SENT offline, by the
+    /// locator's design) — the caller decides fetch-vs-queue so a FedByAnother refusal names
     /// its source instead of pointing at a misfiling that never happened.</summary>
     public static string? Warning(ReadOutcome<CpDuplicateProbe> outcome)
         => outcome is ReadOutcome<CpDuplicateProbe>.Ok { Value: { Found: true, Text.Length: > 0 } p }
@@ -264,8 +264,8 @@ public static class CostDuplicate
 public sealed class DuplicateProbeState
 {
     /// <summary>The current ask's sequence. <see cref="Begin"/> mints the next value; a
-    /// send answers ONLY if its value is still the newest — the r5 doctrine (act on the
-    /// latest): a slow earlier answer never paints over a newer edit's work.</summary>
+    /// send answers ONLY if its value is still the newest (act on the latest): a slow earlier
+    /// answer never paints over a newer edit's work.</summary>
     public int Generation { get; private set; }
 
     /// <summary>The last record asked — the gate's memory
@@ -284,8 +284,7 @@ public sealed class DuplicateProbeState
     /// orphan of a replaced in-flight ask's cancel continuation (a valid debounce CAN
     /// replace an ask in flight) must never reach the PUT, whose every clearing
     /// decision is termed on the ask's request params — a stale fire would deliver the
-    /// newer signature to the older dialog (the r5 bind trap, adversarial report on
-    /// v5-port-fixes cleanup2). The sentinel: Generation starts at 0 and Begin mints
+    /// newer signature to the older dialog. The sentinel: Generation starts at 0 and Begin mints
     /// from 1, so -1 matches nothing.</summary>
     public bool IsCurrent(int generation) => generation == Generation;
 
@@ -365,7 +364,7 @@ public static class PolicyChange
 /// SheetId "new", seeded by Verb.CaptureNew). The draft identity is minted WHERE THE
 /// WORK IS — the queued catch-all's verdict: its replay told the user their offline
 /// draft "was not found in approved capture data" and lost it. The web flow stays
-/// server-bound (r83-r84: Create online writes the draft first, so the surface's new
+/// server-bound (Create online writes the draft first, so the surface's new
 /// resume branch still owns the server's drafts).
 /// </summary>
 public static class SheetStart

@@ -85,8 +85,8 @@ public static class DailyLogModel
     public static IReadOnlyList<string> EquipmentStates { get; } = ["working", "idle", "broken"];
 }
 
-/// <summary>r4's duty rule wording (B2H-4; previously inlined in
-/// V5Daily where mixed-kind BoQ edits resubmitted the 0 default silently).</summary>
+/// <summary>The duty rule wording (previously inlined in V5Daily, where mixed-kind BoQ
+/// edits resubmitted the 0 default silently).</summary>
 public static class DutyModel
 {
     /// <summary>Rule word: Title Case when rendered beside the chosen rate.</summary>

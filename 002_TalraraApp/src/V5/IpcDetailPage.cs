@@ -141,7 +141,7 @@ public sealed class IpcDetailPage : V5Page
         // from the route.
         FrameworkElement tabs = V5Parts.Tabs(tabItems, _tab, k => { _tab = k; Ctx.Navigate(Route with { Tab = k }); });
 
-        // The terms opener exists only for the R6 client. Without it TermsLink returns nothing,
+        // The terms opener exists only for a money-terms client. Without it TermsLink returns nothing,
         // and readiness gets no terms action.
         System.Action? goTerms = Ctx.Client is IMoneyTermsClient ? () => _ = OpenTermsAsync() : null;
         string badgeKey = _tab;

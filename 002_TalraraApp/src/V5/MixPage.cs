@@ -127,12 +127,12 @@ public sealed class MixPage(V5Context ctx) : V5Page(ctx)
             result.Add(V5Parts.Banner(V5Tone.Warn, T("pricing:mix.staleTitle"), T("pricing:mix.staleText"), null,
                 new[] { (FrameworkElement)Ui.Button(T("pricing:mix.openStale"), V5ButtonKind.Ghost, "prices", () => Ctx.Navigate(new V5Route(Dest.Prices, P))) }, "clock"));
 
-        // r6: the proof composition states WHICH method it is computed by —
+        // The proof composition states WHICH method it is computed by —
         // the controller's line, rendered by the screen.
-        var via6 = m.MethodLabel;
+        var methodLabel = m.MethodLabel;
         // The label returned with the design wins; an empty one falls back to the codebook words
         // for the design's method, then the page's choice, then "aci211-plain".
-        var methodWords = via6 is { Length: > 0 } l6 ? l6 : MethodWords(r, m.Method ?? _method ?? "aci211-plain");
+        var methodWords = methodLabel is { Length: > 0 } l6 ? l6 : MethodWords(r, m.Method ?? _method ?? "aci211-plain");
         var methodLine = Ui.Prose(T("shell:r6.field.mix.methodLine", ("label", methodWords)), V5Style.Row, "TalraraV5Ink2Brush");
 
         result.Add(V5Parts.Lead(T("pricing:mix.resultLabel"), derived, Ui.Stack(24, methodLine, per, totals),

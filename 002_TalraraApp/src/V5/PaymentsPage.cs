@@ -56,7 +56,7 @@ public sealed class PaymentsPage(V5Context ctx) : V5Page(ctx)
                     Ui.Row(4, Ui.Text(C.T("money:payments.advanceNote"), V5Style.Caption, "TalraraV5Ink2Brush", false),
                         Ui.Figure(detail.No, 0, V5Style.Caption, null, false)), null, false)]));
         var r6 = await ProjectMoneyEntry.AdvanceSectionAsync(Ctx, P).ConfigureAwait(true);
-        // A failed ledger read still shows the dashboard hero, the advance and the r6 section;
+        // A failed ledger read still shows the dashboard hero, the advance and the terms section;
         // only the certificate table and history give way to the read state.
         if (ledger is not ReadOutcome<PaymentLedger>.Ok(var data))
             return Ui.Stack(32, header, hero, r6, advance, StateOf(ledger,

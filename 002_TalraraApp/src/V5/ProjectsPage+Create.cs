@@ -86,8 +86,8 @@ public sealed partial class ProjectsPage
                 string pickedBasis = costPlus ? Crud.Key(basis)! : "boq";
                 // An allowance refusal is shown in the panel beside its own action, and the
                 // allowance is re-read so the page names the same truth.
-                WriteOutcome<ProjectDetail> outcome = conversion is not null && Ctx.Client is IMoneyTermsClient r6
-                    ? await r6.CreateProjectOnBasisAsync(typed, pickedBasis, conversion).ConfigureAwait(true)
+                WriteOutcome<ProjectDetail> outcome = conversion is not null && Ctx.Client is IMoneyTermsClient moneyTerms
+                    ? await moneyTerms.CreateProjectOnBasisAsync(typed, pickedBasis, conversion).ConfigureAwait(true)
                     : await Ctx.Client.CreateProjectAsync(typed).ConfigureAwait(true);
                 if (outcome is WriteOutcome<ProjectDetail>.Error { Value: var failed } && BillingModel.IsRefusal(failed))
                 {
