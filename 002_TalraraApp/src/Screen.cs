@@ -64,8 +64,7 @@ public static class WindowHost
         // The grid is fixed to the canvas size so the Viewbox scales the design as a whole instead
         // of letting the content reflow to the window.
         var canvas = new Microsoft.UI.Xaml.Controls.Grid { Width = f.Width, Height = f.Height };
-        if ((content as Microsoft.UI.Xaml.FrameworkElement)?.Parent is Microsoft.UI.Xaml.Controls.Panel previous)
-            previous.Children.Remove(content);
+        Talrara.Design.Kit.Detach(content);
         canvas.Children.Add(content);
         // The whole design, scaled uniformly and centred (viewBox semantics).
         window.Content = new Microsoft.UI.Xaml.Controls.Viewbox

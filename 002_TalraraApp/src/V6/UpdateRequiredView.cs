@@ -51,7 +51,7 @@ public sealed class UpdateRequiredView : Grid
         {
             // Each render builds a fresh content tree, but the same reason panel instance is
             // placed back in it.
-            (said.Parent as Panel)?.Children.Remove(said);
+            Talrara.Design.Kit.Detach(said);
             body.Child = Ui.Stack(20, new UIElement[] {
                 Ui.Text(T("shell:update.requiredTitle"), V5Style.TitleLarge, "TalraraV5InkBrush", true, wrap: true),
                 Ui.Text(T("shell:update.requiredBody", ("version", UpdateViews.Version(svc.Decision.Version))),

@@ -91,7 +91,7 @@ public static class UpdateViews
             {
                 // A state change clears the last message, since it may no longer apply.
                 said.Children.Clear();
-                (said.Parent as Panel)?.Children.Remove(said);
+                Talrara.Design.Kit.Detach(said);
                 Draw();
             });
             // Subscribing on Loaded and leaving on Unloaded stops the service from keeping a page
