@@ -240,6 +240,8 @@ namespace Talrara.Generated.Model
                 }
             }
 
+            bool variantRead = !(alertTargetBoq is null && alertTargetIpc is null && alertTargetMakebuy is null && alertTargetPrices is null);
+
             // Second pass on the real reader consumes the object so the caller resumes after its
             // end token, and validates "screen" on its own.
             while (utf8JsonReader.Read())
@@ -263,7 +265,7 @@ namespace Talrara.Generated.Model
                             // The enum holds only "sync"; a target whose screen is "boq", "ipc",
                             // "prices" or "makebuy" is accepted when the first pass built its variant.
                             AlertTarget.ScreenEnum? alertTargetScreenValue = AlertTarget.ScreenEnumFromStringOrDefault(alertTargetScreenRawValue);
-                            if (alertTargetScreenValue == null && alertTargetBoq is null && alertTargetIpc is null && alertTargetMakebuy is null && alertTargetPrices is null)
+                            if (alertTargetScreenValue == null && !variantRead)
                                 throw new JsonException();
 
                             if (alertTargetScreenValue != null)
@@ -275,7 +277,7 @@ namespace Talrara.Generated.Model
 
             // A "screen" of JSON null leaves the option unset, so it fails as missing rather than
             // as null.
-            if (alertTargetScreen.IsSet == false && alertTargetBoq is null && alertTargetIpc is null && alertTargetMakebuy is null && alertTargetPrices is null)
+            if (alertTargetScreen.IsSet == false && !variantRead)
                 throw new ArgumentException("Property is required for class AlertTarget.", "screen");
 
             if (alertTargetScreen.IsSet && alertTargetScreen.Value is null)

@@ -324,6 +324,8 @@ namespace Talrara.Generated.Model
                 }
             }
 
+            bool subtypeParsed = specBand != null || specChainage != null || specGrade != null || specMark != null || specMix != null || specRange != null || specScale != null || specSize != null || specSlope != null || specSpacing != null;
+
             while (utf8JsonReader.Read())
             {
                 if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
@@ -344,7 +346,6 @@ namespace Talrara.Generated.Model
                             if (kindRawValue != null)
                             {
                                 Spec.KindEnum? kindValue = Spec.KindEnumFromStringOrDefault(kindRawValue);
-                                bool subtypeParsed = specBand != null || specChainage != null || specGrade != null || specMark != null || specMix != null || specRange != null || specScale != null || specSize != null || specSlope != null || specSpacing != null;
                                 if (kindValue == null && !subtypeParsed)
                                     throw new JsonException();
 
@@ -358,7 +359,7 @@ namespace Talrara.Generated.Model
                 }
             }
 
-            if (kind.IsSet == false && specBand == null && specChainage == null && specGrade == null && specMark == null && specMix == null && specRange == null && specScale == null && specSize == null && specSlope == null && specSpacing == null)
+            if (kind.IsSet == false && !subtypeParsed)
                 throw new ArgumentException("Property is required for class Spec.", nameof(kind));
 
             if (kind.IsSet && kind.Value == null)
