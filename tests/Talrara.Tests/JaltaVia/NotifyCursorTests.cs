@@ -34,6 +34,8 @@ public sealed class NotifyCursorTests : IDisposable
     [InlineData("not json")]
     [InlineData("{\"lastEventId\":-3}")]
     [InlineData("{\"other\":1}")]
+    [InlineData("[42]")]
+    [InlineData("{\"lastEventId\":\"42\"}")]
     public void AnUnreadableFileIsNoFloor(string text)
     {
         Directory.CreateDirectory(_dir);

@@ -37,7 +37,7 @@ public sealed class NotifyCursor
                     ? id
                     : null;
         }
-        catch (Exception ex) when (ex is IOException or JsonException or UnauthorizedAccessException)
+        catch (Exception ex) when (ex is IOException or JsonException or InvalidOperationException or UnauthorizedAccessException)
         {
             return null;
         }
