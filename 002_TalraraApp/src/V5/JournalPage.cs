@@ -235,9 +235,11 @@ public sealed class JournalPage : V5Page
         // This adds the blank pour row after the saved ones. It is counted in startRows, so it
         // does not by itself mark the panel as dirty.
         if (addPour) pours.Add(null);
-        var startNotes = notes.Text;
-        // Together with the notes text, this is the whole dirty baseline. Edits to weather,
-        // temperature, wind or to the values inside a row do not count as changes.
+        // The dirty baseline is what Save builds from the untouched form (weather, temperature,
+        // wind, notes and the rows' values), plus the row count, which also covers blank rows.
+        string Built() => string.Join<object?>("\n", [Crud.Key(weather), temp.Text.Trim(), wind.Text.Trim(),
+            notes.Text, .. manpower.Values, .. equipment.Values, .. deliveries.Values, .. pours.Values]);
+        var start = Built();
         var startRows = manpower.Count + equipment.Count + deliveries.Count + pours.Count;
 
         var copy = Ui.Button(D("copyYesterday"), V5ButtonKind.Quiet, "copy");
@@ -291,7 +293,7 @@ public sealed class JournalPage : V5Page
             var outcome = await site.SaveDailyLogAsync(P, day, drafted).ConfigureAwait(true);
             // A queued write is reported with its own message, separate from a confirmed save.
             return Crud.Saved(Ctx, outcome, outcome is WriteOutcome<DailyLog>.Queued ? D("queued") : D("saved"));
-        }, Lead: D("desc"), SaveLabel: D("save"), Dirty: () => notes.Text != startNotes
+        }, Lead: D("desc"), SaveLabel: D("save"), Dirty: () => Built() != start
             || manpower.Count + equipment.Count + deliveries.Count + pours.Count != startRows));
     }
 
