@@ -345,7 +345,7 @@ public static class StatusCounts
             new("shell:status.failed", sync.Rejected, true),
         };
         if (sync.OlderBuild > 0) rows.Add(new("shell:status.olderBuild", sync.OlderBuild, true));
-        return rows;
+        return [.. rows.Where(r => r.N > 0)];
     }
 }
 

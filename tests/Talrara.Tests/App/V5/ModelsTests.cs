@@ -159,6 +159,16 @@ public class ContractValuesTests
     }
 }
 
+public class StatusCountsTests
+{
+    [Fact]
+    public void ZeroCountsAreNoLine()
+    {
+        var sync = new SyncSummary("online", 2, 0, 0, 1, 0, null, null, true, null);
+        Assert.Equal(["shell:status.pending", "shell:status.conflict"], StatusCounts.Rows(sync).Select(r => r.Key));
+    }
+}
+
 public class UnitWordsTests
 {
     [Fact]
