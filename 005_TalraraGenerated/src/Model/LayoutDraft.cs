@@ -25,6 +25,11 @@ namespace Talrara.Generated.Model
             /// Enum BuildingFloors for value: building-floors
             /// </summary>
             BuildingFloors = 1,
+
+            /// <summary>
+            /// Enum CompoundTypes for value: compound-types
+            /// </summary>
+            CompoundTypes = 2,
         }
 
         /// <summary>
@@ -37,6 +42,9 @@ namespace Talrara.Generated.Model
             // throws NotImplementedException.
             if (value.Equals("building-floors"))
                 return KindEnum.BuildingFloors;
+
+            if (value.Equals("compound-types"))
+                return KindEnum.CompoundTypes;
 
             throw new NotImplementedException($"Could not convert value to type KindEnum: '{value}'");
         }
@@ -52,6 +60,9 @@ namespace Talrara.Generated.Model
             if (value.Equals("building-floors"))
                 return KindEnum.BuildingFloors;
 
+            if (value.Equals("compound-types"))
+                return KindEnum.CompoundTypes;
+
             return null;
         }
 
@@ -65,6 +76,9 @@ namespace Talrara.Generated.Model
             // a member and falls through to the throw below.
             if (value == KindEnum.BuildingFloors)
                 return "building-floors";
+
+            if (value == KindEnum.CompoundTypes)
+                return "compound-types";
 
             throw new NotImplementedException($"Value could not be handled: '{value}'");
         }

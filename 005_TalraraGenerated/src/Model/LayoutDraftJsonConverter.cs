@@ -94,8 +94,8 @@ namespace Talrara.Generated.Model
                             // check below with ArgumentException.
                             if (kindRawValue != null)
                             {
-                                // Any string other than "building-floors" becomes null here and is
-                                // rejected with JsonException.
+                                // Any string other than "building-floors" or "compound-types" becomes
+                                // null here and is rejected with JsonException.
                                 LayoutDraft.KindEnum? kindParsed = LayoutDraft.KindEnumFromStringOrDefault(kindRawValue);
                                 if (kindParsed == null)
                                     throw new JsonException();

@@ -315,4 +315,15 @@ public class AreaOperationTests
         Assert.Null(hit.ProjectId);
         Assert.Equal("p-1", hit.Target.NavTargetPrice.PriceId);
     }
+
+    [Fact]
+    public void Compound_layout_draft_reads_its_variant()
+    {
+        var harness = new ApiHarness();
+        var options = harness.Services.GetRequiredService<JsonSerializerOptionsProvider>().Options;
+
+        var draft = JsonSerializer.Deserialize<LayoutDraft>("""{"kind":"compound-types","unitTypes":[]}""", options)!;
+
+        Assert.Empty(draft.CompoundLayoutDraft.UnitTypes);
+    }
 }
