@@ -36,7 +36,7 @@ namespace Talrara.Generated.Model
         /// <param name="problems"></param>
         /// <returns></returns>
         [JsonConstructor]
-        public OpsHealth(OpsHealthStatus status, DateTimeOffset generatedAt, string varVersion, int migrationVersion, int databaseBytes, int exportsQueued, int oldestQueuedExportSeconds, int mailFailuresLastHour, int serverErrorsLastHour, List<OpsJobBeat> jobs, OpsBackupState backup, List<string> problems)
+        public OpsHealth(OpsHealthStatus status, DateTimeOffset generatedAt, string varVersion, int migrationVersion, long databaseBytes, int exportsQueued, int oldestQueuedExportSeconds, int mailFailuresLastHour, int serverErrorsLastHour, List<OpsJobBeat> jobs, OpsBackupState backup, List<string> problems)
         {
             // The constructor stores every argument as given and checks nothing; null lists and
             // out-of-range counts pass through until Validate or WriteProperties runs.
@@ -82,7 +82,7 @@ namespace Talrara.Generated.Model
         /// Gets or Sets DatabaseBytes
         /// </summary>
         [JsonPropertyName("databaseBytes")]
-        public int DatabaseBytes { get; set; }
+        public long DatabaseBytes { get; set; }
 
         /// <summary>
         /// Gets or Sets ExportsQueued
@@ -173,7 +173,7 @@ namespace Talrara.Generated.Model
                 yield return new ValidationResult("Invalid value for MigrationVersion, must be a value greater than or equal to 0.", new[] { "MigrationVersion" });
             }
 
-            // DatabaseBytes (int) minimum
+            // DatabaseBytes (long) minimum
             if (this.DatabaseBytes < (int)0)
             {
                 yield return new ValidationResult("Invalid value for DatabaseBytes, must be a value greater than or equal to 0.", new[] { "DatabaseBytes" });
@@ -241,7 +241,7 @@ namespace Talrara.Generated.Model
             Option<DateTimeOffset?> generatedAt = default;
             Option<string?> varVersion = default;
             Option<int?> migrationVersion = default;
-            Option<int?> databaseBytes = default;
+            Option<long?> databaseBytes = default;
             Option<int?> exportsQueued = default;
             Option<int?> oldestQueuedExportSeconds = default;
             Option<int?> mailFailuresLastHour = default;
@@ -285,11 +285,11 @@ namespace Talrara.Generated.Model
                             break;
                         case "migrationVersion":
                             // GetInt32 throws for numbers outside the Int32 range or with a
-                            // fraction, for example databaseBytes of 3000000000.
+                            // fraction, for example migrationVersion of 3000000000.
                             migrationVersion = new Option<int?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (int?)null : utf8JsonReader.GetInt32());
                             break;
                         case "databaseBytes":
-                            databaseBytes = new Option<int?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (int?)null : utf8JsonReader.GetInt32());
+                            databaseBytes = new Option<long?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (long?)null : utf8JsonReader.GetInt64());
                             break;
                         case "exportsQueued":
                             exportsQueued = new Option<int?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (int?)null : utf8JsonReader.GetInt32());

@@ -326,4 +326,16 @@ public class AreaOperationTests
 
         Assert.Empty(draft.CompoundLayoutDraft.UnitTypes);
     }
+
+    [Fact]
+    public void Ops_health_reads_a_database_larger_than_2_gib()
+    {
+        var harness = new ApiHarness();
+        var options = harness.Services.GetRequiredService<JsonSerializerOptionsProvider>().Options;
+
+        var health = JsonSerializer.Deserialize<OpsHealth>(
+            """{"status":"ok","generatedAt":"2026-03-14T09:00:00Z","version":"1.4.0","migrationVersion":12,"databaseBytes":3000000000,"exportsQueued":0,"oldestQueuedExportSeconds":0,"mailFailuresLastHour":0,"serverErrorsLastHour":0,"jobs":[],"backup":{"configured":false,"error":"","latestId":null,"createdAt":null,"ageSeconds":null},"problems":[]}""", options)!;
+
+        Assert.Equal(3000000000L, health.DatabaseBytes);
+    }
 }
