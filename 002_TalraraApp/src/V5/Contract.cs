@@ -343,8 +343,8 @@ public static class StatusCounts
             new("shell:status.sending", sync.Sending, false),
             new("shell:status.conflict", sync.Conflict, true),
             new("shell:status.failed", sync.Rejected, true),
+            new("shell:status.olderBuild", sync.OlderBuild, true),
         };
-        if (sync.OlderBuild > 0) rows.Add(new("shell:status.olderBuild", sync.OlderBuild, true));
         return [.. rows.Where(r => r.N > 0)];
     }
 }
