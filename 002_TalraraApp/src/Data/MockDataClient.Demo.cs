@@ -90,8 +90,8 @@ public sealed partial class MockDataClient : ICostPlusDataClient, ISiteDataClien
     public async Task<ReadOutcome<VariationDraft>> DraftVariationAsync(string sheetId)
     {
         ReadOutcome<Sheet> sheet = await SheetAsync(sheetId).ConfigureAwait(false);
-        // The proposed rate is the new value from Over(), worked out before the sheet read is
-        // checked.
+        // The proposed quantity is the over-run from Over() (the Qty of ClassicVariation), worked
+        // out before the sheet read is checked.
         decimal proposed = Over().Item3;
         if (sheet is not ReadOutcome<Sheet>.Ok ok)
         {

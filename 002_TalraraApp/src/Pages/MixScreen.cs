@@ -28,17 +28,19 @@ public sealed class MixScreen : TalraraPage
     {
         ReadOutcome<MixReference> reference = await Client.MixReferenceAsync()
             .ConfigureAwait(true);
-        // The grade is fixed at "C25" and the quantity at 7.116 in every request; only the
-        // exposure class comes from the property.
+        // The grade and exposure are the selectors' picks (before the first pick, "C25" and the
+        // property); the quantity is fixed at 7.116 in every request.
+        string grade = _grade.Selected ?? "C25";
+        Exposure = _exposure.Selected ?? Exposure;
         ReadOutcome<MixDesign> outcome = await Client.MixAsync(
-            "C25", Exposure, 7.116m).ConfigureAwait(true);
+            grade, Exposure, 7.116m).ConfigureAwait(true);
         // A failed reference read leaves both selectors unset while the mix itself can still
         // render.
         if (reference is ReadOutcome<MixReference>.Ok ok)
         {
             _grade.SetOptions(
                 ok.Value.Grades.Select(g => (g.Code, g.Name, (string?)null)),
-                "C25");
+                grade);
             _exposure.SetOptions(
                 ok.Value.Exposures.Select(e => (e.Code, e.Name, (string?)null)),
                 Exposure);

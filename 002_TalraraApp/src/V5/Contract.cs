@@ -233,7 +233,7 @@ public static class CostDuplicate
         if (s.Length == 0 || i.Length == 0) return null;
         decimal? signed = amount is > 0 and { } a && a == decimal.Truncate(a)
             ? credit ? -a : a : null;
-        return new CpDuplicateCheck(s, i, signed is null ? null : day, signed, excludeLineId);
+        return signed is null ? null : new CpDuplicateCheck(s, i, day, signed, excludeLineId);
     }
 
     /// <summary>The probe's gate, pinned (V5ReachTests): online, and a check record that

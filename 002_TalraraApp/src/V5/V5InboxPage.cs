@@ -30,12 +30,15 @@ public sealed class V5InboxPage : V5Page
         var all = new List<WorkItem>();
         var cpItems = new List<CpWorkItem>();
         string? cursor = null;
-        // The inbox is read at most ten pages deep. The loop stops at the first read that is not
-        // Ok and keeps whatever earlier pages returned, so a failed later page still shows a
-        // partial inbox.
+        // The inbox is read at most ten pages deep. A failed or refused first page shows its
+        // state; otherwise the loop stops at the first read that is not Ok and keeps whatever
+        // earlier pages returned, so a failed later page still shows a partial inbox.
         for (int page = 0; page < 10; page++)
         {
-            if (await Ctx.V5Client.InboxAsync(cursor).ConfigureAwait(true) is not ReadOutcome<InboxPage>.Ok ok) break;
+            ReadOutcome<InboxPage> read = await Ctx.V5Client.InboxAsync(cursor).ConfigureAwait(true);
+            if (page == 0 && read is ReadOutcome<InboxPage>.Error or ReadOutcome<InboxPage>.Denied)
+                return Ui.Stack(24, Header(C.T("home:inbox.title")), StateOf(read));
+            if (read is not ReadOutcome<InboxPage>.Ok ok) break;
             all.AddRange(ok.Value.Items);
             // كل ما لا خط إجراء عليه يسلك مساره دون إضافة رقم لا معنى له فوق العمل.
             cpItems.AddRange(ok.Value.CpItems.Where(c => cpItems.All(x => x.Id != c.Id)));

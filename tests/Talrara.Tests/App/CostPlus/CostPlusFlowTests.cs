@@ -125,6 +125,7 @@ public class CostPlusFlowTests
 
         var check = CostDuplicate.Check(" مخازن الرافدين", "INV-77", MockDataClient.Now, 1000m, false);
         Assert.True(CostDuplicate.ShouldProbe(true, check, null));
+        Assert.Null(CostDuplicate.Check("مخازن الرافدين", "INV-77", MockDataClient.Now, 1000.5m, false));
         Assert.NotNull(CostDuplicate.Warning(await mock.CheckCostLineDuplicateAsync(P, check!)));
         Assert.Null(CostDuplicate.Warning(await mock.CheckCostLineDuplicateAsync(P, check! with { InvoiceNo = "nosuch" })));
     }
