@@ -30,6 +30,9 @@ public sealed class V5InboxPage : V5Page
         var all = new List<WorkItem>();
         var cpItems = new List<CpWorkItem>();
         string? cursor = null;
+        var header = Header(C.T("home:inbox.title"), null, Ui.Stack(4,
+            Ui.Text(C.T("home:inbox.subtitle"), V5Style.SmallName, "TalraraV5Ink2Brush"),
+            Ui.Field ? null : Ui.Text(C.T("home:inbox.keys"), V5Style.Micro, "TalraraV5Ink3Brush")));
         // The inbox is read at most ten pages deep. A failed or refused first page shows its
         // state; otherwise the loop stops at the first read that is not Ok and keeps whatever
         // earlier pages returned, so a failed later page still shows a partial inbox.
@@ -37,7 +40,7 @@ public sealed class V5InboxPage : V5Page
         {
             ReadOutcome<InboxPage> read = await Ctx.V5Client.InboxAsync(cursor).ConfigureAwait(true);
             if (page == 0 && read is ReadOutcome<InboxPage>.Error or ReadOutcome<InboxPage>.Denied)
-                return Ui.Stack(24, Header(C.T("home:inbox.title")), StateOf(read));
+                return Ui.Stack(24, header, StateOf(read));
             if (read is not ReadOutcome<InboxPage>.Ok ok) break;
             all.AddRange(ok.Value.Items);
             // كل ما لا خط إجراء عليه يسلك مساره دون إضافة رقم لا معنى له فوق العمل.
@@ -70,9 +73,6 @@ public sealed class V5InboxPage : V5Page
                 () => Ctx.Navigate(new V5Route(Dest.Ipc, i.ProjectId ?? P, No: no)));
         }
 
-        var header = Header(C.T("home:inbox.title"), null, Ui.Stack(4,
-            Ui.Text(C.T("home:inbox.subtitle"), V5Style.SmallName, "TalraraV5Ink2Brush"),
-            Ui.Field ? null : Ui.Text(C.T("home:inbox.keys"), V5Style.Micro, "TalraraV5Ink3Brush")));
         var cpWork = TodayPage.CpWorkList(Ctx, cpItems);
 
         // With no work items there is no list or preview at all. The CP work list stands in for
